@@ -1,0 +1,187 @@
+using System;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.Web;
+using MisaZo.Entity;
+using MisaZo.Data;
+using MisaZo.Common;
+
+namespace MisaZo.Data
+{
+    /// <summary>
+    /// Access数据库操作类
+    /// </summary>
+    public class Access:IDataProvider
+    {
+        /// <summary>
+        /// Points the app setting at dbpath, removes every existing user table, then recreates all
+        /// shop tables and links. Returns the affected-row count from the create batch, or 0 if
+        /// that batch throws.
+        /// </summary>
+        public int CreateTable(string dbpath)
+        {
+            // Counts user tables (xtype 'U'). Only a result above 0 triggers the drop step.
+            string strCon = "select Count (Name) 'Name' from sysobjects where xtype='U'";
+            // Builds one comma-separated list of all user table names and drops them in a single
+            // statement. len(@tname)-1 strips the trailing comma, so "A,B," becomes "drop table
+            // A,B". This only runs when the count is above 0, so the list is never empty here.
+            string drop = "declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+            //数据库地址
+            string ConnectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + dbpath;
+            // ChangeConfig is called below before any database work, so the setting is rewritten
+            // even when every later step fails.
+            int num = 0;
+            //定义连接
+            OleDbConnection dbcon = new OleDbConnection(ConnectionString);
+            //修改连接字符串
+            Access.ChangeConfig(ConnectionString);
+            //创建命令对象
+            OleDbCommand dbcom = new OleDbCommand(strCon, dbcon);
+            // Stays 0 if opening or the count query throws, or the result does not convert. In
+            // that case the drop step is skipped and creation is still attempted.
+            int cont = 0;
+            // Any exception here is swallowed, so the method goes on to the drop and create steps
+            // either way.
+            try
+            {
+                //打开连接对象
+                dbcon.Open();
+                //执行命令
+                cont = Util.ChangeStrToInt(dbcom.ExecuteScalar().ToString());
+            }
+            catch (Exception ex)
+            { }
+            finally
+            {
+                // Closing in finally lets the same connection object be opened again by the next
+                // step.
+                dbcon.Close();
+            }
+            //如果存在返回数值大于0
+            if (cont > 0)
+            {
+                //删除所有表
+                dbcom = new OleDbCommand(drop, dbcon);
+                // A failed drop is swallowed too. The create batch still runs against whatever
+                // tables remain.
+                try
+                {
+                    //打开
+                    dbcon.Open();
+                    //执行
+                    dbcom.ExecuteNonQuery();
+                }
+                catch (Exception err)
+                { }
+                finally
+                {
+                    // Closed again so the create step can reopen the connection.
+                    dbcon.Close();
+                }
+            }
+            // Every create and alter statement is appended with no separator. The whole text goes
+            // to the provider as one command in a single ExecuteNonQuery, so one failing statement
+            // surfaces as one exception for the batch.
+            string sql = "create table MisaZo_Activity(AutoId int identity(1,1) primary key,Title nvarchar(100),Content text,StartTime datetime default(getdate()),EndTime datetime,Remarks nvarchar(200),BottomConsumeCost decimal,Languages nvarchar(20))";
+            sql += "create table MisaZo_AddressList(AutoId int identity(1,1) primary key,MemberId nvarchar(50),DeliveryAreaId int,Consignee nvarchar(50),ZipCode nvarchar(50),CellPhone nvarchar(50),Fax nvarchar(50),Tel nvarchar(50),Address nvarchar(200),Email nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200))";
+            sql += "create table MisaZo_Advertisement(AutoId int identity(1,1) primary key,CatName nvarchar(50),Type bit,Width nvarchar(50),Height nvarchar(50),Link nvarchar(100),PicPath nvarchar(100),SmallPicPath nvarchar(100),IsOpen bit,SortingValue int,LinkText nvarchar(50),Languages nvarchar(20))";
+            sql += "create table MisaZo_Brand(AutoId int identity(1,1) primary key,[Name] nvarchar(100),BriefIntro text,FirmSiteUrl nvarchar(100),SortingValue int,AddingTime datetime default(getdate()),AlteringTime datetime,IsRecommended bit,BrandPic nvarchar(100),SmallBrandPic nvarchar(100),DisplayMode bit,Languages nvarchar(50))";
+            sql += "create table MisaZo_Category(AutoId int identity(1,1) primary key,CatName nvarchar(50),ParentId nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,SortingValue int,Remarks nvarchar(200),IsPublished bit,SelfAttribute text,Languages nvarchar(20))";
+            // This table has no AutoId or key column, unlike most others.
+            sql += "create table MisaZo_Config(siteName nvarchar(50),title nvarchar(200),keywords text,[description] text,SiteDomain nvarchar(200),Address nvarchar(100),Postcode nvarchar(10),Contact nvarchar(20),OnlineChat nvarchar(200),companyName nvarchar(50),Tell nvarchar(20),Fax nvarchar(20),Email nvarchar(50),CellPhone nvarchar(20),Logo nvarchar(100),UrlIconPicPath nvarchar(200),InnerStatisticNum nvarchar(20),OuterStatisticCode text,Notice text,ClientCopyRight nvarchar(50),SitePollCode nvarchar(50),QQList nvarchar(100),MSNList nvarchar(100),ProNameLength int,CategoryNameLength int,ProPageSize int,ProRowNum int,CatPageSize int,CatRowNum int,DefaultUILanguage nvarchar(10),MessageBottomCharNum int,MessageFilteringWords nvarchar(100),CommentBottomCharNum int,CommentFilteringWords nvarchar(100),ShowingNewsNum int,EqualRMBValPerPoint int,Languages nvarchar(20))";
+            sql += "create table MisaZo_ConfigController(AutoId int identity(1,1) primary key,MemberId nvarchar(50),OrderId nvarchar(50),ConsumeSum decimal,OccuringTime datetime,Languages nvarchar(50))";
+            sql += "create table MisaZo_Coupon(AutoId int identity(1,1) primary key,SerialNum nvarchar(50),IsUsed bit,StartTime datetime default(getdate()),EndTime datetime,FaceValue decimal,Balance decimal,Remarks nvarchar(200),UserId nvarchar(50),Languages nvarchar(20))";
+            sql += "create table MisaZo_Currency(AutoId int identity(1,1) primary key,CurrencyName nvarchar(50),CurrencyMark nvarchar(50),ExchangeRate int,SortingValue int,[Description] nvarchar(100),[BackRemarks] nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            sql += "create table MisaZo_DeliveryArea(AutoId int identity(1,1) primary key,AreaName nvarchar(50),ShowStatus bit,SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_DeliveryMode(AutoId int identity(1,1) primary key,DeliveryModeName nvarchar(50),StartingWeight int,PlusFeeWeight int,DefaultFee decimal,DefaultPlusFee decimal,AreaChargeConfig text,SortingValue int,[Description] nvarchar(100),BackRemarks nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,AvailableAreas text,IsOpen bit,DeliveryPic nvarchar(100),Languages nvarchar(20))";
+            sql += "create table MisaZo_Department(AutoId int identity(1,1) primary key,DepName nvarchar(100),ParentDepId int,AddingTime datetime default(getdate()),AlteringTime datetime,RightsList text,Remarks nvarchar(200))";
+            sql += "create table MisaZo_DownInfo(AutoId int identity(1,1) primary key,FileId int,DownCount int,PageURL nvarchar(50),DownIP nvarchar(50),DownArea nvarchar(50),DownTime datetime)";
+            sql += "create table MisaZo_EmailConfig(AutoId int identity(1,1) primary key,Email nvarchar(100),Pwd nvarchar(100),EmailCarbonCopy text,SmtpServer nvarchar(50),PopServer nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime)";
+            sql += "create table MisaZo_EmailTemplate(AutoId int identity(1,1) primary key,TemplateName nvarchar(50),TemplateContent text,AddingTime datetime default(getdate()),AlteringTime datetime,SymbolIntroduction text,Languages nvarchar(20))";
+            sql += "create table MisaZo_FriendLink(AutoId int identity(1,1) primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue bit,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            sql += "create table MisaZo_Gift(AutoId int identity(1,1) primary key,GiftName nvarchar(50),[Description] text,AddingTime datetime default(getdate()),AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))";
+            sql += "create table MisaZo_HelpItems(AutoId int identity(1,1) primary key,typeID int,Title nvarchar(100),Content text,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            sql += "create table MisaZo_HelpType(AutoId int identity(1,1) primary key,TypeName nvarchar(100),SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_IPAccessConfig(AutoId int identity(1,1) primary key,IpToShield nvarchar(20),IsShielded bit,ShieldStartTime datetime,ShieldEndTime datetime,ShieldReason nvarchar(50),Languages nvarchar(20))";
+            sql += "create table MisaZo_Language(AutoId int identity(1,1) primary key,LanguageName nvarchar(20),XMLFileName nvarchar(20),IsOpen bit,AddingTime datetime default(getdate()),AlteringTime datetime)";
+            sql += "create table MisaZo_LoginLog(AutoId int identity(1,1) primary key,AccountId nvarchar(50),LogIp nvarchar(20),LogResult nvarchar(50),IsMember bit,OccuringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_Member(AutoId int identity(1,1) primary key,MemberId nvarchar(50),FullName nvarchar(50),[Password] nvarchar(50),PwdHint nvarchar(50),PwdHintAnswer nvarchar(50),Telephone nvarchar(20),CellPhone nvarchar(20),Fax nvarchar(20),Email nvarchar(100),Origin nvarchar(100),Sex bit,Address nvarchar(200),ZipCode nvarchar(10),BirthDay datetime,QQ nvarchar(20),Msn nvarchar(50),OtherContactMethod nvarchar(100),CompanyName nvarchar(50),FirmContactMethod nvarchar(50),FirmIntroduction text,AddingTime datetime default(getdate()),AlteringTime datetime,LastLogingTime datetime,LoginNum int,Introduction nvarchar(200),RankId int,PointNum int,AccountBalance decimal,TotalConsumingSum decimal,RegIp nvarchar(20),RecommendManId nvarchar(20),IsVerified bit,IsBanned bit,BanPeriod int,BanTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_MemberRank(AutoId int identity(1,1) primary key,RankName nvarchar(50),NeedConsumingMoney decimal,Discount int,RightsList text,AddingTime datetime default(getdate()),AlteringTime datetime,SortingValue int,Remarks nvarchar(200),Languages nvarchar(20))";
+            // Unlike the other tables, this one declares no primary key and writes its types in
+            // bracketed form.
+            sql += "create TABLE MisaZo_MemberCollection ([AutoId] [int] IDENTITY (1, 1) NOT NULL,[ProId] [int] NULL,[MemberId] [nvarchar] (50) ,[AddingTime] [smalldatetime] NULL,[Languages] [nvarchar] (20)) ";
+            sql += "create table MisaZo_Message(AutoId int identity(1,1) primary key,Title nvarchar(100),Content text,MemberId nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,IsChecked bit,IsReplyed bit,IsShielded bit,IsAnonymous bit,IsSubject bit,RelatingQueryId int,ShieldReason nvarchar(50),Ip nvarchar(20),Languages nvarchar(20),Type nvarchar(20))";
+            sql += "create table MisaZo_MessagesType(AutoId int identity(1,1) primary key,ThemeName nvarchar(50),Languages nvarchar(20),IsOpen bit,AddingTime datetime default(getdate()),AlteringTime datetime)";
+            sql += "create table MisaZo_NavItems(AutoId int identity(1,1) primary key,navID int,Content text,AddingTime datetime default(getdate()),AlteringTime datetime,IsPublished bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_NavType(AutoId int identity(1,1) primary key,NavName nvarchar(100),SortingValue int,UrlToNav nvarchar(100),IsPublished bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_News(AutoId int identity(1,1) primary key,Title nvarchar(100),Content text,ViewNumber int,SortingValue int,AddingTime datetime default(getdate()),AlteringTime datetime,Publisher nvarchar(50),Origin nvarchar(50),IsPublished bit,IsTop bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_OperationLog(AutoId int identity(1,1) primary key,TableName nvarchar(50),PKFieldValue nvarchar(50),OperatorType nvarchar(50),AccountId nvarchar(50),OccuringTime datetime,OperatorIp nvarchar(20),Remarks nvarchar(200),PKIsInt bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_Operator(AutoId int identity(1,1) primary key,AccountId nvarchar(50),[Password] nvarchar(100),[Name] nvarchar(50),Email nvarchar(50),CellPhone nvarchar(20),RightsList nvarchar(1000),Remarks nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,IsBanned bit,DepId int)";
+            sql += "create table MisaZo_OrderDetails(AutoId int identity(1,1) primary key,OrderAutoId int,ProId int,ItemNum int,IsBuyByPoint bit,FinalSum decimal,IsWithGift bit,GiftId int,BackRemarks nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            // PointHandled defaults to 0, so new orders start out unflagged.
+            sql += "create table MisaZo_OrderInfo(AutoId int identity(1,1) primary key,OrderId nvarchar(50),PICode nvarchar(50),MemberId nvarchar(50),TotalCost decimal,ReceiveSum decimal,MemberRemarks nvarchar(200),PayModeId int,ShipingModeId int,OrderStatusId int,IsCanceled bit,DeliveryTime datetime,DeliveryManId int,ConsigneeName nvarchar(50),Address nvarchar(100),ZipCode nvarchar(20),Telephone nvarchar(20),CellPhone nvarchar(20),Fax nvarchar(20),Email nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,BackRemarks nvarchar(200),ExpressBillCode nvarchar(50),PaidFlag bit,Languages nvarchar(20),PointHandled bit default(0))";
+            sql += "create table MisaZo_OrderStatus(AutoId int identity(1,1) primary key,StatusName nvarchar(50),SortingValue int,AddingTime datetime default(getdate()),AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_PaymentMode(AutoId int identity(1,1) primary key,PaymentModeName nvarchar(50),AccountId nvarchar(50),Payee nvarchar(50),BankName nvarchar(50),BankLogo nvarchar(100),SmallBankLogo nvarchar(100),SortingValue int,PaymentModeDetails text,BackRemarks nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,IsOpen bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_PayRecord(AutoId int identity(1,1) primary key,PayModeName nvarchar(50),DepositNum decimal,CurrencyName nvarchar(50),ValueInRMB decimal,MemberId nvarchar(50),DepositingTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_PicSize(AutoId int identity(1,1) primary key,ThumbnailWidth nvarchar(20),ThumbnailHeight nvarchar(20),ProSideViewWidth nvarchar(20),ProSideViewHeight nvarchar(20),ProBigPicWidth nvarchar(20),ProBigPicHeight nvarchar(20),ProSmallPicWidth nvarchar(20),ProSmallPicHeight nvarchar(20),AutoAdaptation bit,BrandPicWidth nvarchar(20),BrandPicHeight nvarchar(20),FLPicWidth nvarchar(20),FLPicHeight nvarchar(20),LogoWidth nvarchar(20),LogoHeight nvarchar(20),DeliveryPicWidth nvarchar(20),DeliveryPicHeight nvarchar(20),Languages varchar(20))";
+            sql += "create table MisaZo_PicWaterMark(AutoId int identity(1,1) primary key,PicPath nvarchar(100),MarkType bit,TextInfo nvarchar(50),IsBlod bit,WaterMarkColor nvarchar(20),FontFamily nvarchar(50),FontSize nvarchar(20),ShadowColor nvarchar(20),ShowLocation nvarchar(50),Transparency int,Languages nvarchar(20))";
+            sql += "create table MisaZo_ProComment(AutoId int identity(1,1) primary key,ProId int,Title nvarchar(50),Content text,IsChecked bit,AddingTime datetime default(getdate()),AlteringTime datetime,IsShielded bit,ShieldReason nvarchar(50),IsReplied bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))";
+            sql += "create table MisaZo_Product(AutoId int identity(1,1) primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,[Description] text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath bit,SmallPicPath bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))";
+            // This table has no AutoId or key column.
+            sql += "create table MisaZo_ProInitialData(BuyNumber int,ShowBuyNumber bit,ClickNumber int,ShowClickNumber bit,DonatePoint int,IsDonatePoint bit,DeductPoint int,IsDeductPoint bit,StockAlertNum int,PricesCalculationType bit,MarketPrice decimal,ShowSelfPrice bit,ShowMarketPrice bit,ShowProAmount bit,ShowProWeight bit,ShowProPoint bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_PromotionMessage(AutoId int identity(1,1) primary key,Title nvarchar(100),Content text,AddingTime datetime default(getdate()),AlteringTime datetime,IsPublished bit,Remarks nvarchar(200),SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_ProUnit(AutoId int identity(1,1) primary key,UnitName nvarchar(50),Summary nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_Reply(AutoId int identity(1,1) primary key,QuestionId int,ReplyingContent text,ReplyingTime datetime default(getdate()),ReplierName nvarchar(50),IsShielded bit,Ip nvarchar(20))";
+            sql += "create table MisaZo_SideView(AutoId int identity(1,1) primary key,ProId int,LargeViewPath nvarchar(100),SmallViewPath nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_SubscriptionInfo(AutoId int identity(1,1) primary key,UserName nvarchar(50),Email nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,IsCanceled bit,BackRemarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_Supplier(AutoId int identity(1,1) primary key,SupplierName nvarchar(20),Site nvarchar(50),Address nvarchar(100),Email nvarchar(50),Tel nvarchar(20),CellPhone nvarchar(20),Contact nvarchar(50),Fax nvarchar(20),PostCode nvarchar(10),Remarks nvarchar(200),AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            sql += "create table MisaZo_VoteItem(AutoId int identity(1,1) primary key,ThemeId int,ItemContent nvarchar(100),VotingNum int,SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_VoteTheme(AutoId int identity(1,1) primary key,ThemeContent nvarchar(100),ThemeOpen bit,AddingTime datetime default(getdate()),AlteringTime datetime,SortingValue int,Languages nvarchar(20))";
+            sql += "create table MisaZo_ItemShortage(AutoId int identity(1,1) primary key,MemberId nvarchar(50),ProInNeedName nvarchar(50),ProPic nvarchar(100),NeedNum decimal,AddingTime datetime,Remarks nvarchar(200),Languages nvarchar(20))";
+            sql += "create table MisaZo_ThirdPartPayMode(AutoId int identity(1,1) primary key,PayModeName nvarchar(50),RelatingInfo nvarchar(500),LogoPath nvarchar(100),SmallLogoPath nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20),IsOpen bit)";
+            sql += "Create Table MisaZo_SendMail(AutoId int Identity(1,1) Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime smalldatetime,Languages nvarchar(20))";
+            // The alter statements follow all create statements because each one names two tables
+            // that must already exist in the same batch.
+            sql += "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_SideView(ProId)";
+            sql += "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_ProComment(ProId)";
+            sql += "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_OrderDetails(ProId)";
+            sql += "alter table MisaZo_Category add constraint AutoId foreign key references MisaZo_Product(ParentId)";
+            sql += "alter table MisaZo_Brand add constraint AutoId foreign key references MisaZo_Product(BrandId)";
+            sql += "alter table MisaZo_OrderStatus add constraint AutoId foreign key references MisaZo_OrderInfo(OrderStatusId)";
+            sql += "alter table MisaZo_VoteTheme add constraint AutoId foreign key references MisaZo_VoteItem(ThemeId)";
+            // The referenced table name is used exactly as written here.
+            sql += "alter table MisaZo_HelpType add constraint AutoId foreign key references MisaZo_HelpiIems(typeID)";
+            sql += "alter table MisaZo_NavType add constraint AutoId foreign key references MisaZo_NavItems(navID)";
+            sql += "alter table MisaZo_Message add constraint AutoId foreign key references MisaZo_Reply(QuestionId)";
+            sql += "alter table MisaZo_OrderInfo add constraint AutoId foreign key references MisaZo_OrderDetails(OrderAutoId)";
+            //创建命令对象
+            OleDbCommand myCommand = new OleDbCommand(sql, dbcon);
+            // A failure of the create batch is swallowed and leaves num at 0.
+            try
+            {
+                //打开连接
+                dbcon.Open();
+                //执行命令
+                num = myCommand.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            { }
+            finally
+            {
+                // The connection is closed whether or not the batch succeeded.
+                dbcon.Close();
+            }
+            // Value from ExecuteNonQuery when the batch ran, otherwise the initial 0.
+            return num;
+        }
+        /// <summary>
+        /// 更改连接字符串
+        /// </summary>
+        /// <param name="ConStr"></param>
+        public static void ChangeConfig(string ConStr)
+        {
+            // Overwrites the "ConnString" entry in the app settings with ConStr.
+            System.Configuration.ConfigurationSettings.AppSettings["ConnString"] = ConStr;
+        }
+    }
+}

@@ -1,0 +1,300 @@
+using System;
+using MySql.Data.MySqlClient;
+using System.Data;
+using System.Web;
+using System.Collections;
+using System.Data.SqlClient;
+
+namespace MisaZo.Data
+{
+    public class MySql
+    {
+        /// <summary>
+        /// 创建数据库
+        /// </summary>
+        /// <returns>创建是否成功</returns>
+        public bool MySqlInstall(string ConStr)
+        {
+            // The steps run in a fixed order: check the connection, drop the existing tables, then
+            // create. A false result from any step returns false before anything after it runs.
+            if (CheckMySql(ConStr)==true)
+            {
+                // DropMySqlTable only ever returns true or throws, so in practice this else branch
+                // is reached only through an exception, not through false.
+                if (DropMySqlTable(ConStr) == true)
+                {
+                    try
+                    {
+                        // This opens a second connection with the same string. The earlier check
+                        // and the drop each used their own connections.
+                        MySqlConnection Mc = new MySqlConnection(ConStr);
+                        Mc.Open();
+                        ArrayList arrayList = new ArrayList();
+
+                        #region 建表
+                        arrayList.Add("create table MisaZo_Activity(AutoId int auto_increment primary key,Title nvarchar(100),Content text,StartTime datetime,EndTime datetime,Remarks nvarchar(200),BottomConsumeCost decimal,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_AddressList(AutoId int auto_increment primary key,MemberId nvarchar(50),DeliveryAreaId int,Consignee nvarchar(50),ZipCode nvarchar(50),CellPhone nvarchar(50),Fax nvarchar(50),Tel nvarchar(50),Address nvarchar(200),Email nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200))");
+
+                        arrayList.Add("create table MisaZo_Advertisement(AutoId int auto_increment primary key,CatName nvarchar(50),Type bit,Width nvarchar(50),Height nvarchar(50),Link nvarchar(100),PicPath nvarchar(100),SmallPicPath nvarchar(100),IsOpen bit,SortingValue int,LinkText nvarchar(50),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Brand(AutoId int auto_increment primary key,Name nvarchar(100),BriefIntro text,FirmSiteUrl nvarchar(100),SortingValue int,AddingTime datetime,AlteringTime datetime,IsRecommended bit,BrandPic nvarchar(100),SmallBrandPic nvarchar(100),DisplayMode bit,Languages nvarchar(50))");
+
+                        arrayList.Add("create table MisaZo_Category(AutoId int auto_increment primary key,CatName nvarchar(50),ParentId nvarchar(50),AddingTime datetime,AlteringTime datetime,SortingValue int,Remarks nvarchar(200),IsPublished bit,SelfAttribute text,Languages nvarchar(20))");
+
+                        // This table and MisaZo_ProInitialData have no AutoId and no primary key,
+                        // unlike every other table in this list.
+                        arrayList.Add("create table MisaZo_Config(siteName nvarchar(50),title nvarchar(200),keywords text,description text,SiteDomain nvarchar(200),Address nvarchar(100),Postcode nvarchar(10),Contact nvarchar(20),OnlineChat nvarchar(200),companyName nvarchar(50),Tell nvarchar(20),Fax nvarchar(20),Email nvarchar(50),CellPhone nvarchar(20),Logo nvarchar(100),UrlIconPicPath nvarchar(200),InnerStatisticNum nvarchar(20),OuterStatisticCode text,Notice text,ClientCopyRight nvarchar(50),SitePollCode nvarchar(50),QQList nvarchar(100),MSNList nvarchar(100),ProNameLength int,CategoryNameLength int,ProPageSize int,ProRowNum int,CatPageSize int,CatRowNum int,DefaultUILanguage nvarchar(10),MessageBottomCharNum int,MessageFilteringWords nvarchar(100),CommentBottomCharNum int,CommentFilteringWords nvarchar(100),ShowingNewsNum int,EqualRMBValPerPoint int,RegistrationAgreement text,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_ConfigController(AutoId int auto_increment primary key,MemberId nvarchar(50),OrderId nvarchar(50),ConsumeSum decimal,OccuringTime datetime,CloseReason nvarchar(500),Languages nvarchar(50))");
+
+                        arrayList.Add("create table MisaZo_Coupon(AutoId int auto_increment primary key,SerialNum nvarchar(50),IsUsed bit,StartTime datetime,EndTime datetime,FaceValue decimal,Balance decimal,Remarks nvarchar(200),UserId nvarchar(50),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Currency(AutoId int auto_increment primary key,CurrencyName nvarchar(50),CurrencyMark nvarchar(50),ExchangeRate int,SortingValue int,Description nvarchar(100),BackRemarks nvarchar(200),AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_DeliveryArea(AutoId int auto_increment primary key,AreaName nvarchar(50),ShowStatus bit,SortingValue int,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_DeliveryMode(AutoId int auto_increment primary key,DeliveryModeName nvarchar(50),StartingWeight int,PlusFeeWeight int,DefaultFee decimal,DefaultPlusFee decimal,AreaChargeConfig text,SortingValue int,Description nvarchar(100),BackRemarks nvarchar(200),AddingTime datetime,AlteringTime datetime,AvailableAreas text,IsOpen bit,DeliveryPic nvarchar(100),Languages nvarchar(20),NoChargeConsumingNum decimal)");
+
+                        arrayList.Add("create table MisaZo_Department(AutoId int auto_increment primary key,DepName nvarchar(100),ParentDepId int,AddingTime datetime,AlteringTime datetime,RightsList text,Remarks nvarchar(200))");
+
+                        arrayList.Add("create table MisaZo_DownInfo(AutoId int auto_increment primary key,FileId int,DownCount int,PageURL nvarchar(50),DownIP nvarchar(50),DownArea nvarchar(50),DownTime datetime)");
+
+                        arrayList.Add("create table MisaZo_EmailConfig(AutoId int auto_increment primary key,Email nvarchar(100),Pwd nvarchar(100),EmailCarbonCopy text,SmtpServer nvarchar(50),PopServer nvarchar(50),AddingTime datetime,AlteringTime datetime,IsOpen bit,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_EmailTemplate(AutoId int auto_increment primary key,TemplateName nvarchar(50),TemplateContent text,AddingTime datetime,AlteringTime datetime,SymbolIntroduction text,Languages nvarchar(20))");
+
+
+                        arrayList.Add("create table MisaZo_FriendLink(AutoId int auto_increment primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue bit,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Gift(AutoId int auto_increment primary key,GiftName nvarchar(50),Description text,AddingTime datetime,AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_HelpItems(AutoId int auto_increment primary key,typeID int,Title nvarchar(100),Content text,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_HelpType(AutoId int auto_increment primary key,TypeName nvarchar(100),SortingValue int,Languages nvarchar(20))");
+
+                        arrayList.Add(" create table MisaZo_IPAccessConfig(AutoId int auto_increment primary key,IpToShield nvarchar(20),IsShielded bit,ShieldStartTime datetime,ShieldEndTime datetime,ShieldReason nvarchar(50),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Language(AutoId int auto_increment primary key,LanguageName nvarchar(20),XMLFileName nvarchar(20),IsOpen bit,AddingTime datetime,AlteringTime datetime)");
+
+                        arrayList.Add("create table MisaZo_LoginLog(AutoId int auto_increment primary key,AccountId nvarchar(50),LogIp nvarchar(20),LogResult nvarchar(50),IsMember bit,OccuringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Member(AutoId int auto_increment primary key,MemberId nvarchar(50),FullName nvarchar(50),Password nvarchar(50),PwdHint nvarchar(50),PwdHintAnswer nvarchar(50),Telephone nvarchar(20),CellPhone nvarchar(20),Fax nvarchar(20),Email nvarchar(100),Origin nvarchar(100),Sex bit,Address nvarchar(200),ZipCode nvarchar(10),BirthDay datetime,QQ nvarchar(20),Msn nvarchar(50),OtherContactMethod nvarchar(100),CompanyName nvarchar(50),FirmContactMethod nvarchar(50),FirmIntroduction text,AddingTime datetime,AlteringTime datetime,LastLogingTime datetime,LoginNum int,Introduction nvarchar(200),RankId int,PointNum int,AccountBalance decimal,TotalConsumingSum decimal,RegIp nvarchar(20),RecommendManId nvarchar(20),IsVerified bit,IsBanned bit,BanPeriod int,BanTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_MemberRank(AutoId int auto_increment primary key,RankName nvarchar(50),NeedPointsNum int,NeedConsumingMoney decimal,Discount int,RightsList text,AddingTime datetime,AlteringTime datetime,SortingValue int,Remarks nvarchar(200),Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_MemberCollection(AutoId int auto_increment primary key,ProId int,MemberId nvarchar(50),AddingTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Message(AutoId int auto_increment primary key,Title nvarchar(100),Content text,MemberId nvarchar(100),AddingTime datetime,AlteringTime datetime,IsChecked bit,IsReplyed bit,IsShielded bit,IsAnonymous bit,IsSubject bit,RelatingQueryId int,ShieldReason nvarchar(50),Ip nvarchar(20),Languages nvarchar(20),Type nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_MessagesType(AutoId int auto_increment primary key,ThemeName nvarchar(50),Languages nvarchar(20),IsOpen bit,AddingTime datetime,AlteringTime datetime)");
+                        arrayList.Add("create table MisaZo_NavItems(AutoId int auto_increment primary key,navID int,Content text,AddingTime datetime,AlteringTime datetime,IsPublished bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_NavType(AutoId int auto_increment primary key,NavName nvarchar(100),SortingValue int,UrlToNav nvarchar(100),IsPublished bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_News(AutoId int auto_increment primary key,Title nvarchar(100),Content text,ViewNumber int,SortingValue int,AddingTime datetime,AlteringTime datetime,Publisher nvarchar(50),Origin nvarchar(50),IsPublished bit,IsTop bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_OperationLog(AutoId int auto_increment primary key,TableName nvarchar(50),PKFieldValue nvarchar(50),OperatorType nvarchar(50),AccountId nvarchar(50),OccuringTime datetime,OperatorIp nvarchar(20),Remarks nvarchar(200),PKIsInt bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Operator(AutoId int auto_increment primary key,AccountId nvarchar(50),Password nvarchar(100),Name nvarchar(50),Email nvarchar(50),CellPhone nvarchar(20),RightsList nvarchar(1000),Remarks nvarchar(200),AddingTime datetime,AlteringTime datetime,IsBanned bit,DepId int)");
+
+                        arrayList.Add("create table MisaZo_OrderDetails(AutoId int auto_increment primary key,OrderAutoId int,ProId int,ItemNum int,IsBuyByPoint bit,FinalSum decimal,IsWithGift bit,GiftId int,BackRemarks nvarchar(200),AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_OrderInfo(AutoId int auto_increment primary key,OrderId nvarchar(50),PICode nvarchar(50),MemberId nvarchar(50),TotalCost decimal,ReceiveSum decimal,MemberRemarks nvarchar(200),PayModeId int,ShipingModeId int,OrderStatusId int,IsCanceled bit,DeliveryTime datetime,DeliveryManId int,ConsigneeName nvarchar(50),Address nvarchar(100),ZipCode nvarchar(20),Telephone nvarchar(20),CellPhone nvarchar(20),Fax nvarchar(20),Email nvarchar(50),AddingTime datetime,AlteringTime datetime,BackRemarks nvarchar(200),ExpressBillCode nvarchar(50),PaidFlag bit,Languages nvarchar(20),PointHandled bit default(0))");
+
+                        arrayList.Add("create table MisaZo_OrderStatus(AutoId int auto_increment primary key,StatusName nvarchar(50),SortingValue int,AddingTime datetime,AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_PaymentMode(AutoId int auto_increment primary key,PaymentModeName nvarchar(50),AccountId nvarchar(50),Payee nvarchar(50),BankName nvarchar(50),BankLogo nvarchar(100),SmallBankLogo nvarchar(100),SortingValue int,PaymentModeDetails text,BackRemarks nvarchar(200),AddingTime datetime,AlteringTime datetime,IsOpen bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_PayRecord(AutoId int auto_increment primary key,PayModeName nvarchar(50),DepositNum decimal,CurrencyName nvarchar(50),ValueInRMB decimal,MemberId nvarchar(50),DepositingTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_PicSize(AutoId int auto_increment primary key,ThumbnailWidth nvarchar(20),ThumbnailHeight nvarchar(20),ProSideViewWidth nvarchar(20),ProSideViewHeight nvarchar(20),ProBigPicWidth nvarchar(20),ProBigPicHeight nvarchar(20),ProSmallPicWidth nvarchar(20),ProSmallPicHeight nvarchar(20),AutoAdaptation bit,BrandPicWidth nvarchar(20),BrandPicHeight nvarchar(20),FLPicWidth nvarchar(20),FLPicHeight nvarchar(20),LogoWidth nvarchar(20),LogoHeight nvarchar(20),DeliveryPicWidth nvarchar(20),DeliveryPicHeight nvarchar(20),Languages varchar(20))");
+
+                        arrayList.Add("create table MisaZo_PicWaterMark(AutoId int auto_increment primary key,PicPath nvarchar(100),MarkType bit,TextInfo nvarchar(50),IsBlod bit,WaterMarkColor nvarchar(20),FontFamily nvarchar(50),FontSize nvarchar(20),ShadowColor nvarchar(20),ShowLocation nvarchar(50),Transparency int,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_ProComment(AutoId int auto_increment primary key,ProId int,Title nvarchar(50),Content text,IsChecked bit,AddingTime datetime,AlteringTime datetime,IsShielded bit,ShieldReason nvarchar(50),IsReplied bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Product(AutoId int auto_increment primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath bit,SmallPicPath bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_ProInitialData(BuyNumber int,ShowBuyNumber bit,ClickNumber int,ShowClickNumber bit,DonatePoint int,IsDonatePoint bit,DeductPoint int,IsDeductPoint bit,StockAlertNum int,PricesCalculationType bit,MarketPrice decimal,ShowSelfPrice bit,ShowMarketPrice bit,ShowProAmount bit,ShowProWeight bit,ShowProPoint bit,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_PromotionMessage(AutoId int auto_increment primary key,Title nvarchar(100),Content text,AddingTime datetime,AlteringTime datetime,IsPublished bit,Remarks nvarchar(200),SortingValue int,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_ProUnit(AutoId int auto_increment primary key,UnitName nvarchar(50),Summary nvarchar(100),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_Reply(AutoId int auto_increment primary key,QuestionId int,ReplyingContent text,ReplyingTime datetime,ReplierName nvarchar(50),IsShielded bit,Ip nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_SideView(AutoId int auto_increment primary key,ProId int,LargeViewPath nvarchar(100),SmallViewPath nvarchar(100),AddingTime datetime,AlteringTime datetime,SortingValue int,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_SubscriptionInfo(AutoId int auto_increment primary key,UserName nvarchar(50),Email nvarchar(100),AddingTime datetime,AlteringTime datetime,IsCanceled bit,BackRemarks nvarchar(200),Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_Supplier(AutoId int auto_increment primary key,SupplierName nvarchar(20),Site nvarchar(50),Address nvarchar(100),Email nvarchar(50),Tel nvarchar(20),CellPhone nvarchar(20),Contact nvarchar(50),Fax nvarchar(20),PostCode nvarchar(10),Remarks nvarchar(200),AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+
+                        arrayList.Add("create table MisaZo_VoteItem(AutoId int auto_increment primary key,ThemeId int,ItemContent nvarchar(100),VotingNum int,SortingValue int,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_VoteTheme(AutoId int auto_increment primary key,ThemeContent nvarchar(100),ThemeOpen bit,AddingTime datetime,AlteringTime datetime,SortingValue int,Languages nvarchar(20))");
+                        arrayList.Add("create table MisaZo_ItemShortage(AutoId int auto_increment primary key,MemberId varchar(50),ProInNeedName varchar(50),ProPic varchar(100),NeedNum decimal,AddingTime datetime,Remarks varchar(200),Languages varchar(20))");
+                        arrayList.Add("create table MisaZo_ThirdPartPayMode(AutoId int auto_increment primary key,PayModeName nvarchar(50),RelatingInfo nvarchar(500),LogoPath nvarchar(100),SmallLogoPath nvarchar(100),AddingTime datetime,AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20),IsOpen bit)");
+
+                        #endregion
+
+                        #region 建立关联关系
+
+                        // This is a create statement even though it sits in the relations region.
+                        // It runs before the alter statements that follow, and none of them refer
+                        // to it.
+                        arrayList.Add("create table MisaZo_SendMail(AutoId int auto_increment primary key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime datetime,Languages nvarchar(20))");
+                        // All the alter statements come after every create statement. A foreign
+                        // key can only name a table that already exists, and the list runs in the
+                        // order it was filled.
+                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_SideView(ProId) on delete cascade on update cascade");
+                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_ProComment(ProId) on delete cascade on update cascade");
+                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_OrderDetails(ProId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_Category add foreign key(AutoId) references MisaZo_Product(ParentId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_Brand add foreign key(AutoId) references MisaZo_Product(BrandId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_OrderStatus add foreign key(AutoId) references MisaZo_OrderInfo(OrderStatusId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_VoteTheme add foreign key(AutoId) references MisaZo_VoteItem(ThemeId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_HelpType add foreign key(AutoId) references MisaZo_HelpItems(typeID) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_NavType add foreign key(AutoId) references MisaZo_NavItems(navID) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_Message add foreign key(AutoId) references MisaZo_Reply(QuestionId) on delete cascade on update cascade");
+
+                        arrayList.Add("alter table MisaZo_OrderInfo add foreign key(AutoId) references MisaZo_OrderDetails(OrderAutoId) on delete cascade on update cascade");
+
+                        #endregion
+
+                        int i = 0;
+
+                        // The statements run one at a time in list order. The first one that
+                        // throws stops the loop and jumps to the catch. MySQL commits DDL at once,
+                        // so the tables made before the failure stay in place.
+                        while (i < arrayList.Count)
+                        {
+                            MySqlCommand command = new MySqlCommand(arrayList[i].ToString(), Mc);
+                            command.ExecuteNonQuery();
+                            i++;
+                        }
+                        // Clearing the list does not affect the database. Every statement has
+                        // already run by this point.
+                        arrayList.Clear();
+                        Mc.Close();
+
+                        return true;
+                    }
+                    catch
+                    {
+                        // On failure the page gets this fixed message and no detail about which
+                        // statement failed.
+                        HttpContext.Current.Response.Write("创建表出现问题");
+                        // In ASP.NET, Response.End ends the request by throwing
+                        // ThreadAbortException, so in a web request the return below is normally
+                        // not reached.
+                        HttpContext.Current.Response.End();
+                        return false;
+                    }
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Removes every table that "show tables" reports for the database in the connection
+        /// string, whatever its name, not only the MisaZo_ tables. Any exception here, such as a
+        /// failed Open or a failed drop, is not caught and reaches the caller of MySqlInstall.
+        /// </summary>
+        private static bool DropMySqlTable(string ConStr)
+        {
+            // The first column of each returned row holds a table name. The loop below reads only
+            // column 0.
+            string sqlCount="show tables";
+            string sqlDrop = "drop tables ";
+
+            MySqlConnection Myself_Con = new MySqlConnection(ConStr);
+
+            MySqlDataAdapter Myself_Command = new MySqlDataAdapter(sqlCount, Myself_Con);
+            DataSet Myself_DS = new DataSet();
+            Myself_Con.Open();
+            Myself_Command.Fill(Myself_DS);
+            Myself_Con.Close();
+
+            // With no tables the drop is skipped, because "drop tables " with no names is not
+            // valid SQL. The method still returns true, so an empty database goes straight on to
+            // table creation.
+            if (Myself_DS.Tables[0].Rows.Count > 0)
+            {
+                for (int i = 0; i < Myself_DS.Tables[0].Rows.Count; i++)
+                {
+                    // Each name is wrapped in backticks, and any backtick inside it is doubled, so
+                    // the name stays one identifier. For example, a table named a`b becomes
+                    // `a``b`.
+                    string tableName = "`" + Myself_DS.Tables[0].Rows[i][0].ToString().Replace("`", "``") + "`";
+                    // A comma goes after every name except the last. With three tables a, b and c,
+                    // the statement becomes "drop tables `a`,`b`,`c`".
+                    if (i != (Myself_DS.Tables[0].Rows.Count - 1))
+                    {
+                        sqlDrop += tableName + ",";
+                    }
+                    else
+                    {
+                        sqlDrop += tableName;
+                    }
+                }
+
+                // All tables go in one statement, so the list is sent to the server once instead
+                // of once per table.
+                MySqlCommand Myself_DropCommand = new MySqlCommand(sqlDrop, Myself_Con);
+                Myself_Con.Open();
+                int j = Myself_DropCommand.ExecuteNonQuery();
+                Myself_Con.Close();
+                return true;
+            }
+            else
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// This returns true only when Open succeeds. Any exception, including one from a malformed
+        /// connection string or an unreachable server, gives false instead of being thrown.
+        /// </summary>
+        public static bool CheckMsSql(string StrCon)
+        {
+            bool flag = false;
+            try
+            {
+                SqlConnection SqlCon = new SqlConnection(StrCon);
+                SqlCon.Open();
+                flag = true;
+            }
+            catch
+            {
+                flag = false;
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Same rule as CheckMsSql, but for MySQL. MySqlInstall uses this as its first gate, so a
+        /// false here means nothing is dropped or created.
+        /// </summary>
+        public static bool CheckMySql(string StrCon)
+        {
+            bool flag = false;
+            try
+            {
+                MySqlConnection Mc = new MySqlConnection(StrCon);
+                Mc.Open();
+                flag = true;
+            }
+            catch
+            {
+                flag = false;
+            }
+            return flag;
+        }
+    }
+}

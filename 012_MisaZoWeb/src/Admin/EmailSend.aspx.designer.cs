@@ -1,0 +1,19 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class MisaZo_EmailSend
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtTitle;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtContent;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtSendTime;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griEmailTemplate;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

@@ -1,0 +1,18 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class MisaZo_ItemShortage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtProName;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtMemberId;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griItemShortage;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

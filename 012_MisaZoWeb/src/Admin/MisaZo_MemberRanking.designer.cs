@@ -1,0 +1,9 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class MisaZo_MemberRanking
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.GridView griMemberRanking;
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace MisaZo.Web.Admin
+{
+	/// <summary>
+	/// 产品销售统计
+	/// </summary>
+	public partial class MisaZo_ProductSaleStatistics : System.Web.UI.Page
+	{
+
+		protected void Page_Load(object sender, EventArgs e)
+		{
+		}
+	}
+}

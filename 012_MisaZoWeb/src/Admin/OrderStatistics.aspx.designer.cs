@@ -1,0 +1,11 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class MisaZo_OrderStatistics
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.GridView griOrderStatistics;
+    }
+}

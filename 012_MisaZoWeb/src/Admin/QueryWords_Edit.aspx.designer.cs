@@ -1,0 +1,17 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class MisaZo_QueryWords_Edit
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden HidAutoId;
+
+        protected global::System.Web.UI.WebControls.TextBox txtKeyWords;
+
+        protected global::System.Web.UI.WebControls.TextBox txtQueryNum;
+
+        protected global::System.Web.UI.WebControls.RadioButtonList rdoStatues;
+
+        protected global::System.Web.UI.WebControls.Button btnUpdate;
+    }
+}

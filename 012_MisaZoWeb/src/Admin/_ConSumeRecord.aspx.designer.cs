@@ -1,0 +1,20 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _ConSumeRecord
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtFullName;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtOrderId;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtConsumeSum;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtOccuringTime;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griConSumeRecord;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

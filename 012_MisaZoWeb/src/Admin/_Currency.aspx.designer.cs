@@ -1,0 +1,18 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _Currency
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtACurrencyName;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtDescription;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griCurrency;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

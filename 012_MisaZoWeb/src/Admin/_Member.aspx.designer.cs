@@ -1,0 +1,21 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _Member
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtMemberId;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtFullName;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtMail;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtStartTime;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputButton btnTrigger;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griMember;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

@@ -1,0 +1,22 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _News_Add
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtSortingValue;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
+        protected global::System.Web.UI.WebControls.TextBox txtPublisher;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator4;
+        protected global::System.Web.UI.WebControls.TextBox txtOrigin;
+        protected global::System.Web.UI.WebControls.CheckBox chkIsPublished;
+        protected global::System.Web.UI.WebControls.CheckBox chkIsTop;
+        protected global::System.Web.UI.WebControls.TextBox txtViewNumber;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator5;
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator2;
+        protected global::System.Web.UI.WebControls.TextBox txtTitle;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+        protected global::FredCK.FCKeditorV2.FCKeditor txtContent;
+        protected global::System.Web.UI.WebControls.Button btnAdd;
+    }
+}

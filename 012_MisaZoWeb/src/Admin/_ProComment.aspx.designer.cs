@@ -1,0 +1,22 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _ProComment
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtTitle;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtContent;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtStartTime;
+        protected global::System.Web.UI.WebControls.DropDownList DDlIsChecked;
+        protected global::System.Web.UI.WebControls.DropDownList DDlIsShield;
+        protected global::System.Web.UI.WebControls.DropDownList DDlIsReplied;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected global::System.Web.UI.WebControls.GridView griProComment;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnFirst;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnPrev;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnNext;
+        protected global::System.Web.UI.WebControls.LinkButton lbtnLast;
+        protected global::System.Web.UI.WebControls.TextBox txtGoPage;
+    }
+}

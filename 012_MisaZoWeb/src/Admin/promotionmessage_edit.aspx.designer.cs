@@ -1,0 +1,19 @@
+namespace MisaZo.Web.Admin
+{
+    public partial class _PromotionMessage_Edit
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label lblAutoId;
+        protected global::System.Web.UI.WebControls.CheckBox chkIsPublished;
+        protected global::System.Web.UI.WebControls.TextBox txtSortingValue;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
+        protected global::System.Web.UI.WebControls.TextBox txtTitle;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+        protected global::FredCK.FCKeditorV2.FCKeditor txtContent;
+        protected global::System.Web.UI.WebControls.TextBox txtRemarks;
+        protected global::System.Web.UI.WebControls.Label lblAddingTime;
+        protected global::System.Web.UI.WebControls.Label lblAlteringTime;
+        protected global::System.Web.UI.WebControls.Button btnEdit;
+    }
+}

@@ -1,0 +1,4 @@
+public partial class Alipay_Return
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using MisaZo.Web.Html;
+using MisaZo.Web.UI;
+using MisaZo.Common;
+
+
+namespace MisaZo.Web.Center
+{
+    public partial class UserPassWordEdit : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack) { Util.CheckMemberLogStatusAndRedirect(); }
+        }
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write(ProduceHtmlPage.WriteUserPasswordEditFile());
+            base.Render(writer);
+        }
+    }
+}

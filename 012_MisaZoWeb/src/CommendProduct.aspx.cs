@@ -1,0 +1,29 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MisaZo.Common;
+using MisaZo.Logic;
+using MisaZo.Entity;
+using MisaZo.Web.Html;
+
+namespace MisaZo.Web
+{
+    public partial class CommendProduct : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write(ProduceHtmlPage.WriteCommendProductFile(hidSortField.Value, Util.ChangeStrToBool(hidSortType.Value)));
+            base.Render(writer);
+        }
+    }
+
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MisaZo.Common;
+using MisaZo.Logic;
+using MisaZo.Web.Html;
+
+namespace MisaZo.Web
+{
+    public class ExtraInfo : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write(ProduceHtmlPage.WriteExtraInfoFileDetails());
+            base.Render(writer);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using MisaZo.Common;
+
+namespace MisaZo.Web
+{
+    public class FindPassword2
+    {
+        
+    }
+}

@@ -1,0 +1,25 @@
+using System.Web;
+using MisaZo.Ajax;
+
+namespace MisaZo.Web.Handler.Product
+{
+    public class GetProInquiry : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            CheckFront cf = new CheckFront();
+            Products products = new Products();
+            cf.Method = products.GetProInquiry;
+            cf.IsNeedMemberLogin = false;
+            cf.AjaxProccess(context);
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

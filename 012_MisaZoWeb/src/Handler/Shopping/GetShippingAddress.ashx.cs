@@ -1,0 +1,27 @@
+using System.Web;
+using MisaZo.Ajax;
+using MisaZo.Json;
+using MisaZo.Json.Util;
+
+namespace MisaZo.Web.Handler.Shopping
+{
+    public class GetShippingAddress : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            CheckFront cf = new CheckFront();
+            Shipping ad = new Shipping();
+            cf.IsNeedMemberLogin = false;
+            cf.Method = ad.GetShippingAddress;
+            cf.AjaxProccess(context);
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

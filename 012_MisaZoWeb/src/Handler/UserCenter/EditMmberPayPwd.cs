@@ -1,0 +1,29 @@
+using System.Web;
+using MisaZo.Web.Html;
+using MisaZo.Common;
+using MisaZo.Logic;
+
+namespace MisaZo.Web.Handler.UserCenter
+{
+    public class EditMmberPayPwd : System.Web.IHttpHandler
+    {
+
+        public void ProcessRequest(System.Web.HttpContext context)
+        {
+            MisaZo.Ajax.Member member = new MisaZo.Ajax.Member();
+            MisaZo.Ajax.CheckFront check = new MisaZo.Ajax.CheckFront();
+            check.Method = member.EditMemberPayPassword;
+            check.IsNeedMemberLogin = true;
+            check.AjaxProccess(context);
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,26 @@
+using System.Web;
+using MisaZo.Ajax;
+
+namespace MisaZo.Web.Handler.UserCenter
+{
+    public class UpdateReSiteNote : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            MisaZo.Ajax.Member member = new MisaZo.Ajax.Member();
+            CheckFront cf = new CheckFront();
+            cf.Method = member.UpdateReSiteNote;
+
+            cf.IsNeedMemberLogin = true;
+            cf.AjaxProccess(context);
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MisaZo.Web.Html;
+using MisaZo.Common;
+namespace MisaZo.Web
+{
+    public class NewProduct : System.Web.UI.Page
+    {
+        protected HtmlForm formserv;
+        protected HtmlInputHidden hidSortField;
+        protected HtmlInputHidden hidSortType;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write(ProduceHtmlPage.WriteNewProductFile(this.hidSortField.Value, Util.ChangeStrToBool(this.hidSortType.Value)));
+            base.Render(writer);
+        }
+    }
+}

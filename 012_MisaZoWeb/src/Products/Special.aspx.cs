@@ -1,0 +1,12 @@
+using System;
+using System.Web.UI;
+
+namespace MisaZo.Web.Products
+{
+    public class Special : Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MisaZo.Common;
+using MisaZo.Entity;
+using MisaZo.Logic;
+using MisaZo.Web.Html;
+
+namespace MisaZo.Web
+{
+    public class UserAddress : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                Util.CheckMemberLogStatusAndRedirect();
+                    if (Request["action"] == "login")
+                    {
+                        HtmlUser.AddressList();
+                    }
+            }
+        }
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write(ProduceHtmlPage.WriteUserAddressFile());
+            base.Render(writer);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MisaZo.Web.UI;
+using MisaZo.Common;
+
+public class Admin_Default : BackPageParent
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+     
+    }
+}
