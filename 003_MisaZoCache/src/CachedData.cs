@@ -218,9 +218,7 @@ namespace MisaZo.Cache
                             // Sizes are kept as strings exactly as stored. Callers parse them.
                             ps.BrandPicHeight = dr["BrandPicHeight"].ToString();
                             ps.BrandPicWidth = dr["BrandPicWidth"].ToString();
-                            // The column name here differs from the property name, and it must
-                            // match the column in the result set or the indexer throws.
-                            ps.DeliveryPicHeight = dr["DeliveryPicHeigh"].ToString();
+                            ps.DeliveryPicHeight = dr["DeliveryPicHeight"].ToString();
                             ps.DeliveryPicWidth = dr["DeliveryPicWidth"].ToString();
                             ps.FLPicHeight = dr["FLPicHeight"].ToString();
                             ps.FLPicWidth = dr["FLPicWidth"].ToString();
@@ -288,8 +286,7 @@ namespace MisaZo.Cache
                             pwm.FontSize = dr["FontSize"].ToString();
                             pwm.IsBlod = MisaZo.Common.Util.ChangeStrToBool(dr["IsBlod"].ToString());
                             pwm.PicPath = dr["PicPath"].ToString();
-                            // MarkType is read from the PlusExtraPattern column.
-                            pwm.MarkType = MisaZo.Common.Util.ChangeStrToBool(dr["PlusExtraPattern"].ToString());
+                            pwm.MarkType = MisaZo.Common.Util.ChangeStrToBool(dr["MarkType"].ToString());
                             pwm.ShadowColor = dr["ShadowColor"].ToString();
                             pwm.ShowLocation = dr["ShowLocation"].ToString();
                             pwm.TextInfo = dr["TextInfo"].ToString();
@@ -369,7 +366,7 @@ namespace MisaZo.Cache
             }
             else
             {
-                using (System.Data.DataSet ds = MisaZo.Logic.Shop.GetPicWaterMark())
+                using (System.Data.DataSet ds = MisaZo.Logic.Shop.GetProInitialData(pid))
                 {
                     if (ds != null && ds.Tables.Count > 0)
                     {

@@ -7,8 +7,6 @@ using System.Web;
 using System.Linq;
 
 using MisaZo.Entity;
-using MisaZo.Data.Interface;
-using DBAccess;
 using MisaZo.Common;
 
 namespace MisaZo.Data

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Web;
 
 using MisaZo.Common;
-using MisaZo.Common.Config;
 
 using MisaZo.Entity;
 #endregion

@@ -128,9 +128,7 @@ namespace MisaZo.Data
             arrayList.Add(AccessHelper.MakeInParam("@languages", OleDbType.VarChar,20,pz.Languages));
 
             StringBuilder Sql = new StringBuilder();
-            // The language value is passed as SqlBuilder's last argument, where the other paged
-            // queries here pass "[AutoId]".
-            Sql.Append(AccessHelper.SqlBuilder("MisaZo_PicSize",pz.ColumnList, builder.ToString(), pz.PageSize,pz.PageIndex,pz.Languages));
+            Sql.Append(AccessHelper.SqlBuilder("MisaZo_PicSize",pz.ColumnList, builder.ToString(), pz.PageSize,pz.PageIndex,"[AutoId]"));
 
             OleDbParameter[] oleDbParams = (OleDbParameter[])arrayList.ToArray(typeof(OleDbParameter));
 

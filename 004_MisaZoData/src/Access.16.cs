@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Collections;
 using MisaZo.Common;
-using MisaZo.Data.Interface;
 using MisaZo.Entity;
 
 namespace MisaZo.Data

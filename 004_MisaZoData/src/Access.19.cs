@@ -11,7 +11,7 @@ namespace MisaZo.Data
     /// <summary>
     /// Access数据库操作类
     /// </summary>
-    public class Access:IDataProvider
+    public partial class Access:IDataProvider
     {
         /// <summary>
         /// Points the app setting at dbpath, removes every existing user table, then recreates all
@@ -180,8 +180,10 @@ namespace MisaZo.Data
         /// <param name="ConStr"></param>
         public static void ChangeConfig(string ConStr)
         {
-            // Overwrites the "ConnString" entry in the app settings with ConStr.
-            System.Configuration.ConfigurationSettings.AppSettings["ConnString"] = ConStr;
+            // Overwrites the "ConnString" entry in Web.config with ConStr.
+            System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
+            config.AppSettings.Settings["ConnString"].Value = ConStr;
+            config.Save();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace MisaZo.Data
     /// must not overlap. OleDb with Jet binds parameters by position, not by name, so each
     /// parameter array must list values in the same order as the placeholders appear in its SQL.
     /// </summary>
-    public class Access:IDataProvider
+    public partial class Access:IDataProvider
     {
         #region 订单明细
         /// <summary>
@@ -767,18 +767,5 @@ namespace MisaZo.Data
         #endregion
         #endregion
 
-        #region 共用参数
-        /// <summary>
-        /// Replaced at the start of every method and holds either the full statement or the filter
-        /// fragment for the paging query. It is an instance field, so two overlapping calls on one
-        /// instance would overwrite each other's text.
-        /// </summary>
-        private StringBuilder builder; //Sql字符串语句
-        /// <summary>
-        /// Holds the paging statement built from the filter fragment in builder. It is set only by
-        /// the search-style methods, so its contents are never carried from one call to the next.
-        /// </summary>
-        private StringBuilder sqlBuilder; //分页语句
-        #endregion
     }
 }

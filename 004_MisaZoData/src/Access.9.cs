@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using MisaZo.Data.Interface;
 using System.Data.OleDb;
 using MisaZo.Common;
 using System.Collections;

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using MisaZo.Common;
 using MisaZo.Entity;
-using MisaZo.Data.Interface;
 
 namespace MisaZo.Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using MySql.Data.MySqlClient;
-using MisaZo.Enums;
 using MisaZo.Entity;
 
 namespace MisaZo.Data
@@ -124,12 +123,12 @@ namespace MisaZo.Data
             al.Add(MySqlHelper.MakeInParam("?Type", MySqlDbType.Bit, 2, a.Type));
             if (a.CatName != null)//标题 -类型名称
             {
-                builder.Append(" and [CatName] like '%'+?CatName+'%'");
+                builder.Append(" and [CatName] like concat('%',?CatName,'%')");
                 al.Add(MySqlHelper.MakeInParam("?CatName", MySqlDbType.VarChar,50,a.CatName));
             }
             if (a.LinkText != null)//标题 -名称
             {
-                builder.Append(" and [LinkText] like '%'+?LinkText+'%'");
+                builder.Append(" and [LinkText] like concat('%',?LinkText,'%')");
                 al.Add(MySqlHelper.MakeInParam("?LinkText", MySqlDbType.VarChar, 50, a.LinkText));
             }
 

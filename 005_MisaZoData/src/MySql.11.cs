@@ -103,12 +103,12 @@ namespace MisaZo.Data
             parameterList.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, c.Languages));
             if (c.CurrencyName != "")
             {
-                builder.Append(" and [CurrencyName] like '%'+?CurrenyName+'%'");
+                builder.Append(" and [CurrencyName] like concat('%',?CurrenyName,'%')");
                 parameterList.Add(MySqlHelper.MakeInParam("?CurrenyName", MySqlDbType.VarChar, 50, c.CurrencyName));
             }
             if (c.Description != "")
             {
-                builder.Append(" and [Description] like '%'+?Description+'%'");
+                builder.Append(" and [Description] like concat('%',?Description,'%')");
                 parameterList.Add(MySqlHelper.MakeInParam("?Description", MySqlDbType.VarChar, 50, c.Description));
             }
             MySqlParameter[] parameters = (MySqlParameter[])parameterList.ToArray(typeof(MySqlParameter));

@@ -103,14 +103,12 @@ namespace MisaZo.Data
         public int AddPayRecord(MisaZo.Entity.PayRecord pr)
         {
             builder = new StringBuilder();
-            // DecimalName is filled from pr.CurrencyName; the column name and the entity property
-            // name differ.
-            builder.Append("insert into MisaZo_PayRecord([PayModeName],[DepositNum],[DecimalName],[ValueInRMB],[MemberId],[DepositingTime],[BackRemarks],[Languages])values");
-            builder.Append("(?PayModeName,?DepositNum,?DecimalName,?ValueInRMB,?MemberId,?DepositingTime,?BackRemarks,?Languages)");
+            builder.Append("insert into MisaZo_PayRecord([PayModeName],[DepositNum],[CurrencyName],[ValueInRMB],[MemberId],[DepositingTime],[BackRemarks],[Languages])values");
+            builder.Append("(?PayModeName,?DepositNum,?CurrencyName,?ValueInRMB,?MemberId,?DepositingTime,?BackRemarks,?Languages)");
             MySqlParameter[] parameters = {
                 MySqlHelper.MakeInParam("?PayModeName", MySqlDbType.VarChar,50, pr.PayModeName),
                 MySqlHelper.MakeInParam("?DepositNum", MySqlDbType.Decimal, 8, pr.DepositNum),
-                MySqlHelper.MakeInParam("?DecimalName", MySqlDbType.VarChar, 50, pr.CurrencyName),
+                MySqlHelper.MakeInParam("?CurrencyName", MySqlDbType.VarChar, 50, pr.CurrencyName),
                 MySqlHelper.MakeInParam("?ValueInRMB", MySqlDbType.Decimal, 8, pr.ValueInRMB),
                 MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, pr.MemberId),
                 MySqlHelper.MakeInParam("?DepositingTime", MySqlDbType.Date, 8, DateTime.Now),
@@ -132,11 +130,11 @@ namespace MisaZo.Data
             // language. Every other field is overwritten from pr, including the deposit time, so
             // pr must be fully loaded first, not sparsely filled. The row is picked by AutoId
             // alone; a value that matches nothing returns 0.
-            builder.Append("update MisaZo_PayRecord set [PayModeName]=?PayModeName,[DepositNum]=?DepositNum,[DecimalName]=?DecimalName,[ValueInRMB]=?ValueInRMB,[MemberId]=?MemberId,[DepositingTime]=?DepositingTime,[BackRemarks]=?BackRemarks where [AutoId]=?AutoId");
+            builder.Append("update MisaZo_PayRecord set [PayModeName]=?PayModeName,[DepositNum]=?DepositNum,[CurrencyName]=?CurrencyName,[ValueInRMB]=?ValueInRMB,[MemberId]=?MemberId,[DepositingTime]=?DepositingTime,[BackRemarks]=?BackRemarks where [AutoId]=?AutoId");
             MySqlParameter[] parameters = {
                 MySqlHelper.MakeInParam("?PayModeName", MySqlDbType.VarChar,50, pr.PayModeName),
                 MySqlHelper.MakeInParam("?DepositNum", MySqlDbType.Decimal, 8, pr.DepositNum),
-                MySqlHelper.MakeInParam("?DecimalName", MySqlDbType.VarChar, 50, pr.CurrencyName),
+                MySqlHelper.MakeInParam("?CurrencyName", MySqlDbType.VarChar, 50, pr.CurrencyName),
                 MySqlHelper.MakeInParam("?ValueInRMB", MySqlDbType.Decimal, 8, pr.ValueInRMB),
                 MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, pr.MemberId),
                 MySqlHelper.MakeInParam("?DepositingTime", MySqlDbType.Date, 4, pr.DepositingTime),
@@ -221,7 +219,7 @@ namespace MisaZo.Data
             // filter on pay mode".
             if (pr.PayModeName != "")
             {
-                builder.Append(" and [PayModeName] like '%'+?PayModeName+'%'");
+                builder.Append(" and [PayModeName] like concat('%',?PayModeName,'%')");
                 arl.Add(MySqlHelper.MakeInParam("?PayModeName", MySqlDbType.VarChar, 50, pr.PayModeName));
             }
             // An empty MemberId means "any member". When set, it is an exact match, unlike the
@@ -395,7 +393,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             // Reads the size settings for one language; only the first matching row is wanted.
-            builder.Append("Select top 1 * From MisaZo_PicSize Where [Languages]=?Languages");
+            builder.Append("Select * From MisaZo_PicSize Where [Languages]=?Languages limit 1");
             MySqlParameter[] parameters = {
                                            MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,ps.Languages)
                                               };

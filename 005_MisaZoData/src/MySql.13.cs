@@ -61,7 +61,7 @@ namespace MisaZo.Data
         public DataSet GetPicWaterMark(Entity.PicWaterMark pwm)
         {
             builder = new StringBuilder();
-            builder.Append("Select top 1 * from MisaZo_PicWaterMark where [Languages]=?Languages");
+            builder.Append("Select * from MisaZo_PicWaterMark where [Languages]=?Languages limit 1");
             MySqlParameter[] para = { MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, pwm.Languages) };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
         }
@@ -200,7 +200,7 @@ namespace MisaZo.Data
             // The product's own AutoId is matched against the comment's ProId column.
             builder = new StringBuilder();
             // Newest comments first by their stored AddingTime.
-            builder.Append("Select * from  misazo_procomment where [ProId]=?proId order by [AddingTime] desc");
+            builder.Append("Select * from  MisaZo_ProComment where [ProId]=?proId order by [AddingTime] desc");
             MySqlParameter[] para = { MySqlHelper.MakeInParam("?proId", MySqlDbType.Int32, 4, p.AutoId) };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
 
@@ -234,12 +234,12 @@ namespace MisaZo.Data
             // ReplyingContent below.
             if (pc.Title != "")
             {
-                builder.Append(" and [Title] like '%'+?Title+'%'");
+                builder.Append(" and [Title] like concat('%',?Title,'%')");
                 arr.Add(MySqlHelper.MakeInParam("?Title", MySqlDbType.VarChar, 50, pc.Title));
             }
             if (pc.Content != "")
             {
-                builder.Append(" and [Content] like '%'+?Content+'%'");
+                builder.Append(" and [Content] like concat('%',?Content,'%')");
                 arr.Add(MySqlHelper.MakeInParam("?Content", MySqlDbType.VarChar, 50, pc.Content));
             }
             // A null flag means "any". Only a set value narrows the search.
@@ -250,7 +250,7 @@ namespace MisaZo.Data
             }
             if (pc.IsShielded != null)
             {
-                builder.Append(" and [IsShield]=?IsShield");
+                builder.Append(" and [IsShielded]=?IsShield");
                 arr.Add(MySqlHelper.MakeInParam("?IsShield", MySqlDbType.Bit, 2, pc.IsShielded));
             }
             // DateTime.MinValue marks "no date given". Any other value must equal the stored
@@ -262,7 +262,7 @@ namespace MisaZo.Data
             }
             if (pc.ReplyingContent != "")
             {
-                builder.Append(" and [ReplyingContent] like '%'+?ReplyingContent+'%'");
+                builder.Append(" and [ReplyingContent] like concat('%',?ReplyingContent,'%')");
                 arr.Add(MySqlHelper.MakeInParam("?ReplyingContent", MySqlDbType.VarChar, 50, pc.ReplyingContent));
             }
             // ToArray(typeof(MySqlParameter)) throws if the list holds any other type, so only

@@ -54,12 +54,12 @@ namespace MisaZo.Data
             // for text fields, while the message search below uses the empty string.
             if (pm.Title!=null)
             {
-                builder.Append(" and [Title] like '%'+?Title+'%'");
+                builder.Append(" and [Title] like concat('%',?Title,'%')");
                 list.Add(MySqlHelper.MakeInParam("?Title", MySqlDbType.VarChar, 50, pm.Title));
             }
             if (pm.Content != null)
             {
-                builder.Append(" and [Content] like '%'+?Content+'%'");
+                builder.Append(" and [Content] like concat('%',?Content,'%')");
                 list.Add(MySqlHelper.MakeInParam("?Content", MySqlDbType.VarChar, 50, pm.Content));
             }
             // DateTime.MinValue stands for "no date given". Any other value keeps only promotions
@@ -284,12 +284,12 @@ namespace MisaZo.Data
             if (m.Title != "")
             {
 
-                builder.Append(" and [Title] like '%'+?Title+'%'");
+                builder.Append(" and [Title] like concat('%',?Title,'%')");
                 list.Add(MySqlHelper.MakeInParam("?Title", MySqlDbType.VarChar, 50, m.Title));
             }
             if (m.Content != "")
             {
-                builder.Append(" and [Content] like '%'+?Content+'%'");
+                builder.Append(" and [Content] like concat('%',?Content,'%')");
                 list.Add(MySqlHelper.MakeInParam("?Content", MySqlDbType.VarChar, 50, m.Content));
             }
             // DateTime.MinValue means "no date given". Otherwise the match on AddingTime is exact
@@ -592,7 +592,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             // Subscriptions of one language, including cancelled ones.
-            builder.Append("select * from misazo_subscriptioninfo where [Languages]=?Languages");
+            builder.Append("select * from MisaZo_SubscriptionInfo where [Languages]=?Languages");
             MySqlParameter[] para ={
                                       MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,languages)
                                   };
@@ -633,7 +633,7 @@ namespace MisaZo.Data
             // Only the empty string skips the e-mail filter.
             if (ssi.Email != "")
             {
-                builder.Append(" and Email like '%'+@Email+'%'");
+                builder.Append(" and Email like concat('%',@Email,'%')");
                 list.Add(MySqlHelper.MakeInParam("@Email", MySqlDbType.VarChar, 50, ssi.Email));
             }
             MySqlParameter[] para = (MySqlParameter[])list.ToArray(typeof(MySqlParameter));
@@ -651,7 +651,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // Only subscriptions with IsCanceled equal to 0 are returned, in every language. These
             // are the addresses that should still receive mail.
-            builder.Append("Select * from misazo_subscriptioninfo where [iscanceled]=0");
+            builder.Append("Select * from MisaZo_SubscriptionInfo where [iscanceled]=0");
             return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
         #endregion

@@ -9,7 +9,6 @@ namespace MisaZo.Data {
 
  //数据访问的MySql实现
  public partial class MySql {
-  private StringBuilder builder; //定义字符串构造器
 
 //-------------------供应商设置开始----------------------
   //修改供应商
@@ -79,13 +78,13 @@ namespace MisaZo.Data {
 
    //按供应商名查找
    if(s.SupplierName!="") {
-    builder.Append(" and [SupplierName] like '%'+?SupplierName+'%'");
+    builder.Append(" and [SupplierName] like concat('%',?SupplierName,'%')");
     parameterList.Add(MySqlHelper.MakeInParam("?SupplierName",(MySqlDbType)MySqlDbType.VarChar,50,s.SupplierName));
    }
    
    //按联系人
    if(s.Contact!="") {
-    builder.Append(" and [Contact] like '%'+?Contact+'%'");
+    builder.Append(" and [Contact] like concat('%',?Contact,'%')");
     parameterList.Add(MySqlHelper.MakeInParam("?Contact",(MySqlDbType)MySqlDbType.VarChar,50,s.Contact));
    }
    
@@ -98,7 +97,7 @@ namespace MisaZo.Data {
   //获取供应商名称
   public string GetSupplierName(int autoId) {
    builder = new StringBuilder();
-   builder.Append("select SupplierName from misazo_supplier where autoid=?autoid");	
+   builder.Append("select SupplierName from MisaZo_Supplier where autoid=?autoid");	
    MySqlParameter[] parameters = {  
 			    MySqlHelper.MakeInParam("?autoid",(MySqlDbType)MySqlDbType.Int32,4, autoId),
 			   }; 
@@ -186,7 +185,7 @@ namespace MisaZo.Data {
   //重置开启状态
   public int ResetOpenStatus(EmailConfig ec) {
    builder = new StringBuilder();
-   builder.Append("Update misazo_Emailconfig set [IsOpen]=0 where [AutoId]<>?AutoId");
+   builder.Append("Update MisaZo_EmailConfig set [IsOpen]=0 where [AutoId]<>?AutoId");
    MySqlParameter[] parameters = {  
    			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,ec.AutoId),
 			   }; 
@@ -196,7 +195,7 @@ namespace MisaZo.Data {
   //获取所有邮箱配置的条目数
   public int GetAllConfigRows() {
    builder = new StringBuilder();
-   builder.Append("Select count(*) from misazo_emailconfig");
+   builder.Append("Select count(*) from MisaZo_EmailConfig");
    object config=MySqlHelper.RunSqlGetFirstCellValue(builder.ToString());
    return config==null?0:Convert.ToInt32(config);
   }
@@ -204,7 +203,7 @@ namespace MisaZo.Data {
   //获取被开启的邮箱
   public DataSet GetOpenEmailConfig() {
    builder = new StringBuilder();
-   builder.Append("Select * from misazo_emailconfig where [IsOpen]=1");
+   builder.Append("Select * from MisaZo_EmailConfig where [IsOpen]=1");
    return MySqlHelper.RunSqlGetDataSet(builder.ToString());
   }
 //----------------邮箱设置结束------------------------
@@ -316,7 +315,7 @@ namespace MisaZo.Data {
   //获取拼合的地址
   public DataSet GetComposedAddressList(AddressList al) {
    builder = new StringBuilder();
-   builder.Append("Select distinct (MisaZo_AddressList.[Consignee]+'('+MisaZo_DeliveryArea.[AreaName]+')') as NameAddress,MisaZo_AddressList.[AutoId] from MisaZo_AddressList,MisaZo_DeliveryArea where MisaZo_AddressList.[DeliveryAreaId]=MisaZo_DeliveryArea.[AutoId] and MisaZo_AddressList.[MemberId]=?MemberId and exists(select [memberid] from misazo_addresslist where [memberid]=?Memberid)");
+   builder.Append("Select distinct concat(MisaZo_AddressList.[Consignee],'(',MisaZo_DeliveryArea.[AreaName],')') as NameAddress,MisaZo_AddressList.[AutoId] from MisaZo_AddressList,MisaZo_DeliveryArea where MisaZo_AddressList.[DeliveryAreaId]=MisaZo_DeliveryArea.[AutoId] and MisaZo_AddressList.[MemberId]=?MemberId and exists(select [memberid] from MisaZo_AddressList where [memberid]=?Memberid)");
    MySqlParameter[] parameters = {  
                 MySqlHelper.MakeInParam("?MemberId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),
                 MySqlHelper.MakeInParam("?MembeiId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),

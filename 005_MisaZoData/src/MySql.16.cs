@@ -7,10 +7,8 @@ using MisaZo.Common;
 
 namespace MisaZo.Data
 {
-    public class MySql
+    public partial class MySql
     {
-        StringBuilder builder;
-        StringBuilder sql;
         #region 导航管理
         /// <summary>
         /// 修改导航
@@ -123,13 +121,13 @@ namespace MisaZo.Data
         public void AddCreateTable(LanguageNews ln)
         {
             string suffix = System.Text.RegularExpressions.Regex.Replace(ln.XMLFileName ?? "", @"[^\w]", "");
-            string sql = "select * into MisaZo_Product" + suffix + " from MisaZo_Product";
+            string sql = "create table MisaZo_Product" + suffix + " like MisaZo_Product;insert into MisaZo_Product" + suffix + " select * from MisaZo_Product";
             int a = MySqlHelper.RunSqlExecuteNonQuery(sql);
 
-            string sql2 = "select * into MisaZo_SideView" + suffix + " from MisaZo_SideView";
+            string sql2 = "create table MisaZo_SideView" + suffix + " like MisaZo_SideView;insert into MisaZo_SideView" + suffix + " select * from MisaZo_SideView";
             int b = MySqlHelper.RunSqlExecuteNonQuery(sql2);
 
-            string sql3 = "select * into MisaZo_ProComment" + suffix + " from MisaZo_ProComment";
+            string sql3 = "create table MisaZo_ProComment" + suffix + " like MisaZo_ProComment;insert into MisaZo_ProComment" + suffix + " select * from MisaZo_ProComment";
             int c = MySqlHelper.RunSqlExecuteNonQuery(sql3);
         }
         /// <summary>
@@ -289,10 +287,10 @@ namespace MisaZo.Data
                     for (int i = 0; i < S_ColumnwhereName - 1; i++)
                     {
 
-                        where_condition = where_condition + " " + ColumnwhereName[i].ToString() + " like '%'+?" + ColumnwhereName[i].ToString() + "+'%' or";
+                        where_condition = where_condition + " " + ColumnwhereName[i].ToString() + " like concat('%',?" + ColumnwhereName[i].ToString() + ",'%') or";
                     }
                 }
-                where_condition = where_condition + " " + ColumnwhereName[S_ColumnwhereName - 1].ToString() + " like '%'+?" + ColumnwhereName[S_ColumnwhereName - 1].ToString() + "+'%'";
+                where_condition = where_condition + " " + ColumnwhereName[S_ColumnwhereName - 1].ToString() + " like concat('%',?" + ColumnwhereName[S_ColumnwhereName - 1].ToString() + ",'%')";
                 //返回列
                 int S_ColumnListName = ColumnListName.Length;
                 string List_condition = "";
@@ -359,9 +357,7 @@ namespace MisaZo.Data
                 List_condition = List_condition.Substring(0, List_condition.LastIndexOf(','));
 
                 StringBuilder builder = new StringBuilder();
-                builder.Append("select top ");
-                builder.Append(rowNum.ToString());
-                builder.Append(" ");
+                builder.Append("select ");
                 builder.Append(List_condition);
                 builder.Append(" from ");
                 builder.Append(tableName);
@@ -375,6 +371,8 @@ namespace MisaZo.Data
                     builder.Append("]");
                     builder.Append(" desc");
                 }
+                builder.Append(" limit ");
+                builder.Append(rowNum.ToString());
                 MySqlParameter[] arrayParameter = new MySqlParameter[S_ColumnwhereName];
                 for (int i = 0; i < S_ColumnwhereName; i++)
                 {
@@ -576,31 +574,28 @@ namespace MisaZo.Data
         /// </summary>
         public bool BackupDB(string srcPath, string aimFolderName, string path, string DBname, bool isVirtualPath, System.Web.UI.WebControls.Label lblTips, string UserName, string UserPwd, string BackName)
         {
-            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["mysqlconn"]);
-            string sDatabase = "";
-            sDatabase += "mysqldump -u ?UserName -p ?UserPwd news > ?path ?BackName.sql";
-            MySqlCommand command = new MySqlCommand(sDatabase, conn);
-            command.Parameters.Add("?UserName", MySqlDbType.LongText).Value = UserName;
-            command.Parameters.Add("?UserPwd", MySqlDbType.LongText).Value = UserPwd;
-            command.Parameters.Add("?path", MySqlDbType.LongText).Value = path;
-            command.Parameters.Add("?BackName", MySqlDbType.LongText).Value = BackName;
+            MySqlConnectionStringBuilder conn = new MySqlConnectionStringBuilder(MySqlHelper.ConnString);
+            string file = (isVirtualPath ? System.Web.HttpContext.Current.Server.MapPath(path) : path) + BackName + ".sql";
+            System.Diagnostics.ProcessStartInfo dump = new System.Diagnostics.ProcessStartInfo("mysqldump",
+                "-h " + conn.Server + " -P " + conn.Port + " -u " + UserName + " --password=" + UserPwd + " --default-character-set=utf8mb4 --result-file=\"" + file + "\" " + conn.Database);
+            dump.UseShellExecute = false;
+            dump.RedirectStandardError = true;
             try
             {
-                command.Connection.Open();
-                command.ExecuteNonQuery();
-                command.Dispose();
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start(dump);
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                {
+                    throw new Exception(error);
+                }
             }
             catch (Exception ex)
             {
-                conn.Close();
                 lblTips.ForeColor = System.Drawing.Color.Red;
                 lblTips.Visible = true;
                 lblTips.Text = "<img src='/Images/window/error.gif' alt=''/> <span  style='font-size:15px;'>出错了！</span><p>" + ex.Message.ToString() + "不过,您可以选择手工恢复！";
                 return false;
-            }
-            finally
-            {
-                conn.Close();
             }
             return true;
         }
@@ -612,19 +607,12 @@ namespace MisaZo.Data
         /// </summary>
         public bool RestoreDB(string backFilePath, string mdbFilePathToRestore, bool isFilePathVirtual, string path, string DBname, System.Web.UI.WebControls.Label lbl, string UserName, string UserPwd)
         {
-            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["sqlconn"]);
-            string s = "use master ; ";
-            s += "mysql -u ?UserName -p ?UserPwd news < ?Path ?DBname.sql ";
-            MySqlCommand command = new MySqlCommand(s, conn);
-            command.Parameters.Add("?UserName", MySqlDbType.LongText).Value = UserName;
-            command.Parameters.Add("?UserPwd", MySqlDbType.LongText).Value = UserPwd;
-            command.Parameters.Add("?DBname", MySqlDbType.LongText).Value = DBname;
-            command.Parameters.Add("?path", MySqlDbType.LongText).Value = path;
+            MySqlConnection conn = new MySqlConnection(MySqlHelper.ConnString);
+            // The backup file is a mysqldump script; it is run as it stands, like "mysql < file".
+            string file = isFilePathVirtual ? System.Web.HttpContext.Current.Server.MapPath(path) : path;
             try
             {
-                command.Connection.Open();
-                command.ExecuteNonQuery();
-                command.Dispose();
+                new MySqlScript(conn, System.IO.File.ReadAllText(file)).Execute();
             }
             catch (Exception ex)
             {
@@ -668,7 +656,9 @@ namespace MisaZo.Data
         #endregion
         public static void ChangeConfig(string ConStr, string value)
         {
-            System.Configuration.ConfigurationSettings.AppSettings[ConStr] = value;
+            System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
+            config.AppSettings.Settings[ConStr].Value = value;
+            config.Save();
         }
     }
 }

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace MisaZo.Data
 {
-    public class MySql
+    public partial class MySql
     {
         /// <summary>
         /// 创建数据库
@@ -198,6 +198,28 @@ namespace MisaZo.Data
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// 删除Sql Server下数据表
+        /// </summary>
+        private static bool DropMsSqlTable(string ConStr)
+        {
+            string sqlCount = "select Count (Name) 'Name' from sysobjects where xtype='U'";
+            string sqlDrop = "declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+            SqlConnection conn = new SqlConnection(ConStr);
+            SqlCommand comm = new SqlCommand(sqlCount, conn);
+            conn.Open();
+            int tableNum = int.Parse(comm.ExecuteScalar().ToString());
+            conn.Close();
+            if (tableNum > 0)
+            {
+                comm = new SqlCommand(sqlDrop, conn);
+                conn.Open();
+                comm.ExecuteNonQuery();
+                conn.Close();
+            }
+            return true;
         }
 
         /// <summary>

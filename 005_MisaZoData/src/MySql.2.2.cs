@@ -184,7 +184,7 @@ namespace MisaZo.Data
             // Open themes are matched with ThemeOpen=-1, the value this query takes as true. The
             // result holds one row for each item of an open theme in the given language, and a
             // theme with no items gives no row.
-            builder.Append("select MisaZo_VoteTheme.[ThemeContent],MisaZo_VoteTheme.[ThemeOpen],MisaZo_VoteItem.[AutoId],MisaZo_VoteItem.[ThemeId],MisaZo_VoteItem.[ItemContent],MisaZo_VoteItem.[VotingNum],MisaZo_VoteItem.[SortingValue] from MisaZo_VoteTheme,MisaZo_VoteItem where MisaZo_VoteTheme.[Languages]=?Languages and MisaZo_VoteTheme.[ThemeOpen]=-1 and MisaZo_VoteTheme.[AutoId]=MisaZo_VoteItem.[ThemeId]");
+            builder.Append("select MisaZo_VoteTheme.[ThemeContent],MisaZo_VoteTheme.[ThemeOpen],MisaZo_VoteItem.[AutoId],MisaZo_VoteItem.[ThemeId],MisaZo_VoteItem.[ItemContent],MisaZo_VoteItem.[VotingNum],MisaZo_VoteItem.[SortingValue] from MisaZo_VoteTheme,MisaZo_VoteItem where MisaZo_VoteTheme.[Languages]=?Languages and MisaZo_VoteTheme.[ThemeOpen]=1 and MisaZo_VoteTheme.[AutoId]=MisaZo_VoteItem.[ThemeId]");
             MySqlParameter[] parameters = new MySqlParameter[] { 
                  MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,vt.Languages)
             };
@@ -200,7 +200,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // When several themes are open, only the first returned AutoId is used. With no open
             // theme the result is 0.
-            builder.Append("select AutoId from MisaZo_VoteTheme where [Languages]=?Languages and [ThemeOpen]=-1");
+            builder.Append("select AutoId from MisaZo_VoteTheme where [Languages]=?Languages and [ThemeOpen]=1");
             MySqlParameter[] parameters = new MySqlParameter[] { 
                  MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,Languages)
             };

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using MySql.Data.MySqlClient;
-using MisaZo.Enums;
 using MisaZo.Entity;
 
 namespace MisaZo.Data
@@ -19,8 +18,8 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             builder.Append("insert into MisaZo_ConsumeRecord([MemberId],[OrderId],[ConsumeSum],[OccuringTime])values(");
             builder.Append("?MemberId,?OrderId,?ConsumeSum,?OccuringTime)");
-            MySqlParameter[] parm = { MySqlHelper.MakeInParam("?MemberId", MySqlDbType.Int32,4,cr.MemberId),
-                                        MySqlHelper.MakeInParam("?OrderId", MySqlDbType.Int32, 4, cr.OrderId),
+            MySqlParameter[] parm = { MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar,50,cr.MemberId),
+                                        MySqlHelper.MakeInParam("?OrderId", MySqlDbType.VarChar, 50, cr.OrderId),
                                         MySqlHelper.MakeInParam("?ConsumeSum", MySqlDbType.Decimal, 8, cr.ConsumeSum),
                                         MySqlHelper.MakeInParam("?OccuringTime", MySqlDbType.Date, 4, cr.OccuringTime)
                                     };

@@ -346,18 +346,18 @@ namespace MisaZo.Data
             paraList.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, m.Languages));
             if (m.MemberId != "")
             {
-                builder.Append(" and [MemberId] like'%'+?MemberId+'%'");
+                builder.Append(" and [MemberId] like concat('%',?MemberId,'%')");
                 paraList.Add(MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, m.MemberId));
             }
 
             if (m.FullName != "")
             {
-                builder.Append(" and [FullName] like '%'+?FullName+'%'");
+                builder.Append(" and [FullName] like concat('%',?FullName,'%')");
                 paraList.Add(MySqlHelper.MakeInParam("?FullName", MySqlDbType.VarChar, 50, m.FullName));
             }
             if (m.Email != "")
             {
-                builder.Append(" and [Email] like '%'+?Email+'%'");
+                builder.Append(" and [Email] like concat('%',?Email,'%')");
                 paraList.Add(MySqlHelper.MakeInParam("?Email", MySqlDbType.VarChar, 50, m.Email));
             }
             if (!m.AddingTime.Equals(DateTime.MinValue))
@@ -367,32 +367,6 @@ namespace MisaZo.Data
             }
             MySqlParameter[] para = (MySqlParameter[])paraList.ToArray(typeof(MySqlParameter));
             return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
-        }
-
-        /// <summary>
-        /// 检查列名列表是否只由列名组成
-        /// </summary>
-        /// <param name="columnList">逗号分隔的列名列表</param>
-        /// <returns>列名列表</returns>
-        private static string CheckColumnList(string columnList)
-        {
-            if (columnList == null)
-            {
-                throw new ArgumentException("Invalid column list.", "columnList");
-            }
-            foreach (string column in columnList.Split(','))
-            {
-                string name = column.Trim();
-                if (name == "*")
-                {
-                    continue;
-                }
-                if (!Regex.IsMatch(name, @"^(\[\w+\]|`\w+`|\w+)(\.(\[\w+\]|`\w+`|\w+|\*))?$"))
-                {
-                    throw new ArgumentException("Invalid column list.", "columnList");
-                }
-            }
-            return columnList;
         }
 
         /// <summary>
@@ -450,7 +424,7 @@ namespace MisaZo.Data
         public decimal GetMemberBalance(Member m)
         {
             this.builder = new StringBuilder();
-            builder.Append("Select [AccountBalance] from misazo_member where [MemberId]=?memberId");
+            builder.Append("Select [AccountBalance] from MisaZo_Member where [MemberId]=?memberId");
             MySqlParameter[] para = 
             {
                 MySqlHelper.MakeInParam("?memberId",MySqlDbType.VarChar,50,m.MemberId)
@@ -492,7 +466,7 @@ namespace MisaZo.Data
         public string GetMemberLanguage(Member m)
         {
             this.builder = new StringBuilder();
-            builder.Append("Select [Languages] from misazo_member where [MemberId]=?MemberId");
+            builder.Append("Select [Languages] from MisaZo_Member where [MemberId]=?MemberId");
             MySqlParameter[] para = 
             {
                 MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,m.MemberId)

@@ -23,7 +23,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // The column list and the value placeholders are split across two Append calls and
             // must stay in the same order.
-            builder.Append("insert into MisaZo_PayMentMode([PaymentModeName],[SortingValue],[PaymentModeDetails],[BackRemarks],[AddingTime],[IsOpen],[Languages],[AccountId],[Payee],[BankName],[BankLogo],[SmallBankLogo])values(");
+            builder.Append("insert into MisaZo_PaymentMode([PaymentModeName],[SortingValue],[PaymentModeDetails],[BackRemarks],[AddingTime],[IsOpen],[Languages],[AccountId],[Payee],[BankName],[BankLogo],[SmallBankLogo])values(");
             builder.Append("?PaymentModeName,?SortingValue,?PaymentModeDetails,?BackRemarks,?AddingTime,?IsOpen,?Languages,?AccountId,?Payee,?BankName,?BankLogo,?SmallBankLogo)");
             MySqlParameter[] parameters = new MySqlParameter[]{ 
                 MySqlHelper.MakeInParam("?PaymentModeName",MySqlDbType.VarChar,50,pm.PaymentModeName),
@@ -51,7 +51,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // The update writes Payee and BankName but leaves Languages alone, so a payment method
             // keeps its language.
-            builder.Append("update MisaZo_PayMentMode set [PaymentModeName]=?PaymentModeName,[SortingValue]=?SortingValue,");
+            builder.Append("update MisaZo_PaymentMode set [PaymentModeName]=?PaymentModeName,[SortingValue]=?SortingValue,");
             builder.Append("[PaymentModeDetails]=?PaymentModeDetails,[BackRemarks]=?BackRemarks,[AlteringTime]=?AlteringTime,[IsOpen]=?IsOpen,[AccountId]=?AccountId,[Payee]=?Payee,[BankName]=?BankName,[BankLogo]=?BankLogo,[SmallBankLogo]=?SmallBankLogo where [AutoId]=?AutoId");
             MySqlParameter[] parameters = new MySqlParameter[]{ 
                 MySqlHelper.MakeInParam("?PaymentModeName",MySqlDbType.VarChar,50,pm.PaymentModeName),
@@ -143,7 +143,7 @@ namespace MisaZo.Data
         public string GetPayModeNameByAutoId(PaymentMode pm)
         {
             builder = new StringBuilder();
-            builder.Append("Select [PaymentModeName] from misazo_PaymentMode where [AutoId]=?AutoId");
+            builder.Append("Select [PaymentModeName] from MisaZo_PaymentMode where [AutoId]=?AutoId");
             MySqlParameter[] parameters = new MySqlParameter[]{ 
                   MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,pm.AutoId)
             };
@@ -162,7 +162,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // Only orders with IsPayByCard=-1 are counted, so orders that use this PayModeId with
             // any other IsPayByCard value are not included.
-            builder.Append("Select count([autoid]) from misazo_orderinfo where [IsPayByCard]=-1 and [PayModeId]=?paymodeid");
+            builder.Append("Select count([autoid]) from MisaZo_OrderInfo where [IsPayByCard]=1 and [PayModeId]=?paymodeid");
             MySqlParameter[] parameters = new MySqlParameter[] { 
                  MySqlHelper.MakeInParam("?paymodeid",MySqlDbType.Int32,4,pm.AutoId)
             };

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using MySql.Data.MySqlClient;
 using System.Data;
-using MisaZo.Enums;
 using MisaZo.Entity;
 
 
@@ -75,7 +74,7 @@ namespace MisaZo.Data
         public int HandleOrderByCoupon(decimal couponOdd,string couponNo,string orderId)
         {
             builder = new StringBuilder();
-            builder.Append("update misazo_orderinfo set ");
+            builder.Append("update MisaZo_OrderInfo set ");
             builder.Append("totalcost=totalcost-?couponvalue ,RelatingCoupons=RelatingCoupons+?couponno where OrderId=?OrderId");
 
             MySqlParameter[] parm = { MySqlHelper.MakeInParam("?couponvalue", MySqlDbType.Decimal,8, couponOdd),
@@ -135,7 +134,7 @@ namespace MisaZo.Data
 
             if (!string.IsNullOrEmpty(c.SerialNum.ToString())) //SerialNum
             {
-                builder.Append(" and SerialNum like '%'+?SerialNum+'%'");
+                builder.Append(" and SerialNum like concat('%',?SerialNum,'%')");
                 al.Add(MySqlHelper.MakeInParam("?SerialNum", MySqlDbType.VarChar, 50, c.SerialNum));
             }
             if (c.FaceValue != decimal.Parse("-1")) //FaceValue
@@ -177,7 +176,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             builder.Append("Update MisaZo_Coupon Set ");
-            builder.Append("[IsUsed]=-1,[Balance]=?Balance where [SerialNum]=?SerialNum and [UserId]=?UserId");
+            builder.Append("[IsUsed]=1,[Balance]=?Balance where [SerialNum]=?SerialNum and [UserId]=?UserId");
             MySqlParameter[] parm = { MySqlHelper.MakeInParam("?Balance", MySqlDbType.Decimal, 8, c.Balance),
                                         MySqlHelper.MakeInParam("?SerialNum", MySqlDbType.VarChar, 50, c.SerialNum),
                                         MySqlHelper.MakeInParam("?UserId", MySqlDbType.VarChar, 50, c.UserId)

@@ -141,7 +141,7 @@ namespace MisaZo.Data
 		public int DelMemberRank(MemberRank mr)
 		{
 			builder=new StringBuilder();
-			builder.Append("delete from MisaZo_memberRank where [AutoId]=?AutoID");
+			builder.Append("delete from MisaZo_MemberRank where [AutoId]=?AutoID");
 			MySqlParameter[] parameters=new MySqlParameter[]{
 																MySqlHelper.MakeInParam("?AutoID",MySqlDbType.Int32 ,4,mr.AutoId)
 															};
@@ -294,7 +294,7 @@ namespace MisaZo.Data
 		/// </summary>
 		public DataSet GetAttributedCategory()
 		{
-			return MySqlHelper.RunSqlGetDataSet("select CatName,SelfAttribute from misazo_category where len(SelfAttribute)>0");
+			return MySqlHelper.RunSqlGetDataSet("select CatName,SelfAttribute from MisaZo_Category where char_length(SelfAttribute)>0");
 		}
 		/// <summary>
 		/// 根据语言包编号查询
@@ -316,10 +316,10 @@ namespace MisaZo.Data
 		{
 			builder=new StringBuilder();
 			builder.Append("select * from MisaZo_Category where [IsPublished]=?IsPublished and [ParentId]=?ParentId and [Languages]=?Languages");
-			// IsPublished is passed as -1. The language comes from the operator's cookie, not from
+			// Only published categories. The language comes from the operator's cookie, not from
 			// the caller, so results follow whoever is signed in.
 			MySqlParameter[] parameters=new MySqlParameter[]{
-																MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,2,-1),
+																MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,2,true),
                                                                 MySqlHelper.MakeInParam("?ParentId",MySqlDbType.Int32,4,ParentId),
 																MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar ,20,MisaZoCookie.ReadOperatorCurrLanguage())
 															};
@@ -385,7 +385,7 @@ namespace MisaZo.Data
 			// Only null skips the name filter; an empty string still adds the LIKE clause.
 			if (c.CatName != null)
 			{
-				builder.Append(" and [CatName] like '%'+?CatName+'%'");
+				builder.Append(" and [CatName] like concat('%',?CatName,'%')");
 				list.Add(MySqlHelper.MakeInParam("?CatName", MySqlDbType.VarChar, 50, c.CatName));
 			}
 			// Zero means "any id", so id 0 can never be searched for.
@@ -460,7 +460,7 @@ namespace MisaZo.Data
                 retStr.Replace(",", "").Trim().Equals(c.AutoId.ToString()))
 			{
 				builder = new StringBuilder();
-				builder.Append("select count([autoid]) from misazo_product where [ParentId]=?parentid");
+				builder.Append("select count([autoid]) from MisaZo_Product where [ParentId]=?parentid");
 				MySqlParameter[] parameters=new MySqlParameter[]{
 																	MySqlHelper.MakeInParam("?parentid",MySqlDbType.Int32,4,c.AutoId)
 															};
@@ -477,7 +477,7 @@ namespace MisaZo.Data
 				// Util.ChangeStrToInt and was written back with ToString, so the list holds only
 				// integers and commas. A leading comma in the list would leave an empty slot in
 				// the SQL.
-				builder.Append("select count([autoid]) from misazo_product where [ParentId] in (");
+				builder.Append("select count([autoid]) from MisaZo_Product where [ParentId] in (");
 				builder.Append(retStr);
 				builder.Append(",");
 				// The category's own id is always added, so a product filed directly under it is

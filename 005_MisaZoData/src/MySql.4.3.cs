@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using MySql.Data.MySqlClient;
-using MisaZo.Enums;
 using MisaZo.Entity;
 
 namespace MisaZo.Data

@@ -150,16 +150,15 @@ namespace MisaZo.Data
 		public DataSet GetBestClickByCatList( int rowNum,string catIdList,Category c )
 		{
 			builder = new StringBuilder();
-			builder.Append("Select top ");
-			// rowNum is an int, so only numeric text is put into the SQL.
-			builder.Append( rowNum.ToString());
-			builder.Append(" * from MisaZo_Product");
+			builder.Append("Select * from MisaZo_Product");
 			builder.Append(LanguageSuffix(c.Languages));
 			builder.Append(" where [ParentId] in ( ");
 			builder.Append( ToIdList( catIdList ) );
 			// Only published products, those whose flag holds -1, are returned, most clicked
 			// first.
-			builder.Append(" ) and [ispublished]=-1 order by [clicknum] desc");
+			builder.Append(" ) and [ispublished]=1 order by [clicknum] desc limit ");
+			// rowNum is an int, so only numeric text is put into the SQL.
+			builder.Append( rowNum.ToString());
 			return MySqlHelper.RunSqlGetDataSet(builder.ToString());
 		}
         /// <summary>
@@ -171,12 +170,12 @@ namespace MisaZo.Data
         public DataSet GetRelatingProducts(Product p)
         {
             builder = new StringBuilder();
-            builder.Append("select distinct [MarketPrice],[proname],[autoid],[SmallPicPath] from misazo_product");
+            builder.Append("select distinct [MarketPrice],[proname],[autoid],[SmallPicPath] from MisaZo_Product");
             builder.Append(LanguageSuffix(p.Languages));
             // Both parameters carry the same product id: one keeps the product itself out of the
             // list, the other finds the orders that contain it.
             builder.Append(" where [AutoId]<>?AutoId and [AutoId] in ");
-            builder.Append("(select [proid] from misazo_orderdetails where [OrderAutoId] in (select [OrderAutoId] from misazo_orderdetails where exists (select [autoid] from misazo_orderdetails where [proid]=?ProID)))");
+            builder.Append("(select [proid] from MisaZo_OrderDetails where [OrderAutoId] in (select [OrderAutoId] from MisaZo_OrderDetails where exists (select [autoid] from MisaZo_OrderDetails where [proid]=?ProID)))");
             
             
              // distinct keeps a product that shares several orders from being listed more than
@@ -233,7 +232,7 @@ namespace MisaZo.Data
         {
             // This reads only the base table, and only rows whose custom attribute text is not
             // empty.
-            return MySqlHelper.RunSqlGetDataSet("select ProName,CostomAttribute from misazo_product where len(costomattribute)>0");
+            return MySqlHelper.RunSqlGetDataSet("select ProName,CostomAttribute from MisaZo_Product where char_length(costomattribute)>0");
         }
         /// <summary>
         /// 通过语言获取产品
@@ -260,7 +259,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // This always reads the base table whatever the language; a missing row gives an empty
             // string, not null.
-            builder.Append("select proname from misazo_product where autoid=@autoid" );
+            builder.Append("select proname from MisaZo_Product where autoid=@autoid" );
 
             MySqlParameter[] para = {
 			MySqlHelper.MakeInParam("@autoid",MySqlDbType.Int32,4,autoId)
@@ -319,7 +318,7 @@ namespace MisaZo.Data
         {
             // When several statuses share the lowest sorting value, the id comes from whichever
             // row is returned first.
-            object o = MySqlHelper.RunSqlGetFirstCellValue("select [autoid] from misazo_orderstatus where [sortingvalue]=(select min(sortingvalue) from misazo_orderstatus)");
+            object o = MySqlHelper.RunSqlGetFirstCellValue("select [autoid] from MisaZo_OrderStatus where [sortingvalue]=(select min(sortingvalue) from MisaZo_OrderStatus)");
             // Zero is returned when the table holds no status rows.
             return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
         }
@@ -347,27 +346,27 @@ namespace MisaZo.Data
 			}
 			if(!p.ParentId.Equals(0))
 			{
-                builder.Append( " and [ParentId] '%'+?ParentId+'%'" );
+                builder.Append( " and [ParentId] like concat('%',?ParentId,'%')" );
 				parmlist.Add(MySqlHelper.MakeInParam("?ParentId",MySqlDbType.Int32,4,p.ParentId));
 			}
 			if(p.ProCode!="")
 			{
-                builder.Append( " and [ProCode] '%'+?ProCode+'%'" );
+                builder.Append( " and [ProCode] like concat('%',?ProCode,'%')" );
 				parmlist.Add(MySqlHelper.MakeInParam("?ProCode",MySqlDbType.VarChar,50,p.ProCode));
 			}
 			if(!p.BrandId.Equals(0))
 			{
-                builder.Append( " and [BrandId] '%'+?BrandId+'%'" );
+                builder.Append( " and [BrandId] like concat('%',?BrandId,'%')" );
 				parmlist.Add(MySqlHelper.MakeInParam("?BrandId",MySqlDbType.Int32,4,p.BrandId));
 			}
 			if(p.ProName!=null)
 			{
-                builder.Append( " and [ProName] like '%'+?ProName+'%'" );
+                builder.Append( " and [ProName] like concat('%',?ProName,'%')" );
 				parmlist.Add(MySqlHelper.MakeInParam("?ProName",MySqlDbType.VarChar,50,p.ProName));
 			}
 			if(p.Description!=null)
 			{
-                builder.Append( " and [Description] like '%'+?Description+'%'" );
+                builder.Append( " and [Description] like concat('%',?Description,'%')" );
 				parmlist.Add(MySqlHelper.MakeInParam("?Description",MySqlDbType.VarChar,50,p.Description));
 			}
 			if(p.IsPublished!=null)
@@ -393,13 +392,11 @@ namespace MisaZo.Data
             }
 			
 			sql.Append(builder.ToString());
-            // Paging keeps the ids in the first PageSize*PageIndex rows but not in the first
-            // PageSize*(PageIndex-1); with PageSize 10 and PageIndex 3 that is rows 21 to 30.
-            // PageIndex 1 or below adds no paging clause.
+            // Paging skips the first PageSize*(PageIndex-1) rows; with PageSize 10 and PageIndex 3
+            // that is rows 21 to 30. PageIndex 1 or below adds no paging clause.
             if (p.PageIndex > 1)
             {
-                sql.Append(" and AutoId in(select top "+ ( p.PageSize * p.PageIndex ) +" AutoId from MisaZo_Product" + languages + " where 1=1 " + builder.ToString() + ")");
-                sql.Append(" and AutoId not in(select top " + (p.PageSize * ( p.PageIndex - 1 )) + " AutoId from MisaZo_Product" + languages + " where 1=1 " + builder.ToString() + ")");
+                sql.Append(" limit " + (p.PageSize * ( p.PageIndex - 1 )) + "," + p.PageSize);
             }
 			// Each parameter is added once; the subqueries refer to the same names, so the one
 			// list binds every occurrence.

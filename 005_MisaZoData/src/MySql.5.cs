@@ -227,13 +227,13 @@ namespace MisaZo.Data
 
 			if(oi.MemberId!="")
 			{
-				builder.Append(" and [MemberId] like '%'+?MemberId+'%'");
+				builder.Append(" and [MemberId] like concat('%',?MemberId,'%')");
 				arr.Add(MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,oi.MemberId));
 			}
 
 			if(oi.ConsigneeName!="")
 			{
-				builder.Append(" and [ConsigneeName] like '%'+?ConsigneeName+'%'");
+				builder.Append(" and [ConsigneeName] like concat('%',?ConsigneeName,'%')");
 				arr.Add(MySqlHelper.MakeInParam("?ConsigneeName",MySqlDbType.VarChar,50,oi.ConsigneeName));
 			}
 
@@ -256,7 +256,7 @@ namespace MisaZo.Data
 		public int GetOrderAutoIdByOrderId(OrderInfo oi)
 		{
 			builder=new StringBuilder();
-			builder.Append("Select top 1 [AutoId] from misazo_orderinfo where [OrderId]=?OrderId");
+			builder.Append("Select [AutoId] from MisaZo_OrderInfo where [OrderId]=?OrderId limit 1");
 			MySqlParameter[] parms={MySqlHelper.MakeInParam("?OrderId",MySqlDbType.VarChar,50,oi.OrderId)};
 
 			object val=MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(),parms);

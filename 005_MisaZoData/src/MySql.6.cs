@@ -213,7 +213,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // LinkType 0 marks a text link, and links with LinkStatus 0 are hidden. Unlike
             // GetFriendLink(string), the results are sorted by SortingValue ascending.
-            builder.Append("select * from misazo_friendlink where [LinkType]=0 and [LinkStatus]<>0 and [Languages]=?Languages order by SortingValue ");
+            builder.Append("select * from MisaZo_FriendLink where [LinkType]=0 and [LinkStatus]<>0 and [Languages]=?Languages order by SortingValue ");
             MySqlParameter[] parm = new MySqlParameter[1]{
                 MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,languages)
             };
@@ -225,7 +225,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // Any nonzero LinkType counts as an image link, the complement of GetTextFriendLink.
             // It uses the same status filter and the same ascending order.
-            builder.Append("select * from misazo_friendlink where [LinkType]<>0 and [LinkStatus]<>0 and [Languages]=?Languages order by SortingValue ");
+            builder.Append("select * from MisaZo_FriendLink where [LinkType]<>0 and [LinkStatus]<>0 and [Languages]=?Languages order by SortingValue ");
             MySqlParameter[] parm = new MySqlParameter[1]{
                 MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,languages)
             };
@@ -313,7 +313,7 @@ namespace MisaZo.Data
         public int DelBrand(Brand b)
         {
             builder = new StringBuilder();
-            // The delete does not check misazo_product. CheckBrandInProduct reports whether any
+            // The delete does not check MisaZo_Product. CheckBrandInProduct reports whether any
             // products still use this brand.
             builder.Append("delete from MisaZo_Brand where [AutoId]=?AutoId");
             MySqlParameter[] parm = new MySqlParameter[1]{
@@ -367,7 +367,7 @@ namespace MisaZo.Data
             // brand in the language.
             if (b.Name != null)
             {
-                builder.Append(" and [Name] like '%'+?Name+'%'");
+                builder.Append(" and [Name] like concat('%',?Name,'%')");
                 al.Add(MySqlHelper.MakeInParam("?Name", MySqlDbType.VarChar, 20, b.Name));
             }
             // The ArrayList holds only MySqlParameter items, so the typed ToArray produces the
@@ -376,22 +376,6 @@ namespace MisaZo.Data
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
 
 
-        }
-
-        /// <summary>
-        /// Checks a column list before it is spliced into a SELECT, since column names cannot be
-        /// sent as query parameters. Each item is "*", a word, or a word with a table prefix, and
-        /// either part may be in square brackets. Items are separated by commas, with optional
-        /// whitespace around them. For example, "Name, [AutoId], b.*" passes, while "Name; x" or
-        /// "Name Name2" throws ArgumentException. A null list also throws ArgumentException rather
-        /// than producing a query.
-        /// </summary>
-        private static string CheckColumnList(string columList)
-        {
-            const string column = @"(\*|\[?\w+\]?(\.(\*|\[?\w+\]?))?)";
-            if (columList == null || !Regex.IsMatch(columList, @"^\s*" + column + @"(\s*,\s*" + column + @")*\s*$"))
-                throw new ArgumentException("Invalid column list.", "columList");
-            return columList;
         }
 
         public string GetBrandName(Brand b)
@@ -410,7 +394,7 @@ namespace MisaZo.Data
         public Boolean CheckBrandInProduct(Brand b)
         {
             builder = new StringBuilder();
-            builder.Append("Select count([autoid]) from misazo_product where [BrandId]=?BrandId");
+            builder.Append("Select count([autoid]) from MisaZo_Product where [BrandId]=?BrandId");
             MySqlParameter[] parm = new MySqlParameter[1]{
                 MySqlHelper.MakeInParam("?BrandId",MySqlDbType.Int32,4,b.AutoId)
             };

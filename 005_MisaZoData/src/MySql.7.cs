@@ -101,7 +101,7 @@ namespace MisaZo.Data {
 			// The name filter is added only when TypeName is not null, so a null name lists every
 			// category in the language while an empty string is still bound as a parameter.
 			if (ht.TypeName != null) {
-				builder.Append(" and [TypeName] like '%'+?TypeName+'%'");
+				builder.Append(" and [TypeName] like concat('%',?TypeName,'%')");
 				myAl.Add(MySqlHelper.MakeInParam("?TypeName" , MySqlDbType.VarChar , 50 , ht.TypeName ));
 			}
 
@@ -191,7 +191,7 @@ namespace MisaZo.Data {
 			builder = new StringBuilder();
 			// The inner query finds the item's type id and the outer query turns it into the type
 			// name, so one round trip serves both lookups.
-			builder.Append("select typename from MisaZo_HelpType where autoid= (select typeid from misazo_helpitems where autoid=?autoid) ");
+			builder.Append("select typename from MisaZo_HelpType where autoid= (select typeid from MisaZo_HelpItems where autoid=?autoid) ");
 
 			MySqlParameter[] paras = {
 									   MySqlHelper.MakeInParam("?autoid" , MySqlDbType.Int32 , 4 , itemId ) 
@@ -350,7 +350,7 @@ namespace MisaZo.Data {
 		public DataSet GetAvailableActivity(Activity a) {
 			builder = new StringBuilder();
 			// Picks one activity of the given language without checking its start or end time.
-			builder.Append("Select top 1 * From MisaZo_Activity Where [Languages]=?Languages");
+			builder.Append("Select * From MisaZo_Activity Where [Languages]=?Languages limit 1");
 			MySqlParameter[] paras ={
 									MySqlHelper.MakeInParam("?Languages" , MySqlDbType.VarChar , 20 , a.Languages )
 								   };
@@ -377,7 +377,7 @@ namespace MisaZo.Data {
 			// An empty Title skips the title filter; the title filter is added only when the Title
 			// holds text.
 			if (a.Title != "") {
-				builder.Append(" and [Title] like '%'+?Title+'%'");
+				builder.Append(" and [Title] like concat('%',?Title,'%')");
 				arrList.Add(MySqlHelper.MakeInParam("?Title" , MySqlDbType.VarChar , 50 , a.Title ));
 			}
 			// DateTime.MinValue means the caller set no start date, so the lower bound is left out
@@ -393,7 +393,7 @@ namespace MisaZo.Data {
 			// A BottomConsumeCost of -1 means no cost filter, so a real cost of -1 can never be
 			// searched for.
 			if (a.BottomConsumeCost != -1) {
-				builder.Append(" and [BottomConsumeCost] like '%'+?BottomConsumeCost+'%'");
+				builder.Append(" and [BottomConsumeCost] like concat('%',?BottomConsumeCost,'%')");
 				arrList.Add(MySqlHelper.MakeInParam("?BottomConsumeCost" , MySqlDbType.Decimal , 4 , a.BottomConsumeCost ));
 			}
 

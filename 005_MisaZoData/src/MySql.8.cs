@@ -22,7 +22,7 @@ namespace MisaZo.Data
             // null, which is returned as an empty string.
             object result = new object();
             builder = new StringBuilder();
-            builder.Append("select [rightslist] from misazo_operator where [autoid]=?AutoId");
+            builder.Append("select [rightslist] from MisaZo_Operator where [autoid]=?AutoId");
             MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, o.AutoId) };
             result = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parms);
             // A missing operator and an empty rights list both give string.Empty, so callers
@@ -39,7 +39,7 @@ namespace MisaZo.Data
         {
             object result = new object();
             builder = new StringBuilder();
-            builder.Append("select [AccountId] from misazo_operator where [autoid]=?AutoId");
+            builder.Append("select [AccountId] from MisaZo_Operator where [autoid]=?AutoId");
             MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, o.AutoId) };
             result = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parms);
             // An unknown AutoId yields an empty account id rather than null.
@@ -220,17 +220,17 @@ namespace MisaZo.Data
             // means "no filter on this column". The language filter is always applied.
             if (ol.TableName != "")
             {
-                builder.Append(" and [TableName] like '%'+?TableName+'%'");
+                builder.Append(" and [TableName] like concat('%',?TableName,'%')");
                 parms.Add(MySqlHelper.MakeInParam("?TableName", MySqlDbType.VarChar, 50, ol.TableName));
             }
             if (ol.OperatorType != "")
             {
-                builder.Append(" and [OperatorType] like '%'+?OperatorType+'%'");
+                builder.Append(" and [OperatorType] like concat('%',?OperatorType,'%')");
                 parms.Add(MySqlHelper.MakeInParam("?OperatorType", MySqlDbType.VarChar, 50, ol.OperatorType));
             }
             if (ol.AccountId != "")
             {
-                builder.Append(" and [AccountId] like '%'+?AccountId+'%'");
+                builder.Append(" and [AccountId] like concat('%',?AccountId,'%')");
                 parms.Add(MySqlHelper.MakeInParam("?AccountId", MySqlDbType.VarChar, 50, ol.AccountId));
             }
             // DateTime.MinValue stands for "no date given". Any other value adds an exact match on
@@ -389,14 +389,14 @@ namespace MisaZo.Data
             // Content is still added as a condition.
             if (n.Title != null)
             {
-                builder.Append(" and [Title] like '%'+?Title+'%'");
+                builder.Append(" and [Title] like concat('%',?Title,'%')");
                 // The parameter is declared with a size of 50, although the Title column is
                 // written with 100 elsewhere.
                 parms.Add(MySqlHelper.MakeInParam("?Title", MySqlDbType.VarChar, 50, n.Title));
             }
             if (n.Content != null)
             {
-                builder.Append(" and [Content] like '%'+?Content+'%'");
+                builder.Append(" and [Content] like concat('%',?Content,'%')");
                 parms.Add(MySqlHelper.MakeInParam("?Content", MySqlDbType.VarChar, 50, n.Content));
             }
             // As in the operation-log search, DateTime.MinValue means that no adding-time filter
@@ -408,7 +408,7 @@ namespace MisaZo.Data
             }
             if (n.Publisher != null)
             {
-                builder.Append(" and [Publisher] like '%'+?Publisher+'%'");
+                builder.Append(" and [Publisher] like concat('%',?Publisher,'%')");
                 parms.Add(MySqlHelper.MakeInParam("?Publisher", MySqlDbType.VarChar, 50, n.Publisher));
             }
             // IsPublished and IsTop are only filtered when they are not null, so callers can leave

@@ -112,6 +112,7 @@ namespace MisaZo.Data
         public int DelConfig(Config c)
         {
             builder = new StringBuilder();
+            builder.Append("delete from MisaZo_Config where [Languages]=?Languages");
             MySqlParameter[] sp ={MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,c.Languages)};
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), sp);
         }

@@ -8,7 +8,7 @@ using MySql.Data.MySqlClient;
 
 namespace MisaZo.Data
 {
-	public partial class MySql
+	public partial class MySql : IDataProvider
 	{
 		/// <summary>
 		/// Every method replaces this builder before use, so no SQL text carries over from an
@@ -76,14 +76,14 @@ namespace MisaZo.Data
 		public DataSet GetSendMail(SendMail sm)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("Select * from misazo_sendmail where [AutoId]=?AutoId");
+			this.builder.Append("Select * from MisaZo_SendMail where [AutoId]=?AutoId");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, sm.AutoId) };
 			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
 		}
 		public int DelSendMail(SendMail sm)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("Delete from misazo_sendmail where [AutoId]=?AutoId");
+			this.builder.Append("Delete from MisaZo_SendMail where [AutoId]=?AutoId");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, sm.AutoId) };
 			// Returns 0 when no mail has that AutoId.
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para);
@@ -95,7 +95,7 @@ namespace MisaZo.Data
 		public int AddMessagesType(MessageType mt)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("insert into MisaZo_MessagesType([ThemeName],[AddingTime],[IsOpen],[Languages]) values(?ThemeName,?AddingTime,?IsOpen,?Languages)");
+			this.builder.Append("insert into MisaZo_MessageType([ThemeName],[AddingTime],[IsOpen],[Languages]) values(?ThemeName,?AddingTime,?IsOpen,?Languages)");
 			MySqlParameter[] para ={ 
 								   MySqlHelper.MakeInParam("?ThemeName",MySqlDbType.VarChar,50,mt.ThemeName),
 								   MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,DateTime.Now),
@@ -109,7 +109,7 @@ namespace MisaZo.Data
 			this.builder = new StringBuilder();
 			// The row must match both AutoId and Languages, so an entry saved under another
 			// language is not changed and 0 is returned.
-			this.builder.Append("update MisaZo_MessagesType set [ThemeName]=?ThemeName,[AlteringTime]=?AlteringTime,[IsOpen]=?IsOpen where [AutoId]=?AutoId and [Languages]=?Languages");
+			this.builder.Append("update MisaZo_MessageType set [ThemeName]=?ThemeName,[AlteringTime]=?AlteringTime,[IsOpen]=?IsOpen where [AutoId]=?AutoId and [Languages]=?Languages");
 			MySqlParameter[] para ={ 
 								   MySqlHelper.MakeInParam("?ThemeName",MySqlDbType.VarChar,50,mt.ThemeName),
 								   MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,8,DateTime.Now),					
@@ -122,7 +122,7 @@ namespace MisaZo.Data
 		public DataSet GetMessagesType(string Languages)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("select * from MisaZo_MessagesType where [Languages]=?Languages");
+			this.builder.Append("select * from MisaZo_MessageType where [Languages]=?Languages");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, Languages) };
 
 			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
@@ -130,14 +130,14 @@ namespace MisaZo.Data
 		public DataSet GetMessagesType(int AutoId)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("select * from MisaZo_MessagesType where [AutoId]=?AutoId");
+			this.builder.Append("select * from MisaZo_MessageType where [AutoId]=?AutoId");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, AutoId) };
 			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
 		}
 		public int DelMessagesType(MessageType mt)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("delete from MisaZo_MessagesType where [AutoId]=?AutoId");
+			this.builder.Append("delete from MisaZo_MessageType where [AutoId]=?AutoId");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, mt.AutoId) };
 			// Returns 0 when no topic has that AutoId.
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para);
@@ -280,7 +280,7 @@ namespace MisaZo.Data
 			this.builder = new StringBuilder();
 			// Counts only orders with IsPayByCard = 0 that point to this pay mode. Orders paid by
 			// card are not counted even if their PayModeId matches.
-			this.builder.Append("Select count([autoid]) from misazo_orderinfo where [IsPayByCard]=0 and [PayModeId]=?paymodeid");
+			this.builder.Append("Select count([autoid]) from MisaZo_OrderInfo where [IsPayByCard]=0 and [PayModeId]=?paymodeid");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?paymodeid", MySqlDbType.Int32, 4, tppm.AutoId) };
 			object obj = MySqlHelper.RunParamedSqlGetFirstCellValue(this.builder.ToString(), para);
 			// No result gives 0, the same as a count of zero.
@@ -289,7 +289,7 @@ namespace MisaZo.Data
 		public DataSet GetOrderInfoByOrderId(string orderId)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("Select * from misazo_orderinfo where orderid=?orderid");
+			this.builder.Append("Select * from MisaZo_OrderInfo where orderid=?orderid");
 			MySqlParameter[] para ={ 
 									MySqlHelper.MakeInParam("?orderid",MySqlDbType.VarChar,100,orderId)
 								};
@@ -350,7 +350,7 @@ namespace MisaZo.Data
 				this.builder = new StringBuilder();
 				// The order is matched by AutoId here, while the member was matched by MemberId
 				// above.
-				this.builder.Append("update misazo_orderinfo set PointHandled=1 where autoid=?autoid");
+				this.builder.Append("update MisaZo_OrderInfo set PointHandled=1 where autoid=?autoid");
 				MySqlParameter[] para1 ={ MySqlHelper.MakeInParam("?autoid", MySqlDbType.Int32, 4, oi.AutoId) };
 				return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para1);
 			}
@@ -368,7 +368,7 @@ namespace MisaZo.Data
 			string languages = System.Text.RegularExpressions.Regex.Replace(mc.Languages ?? string.Empty, "[^A-Za-z0-9_]", string.Empty);
 			// Each collection row is joined to the product table for its language on proid =
 			// autoid, so entries with no matching product in that table are left out.
-			this.builder.Append("Select  MisaZo_MemberCollection.*,MisaZo_Product" + languages + ".[smallpicpath],misazo_Product" + languages + ".[ProName],misazo_Product" + languages + ".[MarketPrice] from MisaZo_MemberCollection,MisaZo_Product" + languages + " where [MemberId]=?MemberId and MisaZo_Product" + languages + ".[autoid]=misazo_membercollection.[proid]");
+			this.builder.Append("Select  MisaZo_MemberCollection.*,MisaZo_Product" + languages + ".[smallpicpath],MisaZo_Product" + languages + ".[ProName],MisaZo_Product" + languages + ".[MarketPrice] from MisaZo_MemberCollection,MisaZo_Product" + languages + " where [MemberId]=?MemberId and MisaZo_Product" + languages + ".[autoid]=MisaZo_MemberCollection.[proid]");
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, mc.MemberId) };
 			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
 		}

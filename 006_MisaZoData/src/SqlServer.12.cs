@@ -341,9 +341,7 @@ namespace MisaZo.Data
             ArrayList prList = new ArrayList();
             prList.Add(SqlHelper.MakeInParam("@languages", SqlDbType.NVarChar, 20, pz.Languages));
             StringBuilder strTemp = new StringBuilder("");
-            // pz.Languages is passed in the position that the other paged reads use for the
-            // ordering column.
-            strTemp.Append(SqlHelper.SqlBuilder("MisaZo_PicSize", pz.ColumnList, builder.ToString(), pz.PageSize, pz.PageIndex, pz.Languages));
+            strTemp.Append(SqlHelper.SqlBuilder("MisaZo_PicSize", pz.ColumnList, builder.ToString(), pz.PageSize, pz.PageIndex, "[AutoId]"));
             SqlParameter[] paras = (SqlParameter[])prList.ToArray(typeof(SqlParameter));
             return SqlHelper.RunParamedSqlGetDataSet(strTemp.ToString(), paras);
         }

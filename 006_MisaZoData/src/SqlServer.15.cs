@@ -5,7 +5,6 @@ using System.Collections;
 using System.Text;
 using MisaZo.Common;
 using MisaZo.Entity;
-using MisaZo.Data.Interface;
 
 namespace MisaZo.Data
 {

@@ -229,7 +229,9 @@ namespace MisaZo.Data
         public static void ChangeConfig(string ConStr)
         {
             //修改配置文件
-            ConfigurationSettings.AppSettings["ConnString"] = ConStr;
+            System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
+            config.AppSettings.Settings["ConnString"].Value = ConStr;
+            config.Save();
         }
 
     }

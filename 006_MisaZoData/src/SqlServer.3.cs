@@ -6,7 +6,6 @@ using System.Net.Mail;
 using System.Text;
 using MisaZo.Entity;
 using MisaZo.Common;
-using MisaZo.Data.Interface;
 
 namespace MisaZo.Data
 {

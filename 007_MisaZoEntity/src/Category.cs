@@ -121,6 +121,18 @@ namespace MisaZo.Entity
 			get{return _PageSize;}
 		}
 	
+		private DateTime? _SearchBeginTime;
+		public DateTime? SearchBeginTime
+		{
+			set{ _SearchBeginTime = value;}
+			get{return _SearchBeginTime;}
+		}
+		private DateTime? _SearchEndTime;
+		public DateTime? SearchEndTime
+		{
+			set{ _SearchEndTime = value;}
+			get{return _SearchEndTime;}
+		}
 	}
 	
 	

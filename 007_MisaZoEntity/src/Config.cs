@@ -545,6 +545,18 @@ namespace MisaZo.Entity
         #endregion -1
         #endregion Help properties
         #endregion Model
+        private decimal _DeliveryFee;
+        public decimal DeliveryFee
+        {
+            get { return _DeliveryFee; }
+            set { _DeliveryFee = value; }
+        }
+        private string _InquiryFilterWords;
+        public string InquiryFilterWords
+        {
+            get { return _InquiryFilterWords; }
+            set { _InquiryFilterWords = value; }
+        }
     }
 	#endregion Config实体类
 }

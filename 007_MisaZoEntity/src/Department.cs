@@ -124,5 +124,11 @@ namespace MisaZo.Entity
 			}
 		}
 		
+		private string _parentidlist;
+			public string ParentIdList
+			{
+				set{ _parentidlist=value;}
+				get{return _parentidlist;}
+			}
 	}
 }

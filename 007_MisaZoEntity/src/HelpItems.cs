@@ -99,5 +99,17 @@ namespace MisaZo.Entity
 	
 		
 		
+		private DateTime? _SearchBeginTime;
+		public DateTime? SearchBeginTime
+		{
+			set{ _SearchBeginTime = value;}
+			get{return _SearchBeginTime;}
+		}
+		private DateTime? _SearchEndTime;
+		public DateTime? SearchEndTime
+		{
+			set{ _SearchEndTime = value;}
+			get{return _SearchEndTime;}
+		}
 	}
 }

@@ -115,5 +115,17 @@ namespace MisaZo.Entity
         }
 
         #endregion model
+        private string _ReplyContent;
+        public string ReplyContent
+        {
+            get { return _ReplyContent; }
+            set { _ReplyContent = value; }
+        }
+        private string _UnitName;
+        public string UnitName
+        {
+            get { return _UnitName; }
+            set { _UnitName = value; }
+        }
     }
 }

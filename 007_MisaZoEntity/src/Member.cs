@@ -464,5 +464,19 @@ namespace MisaZo.Entity
             get { return this._PageSize; }
         }
         #endregion
+        private bool? _IsOpenSmsConfirmPay;
+        public bool? IsOpenSmsConfirmPay
+        {
+            get { return _IsOpenSmsConfirmPay; }
+            set { _IsOpenSmsConfirmPay = value; }
+        }
+        /// <summary>
+        /// Same field as Password.
+        /// </summary>
+        public string Pwd
+        {
+            set { this._Password = value; }
+            get { return this._Password; }
+        }
     }
 }

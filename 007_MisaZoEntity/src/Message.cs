@@ -256,6 +256,18 @@ namespace MisaZo.Entity
         }
         #endregion -1
         #endregion Model
+        private int _MagicNum;
+        public int MagicNum
+        {
+            get { return _MagicNum; }
+            set { _MagicNum = value; }
+        }
+        private string _MemberMagicNum;
+        public string MemberMagicNum
+        {
+            get { return _MemberMagicNum; }
+            set { _MemberMagicNum = value; }
+        }
     }
 	#endregion Message实体类
 }

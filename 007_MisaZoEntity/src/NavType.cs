@@ -104,5 +104,23 @@ namespace MisaZo.Entity
 		}
 		
 		 
+		private DateTime? _SearchBeginTime;
+		public DateTime? SearchBeginTime
+		{
+			set{ _SearchBeginTime = value;}
+			get{return _SearchBeginTime;}
+		}
+		private DateTime? _SearchEndTime;
+		public DateTime? SearchEndTime
+		{
+			set{ _SearchEndTime = value;}
+			get{return _SearchEndTime;}
+		}
+		private int _SubType;
+		public int SubType
+		{
+			set{ _SubType = value;}
+			get{return _SubType;}
+		}
 	}
 }

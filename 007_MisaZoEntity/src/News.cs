@@ -159,5 +159,17 @@ namespace MisaZo.Entity
             set { _PageSize = value; }
         }
         #endregion model
+        private DateTime? _SearchBeginTime;
+        public DateTime? SearchBeginTime
+        {
+            get { return _SearchBeginTime; }
+            set { _SearchBeginTime = value; }
+        }
+        private DateTime? _SearchEndTime;
+        public DateTime? SearchEndTime
+        {
+            get { return _SearchEndTime; }
+            set { _SearchEndTime = value; }
+        }
     }
 }

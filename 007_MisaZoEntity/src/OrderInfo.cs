@@ -306,5 +306,41 @@ namespace MisaZo.Entity
 			get{return _PageSize;}
 		}
 		 
+		private string _FaPiaoNeiRong;
+		public string FaPiaoNeiRong
+		{
+			set{ _FaPiaoNeiRong = value;}
+			get{return _FaPiaoNeiRong;}
+		}
+		private string _FetchGoodsAddress;
+		public string FetchGoodsAddress
+		{
+			set{ _FetchGoodsAddress = value;}
+			get{return _FetchGoodsAddress;}
+		}
+		private bool _IsNeedDelivery;
+		public bool IsNeedDelivery
+		{
+			set{ _IsNeedDelivery = value;}
+			get{return _IsNeedDelivery;}
+		}
+		private bool _PointDeducted;
+		public bool PointDeducted
+		{
+			set{ _PointDeducted = value;}
+			get{return _PointDeducted;}
+		}
+		private decimal _TaxFee;
+		public decimal TaxFee
+		{
+			set{ _TaxFee = value;}
+			get{return _TaxFee;}
+		}
+		private int _TotalPointCost;
+		public int TotalPointCost
+		{
+			set{ _TotalPointCost = value;}
+			get{return _TotalPointCost;}
+		}
 	}
 }

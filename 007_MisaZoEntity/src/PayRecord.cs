@@ -175,5 +175,11 @@ namespace MisaZo.Entity
 			}
 		}
 		
+		private bool _IsPlus;
+		public bool IsPlus
+		{
+			set{ _IsPlus = value;}
+			get{return _IsPlus;}
+		}
 	}
 }

@@ -247,5 +247,11 @@ namespace MisaZo.Entity
             get { return this._PageSize; }
         }
         #endregion
+        private int _Marks;
+        public int Marks
+        {
+            get { return _Marks; }
+            set { _Marks = value; }
+        }
     }
 }

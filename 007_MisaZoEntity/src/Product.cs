@@ -433,5 +433,23 @@ namespace MisaZo.Entity
             set { _PageSize = value; }
         }
         #endregion model
+        private string _OperatorAccount;
+        public string OperatorAccount
+        {
+            get { return _OperatorAccount; }
+            set { _OperatorAccount = value; }
+        }
+        private DateTime? _SearchBeginTime;
+        public DateTime? SearchBeginTime
+        {
+            get { return _SearchBeginTime; }
+            set { _SearchBeginTime = value; }
+        }
+        private DateTime? _SearchEndTime;
+        public DateTime? SearchEndTime
+        {
+            get { return _SearchEndTime; }
+            set { _SearchEndTime = value; }
+        }
     }
 }

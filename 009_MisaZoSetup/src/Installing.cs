@@ -34,7 +34,7 @@ namespace MisaZo.Setup
                                 if (MisaZo.Common.Util.CopyDirectory(HttpContext.Current.Server.MapPath("SiteFile"), HttpContext.Current.Server.MapPath(".")))
                                 {
                                     #region 删除文件夹
-                                    Operation.DeleteInstallAllInfo("~/SiteFIle", "/Bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
+                                    Operation.DeleteInstallAllInfo("~/SiteFile", "/bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
                                     #endregion
                                 }
                                 else
@@ -58,7 +58,7 @@ namespace MisaZo.Setup
                                 if (MisaZo.Common.Util.CopyDirectory(HttpContext.Current.Server.MapPath("SiteFile"), HttpContext.Current.Server.MapPath(".")))
                                 {
                                     #region 删除文件夹
-                                    Operation.DeleteInstallAllInfo("~/SiteFIle", "/Bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
+                                    Operation.DeleteInstallAllInfo("~/SiteFile", "/bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
                                     #endregion
                                 }
                                 else
@@ -94,7 +94,7 @@ namespace MisaZo.Setup
                                 if (MisaZo.Common.Util.CopyDirectory(HttpContext.Current.Server.MapPath("SiteFile"), HttpContext.Current.Server.MapPath(".")))
                                 {
                                     #region 删除文件夹
-                                    Operation.DeleteInstallAllInfo("~/SiteFIle", "/Bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
+                                    Operation.DeleteInstallAllInfo("~/SiteFile", "/bin/MisaZo.Setup.dll", "/Admin/Default.aspx");
                                     #endregion
                                 }
                                 else

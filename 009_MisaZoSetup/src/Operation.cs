@@ -143,11 +143,11 @@ namespace MisaZo.Setup
                     case "Access":
                         if (Uid != "")
                         {
-                            Conn = BuildConnectionString("Provider", "Microsoft.Jet.OLEDB.4.0", "Password", Pwd, "User ID", Uid, "Data Source", FilePathAndDbName);
+                            Conn = BuildConnectionString("Provider", "Microsoft.Jet.OLEDB.4.0", "Password", Pwd, "User ID", Uid, "Data Source", HttpContext.Current.Server.MapPath(FilePathAndDbName));
                         }
                         else
                         {
-                            Conn = BuildConnectionString("Provider", "Microsoft.Jet.OleDb.4.0", "Data Source", FilePathAndDbName);
+                            Conn = BuildConnectionString("Provider", "Microsoft.Jet.OleDb.4.0", "Data Source", HttpContext.Current.Server.MapPath(FilePathAndDbName));
                         }
                         break;
 

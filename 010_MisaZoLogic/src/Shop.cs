@@ -17,7 +17,7 @@ namespace MisaZo.Logic
         /// <summary>
         /// One provider is shared by every static method for the life of the app domain.
         /// </summary>
-        private static IDataProvider provider = Controller.CreateProvider();
+        private static IDataProvider provider = (IDataProvider)Controller.CreateProvider();
         public static string Text = "";
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace MisaZo.Web
             orderInfo.CouponSum = 0;
 
             orderInfo.DeliveryFee = HtmlContent.GetSiteInfo.DeliveryFee;
-            orderInfo.DeliveryManId = "";
+            orderInfo.DeliveryManId = 0;
             orderInfo.Email = "";
             orderInfo.ExpressBillCode = "";
 

@@ -109,7 +109,7 @@ namespace MisaZo.Web
                     DepositNum = Shop.GetRechargeCardFaceValue(cardNum, cardPwd),
                     CurrencyName = "RMB",
                     PayModeName = "充值卡",
-                    DepositingTime = new DateTime?(DateTime.Now)
+                    DepositingTime = DateTime.Now
                 };
                 if (Shop.AddPayRecord(payRecord) > 0)
                 {

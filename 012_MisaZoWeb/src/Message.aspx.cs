@@ -9,7 +9,7 @@ using MisaZo.Common;
 
 namespace MisaZo.Web
 {
-    public partial class Message : MisaZo.Web.UI.BackPageParent
+    public partial class _Message : MisaZo.Web.UI.BackPageParent
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -10,7 +10,6 @@ using MisaZo.Common;
 using MisaZo.Logic;
 using MisaZo.Entity;
 using MisaZo.Web.UI;
-using MisaZo.Web.Controls;
 
 namespace MisaZo.Web
 {

@@ -11,7 +11,7 @@ namespace MisaZo.Web
     /// <summary>
     /// News 的摘要说明
     /// </summary>
-    public class News : System.Web.UI.Page
+    public class _News : System.Web.UI.Page
     {
 
         protected void Page_Load(object sender, EventArgs e)

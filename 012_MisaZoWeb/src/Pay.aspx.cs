@@ -13,7 +13,7 @@ namespace MisaZo.Web
     /// <summary>
     /// 支付回调类
     /// </summary>
-    public partial class Pay : Page, ICallbackEventHandler
+    public partial class _Pay : Page, ICallbackEventHandler
     {
         protected string Html = "</body></html>";
 

@@ -1,6 +1,6 @@
 namespace MisaZo.Web
 {
-    public partial class Pay
+    public partial class _Pay
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

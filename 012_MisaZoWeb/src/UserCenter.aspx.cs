@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using MisaZo.Common;
 namespace MisaZo.Web
 {
-    public partial class UserCenter : System.Web.UI.Page
+    public partial class _UserCenter : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace MisaZo.Web
 {
-    public partial class UserCenter
+    public partial class _UserCenter
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using MisaZo.Entity;
 using MisaZo.Logic;
 using MisaZo.Common;
-using MisaZo.Web.HtmlAnalyzer;
 using MisaZo.Web.UI;
 using MisaZo.Web.Html;
 namespace MisaZo.Web

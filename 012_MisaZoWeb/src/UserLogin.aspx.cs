@@ -9,7 +9,6 @@ using System.Net.Mail;
 using MisaZo.Web.UI;
 using MisaZo.Common;
 using MisaZo.Config;
-using MisaZo.Configuration;
 using MisaZo.Entity;
 using MisaZo.Logic;
 using MisaZo.Web.Html;

@@ -11,7 +11,6 @@ using MisaZo.Config;
 using MisaZo.Entity;
 using MisaZo.Logic;
 using MisaZo.Update;
-using MisaZo.Configuration;
 using MisaZo.Web.Html;
 
 namespace MisaZo.Web

@@ -39,7 +39,7 @@ namespace MisaZo.Web.UI
         public string DeliveryDefaultLogo = Global.DeliveryDefaultLogo;
         public double MemberCookieCycleNum = Global.MemberCookieCycleNum;
         public double OperatorCookieCycleNum = Global.OperatorCookieCycleNum;
-        public string GlobalDefaultPic = Global.GlobalDefaultPic;
+        public static string GlobalDefaultPic = Global.GlobalDefaultPic;
         public string NewsBigFolderName = Global.NewsBigFolderName;
         public string NewsSmallFolderName = Global.NewsSmallFolderName;
         public string FileFolderName = Global.FileFolderName;
@@ -65,6 +65,12 @@ namespace MisaZo.Web.UI
         public string BrandSmallPicFolderName = Global.BrandSmallPicFolderName;
         public string ThirdPartPayModeFolderName = Global.ThirdPartPayModeFolderName;
         public string SmallThirdPartPayModeFolderName = Global.SmallThirdPartPayModeFolderName;
+        public string BigActivityFolderName = Global.BigActivityFolderName;
+        public string SmallActivityFolderName = Global.SmallActivityFolderName;
+        /// <summary>
+        /// The value GetPageParamsAndToInt gives for a missing or unreadable parameter.
+        /// </summary>
+        public int PageParamReadErrorParams = -100;
         #endregion
 
         #region 页面加载
@@ -171,7 +177,7 @@ namespace MisaZo.Web.UI
         /// <summary>
         /// 每页记录数
         /// </summary>
-        protected int PageSize()
+        protected virtual int PageSize()
         {
             return 10;
         }
@@ -189,7 +195,7 @@ namespace MisaZo.Web.UI
         /// <summary>
         /// 记录(列表)总数
         /// </summary>
-        protected int RecordCount()
+        protected virtual int RecordCount()
         {
             if (this.ViewState["RecordCount"] == null)
             {
@@ -1197,6 +1203,10 @@ namespace MisaZo.Web.UI
         #endregion
 
         #region 基于DataSet的常用信息提示
+        protected bool CheckDataSet(DataSet ds)
+        {
+            return Util.CheckDataSet(ds);
+        }
         protected void CheckToGiveNonDataTips(GridView gvName, Label lblTips)
         {
             Util.CheckToGiveNonDataTips(gvName, lblTips);
@@ -1503,7 +1513,7 @@ namespace MisaZo.Web.UI
         {
             MsgBox.Alert(typeValue, strToShow);
         }
-        public void AddAlert(int typeValue, string strToShow)
+        public void AddAlert(int typeValue, string strToShow = null)
         {
             MsgBox.AddAlert(typeValue, strToShow);
         }
@@ -1515,7 +1525,7 @@ namespace MisaZo.Web.UI
         {
             MsgBox.DeleteAlert(typeValue, strToShow);
         }
-        public void EditAlert(int typeValue, string strToShow)
+        public void EditAlert(int typeValue, string strToShow = null)
         {
             MsgBox.EditAlert(typeValue, strToShow);
         }

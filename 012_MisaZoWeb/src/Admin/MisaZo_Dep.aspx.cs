@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MisaZo.Common;
 using MisaZo.Entity;
-using MisaZo.Web.Email;
 
 namespace MisaZo.Web.Admin
 {

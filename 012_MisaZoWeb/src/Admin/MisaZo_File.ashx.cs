@@ -247,7 +247,7 @@ namespace MisaZo.Web.Admin
                     int width = BackPageParent.ChangeStrToInt(dr[0].ToString());
                     int height = BackPageParent.ChangeStrToInt(dr[1].ToString());
 
-                    if (GetBothPicSavedUrls(fileUpload, SmallPicFolderName, width, height, "HW", BigPicFolderName, ref oriSmallPic, ref OriBigPic))
+                    if (GetBothPicSavedUrls(fileUpload, SmallPicFolderName, width, height, "HW", BigPicFolderName, out oriSmallPic, out OriBigPic))
                     {
                         if (needWaterMark)
                         {
@@ -302,7 +302,7 @@ namespace MisaZo.Web.Admin
                 string extension = file.Extension;
 
                 string bigPicPath = HttpContext.Current.Server.MapPath(OriBigPic);
-                if (base.GetWaterMarkedPicPath(bigPicPath, BigPicFolderName, ref realPicPath, true, true, watermarkType, textInfo, picPath, showLocation, fontFamily, fontSize, isBlod, waterMarkColor, shadowcolor, transparency))
+                if (base.GetWaterMarkedPicPath(bigPicPath, BigPicFolderName, out realPicPath, true, true, watermarkType, textInfo, picPath, showLocation, fontFamily, fontSize, isBlod, waterMarkColor, shadowcolor, transparency))
                 {
                     return realPicPath;
                 }

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using MisaZo.Logic;
 using MisaZo.Common;
 using MisaZo.Entity;
-using MisaZo.Web.HtmlAnalyzer;
 using MisaZo.Web.UI;
 
 namespace MisaZo.Web.Admin

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using MisaZo.Logic;
 using MisaZo.Entity;
 using MisaZo.Common;
-using MisaZo.Web.HtmlAnalyzer;
 using MisaZo.Web.UI;
 namespace MisaZo.Web.Admin
 {

@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using MisaZo.Common;
 using MisaZo.Entity;
 using MisaZo.Web.UI;
-using MisaZo.Web.Components;
 
 namespace MisaZo.Web.Admin
 {

@@ -3,7 +3,6 @@ using System.Data;
 using MisaZo.Common;
 using MisaZo.Web.UI;
 using MisaZo.Entity;
-using MisaZo.Web.Components;
 
 namespace MisaZo.Web.Admin
 {

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using MisaZo.Common;
 using MisaZo.Web.UI;
-using MisaZo.Web.Components;
 using MisaZo.Entity;
 using MisaZo.Config;
 

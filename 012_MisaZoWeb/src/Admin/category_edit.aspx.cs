@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MisaZo.Config;
-using MisaZo.Configuration;
 using MisaZo.Entity;
 using MisaZo.Web.UI;
 using MisaZo.Logic;

@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using MisaZo.Web.Html;
 
-namespace MisaZo.Web.Member
+namespace MisaZo.Web.Members
 {
     public class Login : Page
     {

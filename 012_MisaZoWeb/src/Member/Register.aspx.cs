@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-namespace MisaZo.Web.Member
+namespace MisaZo.Web.Members
 {
     public class Register : Page
     {

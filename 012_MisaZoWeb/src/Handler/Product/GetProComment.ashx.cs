@@ -16,7 +16,7 @@ namespace MisaZo.Web.Handler.Product
 
         public void ProcessRequest(HttpContext context)
         {
-            Products pro = new Products();
+            MisaZo.Ajax.Products pro = new MisaZo.Ajax.Products();
             CheckFront clProduct = new CheckFront();
             clProduct.Method = pro.GetProComment;
             clProduct.IsNeedMemberLogin = false;

@@ -8,7 +8,7 @@ namespace MisaZo.Web.Handler.Product
         public void ProcessRequest(HttpContext context)
         {
             CheckFront cf = new CheckFront();
-            Products products = new Products();
+            MisaZo.Ajax.Products products = new MisaZo.Ajax.Products();
             cf.Method = products.GetProInquiry;
             cf.IsNeedMemberLogin = false;
             cf.AjaxProccess(context);

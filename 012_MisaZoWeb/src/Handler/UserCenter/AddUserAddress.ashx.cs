@@ -13,7 +13,7 @@ namespace MisaZo.Web.Handler.UserCenter
         public void ProcessRequest(HttpContext context)
         {
             ///创建一个对象
-            Member m = new Member();
+            MisaZo.Ajax.Member m = new MisaZo.Ajax.Member();
             ///创建一个检查登录的对象
             CheckFront chkFront = new CheckFront();
             chkFront.Method = new MethodAction(m.AddAddress);

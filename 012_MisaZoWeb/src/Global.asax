@@ -1,0 +1,18 @@
+<%@ Application Language="C#" %>
+<script runat="server">
+    // Mono sends text/html without a charset; the pages are UTF-8.
+    protected void Application_BeginRequest(object sender, EventArgs e)
+    {
+        Response.Charset = "utf-8";
+    }
+
+    // Admin/Error.aspx shows Application["error"].
+    protected void Application_Error(object sender, EventArgs e)
+    {
+        Exception ex = Server.GetLastError();
+        if (ex != null)
+        {
+            Application["error"] = ex.GetBaseException().Message;
+        }
+    }
+</script>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="checkCode.aspx.cs" Inherits="checkCode" %>
