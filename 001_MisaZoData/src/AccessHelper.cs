@@ -97,7 +97,7 @@ namespace MisaZo.Data
             if (Regex.IsMatch(columnList, @"^\s*(count|sum|max|min|avg)\s*\(", RegexOptions.IgnoreCase))
                 return "select " + columnList + " from " + tableName + where;
             string order = " order by " + sortingName + (isAsc ? " asc" : " desc");
-            if (pageSize <= 0)
+            if (pageSize <= 0 || pageIndex <= 0)
                 return "select " + columnList + " from " + tableName + where + order;
             if (pageIndex <= 1)
                 return "select top " + pageSize + " " + columnList + " from " + tableName + where + order;

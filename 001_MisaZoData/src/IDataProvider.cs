@@ -8,7 +8,7 @@ namespace MisaZo.Data
     /// <summary>
     /// 数据访问接口：Shop 通过它调用 Access、MySql、SqlServer 中的数据方法。
     /// </summary>
-    public interface IDataProvider
+    public partial interface IDataProvider
     {
         int AddFile(FileInformation model);
         int DeleteFile(int AUTOID);
@@ -38,7 +38,7 @@ namespace MisaZo.Data
         int AddItemShortage(ItemShortage IS);
         DataSet SearchItemShortage(ItemShortage IS);
         int DelItemShortage(ItemShortage IS);
-        DataSet GetItemShortage(int MemberId);
+        DataSet GetItemShortage(int AutoId);
         DataSet GetItemShortage(ItemShortage IS);
         int AddArticle(Article a);
         int EditArticle(Article a);

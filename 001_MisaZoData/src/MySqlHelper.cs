@@ -156,7 +156,8 @@ namespace MisaZo.Data
                 return sql.ToString();
             }
             sql.Append(" order by " + sortingName + (isAsc ? " asc" : " desc"));
-            if (pageSize > 0)
+            // PageIndex 0 (the category tree, the attribute list of a category) asks for every row.
+            if (pageSize > 0 && pageIndex > 0)
             {
                 sql.Append(" limit " + pageSize * (pageIndex - 1) + "," + pageSize);
             }

@@ -96,7 +96,7 @@ namespace MisaZo.Data
             if (Regex.IsMatch(columnList, @"^\s*(count|sum|max|min|avg)\s*\(", RegexOptions.IgnoreCase))
                 return sql;
             sql += " order by " + sortingName + (isAsc ? " asc" : " desc");
-            if (pageSize <= 0)
+            if (pageSize <= 0 || pageIndex <= 0)
                 return sql;
             return sql + " offset " + (pageSize * (Math.Max(pageIndex, 1) - 1)) + " rows fetch next " + pageSize + " rows only";
         }

@@ -229,10 +229,11 @@ namespace MisaZo.Data
         public int AddDepartment(Department d)
         {
             builder = new StringBuilder();
-            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[RightsList],[Remarks],[Languages]) values(@DepName,@ParentDepId,@RightsList,@Remarks,@Languages)");
+            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[ParentIdList],[RightsList],[Remarks],[Languages]) values(@DepName,@ParentDepId,@ParentIdList,@RightsList,@Remarks,@Languages)");
             OleDbParameter[] parms = { 
 										 AccessHelper.MakeInParam("@DepName",OleDbType.VarChar,50,d.DepName),
 										 AccessHelper.MakeInParam("@ParentDepId",OleDbType.Integer,4,d.ParentDepId),
+										 AccessHelper.MakeInParam("@ParentIdList",OleDbType.VarChar,200,d.ParentIdList),
 										 AccessHelper.MakeInParam("@RightsList",OleDbType.LongVarChar,80000,d.RightsList),
 										 AccessHelper.MakeInParam("@Remarks",OleDbType.VarChar,200,d.Remarks),
 										 AccessHelper.MakeInParam("@Languages",OleDbType.VarChar,20,MisaZoCookie.ReadMemberLanguage())
@@ -248,10 +249,11 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // The update's placeholder order runs from DepName through AlteringTime and ends with
             // AutoId. The parameter array below follows the same order, with the key last.
-            builder.Append("update MisaZo_Department set [DepName]=@DepName,[ParentDepId]=@ParentDepId,[RightsList]=@RightsList,[Remarks]=@Remarks,[AlteringTime]=@AlteringTime where [AutoId]=@AutoId");
+            builder.Append("update MisaZo_Department set [DepName]=@DepName,[ParentDepId]=@ParentDepId,[ParentIdList]=@ParentIdList,[RightsList]=@RightsList,[Remarks]=@Remarks,[AlteringTime]=@AlteringTime where [AutoId]=@AutoId");
             OleDbParameter[] parms = { 
 										 AccessHelper.MakeInParam("@DepName",OleDbType.VarChar,50,d.DepName),
 										 AccessHelper.MakeInParam("@ParentDepId",OleDbType.Integer,4,d.ParentDepId),
+										 AccessHelper.MakeInParam("@ParentIdList",OleDbType.VarChar,200,d.ParentIdList),
 										 AccessHelper.MakeInParam("@RightsList",OleDbType.LongVarChar,80000,d.RightsList),
 										 AccessHelper.MakeInParam("@Remarks",OleDbType.VarChar,500,d.Remarks),
 										 AccessHelper.MakeInParam("@AlteringTime",OleDbType.Date,8,DateTime.Now),

@@ -658,15 +658,13 @@ namespace MisaZo.Data
         /// </summary>
         /// <param name="MemberId"></param>
         /// <returns></returns>
-        public DataSet GetItemShortage(int MemberId)
+        public DataSet GetItemShortage(int AutoId)
         {
             builder = new StringBuilder();
-            builder.Append("Select * from MisaZo_ItemShortage Where [MemberId]=@MemberId");
-            // MemberId is compared as text, matching the VarChar type used when the record is
-            // added.
+            builder.Append("Select * from MisaZo_ItemShortage Where [AutoId]=@AutoId");
             OleDbParameter[] param = 
             {
-                AccessHelper.MakeInParam("@MemberId",OleDbType.VarChar,50,MemberId)
+                AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,AutoId)
             };
             return AccessHelper.RunParamedSqlGetDataSet(builder.ToString(), param);
         }

@@ -46,11 +46,8 @@ namespace MisaZo.Data {
   //获取单个供应商
   public DataSet GetSupplier(Supplier s) {
    builder = new StringBuilder();
-   builder.Append("select * from MisaZo_Supplier where [AutoId]=?AutoId");
-   MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("AutoId",(MySqlDbType)MySqlDbType.Int32,4,s.AutoId),
-			   }; 
-   return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+   builder.Append(MySqlHelper.SqlBuilder("MisaZo_Supplier", s.ColumnList, null, s.PageSize, s.PageIndex, s.SortingName));
+   return MySqlHelper.RunSqlGetDataSet(builder.ToString());
 
   }
 

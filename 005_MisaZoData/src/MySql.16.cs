@@ -178,8 +178,8 @@ namespace MisaZo.Data
         public DataSet GetLanguage(LanguageNews ln)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Language where IsOpen=true and AutoId=?AutoId");
-            MySqlParameter[] arrayParameter ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32,4,ln.AutoId) };
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_Language", ln.ColumnList, "and IsOpen=?IsOpen", ln.PageSize, ln.PageIndex, "[AutoId]"));
+            MySqlParameter[] arrayParameter ={ MySqlHelper.MakeInParam("?IsOpen", MySqlDbType.Bit,2,true) };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), arrayParameter);
         }
         #endregion
@@ -577,7 +577,7 @@ namespace MisaZo.Data
             MySqlConnectionStringBuilder conn = new MySqlConnectionStringBuilder(MySqlHelper.ConnString);
             string file = (isVirtualPath ? System.Web.HttpContext.Current.Server.MapPath(path) : path) + BackName + ".sql";
             System.Diagnostics.ProcessStartInfo dump = new System.Diagnostics.ProcessStartInfo("mysqldump",
-                "-h " + conn.Server + " -P " + conn.Port + " -u " + UserName + " --password=" + UserPwd + " --default-character-set=utf8mb4 --result-file=\"" + file + "\" " + conn.Database);
+                HostArgs(conn) + " -u " + UserName + " --password=" + UserPwd + " --default-character-set=utf8mb4 --result-file=\"" + file + "\" " + conn.Database);
             dump.UseShellExecute = false;
             dump.RedirectStandardError = true;
             try
@@ -607,24 +607,44 @@ namespace MisaZo.Data
         /// </summary>
         public bool RestoreDB(string backFilePath, string mdbFilePathToRestore, bool isFilePathVirtual, string path, string DBname, System.Web.UI.WebControls.Label lbl, string UserName, string UserPwd)
         {
-            MySqlConnection conn = new MySqlConnection(MySqlHelper.ConnString);
-            // The backup file is a mysqldump script; it is run as it stands, like "mysql < file".
+            MySqlConnectionStringBuilder conn = new MySqlConnectionStringBuilder(MySqlHelper.ConnString);
+            // The backup file is a mysqldump script; it is fed to the mysql client, like "mysql < file".
             string file = isFilePathVirtual ? System.Web.HttpContext.Current.Server.MapPath(path) : path;
+            System.Diagnostics.ProcessStartInfo restore = new System.Diagnostics.ProcessStartInfo("mysql",
+                HostArgs(conn) + " -u " + UserName + " --password=" + UserPwd + " --default-character-set=utf8mb4 " + DBname);
+            restore.UseShellExecute = false;
+            restore.RedirectStandardInput = true;
+            restore.RedirectStandardError = true;
             try
             {
-                new MySqlScript(conn, System.IO.File.ReadAllText(file)).Execute();
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start(restore);
+                using (System.IO.FileStream fs = System.IO.File.OpenRead(file))
+                {
+                    fs.CopyTo(p.StandardInput.BaseStream);
+                }
+                p.StandardInput.Close();
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                {
+                    throw new Exception(error);
+                }
             }
             catch (Exception ex)
             {
-                conn.Close();
                 System.Web.HttpContext.Current.Response.Write(ex.Message.ToString());
                 return false;
             }
-            finally
-            {
-                conn.Close();
-            }
             return true;
+        }
+
+        /// <summary>
+        /// mysqldump/mysql 的 -h -P 参数；服务器写成 (address=主机:端口) 时从中取主机和端口
+        /// </summary>
+        private static string HostArgs(MySqlConnectionStringBuilder conn)
+        {
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(conn.Server, @"address=([^:)]+):(\d+)");
+            return m.Success ? "-h " + m.Groups[1].Value + " -P " + m.Groups[2].Value : "-h " + conn.Server + " -P " + conn.Port;
         }
         #endregion
 

@@ -381,13 +381,13 @@ namespace MisaZo.Data
         /// <summary>
         /// 获得短缺待采购商品
         /// </summary>
-        public DataSet GetItemShortage(int MemberId)
+        public DataSet GetItemShortage(int AutoId)
         {
             builder = new StringBuilder();
-            builder.Append("Select * from MisaZo_ItemShortage Where [MemberId]=?MemberId");
+            builder.Append("Select * from MisaZo_ItemShortage Where [AutoId]=?AutoId");
             MySqlParameter[] param = new MySqlParameter[] 
             {
-                MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,MemberId)
+                MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,AutoId)
             };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), param);
         }

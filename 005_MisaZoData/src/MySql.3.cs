@@ -283,11 +283,8 @@ namespace MisaZo.Data
 		public DataSet GetCategory(Category c)
 		{
 			builder=new StringBuilder();
-			builder.Append("select * from MisaZo_Category where [AutoId]=?AutoId");
-			MySqlParameter[] parameters=new MySqlParameter[]{
-																MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,c.AutoId)
-															};
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parameters);
+			builder.Append(MySqlHelper.SqlBuilder("MisaZo_Category", c.ColumnList, null, c.PageSize, c.PageIndex, "[SortingValue]"));
+			return MySqlHelper.RunSqlGetDataSet(builder.ToString());
 		}
 		/// <summary>
 		/// 获取分类

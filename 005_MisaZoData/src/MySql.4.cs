@@ -215,11 +215,9 @@ namespace MisaZo.Data
 		public DataSet GetProduct(Product p)
 		{
 			builder = new StringBuilder();
-			builder.Append("select * from MisaZo_Product");
-			builder.Append(LanguageSuffix(p.Languages));
-			builder.Append(" where [AutoId]=?AutoId");
+			builder.Append(MySqlHelper.SqlBuilder("MisaZo_Product", p.ColumnList, " and [IsGift]=?IsGift", p.PageSize, p.PageIndex, "[SortingValue]"));
 			MySqlParameter[] para={
-			MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,p.AutoId)
+			MySqlHelper.MakeInParam("?IsGift",MySqlDbType.Bit,2,false)
 			};
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
 		}

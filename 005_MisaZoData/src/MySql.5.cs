@@ -132,26 +132,20 @@ namespace MisaZo.Data
 		public int EditOrderInfo(OrderInfo oi)
 		{
 			builder=new StringBuilder();
-            builder.Append("update MisaZo_OrderInfo set [TotalCost]=?TotalCost,[ReceiveSum]=?ReceiveSum,[MemberRemarks]=?MemberRemarks,[OrderStatusId]=?OrderStatusId,[IsCanceled]=?IsCanceled,[DeliveryTime]=?DeliveryTime,");
-			builder.Append("[ConsigneeName]=?ConsigneeName,[Address]=?Address,[ZipCode]=?ZipCode,[Telephone]=?Telephone,[CellPhone]=?CellPhone,[Fax]=?Fax,[Email]=?Email,[AlteringTime]=?AlteringTime,[BackRemarks]=?BackRemarks,[ExpressBillCode]=?ExpressBillCode,[PaidFlag]=?PaidFlag where [AutoId]=?AutoId");
+            builder.Append("update MisaZo_OrderInfo set [TotalCost]=?TotalCost,[OrderStatusId]=?OrderStatusId,[IsCanceled]=?IsCanceled,[BackRemarks]=?BackRemarks,[PaidFlag]=?PaidFlag,");
+			builder.Append("[DeliveryTime]=?DeliveryTime,[DeliveryManId]=?DeliveryManId,[ExpressBillCode]=?ExpressBillCode,[ReceiveSum]=?ReceiveSum,[IsDeliveried]=?IsDeliveried,[AlteringTime]=?AlteringTime where [AutoId]=?AutoId");
 			MySqlParameter[] parms={
 									MySqlHelper.MakeInParam("?TotalCost",MySqlDbType.Decimal,8,oi.TotalCost),
-									MySqlHelper.MakeInParam("?ReceiveSum",MySqlDbType.Decimal,8,oi.ReceiveSum),
-									MySqlHelper.MakeInParam("?MemberRemarks",MySqlDbType.VarChar,200,oi.MemberRemarks),
 									MySqlHelper.MakeInParam("?OrderStatusId",MySqlDbType.Int32,4,oi.OrderStatusId),
                                     MySqlHelper.MakeInParam("?IsCanceled",MySqlDbType.Bit,2,oi.IsCanceled),
-									MySqlHelper.MakeInParam("?DeliveryTime",MySqlDbType.Date,4,oi.DeliveryTime),
-									MySqlHelper.MakeInParam("?ConsigneeName",MySqlDbType.VarChar,50,oi.ConsigneeName),
-									MySqlHelper.MakeInParam("?Address",MySqlDbType.VarChar,100,oi.Address),
-									MySqlHelper.MakeInParam("?ZipCode",MySqlDbType.VarChar,20,oi.ZipCode),
-									MySqlHelper.MakeInParam("?Telephone",MySqlDbType.VarChar,20,oi.Telephone),
-									MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,20,oi.CellPhone),
-									MySqlHelper.MakeInParam("?Fax",MySqlDbType.VarChar,20,oi.Fax),
-									MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,oi.Email),
-									MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,4,System.DateTime.Now),
 									MySqlHelper.MakeInParam("?BackRemarks",MySqlDbType.VarChar,50,oi.BackRemarks),
-									MySqlHelper.MakeInParam("?ExpressBillCode",MySqlDbType.VarChar,50,oi.ExpressBillCode),
                                     MySqlHelper.MakeInParam("?PaidFlag",MySqlDbType.Bit,2,oi.PaidFlag),
+									MySqlHelper.MakeInParam("?DeliveryTime",MySqlDbType.Date,4,oi.DeliveryTime),
+									MySqlHelper.MakeInParam("?DeliveryManId",MySqlDbType.Int32,4,oi.DeliveryManId),
+									MySqlHelper.MakeInParam("?ExpressBillCode",MySqlDbType.VarChar,50,oi.ExpressBillCode),
+									MySqlHelper.MakeInParam("?ReceiveSum",MySqlDbType.Decimal,8,oi.ReceiveSum),
+									MySqlHelper.MakeInParam("?IsDeliveried",MySqlDbType.Bit,2,oi.IsDeliveried),
+									MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,4,System.DateTime.Now),
                                     MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,oi.AutoId)};
 
 
@@ -195,11 +189,7 @@ namespace MisaZo.Data
 
 		public DataSet GetOrderInfo(OrderInfo oi)
 		{
-			builder=new StringBuilder();
-			builder.Append("select * from MisaZo_OrderInfo where [AutoId]=?AutoId");
-			MySqlParameter[] parms={							
-										MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,oi.AutoId)};
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parms);
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_OrderInfo",oi.ColumnList,null,oi.PageSize,oi.PageIndex,"[AutoId]"));
 		}
 
 		public DataSet GetOrderInfo(string Languages)
@@ -222,8 +212,6 @@ namespace MisaZo.Data
 			builder=new StringBuilder();
 			ArrayList arr=new ArrayList();
 
-			builder.Append("select "+oi.ColumnList+" from MisaZo_OrderInfo where [Languages]=?languages");
-			arr.Add(MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,oi.Languages));
 
 			if(oi.MemberId!="")
 			{
@@ -243,13 +231,25 @@ namespace MisaZo.Data
 				arr.Add(MySqlHelper.MakeInParam("?PaidFlag",MySqlDbType.Bit,2,oi.PaidFlag));
 			}
 
+			if(oi.IsDeliveried.HasValue)
+			{
+				builder.Append(" and [IsDeliveried]=?IsDeliveried");
+				arr.Add(MySqlHelper.MakeInParam("?IsDeliveried",MySqlDbType.Bit,2,oi.IsDeliveried));
+			}
+
+			if(oi.IsCanceled.HasValue)
+			{
+				builder.Append(" and [IsCanceled]=?IsCanceled");
+				arr.Add(MySqlHelper.MakeInParam("?IsCanceled",MySqlDbType.Bit,2,oi.IsCanceled));
+			}
+
 			if(!oi.DeliveryTime.Equals(System.DateTime.MinValue))
 			{
 				builder.Append(" and [DeliveryTime]=?DelivertTime");
 				arr.Add(MySqlHelper.MakeInParam("?DelivertTime",MySqlDbType.Date,8,oi.DeliveryTime));
 			}
 			MySqlParameter[] parms=(MySqlParameter[])arr.ToArray(typeof(MySqlParameter));
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parms);
+			return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_OrderInfo",oi.ColumnList,builder.ToString(),oi.PageSize,oi.PageIndex,"[AutoId]"),parms);
 		}
 
 

@@ -90,7 +90,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             // Returns every line item that belongs to one order, in no stated order.
-            builder.Append("Select * from MisaZo_OrderDetails where [OrderAutoId]=?OrderAutoId");
+            builder.Append("Select MisaZo_Product.[ProName] as ProName,MisaZo_Product.[ProCode] as ProCode,MisaZo_OrderDetails.* from MisaZo_OrderDetails,MisaZo_Product where MisaZo_OrderDetails.[ProId]=MisaZo_Product.[AutoId] and MisaZo_OrderDetails.[OrderAutoId]=?OrderAutoId");
             MySqlParameter[] parm = new MySqlParameter[1]{
                 MySqlHelper.MakeInParam("?OrderAutoId",MySqlDbType.Int32,4,od.OrderAutoId)
             };
@@ -330,11 +330,8 @@ namespace MisaZo.Data
         public DataSet GetBrand(Brand b)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Brand where [AutoId]=?AutoId");
-            MySqlParameter[] parm = new MySqlParameter[1]{
-                MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,b.AutoId)
-            };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_Brand", b.ColumList, null, b.PageSize, b.PageIndex, "[SortingValue]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         public DataSet GetBrand(string Languages)
@@ -458,11 +455,8 @@ namespace MisaZo.Data
         public DataSet GetProUnit(ProUnit pu)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_ProUnit where [AutoId]=?AutoId");
-            MySqlParameter[] parm = new MySqlParameter[1]{
-              MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,pu.AutoId)
-            };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_ProUnit", pu.ColumnList, null, pu.PageSize, pu.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         public DataSet GetProUnit(string Languages)

@@ -13,10 +13,11 @@ namespace MisaZo.Data
         public int AddDepartment(Department d)
         {
             builder = new StringBuilder();
-            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[RightsList],[Remarks],[Languages]) values(?DepName,?ParentDepId,?RightsList,?Remarks,?Languages)");
+            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[ParentIdList],[RightsList],[Remarks],[Languages]) values(?DepName,?ParentDepId,?ParentIdList,?RightsList,?Remarks,?Languages)");
             MySqlParameter[] parameters = {
                                       MySqlHelper.MakeInParam("?DepName", MySqlDbType.VarChar, 50, d.DepName),
                                       MySqlHelper.MakeInParam("?ParentDepId", MySqlDbType.Int32, 4, d.ParentDepId),
+                                      MySqlHelper.MakeInParam("?ParentIdList", MySqlDbType.VarChar, 200, d.ParentIdList),
                                       MySqlHelper.MakeInParam("?RightsList", MySqlDbType.Text, 80000, d.RightsList),
                                       MySqlHelper.MakeInParam("?Remarks", MySqlDbType.VarChar, 200, d.Remarks),
                                       MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,MisaZoCookie.ReadMemberLanguage())
@@ -26,11 +27,12 @@ namespace MisaZo.Data
         public int EditDepartment(Department d)
         {
             builder = new StringBuilder();
-            builder.Append("update MisaZo_Department set [DepName]=?DepName,[ParentDepId]=?ParentDepId,[RightsList]=?RightsList,[Remarks]=?Remarks,[AlteringTime]=?AlteringTime where [AutoId]=?AutoId");
+            builder.Append("update MisaZo_Department set [DepName]=?DepName,[ParentDepId]=?ParentDepId,[ParentIdList]=?ParentIdList,[RightsList]=?RightsList,[Remarks]=?Remarks,[AlteringTime]=?AlteringTime where [AutoId]=?AutoId");
             MySqlParameter[] param =
             {
                 MySqlHelper.MakeInParam("?DepName",MySqlDbType.VarChar,50,d.DepName),
                 MySqlHelper.MakeInParam("?ParentDepId",MySqlDbType.Int32,4,d.ParentDepId),
+                MySqlHelper.MakeInParam("?ParentIdList",MySqlDbType.VarChar,200,d.ParentIdList),
                 MySqlHelper.MakeInParam("?RightsList",MySqlDbType.Text,80000,d.RightsList),
                 MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,500,d.Remarks),
                 MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.DateTime,8,DateTime.Now),

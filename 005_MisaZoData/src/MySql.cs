@@ -173,11 +173,7 @@ namespace MisaZo.Data
 		}
 		public DataSet GetItemShortage(ItemShortage IS)
 		{
-			this.builder = new StringBuilder();
-			this.builder.Append("Select * from MisaZo_ItemShortage Where [MemberId]=?MemberId");
-			// Lists only the shortage entries registered by this member, across all languages.
-			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, IS.MemberId) };
-			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_ItemShortage", IS.ColumnList, null, IS.PageSize, IS.PageIndex, IS.SortingName));
 		}
 		public DataSet GetItemShortage(string language)
 		{

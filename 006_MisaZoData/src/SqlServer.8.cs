@@ -586,12 +586,13 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             // Only the insert count is returned. The new department's id is not read back.
-            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[RightsList],[Remarks],[Languages]) values(@DepName,@ParentDepId,@RightsList,@Remarks,@Languages)");
+            builder.Append("insert into MisaZo_Department([DepName],[ParentDepId],[ParentIdList],[RightsList],[Remarks],[Languages]) values(@DepName,@ParentDepId,@ParentIdList,@RightsList,@Remarks,@Languages)");
             // Languages comes from the current member's cookie, not from d, so the department is
             // stored under the caller's language.
             SqlParameter[] parameters = { 
                                       SqlHelper.MakeInParam("@DepName", SqlDbType.NVarChar, 50, d.DepName),
                                       SqlHelper.MakeInParam("@ParentDepId", SqlDbType.Int, 4, d.ParentDepId),
+                                      SqlHelper.MakeInParam("@ParentIdList", SqlDbType.NVarChar, 200, d.ParentIdList),
                                       SqlHelper.MakeInParam("@RightsList", SqlDbType.NText, 80000, d.RightsList),
                                       SqlHelper.MakeInParam("@Remarks", SqlDbType.NVarChar, 200, d.Remarks),
                                       SqlHelper.MakeInParam("@Languages",SqlDbType.NVarChar,20,MisaZoCookie.ReadMemberLanguage())

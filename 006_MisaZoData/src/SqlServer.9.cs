@@ -19,12 +19,13 @@ namespace MisaZo.Data
         public int EditDepartment(Department d)
         {
             builder = new StringBuilder();
-            builder.Append("update MisaZo_Department set [DepName]=@DepName,[ParentDepId]=@ParentDepId,[RightsList]=@RightsList,[Remarks]=@Remarks,[AlteringTime]=@AlteringTime where [AutoId]=@AutoId");
+            builder.Append("update MisaZo_Department set [DepName]=@DepName,[ParentDepId]=@ParentDepId,[ParentIdList]=@ParentIdList,[RightsList]=@RightsList,[Remarks]=@Remarks,[AlteringTime]=@AlteringTime where [AutoId]=@AutoId");
 
             SqlParameter[] param =
             {
                 SqlHelper.MakeInParam("@DepName",SqlDbType.NVarChar,50,d.DepName),
                 SqlHelper.MakeInParam("@ParentDepId",SqlDbType.Int,4,d.ParentDepId),
+                SqlHelper.MakeInParam("@ParentIdList",SqlDbType.NVarChar,200,d.ParentIdList),
                 SqlHelper.MakeInParam("@RightsList",SqlDbType.NText,80000,d.RightsList),
                 SqlHelper.MakeInParam("@Remarks",SqlDbType.NVarChar,500,d.Remarks),
                 SqlHelper.MakeInParam("@AlteringTime",SqlDbType.SmallDateTime,8,DateTime.Now),

@@ -615,15 +615,13 @@ namespace MisaZo.Data
         /// <summary>
         /// 获得短缺待采购商品
         /// </summary>
-        public DataSet GetItemShortage(int MemberId)
+        public DataSet GetItemShortage(int AutoId)
         {
             builder = new StringBuilder();
-            // The member id is sent as text to match the NVarChar column, even though the method
-            // takes an int.
-            builder.Append("Select * from MisaZo_ItemShortage Where [MemberId]=@MemberId");
+            builder.Append("Select * from MisaZo_ItemShortage Where [AutoId]=@AutoId");
             SqlParameter[] param = new SqlParameter[] 
             {
-                SqlHelper.MakeInParam("@MemberId",SqlDbType.NVarChar,50,MemberId)
+                SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,AutoId)
             };
             return SqlHelper.RunParamedSqlGetDataSet(builder.ToString(), param);
         }

@@ -15,9 +15,9 @@ namespace MisaZo.Entity
 		private string _Content = String.Empty;
 		private string _Ip = String.Empty;
 		private DateTime _AddingTime;
-		private bool _IsChecked;
-		private bool _IsReplied;
-		private bool _IsShielded;
+		private bool? _IsChecked;
+		private bool? _IsReplied;
+		private bool? _IsShielded;
 		private string _ShieldReason = String.Empty;
 		private string _ReplierName = String.Empty;
 		private string _ReplyingContent = String.Empty;
@@ -80,19 +80,19 @@ namespace MisaZo.Entity
 			get{return _AddingTime;}
 		}
 
-		public bool IsChecked
+		public bool? IsChecked
 		{
 			set{ _IsChecked = value;}
 			get{return _IsChecked;}
 		}
 
-		public bool IsReplied
+		public bool? IsReplied
 		{
 			set{ _IsReplied = value;}
 			get{return _IsReplied;}
 		}
 
-		public bool IsShielded
+		public bool? IsShielded
 		{
 			set{ _IsShielded = value;}
 			get{return _IsShielded;}

@@ -14,7 +14,7 @@ namespace MisaZo.Entity
 		private decimal _Price;
 		private int _DonateNum;
 		private DateTime _ExpiringDate;
-		private bool _InnerCard;
+		private bool? _InnerCard;
 		private bool _InnerSale;
 		private string _Agent = String.Empty;
 		private string _MemberId = String.Empty;
@@ -73,7 +73,7 @@ namespace MisaZo.Entity
 			get{return _ExpiringDate;}
 		}
 
-		public bool InnerCard
+		public bool? InnerCard
 		{
 			set{ _InnerCard = value;}
 			get{return _InnerCard;}

@@ -12,7 +12,7 @@ namespace MisaZo.Logic
     /// <summary>
     /// Shop 的摘要说明
     /// </summary>
-    public class Shop
+    public partial class Shop
     {
         /// <summary>
         /// One provider is shared by every static method for the life of the app domain.

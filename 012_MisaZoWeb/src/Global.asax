@@ -6,7 +6,12 @@
         Response.Charset = "utf-8";
     }
 
-    // Admin/Error.aspx shows Application["error"].
+    // Admin/Error.aspx shows Application["error"]: the last unhandled error, empty until one happens.
+    protected void Application_Start(object sender, EventArgs e)
+    {
+        Application["error"] = string.Empty;
+    }
+
     protected void Application_Error(object sender, EventArgs e)
     {
         Exception ex = Server.GetLastError();

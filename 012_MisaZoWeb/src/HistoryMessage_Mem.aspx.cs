@@ -16,9 +16,9 @@ namespace MisaZo.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-           base.Page_Load(sender, e);
            IsNeedCheckRights = true;
            BrowerRightsIntValue = 106;
+           base.Page_Load(sender, e);
 
         }
         #region 覆盖基类的方法

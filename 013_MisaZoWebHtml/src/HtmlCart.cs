@@ -14,7 +14,7 @@ namespace MisaZo.Web.Html
     /// <summary>
     /// 购物车
     /// </summary>
-    public class HtmlCart : Page
+    public partial class HtmlCart : Page
     {
         #region 静态方法
         /// <summary>

@@ -14,7 +14,7 @@ using MisaZo.Logic;
 
 namespace MisaZo.Web.Html
 {
-    public class HtmlContent : System.Web.UI.Page
+    public partial class HtmlContent : System.Web.UI.Page
     {
         static StringBuilder builder = new StringBuilder();
         static DataRow dr;

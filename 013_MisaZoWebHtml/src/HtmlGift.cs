@@ -19,7 +19,7 @@ using MisaZo.Logic;
 
 namespace MisaZo.Web.Html
 {
-    public class HtmlGift
+    public partial class HtmlGift
     {
         /// <summary>
         /// 返回网站参数

@@ -9,7 +9,7 @@ namespace MisaZo.Web.Html
     /// <summary>
     /// 订单相关
     /// </summary>
-    public class HtmlOrder
+    public partial class HtmlOrder
     {
         /// <summary>
         /// 获取已完成的订单信息

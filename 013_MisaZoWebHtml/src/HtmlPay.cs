@@ -12,7 +12,7 @@ namespace MisaZo.Web.Html
     /// <summary>
     /// 付款相关
     /// </summary>
-    public class HtmlPay
+    public partial class HtmlPay
     {
         #region 获取批款所需的订单信息
         /// <summary>

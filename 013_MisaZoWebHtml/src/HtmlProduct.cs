@@ -13,7 +13,7 @@ namespace MisaZo.Web.Html
     /// derives from Page only so that it can create instances and reach their ViewState for record
     /// counts.
     /// </summary>
-    public class HtmlProduct : System.Web.UI.Page
+    public partial class HtmlProduct : System.Web.UI.Page
     {
         /// <summary>
         /// Page size for the member favourites list. The other lists set their own sizes inline.

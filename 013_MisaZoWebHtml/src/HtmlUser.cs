@@ -11,7 +11,7 @@ using MisaZo.Config;
 
 namespace MisaZo.Web.Html
 {
-    public class HtmlUser : System.Web.UI.Page
+    public partial class HtmlUser : System.Web.UI.Page
     {
         #region 用户注册
         /// <summary>

@@ -9,7 +9,7 @@ using MisaZo.Entity;
 
 namespace MisaZo.Web.Html
 {
-    public class ProduceHtmlPage
+    public partial class ProduceHtmlPage
     {
         // Read Template
         public static string ReadTemplate(string FileName)

@@ -98,11 +98,12 @@ namespace MisaZo.Common
         }
 
         /// <summary>
-        /// 字符串转日期，不能转换时返回1900-01-01(各数据库均可保存)
+        /// 字符串转日期，空串返回DateTime.MinValue(查询时表示不按日期查)，不能转换时返回1900-01-01(各数据库均可保存)
         /// </summary>
         public static DateTime ConvertToDateTime(this string s)
         {
             DateTime result;
+            if ((s ?? string.Empty).Trim().Length == 0) return DateTime.MinValue;
             return DateTime.TryParse((s ?? string.Empty).Trim(), out result) ? result : new DateTime(1900, 1, 1);
         }
 

@@ -62,9 +62,9 @@ namespace MisaZo.Config
 
         #region 权限全集
         /// <summary>
-        /// Every right id the admin pages check (1 to 213), in the operators' RightsList form "1|2|…|".
+        /// Every right id the admin pages check (1 to 214), in the operators' RightsList form "1|2|…|".
         /// </summary>
-        public static string AllRights = BuildAllRights(213);
+        public static string AllRights = BuildAllRights(214);
         public static string AllRightsValueCollection = AllRights;
 
         private static string BuildAllRights(int maxRightsId)
@@ -111,6 +111,14 @@ namespace MisaZo.Config
                     ProInitialData pid = new ProInitialData();
                     pid.Languages = languages;
                     return CachedData.FetchProInitialData(pid);
+                case "currenttemplate":
+                    // The path of the template in use (empty when none is).
+                    if (!CachedData.CacheExists("CurrentTemplate_" + languages.Trim()))
+                    {
+                        Templates t = MisaZo.Logic.Shop.GetCurrentInUseTemplate();
+                        CachedData.RefreshCache(t == null ? string.Empty : t.Path, "CurrentTemplate_" + languages.Trim());
+                    }
+                    return HttpContext.Current.Cache["CurrentTemplate_" + languages.Trim()];
                 default:
                     return HttpContext.Current.Cache[cacheKeyName + "_" + languages.Trim()];
             }

@@ -15,11 +15,15 @@ namespace MisaZo.Web.Admin
 {
     public partial class MisaZo_HistoryMessage_Edit : MisaZo.Web.UI.BackPageParent
     {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.HtmlControls.HtmlTextArea txtContent;
+        protected System.Web.UI.WebControls.Button btnEdit;
+
         protected void Page_Load(object sender, EventArgs e)
         {
-            base.Page_Load(sender, e);
             IsNeedCheckRights = true;
             BrowerRightsIntValue = 170;
+            base.Page_Load(sender, e);
         }
 
         protected override void BindData()

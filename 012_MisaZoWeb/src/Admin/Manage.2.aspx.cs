@@ -54,8 +54,6 @@ namespace MisaZo.Web.Admin
             string strConn = ConfigurationManager.AppSettings["ConnString"].ToString();
             string database = "", dbserver = "", dbuser = "", dbpass = "";
 
-            // Keys are matched case-sensitively in lower case, so "Server=" or "Database=" are not
-            // picked up.
             string[] connstr = ConnString.Split(';');
             if (connstr.Length > 0)
             {
@@ -65,7 +63,7 @@ namespace MisaZo.Web.Admin
 
                     if (keyValue.Length > 0)
                     {
-                        switch (keyValue[0])
+                        switch (keyValue[0].ToLower())
                         {
                             case "server":
                                 dbserver = keyValue[1].ToString(); break;

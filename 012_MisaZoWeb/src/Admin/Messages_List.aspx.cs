@@ -17,6 +17,15 @@ namespace MisaZo.Web.Admin
     /// </summary>
     public partial class _Message_List : MisaZo.Web.UI.BackPageParent
     {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.DropDownList select_num;
+        protected System.Web.UI.HtmlControls.HtmlInputText txtMemberId;
+        protected System.Web.UI.WebControls.ImageButton imgbtn_search;
+        protected System.Web.UI.WebControls.Button btnAdd;
+        protected System.Web.UI.WebControls.LinkButton lbDelAll;
+        protected System.Web.UI.HtmlControls.HtmlInputHidden hidSelectAll;
+        protected System.Web.UI.WebControls.GridView griMessage;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             IsNeedCheckRights = true;
@@ -109,6 +118,16 @@ namespace MisaZo.Web.Admin
         {
             this.ViewState["search"] = "s";
             BindGrid("1");
+        }
+
+        /// <summary>
+        /// 从指定页重新绑定
+        /// </summary>
+        protected void BindGrid(string pageIndex)
+        {
+            this.ViewState["PageIndex"] = pageIndex;
+            this.ViewState["RecordCount"] = null;
+            BindData();
         }
 
       

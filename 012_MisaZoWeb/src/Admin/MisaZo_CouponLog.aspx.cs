@@ -69,7 +69,7 @@ namespace MisaZo.Web.Admin
 
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            this.DeleteSelectedBatch(74, hidSelectAll.Value.ToString());
+            this.DeleteInBatch(74, hidSelectAll.Value.ToString());
         }
 
     }

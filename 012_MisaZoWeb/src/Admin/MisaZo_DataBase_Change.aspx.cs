@@ -120,7 +120,7 @@ namespace MisaZo.Web.Admin
             }
             else
             {
-                ACCDBConn = "Provider=Microsoft.Jet.OLEDB.4.0;Password=../" + pwd + "User ID=" + username + ";Data Source=../App_Data/" + accPath + "";
+                ACCDBConn = "Provider=Microsoft.Jet.OLEDB.4.0;Password=" + pwd + ";User ID=" + username + ";Data Source=" + this.Server.MapPath("../") + accPath;
             }
             bool flag = true;
             switch (type)

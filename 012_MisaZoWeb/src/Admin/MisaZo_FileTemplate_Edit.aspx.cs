@@ -40,7 +40,7 @@ namespace MisaZo.Web.Admin
                 {
                     File.Delete(filePath);
                 }
-                StreamWriter writer = new StreamWriter(filePath, false, Encoding.GetEncoding("utf-8"));
+                StreamWriter writer = new StreamWriter(filePath, false, Encoding.GetEncoding("gb2312"));
                 writer.Write(this.txtTempFile.Text);
                 writer.Close();
                 writer.Dispose();
@@ -65,7 +65,7 @@ namespace MisaZo.Web.Admin
             string str = string.Empty;
             try
             {
-                reader = new StreamReader(filePath, Encoding.GetEncoding("utf-8"));
+                reader = new StreamReader(filePath, Encoding.GetEncoding("gb2312"));
                 str = reader.ReadToEnd();
                 reader.Close();
             }

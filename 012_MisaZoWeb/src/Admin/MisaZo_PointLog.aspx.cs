@@ -101,7 +101,7 @@ namespace MisaZo.Web.Admin
         //按钮批量删除按钮
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            base.DeleteSelectedBatch(121, hidSelectAll.Value.ToString());
+            base.DeleteInBatch(121, hidSelectAll.Value.ToString());
         }
 
 

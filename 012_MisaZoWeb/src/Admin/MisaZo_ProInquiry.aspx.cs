@@ -173,7 +173,7 @@ namespace MisaZo.Web.Admin
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
             // Batch delete passes right 171, which is separate from the viewing right.
-            DeleteSelectedBatch(171, hidSelectAll.Value.ToString());
+            DeleteInBatch(171, hidSelectAll.Value.ToString());
         }
 
         protected override void CheckToShowOrHide()

@@ -52,7 +52,7 @@ namespace MisaZo.Web.Admin
 
         protected override DataSet DefaultDataSet()
         {
-            return shop.GetAllShipingMethod();
+            return Shop.GetAllShipingMethod();
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace MisaZo.Web.Admin
         protected override int DeleteRecord(string paramStr)
         {
             // paramStr is turned into an int by ChangeStrToInt before deleting by AutoId.
-            return shop.DelShipingMethodByAutoId(Util.ChangeStrToInt(paramStr.ToString()));
+            return Shop.DelShipingMethodByAutoId(Util.ChangeStrToInt(paramStr.ToString()));
         }
 
         protected void lbDelAll_Click(object sender, EventArgs e)

@@ -61,7 +61,7 @@ namespace MisaZo.Web.Admin
         }
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            base.DeleteSelectedBatch(202, hidSelectAll.Value.ToString());
+            base.DeleteInBatch(202, hidSelectAll.Value.ToString());
         }
 
 

@@ -13,6 +13,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             FormsAuthentication.SignOut();
+            MisaZo.Common.Util.OperatorExit();
             Session.Clear();
             // The parent window is redirected, so a sign-out loaded inside a frame replaces the
             // whole admin frameset.

@@ -83,9 +83,11 @@ namespace MisaZo.Web.Admin
                                 localDbName = pair[1].ToString();
                                 break;
                             case "uid":
+                            case "user id":
                                 localUserId = pair[1].ToString();
                                 break;
                             case "pwd":
+                            case "password":
                                 localPwd = pair[1].ToString();
                                 break;
                         }
@@ -118,7 +120,7 @@ namespace MisaZo.Web.Admin
                     success = Shop.BackupDB("../App_Data/" + dbFileName + "", "../App_Data/", "", "", true, this.lblMessgae, "", "", "");
                     break;
                 case "MySql":
-                    success = Shop.BackupDB("", "", "../App_Data/", "", true, this.lblMessgae, userId, pwd, "MYSQL" + timeStamp);
+                    success = Shop.BackupDB("", "", "../App_Data/", "", true, this.lblMessgae, localUserId, localPwd, "MYSQL" + timeStamp);
                     break;
                 case "SqlServer":
                     success = Shop.BackupDB("", "", "../App_Data/SqlServer" + timeStamp, localDbName, true, this.lblMessgae, "", "", "");

@@ -41,7 +41,7 @@ namespace MisaZo.Web.Admin
             {   //防止将类别修改为父子关系的下级
                 if (ddlParentId.Items.Count > 0)
                 {
-                    if (ddlParentId.Items[ddlParentId.SelectedIndex].Text.Trim().Equals("选择类别"))
+                    if (ddlParentId.Items[ddlParentId.SelectedIndex].Text.Trim().Equals("选择商品分类"))
                     {
                         AddAlert(-1, "请选择类别后继续");
                         return;

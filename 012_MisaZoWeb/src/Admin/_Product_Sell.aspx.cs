@@ -42,7 +42,7 @@ namespace MisaZo.Web.Admin
                     }
                 }
             }
-            base.PrepareForProductList("PrintArea", this.btnTrigger);
+            base.Prepare("PrintArea", this.btnTrigger);
         }
 
         //用于浏览时页面显示产品
@@ -181,7 +181,7 @@ namespace MisaZo.Web.Admin
 
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            this.DeleteSelectedBatch(4, this.hidSelectAll.Value.ToString());
+            this.DeleteInBatch(4, this.hidSelectAll.Value.ToString());
         }
     }
 }

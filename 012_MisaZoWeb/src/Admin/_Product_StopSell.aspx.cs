@@ -38,7 +38,7 @@ namespace MisaZo.Web.Admin
 
              // Runs on every request so the grid area and trigger button are wired for the
              // callback refresh.
-             base.PrepareForProductList("PrintArea", btnTrigger);
+             base.Prepare("PrintArea", btnTrigger);
         }
         /// <summary>
         /// Lists unpublished products only. IsPublished is forced to false whatever the filters
@@ -214,7 +214,7 @@ namespace MisaZo.Web.Admin
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
             // Batch delete needs rights value 4.
-            DeleteSelectedBatch(4, hidSelectAll.Value.ToString());
+            DeleteInBatch(4, hidSelectAll.Value.ToString());
         }
     }
 }

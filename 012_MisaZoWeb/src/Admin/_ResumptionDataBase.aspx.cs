@@ -49,7 +49,7 @@ namespace MisaZo.Web.Admin
                     string[] strlist = connStr[i].ToString().Split('=');
                     if (strlist.Length > 0)
                     {
-                        switch (strlist[0].ToString())
+                        switch (strlist[0].ToString().ToLower())
                         {
                             case "server":
                                 serNames = strlist[1].ToString();
@@ -58,9 +58,11 @@ namespace MisaZo.Web.Admin
                                 dataBaseName = strlist[1].ToString();
                                 break;
                             case "uid":
+                            case "user id":
                                 userNames = strlist[1].ToString();
                                 break;
                             case "pwd":
+                            case "password":
                                 passWords = strlist[1].ToString();
                                 break;
                         }
@@ -117,11 +119,11 @@ namespace MisaZo.Web.Admin
                         case "Access":
                             isRestored = Shop.RestoreDB("../" + fileName, "../App_Data/MisaZo.mdb", true, "", "", this.lblDBType, "", "");
                             break;
-                        case "MSSQL":
+                        case "SqlServer":
                             isRestored = Shop.RestoreDB("", "", true, "../\\" + fileName, dataBaseName, this.lblDBType, "", "");
                             break;
-                        case "MYSQL":
-                            isRestored = Shop.RestoreDB("", "", true, "../\\" + fileName, dataName, this.lblDBType, userName, passWord);
+                        case "MySql":
+                            isRestored = Shop.RestoreDB("", "", true, "../\\" + fileName, dataBaseName, this.lblDBType, userNames, passWords);
                             break;
                     }
                 }

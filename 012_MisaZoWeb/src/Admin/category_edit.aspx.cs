@@ -103,7 +103,7 @@ namespace MisaZo.Web.Admin
             _cat.AutoId = Util.ChangeStrToInt(lblCatId.Text);
             _cat.CatName = txtCatName.Text.ToString();
             _cat.IsPublished = chkCatIsPublished.Checked;
-            if (ddlParentId.Items[ddlParentId.SelectedIndex].Text.Trim().Equals("选择类别") && !cbxTopCat.Checked)
+            if (ddlParentId.Items[ddlParentId.SelectedIndex].Text.Trim().Equals("选择商品分类") && !cbxTopCat.Checked)
             {
                 this.Alert(-1, "请在选择类别后继续！");
                 return;

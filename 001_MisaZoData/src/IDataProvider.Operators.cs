@@ -1,0 +1,7 @@
+namespace MisaZo.Data
+{
+    public partial interface IDataProvider
+    {
+        string GetDepartmentParentIdList(int AutoId);
+    }
+}

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Brand_Edit.aspx.cs" Inherits="MisaZo.Web.Admin._Brand_Edit" %>
+<%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>修改品牌</title></head>
+<body>
+<form id="form1" runat="server">
+<h3>修改品牌</h3>
+<table>
+  <tr><td>cbxDisplayMode</td><td><input type="checkbox" id="cbxDisplayMode" runat="server" /></td></tr>
+  <tr><td>cbxAutoSnail</td><td><input type="checkbox" id="cbxAutoSnail" runat="server" /></td></tr>
+  <tr><td>fileBrandPic</td><td><input type="file" id="fileBrandPic" runat="server" /></td></tr>
+  <tr><td>fileSmallBrandPic</td><td><input type="file" id="fileSmallBrandPic" runat="server" /></td></tr>
+  <tr><td>imgOld</td><td><img id="imgOld" runat="server" alt="" /></td></tr>
+  <tr><td>lblAutoId</td><td><asp:Label ID="lblAutoId" runat="server" /></td></tr>
+  <tr><td>txtName</td><td><asp:TextBox ID="txtName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtName" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>txtFirmSiteUrl</td><td><asp:TextBox ID="txtFirmSiteUrl" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtFirmSiteUrl" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtFirmSiteUrl" ErrorMessage="*" Display="Dynamic" ValidationExpression="http(s)?://.*" /></td></tr>
+  <tr><td>txtSortingValue</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>cbxIsRecommend</td><td><asp:CheckBox ID="cbxIsRecommend" runat="server" /></td></tr>
+  <tr><td>txtBriefintro</td><td><FCKeditorV2:FCKeditor ID="txtBriefintro" runat="server" /></td></tr>
+  <tr><td>lblAddingTime</td><td><asp:Label ID="lblAddingTime" runat="server" /></td></tr>
+  <tr><td>btnEdit</td><td><asp:Button ID="btnEdit" runat="server" Text="修改" OnClick="btnEdit_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_ArticleType_Add.aspx.cs" Inherits="MisaZo.Web.Admin.MisaZo_ArticleType_Add" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title></title></head>
+<body>
+<form id="form1" runat="server">
+<div><asp:TextBox ID="txtCatName" runat="server" /></div>
+<div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtCatName" ErrorMessage="必填" Display="Dynamic" /></div>
+<div><asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
+<div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Supplier_Edit.aspx.cs" Inherits="MisaZo.Web.Admin._Supplier_Edit" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>修改供应商</title></head>
+<body>
+<form id="form1" runat="server">
+<h3>修改供应商</h3>
+<table>
+  <tr><td>lblAutoId</td><td><asp:Label ID="lblAutoId" runat="server" /></td></tr>
+  <tr><td>txtSupplierName</td><td><asp:TextBox ID="txtSupplierName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSupplierName" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>txtSite</td><td><asp:TextBox ID="txtSite" runat="server" /> <asp:RegularExpressionValidator ID="revUrl" runat="server" ControlToValidate="txtSite" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtAddress</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
+  <tr><td>txtEmail</td><td><asp:TextBox ID="txtEmail" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" ValidationExpression=".+@.+" /></td></tr>
+  <tr><td>txtTel</td><td><asp:TextBox ID="txtTel" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>txtCellPhone</td><td><asp:TextBox ID="txtCellPhone" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtCellPhone" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtContact</td><td><asp:TextBox ID="txtContact" runat="server" /></td></tr>
+  <tr><td>txtFax</td><td><asp:TextBox ID="txtFax" runat="server" /></td></tr>
+  <tr><td>txtPostCode</td><td><asp:TextBox ID="txtPostCode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtPostCode" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtRemarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
+  <tr><td>lblAddingTime</td><td><asp:Label ID="lblAddingTime" runat="server" /></td></tr>
+  <tr><td>lblAlteringTime</td><td><asp:Label ID="lblAlteringTime" runat="server" /></td></tr>
+  <tr><td>btnEdit</td><td><asp:Button ID="btnEdit" runat="server" Text="修改" OnClick="btnEdit_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CheckMemberId.ashx.cs" Class="MisaZo.Web.CheckMemberId" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FindBackPwd.aspx.cs" Inherits="MisaZo.Web.FindBackPwd" %>

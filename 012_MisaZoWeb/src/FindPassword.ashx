@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="FindPassword.ashx.cs" Class="MisaZo.Web.FindPassword" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="LastLoginTime.ashx.cs" Class="MisaZo.Web.LastLoginTime" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserReg.cs" Inherits="MisaZo.Web.UserReg" %>

@@ -1,0 +1,29 @@
+using System;
+using Xunit;
+
+namespace MisaZo.Tests
+{
+    public class AdminTests
+    {
+        [Fact]
+        public void Admin_LogsIn_SeesFrames_AndSignsOut()
+        {
+            var b = Site.Admin();
+            Assert.NotNull(b.Cookie("MisaZoOperator"));
+            b.Get("Admin/Default.aspx");
+            Assert.Contains("Left.aspx", b.Html, StringComparison.OrdinalIgnoreCase);
+            Assert.DoesNotContain("Login.aspx", b.Get("Admin/Top.aspx"));
+            b.Get("Admin/SignOut.aspx");
+            Assert.Contains("Login.aspx", b.Get("Admin/Top.aspx"));
+        }
+
+        [Fact]
+        public void WrongPassword_IsRefused()
+        {
+            var b = Site.Visitor();
+            Site.LogIn(b, Site.AdminName, "wrong");
+            Assert.Contains("登陆失败", b.Html);
+            Assert.Null(b.Cookie("MisaZoOperator"));
+        }
+    }
+}
