@@ -20,5 +20,10 @@ namespace MisaZo.Data
         DataSet SearchMemberRankPrice(MemberRankPrice mrp);
         decimal GetRetailPrice(int proId);
         DataSet GetMemberRank();
+        int AddSettingsProAttribute(SettingsProAttribute spa);
+        DataSet GetSettingsProAttribute(string autoIdList);
+        DataSet GetCategoryLowerAndCountChild(int parentId);
+        DataSet GetRelatingProductsInAutoId(string autoIdList);
+        int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished);
     }
 }

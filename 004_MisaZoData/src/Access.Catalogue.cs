@@ -104,5 +104,55 @@ namespace MisaZo.Data
             return AccessHelper.RunSqlGetDataSet("select * from MisaZo_MemberRank order by [SortingValue] desc");
         }
         #endregion
+
+        #region 商品属性设置、分类、批量上下架
+        public int AddSettingsProAttribute(SettingsProAttribute spa)
+        {
+            // Answers the new AutoId: the product keeps the list of its settings ids.
+            OleDbParameter[] param = {
+                AccessHelper.MakeInParam("@CatId",OleDbType.Integer,4,spa.CatId),
+                AccessHelper.MakeInParam("@AttrId",OleDbType.Integer,4,spa.AttrId),
+                AccessHelper.MakeInParam("@AttrSelectedValue",OleDbType.VarChar,500,spa.AttrSelectedValue)
+            };
+            // Jet runs one statement per command: the new row is the highest AutoId.
+            AccessHelper.RunParamedSqlReturnAffectedRowNum("insert into MisaZo_SettingsProAttribute([CatId],[AttrId],[AttrSelectedValue]) values(@CatId,@AttrId,@AttrSelectedValue)", param);
+            object o = AccessHelper.RunSqlGetFirstCellValue("select max([AutoId]) from MisaZo_SettingsProAttribute");
+            return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
+        }
+        public DataSet GetSettingsProAttribute(string autoIdList)
+        {
+            return AccessHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public DataSet GetCategoryLowerAndCountChild(int parentId)
+        {
+            OleDbParameter[] param = { AccessHelper.MakeInParam("@ParentId",OleDbType.Integer,4,parentId) };
+            return AccessHelper.RunParamedSqlGetDataSet("select c.*,(select count(*) from MisaZo_Category s where s.[ParentId]=c.[AutoId]) as SumChild from MisaZo_Category c where c.[ParentId]=@ParentId order by c.[SortingValue] desc", param);
+        }
+        public DataSet GetRelatingProductsInAutoId(string autoIdList)
+        {
+            return AccessHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
+        {
+            OleDbParameter[] param = { AccessHelper.MakeInParam("@IsPublished",OleDbType.Boolean,2,isPublished) };
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+        }
+        /// <summary>
+        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// </summary>
+        private static string IdList(string autoIdList)
+        {
+            StringBuilder ids = new StringBuilder("0");
+            foreach (string item in (autoIdList ?? "").Split(','))
+            {
+                int id;
+                if (int.TryParse(item.Trim(), out id))
+                {
+                    ids.Append("," + id);
+                }
+            }
+            return ids.ToString();
+        }
+        #endregion
     }
 }

@@ -78,12 +78,7 @@ namespace MisaZo.Data
         /// <returns>记录集</returns>
         public DataSet GetAdvertisement(Advertisement a)
         {
-            builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Advertisement where [Languages]=?Languages and [AutoId]=?AutoId");
-            MySqlParameter[] parm = { MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, a.Languages),
-                                        MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,a.AutoId)
-                                    };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_Advertisement", a.ColumnList, null, a.PageSize, a.PageIndex, "[SortingValue]"));
         }
 
         /// <summary>

@@ -58,8 +58,7 @@ namespace MisaZo.Data
         public DataSet GetCurrency(Currency c)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Currency ");
-            builder.Append("where [AutoId]=?AutoId");
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_Currency", c.ColumnList, c.AutoId > 0 ? " and [AutoId]=?AutoId" : null, c.PageSize, c.PageIndex, "[SortingValue]"));
             MySqlParameter[] parameters ={
                                     MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,c.AutoId)
                                     };
@@ -362,8 +361,7 @@ namespace MisaZo.Data
         public DataSet GetDeliveryMode(Entity.DeliveryMode dm)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_DeliveryMode ");
-            builder.Append("where [AutoId]=?AutoId");
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_DeliveryMode", dm.ColumnList, dm.AutoId > 0 ? " and [AutoId]=?AutoId" : null, dm.PageSize, dm.PageIndex, "[SortingValue]"));
             MySqlParameter[] parameters ={
                                     MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,dm.AutoId)
                                     };

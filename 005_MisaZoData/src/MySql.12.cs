@@ -168,14 +168,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet GetPayRecord(MisaZo.Entity.PayRecord pr)
         {
-            builder = new StringBuilder();
-            // Looks up a record by AutoId; the result set has at most one row when AutoId is the
-            // table's unique key.
-            builder.Append("select * from MisaZo_PayRecord where [AutoId]=?AutoId");
-            MySqlParameter[] parameters = {
-                MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, pr.AutoId)
-            };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_PayRecord", pr.ColumnList, null, pr.PageSize, pr.PageIndex, "[AutoId]"));
         }
 
         /// <summary>
@@ -252,6 +245,8 @@ namespace MisaZo.Data
             // rejected before any splitting is done.
             if (columnList == null || columnList.Trim().Length == 0)
                 throw new ArgumentException("Invalid column list.", "columnList");
+            if (columnList == "count(*)")
+                return columnList;
             StringBuilder result = new StringBuilder();
             // Each comma-separated item is checked on its own. An empty item, as in "a,,b", trims
             // to "" and throws below. So does a trailing comma, because Split keeps the empty last

@@ -24,7 +24,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             builder.Append("update MisaZo_PicWaterMark Set [PicPath]=?PicPath,[TextInfo]=?TextInfo,");
             builder.Append("[Isblod]=?IsBlod,[WaterMarkColor]=?WaterMarkColor,[FontFamily]=?FontFamily,[FontSize]=?FontSize,[ShadowColor]=?ShadowColor,");
-            builder.Append("[ShowLocation]=?ShowLocation,[Transparency]=?Transparency,Languages=?Languages");
+            builder.Append("[ShowLocation]=?ShowLocation,[Transparency]=?Transparency,[MarkType]=?MarkType,Languages=?Languages");
             MySqlParameter[] para ={MySqlHelper.MakeInParam("?PicPath", MySqlDbType.VarChar, 100, pwm.PicPath),
                                     MySqlHelper.MakeInParam("?TextInfo", MySqlDbType.VarChar, 50, pwm.TextInfo), 
                                     MySqlHelper.MakeInParam("?IsBlod",MySqlDbType.Bit,2,pwm.IsBlod),
@@ -34,6 +34,7 @@ namespace MisaZo.Data
                                     MySqlHelper.MakeInParam("?ShadowColor", MySqlDbType.VarChar, 20, pwm.ShadowColor),
                                     MySqlHelper.MakeInParam("?ShowLocation", MySqlDbType.VarChar, 20, pwm.ShowLocation),
                                     MySqlHelper.MakeInParam("?Transparency", MySqlDbType.Decimal, 9, pwm.Transparency),
+                                    MySqlHelper.MakeInParam("?MarkType", MySqlDbType.Bit, 2, pwm.MarkType),
                                     MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, pwm.Languages)};
 
             // Returns the number of rows changed. 0 means the table had no rows.
@@ -151,14 +152,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet GetProComment(Entity.ProComment pc)
         {
-            // Both the language and the AutoId must match, so a valid id under another language
-            // returns an empty table.
-            builder = new StringBuilder();
-            builder.Append("select * from MisaZo_ProComment where [Languages]=?Languages and [AutoId]=?AutoId");
-            MySqlParameter[] para ={ MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, pc.Languages),
-                                        MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, pc.AutoId)
-                                    };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_ProComment", pc.ColumnList, null, pc.PageSize, pc.PageIndex, pc.SortingName));
         }
 
         /// <summary>
@@ -290,7 +284,7 @@ namespace MisaZo.Data
         /// </summary>
         private static string CheckColumnList(string columnList)
         {
-            if (columnList == null || !ColumnListPattern.IsMatch(columnList))
+            if (columnList == null || (columnList != "count(*)" && !ColumnListPattern.IsMatch(columnList)))
             {
                 throw new ArgumentException("Invalid column list.", "columnList");
             }

@@ -224,14 +224,8 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet GetMessage(Message m)
         {
-            builder = new StringBuilder();
-            // Returns a DataSet that is empty when no message has this id; callers must check the
-            // row count before reading row 0.
-            builder.Append("select * from MisaZo_Message where [AutoId]=?AutoId");
-            MySqlParameter[] para ={
-                                  MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,m.AutoId)
-                              };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            // Lists one page of messages with no filter, sorted by [AutoId].
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_Message", m.ColumnList, null, m.PageSize, m.PageIndex, "[AutoId]"));
         }
         #endregion
 
@@ -572,13 +566,7 @@ namespace MisaZo.Data
         /// <returns>返回顾客邮件订阅的信息的数据集</returns>
         public DataSet GetSubScriptionInfo(SubscriptionInfo ssi)
         {
-            builder = new StringBuilder();
-            // At most one row, selected by primary id.
-            builder.Append("select * from MisaZo_SubscriptionInfo where [AutoId]=?AutoId");
-            MySqlParameter[] para ={
-                                  MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,ssi.AutoId)
-                              };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_SubscriptionInfo", ssi.ColumnList, null, ssi.PageSize, ssi.PageIndex, "[AutoId]"));
         }
         #endregion
 

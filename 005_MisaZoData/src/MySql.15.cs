@@ -160,12 +160,7 @@ namespace MisaZo.Data {
 
   //获取邮箱
   public DataSet GetEmailConfig(EmailConfig ec) {
-   builder = new StringBuilder();
-   builder.Append("Select * from  MisaZo_EmailConfig where [AutoId]=?AutoId");
-   MySqlParameter[] parameters = {  
-   			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,ec.AutoId),
-			   }; 
-   return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+   return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_EmailConfig", ec.ColumnList, null, ec.PageSize, ec.PageIndex, "[AutoId]"));
   }
 
   //获取所有邮箱配置
@@ -366,12 +361,7 @@ namespace MisaZo.Data {
 
   //获取
   public DataSet GetNavItems(NavItems ni) {
-   builder = new StringBuilder();
-   builder.Append("Select * From MisaZo_NavItems where [AutoId]=?AutoId");
-   MySqlParameter[] parameters = { 
-                    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,0,ni.Autoid),
-                    }; 
-   return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+      return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_NavItems", ni.ColumnList, null, ni.PageSize, ni.PageIndex, "[AutoId]"));
   }
 
   //获取

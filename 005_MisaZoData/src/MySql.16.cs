@@ -56,10 +56,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet GetNavType(NavType nt)
         {
-            builder = new StringBuilder();
-            builder.Append("Select * From  MisaZo_NavType Where [AutoId]=?AutoId");
-            MySqlParameter[] arrayParameter = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 0, nt.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), arrayParameter);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_NavType", nt.ColumnList, null, nt.PageSize, nt.PageIndex, "[AutoId]"));
         }
 
         /// <summary>

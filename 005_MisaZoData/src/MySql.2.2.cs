@@ -133,12 +133,7 @@ namespace MisaZo.Data
         /// <returns>DataSet结果集</returns>
         public DataSet GetVoteTheme(VoteTheme vt)
         {
-            builder = new StringBuilder();
-            builder.Append("select * from MisaZo_VoteTheme where [AutoId]=?AutoId");
-            MySqlParameter[] parameters = new MySqlParameter[] { 
-                 MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,vt.AutoId)
-            };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_VoteTheme", vt.ColumnList, null, vt.PageSize, vt.PageIndex, "[SortingValue]"));
         }
         /// <summary>
         /// 获得投票主题列表

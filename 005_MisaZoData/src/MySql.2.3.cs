@@ -61,10 +61,7 @@ namespace MisaZo.Data
         /// <returns>记录集</returns>
         public DataSet GetConsumeRecord(ConsumeRecord cr)
         {
-            builder = new StringBuilder();
-            builder.Append("select * from MisaZo_ConsumeRecord where [AutoId]=?AutoId");
-            MySqlParameter[] parm = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, cr.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_ConsumeRecord", cr.ColumList, null, cr.PageSize, cr.PageIndex, "[AutoId]"));
         }
 
         /// <summary>

@@ -177,13 +177,7 @@ namespace MisaZo.Data
         /// <returns>查询到的会员信息集</returns>
         public DataSet GetMember(Member m)
         {
-            this.builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Member where [AutoId]=?AutoId");
-            MySqlParameter[] para = 
-            {
-                MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,m.AutoId)
-                                        };
-            return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_Member", m.ColumnList, null, m.PageSize, m.PageIndex, "[AutoId]"));
         }
         /// <summary>
         /// 添加会员账户余额

@@ -96,7 +96,7 @@ namespace MisaZo.Data
         public DataSet GetPaymentMode(PaymentMode pm)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_PaymentMode where [AutoId]=?AutoId");
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_PaymentMode", pm.ColumnList, pm.AutoId > 0 ? " and [AutoId]=?AutoId" : null, pm.PageSize, pm.PageIndex, "[SortingValue]"));
             MySqlParameter[] parameters = new MySqlParameter[] { 
                  MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,pm.AutoId)
             };

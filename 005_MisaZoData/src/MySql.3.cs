@@ -153,12 +153,7 @@ namespace MisaZo.Data
 		/// <param name="mr">等级类实体</param>
 		public DataSet GetMemberRank(MemberRank mr)
 		{
-			builder=new StringBuilder();
-			builder.Append("select * from MisaZo_MemberRank where [AutoId]=?AutoId");
-			MySqlParameter[] parameters=new MySqlParameter[]{
-																MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,mr.AutoId)
-															};
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parameters);
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_MemberRank", mr.ColumnList, null, mr.PageSize, mr.PageIndex, "[SortingValue]"));
 		}
 		/// <summary>
 		/// 根据语言编号获取会员记录

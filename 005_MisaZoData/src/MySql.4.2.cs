@@ -78,7 +78,7 @@ namespace MisaZo.Data
         public DataSet GetIPAccessConfig(IPAccessConfig iac)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_IPAccessConfig where [AutoId]=?AutoId");
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_IPAccessConfig", iac.ColumnList, iac.AutoId > 0 ? " and [AutoId]=?AutoId" : null, iac.PageSize, iac.PageIndex, "[AutoId]"));
             MySqlParameter[] parameters = new MySqlParameter[] { 
                  MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,iac.AutoId)
             };

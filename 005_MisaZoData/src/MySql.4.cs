@@ -481,7 +481,7 @@ namespace MisaZo.Data
         {
             // A null list throws just as a list with a disallowed character does; "*" is allowed
             // here, unlike in the sort check.
-            if( columnList == null || !Regex.IsMatch( columnList, @"^[\w\[\]\.,\s\*]+$" ) )
+            if( columnList == null || ( columnList != "count(*)" && !Regex.IsMatch( columnList, @"^[\w\[\]\.,\s\*]+$" ) ) )
             {
                 throw new ArgumentException( "columnList" );
             }

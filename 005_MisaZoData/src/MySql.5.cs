@@ -373,12 +373,7 @@ namespace MisaZo.Data
 		
 		public DataSet GetOrderStatus(OrderStatus os)
 		{
-			builder=new StringBuilder();
-			builder.Append("select * from MisaZo_OrderStatus where [AutoId]=?AutoId");
-			MySqlParameter[] parms={
-									MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,os.AutoId)};
-
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parms);
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_OrderStatus",os.ColumnList,null,os.PageSize,os.PageIndex,"[SortingValue]"));
 		}
 
 		

@@ -188,11 +188,14 @@ namespace MisaZo.Data
         public DataSet GetFriendLink(FriendLink fl)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_FriendLink where [AutoId]=?AutoId");
-            MySqlParameter[] parm = new MySqlParameter[1]{
-                MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,fl.AutoId)
-            };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            ArrayList list = new ArrayList();
+            if (fl.LinkStatus != null)
+            {
+                builder.Append(" and [LinkStatus]=?LinkStatus");
+                list.Add(MySqlHelper.MakeInParam("?LinkStatus", MySqlDbType.Bit, 2, fl.LinkStatus));
+            }
+            MySqlParameter[] parm = (MySqlParameter[])list.ToArray(typeof(MySqlParameter));
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_FriendLink", fl.ColumnList, builder.ToString(), fl.PageSize, fl.PageIndex, "[SortingValue]"), parm);
         }
 
         public DataSet GetFriendLink(string Languages)

@@ -60,12 +60,7 @@ namespace MisaZo.Data {
 		/// <param name="ht"></param>
 		/// <returns></returns>
 		public DataSet GetHelpType(HelpType ht) {
-			builder = new StringBuilder();
-			builder.Append("select * from MisaZo_HelpType where [AutoId]=?AutoId");
-			MySqlParameter[] para ={MySqlHelper.MakeInParam("?AutoId" , MySqlDbType.Int32  , 4 , ht.Autoid ) };
-			// The DataSet holds at most one row because AutoId picks a single category; an unknown
-			// id yields an empty table.
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+		    return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpType", ht.ColumnList, null, ht.PageSize, ht.PageIndex, "[SortingValue]"));
 		}
 
 		public DataSet GetHelpType(string Languages) {
@@ -175,16 +170,15 @@ namespace MisaZo.Data {
 		/// <param name="hi"></param>
 		/// <returns></returns>
 		public DataSet GetHelpItems(HelpItems hi) {
-
-			builder = new StringBuilder();
-			builder.Append("select * from MisaZo_HelpItems where [AutoId]=?AutoId");
-
-			MySqlParameter[] paras ={
-									MySqlHelper.MakeInParam("?AutoId" , MySqlDbType.Int32 , 4 , hi.Autoid )
-								   };
-
-			// An unknown id yields an empty table rather than null.
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), paras);
+		    builder = new StringBuilder();
+		    ArrayList myAl = new ArrayList();
+		    if (hi.typeID != 0)
+		    {
+		        builder.Append(" and [typeId]=?typeId");
+		        myAl.Add(MySqlHelper.MakeInParam("?typeId", MySqlDbType.Int32, 4, hi.typeID));
+		    }
+		    MySqlParameter[] paras = (MySqlParameter[])myAl.ToArray(typeof(MySqlParameter));
+		    return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpItems", hi.ColumnList, builder.ToString(), hi.PageSize, hi.PageIndex, "[AutoId]"), paras);
 		}
 
 		public string GetTypeName(int itemId) {
@@ -420,13 +414,13 @@ namespace MisaZo.Data {
             builder.Append("[MessageFilteringWords] ,[CommentBottomCharNum] ,[CommentFilteringWords] ,[ShowingNewsNum] ,");
             // The column list and the VALUES list below must stay in the same order and have the
             // same count, or values land in the wrong columns.
-            builder.Append("[EqualRMBValPerPoint] ,[Languages],[NewsTitleNum] ) ");
+            builder.Append("[EqualRMBValPerPoint] ,[Languages],[NewsTitleNum],[BrandNameLength] ) ");
 
             builder.Append("VALUES (?siteName,?title,?keywords,?description,?SiteDomain,?Address,?Postcode,?Contact,?OnlineChat,?companyName,");
             builder.Append("?Tell,?Fax,?Email,?CellPhone,?Logo,?UrlIconPicPath,?InnerStatisticNum,");
             builder.Append("?OuterStatisticCode,?Notice,?ClientCopyRight,?SitePollCode,?QQList,?MSNList,?ProNameLength,?CategoryNameLength,");
             builder.Append("?ProPageSize,?ProRowNum,?CatPageSize,?CatRowNum,?DefaultUILanguage,?MessageBottomCharNum,?MessageFilteringWords,");
-            builder.Append("?CommentBottomCharNum,?CommentFilteringWords,?ShowingNewsNum,?EqualRMBValPerPoint,?Languages,?NewsTitleNum)");
+            builder.Append("?CommentBottomCharNum,?CommentFilteringWords,?ShowingNewsNum,?EqualRMBValPerPoint,?Languages,?NewsTitleNum,?BrandNameLength)");
 
             // Parameters are matched to placeholders by name, so their order here does not need to
             // follow the column order.
@@ -468,6 +462,7 @@ namespace MisaZo.Data {
                                     MySqlHelper.MakeInParam("?ShowingNewsNum" , MySqlDbType.Int16 , 2 , c.ShowingNewsNum ) , 
                                     MySqlHelper.MakeInParam("?EqualRMBValPerPoint" , MySqlDbType.Decimal , 9 , c.EqualRMBValPerPoint ) , 
                                     MySqlHelper.MakeInParam("?Languages" , MySqlDbType.VarChar , 20 , c.Languages) , 
+                                    MySqlHelper.MakeInParam("?BrandNameLength" , MySqlDbType.Int16 , 2 , c.BrandNameLength ) , 
                                     MySqlHelper.MakeInParam("?NewsTitleNum" , MySqlDbType.Int16 , 2 , c.NewsTitleNum )                                     
 			                        };
             // Returns the number of rows inserted; each call adds another settings row.

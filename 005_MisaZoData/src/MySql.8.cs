@@ -164,17 +164,15 @@ namespace MisaZo.Data
         }
 
         /// <summary>
-        /// 取一条操作日志
+        /// 取操作日志列表(分页)
         /// </summary>
         /// <param name="ol">取得操作日志的列表</param>
-        /// <returns>一条操作日志</returns>
+        /// <returns>操作日志数据集</returns>
         public DataSet GetOperationLog(Entity.OperationLog ol)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_OperationLog where [AutoId]=?AutoId");
-            MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, ol.AutoId) };
-            // The DataSet has at most one row, because the filter is on AutoId.
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parms);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_OperationLog", ol.ColumnList, null, ol.PageSize, ol.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         /// <summary>
@@ -214,10 +212,9 @@ namespace MisaZo.Data
             // The column list is spliced into the SQL text rather than bound as a parameter, so it
             // passes through SafeColumnList first; any character outside the allowed set turns the
             // whole list into "*".
-            builder.Append("select " + SafeColumnList(ol.ColumnList) + " from MisaZo_OperationLog where [Languages]=?Languages");
-            parms.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, ol.Languages));
+            builder.Append("select " + SafeColumnList(ol.ColumnList) + " from MisaZo_OperationLog where 1=1");
             // Filters are only added for fields that are not the empty string, so an empty field
-            // means "no filter on this column". The language filter is always applied.
+            // means "no filter on this column".
             if (ol.TableName != "")
             {
                 builder.Append(" and [TableName] like concat('%',?TableName,'%')");
@@ -241,7 +238,7 @@ namespace MisaZo.Data
                 parms.Add(MySqlHelper.MakeInParam("?OccuringTime", MySqlDbType.Date, 8, ol.OccuringTime));
             }
             // ArrayList.ToArray with the element type gives a typed MySqlParameter[] for the
-            // helper. It holds the language parameter plus one for each filter that was appended,
+            // helper. It holds one parameter for each filter that was appended,
             // in the same order as the SQL text.
             MySqlParameter[] myParms = (MySqlParameter[])parms.ToArray(typeof(MySqlParameter));
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), myParms);
@@ -254,8 +251,8 @@ namespace MisaZo.Data
         /// <returns>可用于查询的列列表</returns>
         private static string SafeColumnList(string columnList)
         {
-            // A null list is returned as it stands, without the "*" fallback.
-            if (columnList == null)
+            // A null list and the count query are returned as they stand, without the "*" fallback.
+            if (columnList == null || columnList == "count(*)")
             {
                 return columnList;
             }
@@ -344,9 +341,8 @@ namespace MisaZo.Data
         public DataSet GetNews(Entity.News n)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_News where [AutoId]=?AutoId");
-            MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, n.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parms);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_News", n.ColumnList, null, n.PageSize, n.PageIndex, "[SortingValue]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         /// <summary>
@@ -486,10 +482,7 @@ namespace MisaZo.Data
         /// <returns>一条邮件模版</returns>
         public DataSet GetEmailTemplate(Entity.EmailTemplate et)
         {
-            builder = new StringBuilder();
-            builder.Append("select * from MisaZo_EmailTemplate where [AutoId]=?AutoId");
-            MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, et.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parms);
+            return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_EmailTemplate", et.ColumnList, null, et.PageSize, et.PageIndex, "[AutoId]"));
         }
 
         /// <summary>

@@ -100,5 +100,45 @@ namespace MisaZo.Data
             return o == null ? 0 : Util.ChangeStrToDecimal(o.ToString());
         }
         #endregion
+
+        #region 商品属性设置、分类、批量上下架
+        public int AddSettingsProAttribute(SettingsProAttribute spa)
+        {
+            // Answers the new AutoId: the product keeps the list of its settings ids.
+            MySqlParameter[] param = {
+                MySqlHelper.MakeInParam("?CatId",MySqlDbType.Int32,4,spa.CatId),
+                MySqlHelper.MakeInParam("?AttrId",MySqlDbType.Int32,4,spa.AttrId),
+                MySqlHelper.MakeInParam("?AttrSelectedValue",MySqlDbType.VarChar,500,spa.AttrSelectedValue)
+            };
+            object o = MySqlHelper.RunParamedSqlGetFirstCellValue("insert into MisaZo_SettingsProAttribute([CatId],[AttrId],[AttrSelectedValue]) values(?CatId,?AttrId,?AttrSelectedValue);select last_insert_id()", param);
+            return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
+        }
+        public DataSet GetSettingsProAttribute(string autoIdList)
+        {
+            return MySqlHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public DataSet GetCategoryLowerAndCountChild(int parentId)
+        {
+            MySqlParameter[] param = { MySqlHelper.MakeInParam("?ParentId",MySqlDbType.Int32,4,parentId) };
+            return MySqlHelper.RunParamedSqlGetDataSet("select c.*,(select count(*) from MisaZo_Category s where s.[ParentId]=c.[AutoId]) as SumChild from MisaZo_Category c where c.[ParentId]=?ParentId order by c.[SortingValue] desc", param);
+        }
+        public DataSet GetRelatingProductsInAutoId(string autoIdList)
+        {
+            return MySqlHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
+        {
+            MySqlParameter[] param = { MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,2,isPublished) };
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=?IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+        }
+        /// <summary>
+        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// </summary>
+        private static string IdList(string autoIdList)
+        {
+            string ids = ToIdList(autoIdList);
+            return ids.Length > 0 ? "0," + ids : "0";
+        }
+        #endregion
     }
 }

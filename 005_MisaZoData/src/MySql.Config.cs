@@ -32,7 +32,7 @@ namespace MisaZo.Data
             builder.Append("[DefaultUILanguage]=?DefaultUILanguage,[MessageBottomCharNum]=?MessageBottomCharNum,");
             builder.Append("[MessageFilteringWords]=?MessageFilteringWords,[CommentBottomCharNum]=?CommentBottomCharNum,");
             builder.Append("[CommentFilteringWords]=?CommentFilteringWords,[ShowingNewsNum]=?ShowingNewsNum,");
-            builder.Append("[EqualRMBValPerPoint]=?EqualRMBValPerPoint,[NewsTitleNum]=?NewsTitleNum where [Languages]=?Languages");
+            builder.Append("[EqualRMBValPerPoint]=?EqualRMBValPerPoint,[NewsTitleNum]=?NewsTitleNum,[BrandNameLength]=?BrandNameLength where [Languages]=?Languages");
             // The numbers are the maximum sizes passed to MakeInParam for each column. Values are
             // bound by parameter name, so their order here does not have to follow the SET list.
             MySqlParameter[] sp = {
@@ -73,6 +73,7 @@ namespace MisaZo.Data
                                         MySqlHelper.MakeInParam("?ShowingNewsNum",MySqlDbType.Int16,2,c.ShowingNewsNum),
                                         MySqlHelper.MakeInParam("?EqualRMBValPerPoint",MySqlDbType.Decimal,0,c.EqualRMBValPerPoint),
                                         MySqlHelper.MakeInParam("?NewsTitleNum",MySqlDbType.Int16,2,c.NewsTitleNum),
+                                        MySqlHelper.MakeInParam("?BrandNameLength",MySqlDbType.Int16,2,c.BrandNameLength),
                                         MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,c.Languages)
                                   };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), sp);

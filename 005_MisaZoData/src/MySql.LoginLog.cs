@@ -43,14 +43,13 @@ namespace MisaZo.Data
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), sp);
         }
         /// <summary>
-        /// 得到指定日志信息!
+        /// 得到日志列表(分页)
         /// </summary>
         public DataSet GetLoginLog(LoginLog ll)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_LoginLog where [AutoId]=?AutoId");
-            MySqlParameter[] sp = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, ll.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), sp);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_LoginLog", ll.ColumnList, null, ll.PageSize, ll.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
         /// <summary>
         /// 得到所有日志信息
@@ -77,9 +76,8 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // ll.ColumnList goes into the SQL text unbound and must hold only column names chosen
             // by code.
-            builder.Append("select " + ll.ColumnList + " from MisaZo_LoginLog where [Languages]=?Languages");
+            builder.Append("select " + ll.ColumnList + " from MisaZo_LoginLog where 1=1");
             ArrayList list = new ArrayList();
-            list.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, ll.Languages));
             // A null AccountId means no account filter. An empty string matches every account
             // through like '%%'.
             if (ll.AccountId != null)

@@ -62,14 +62,13 @@ namespace MisaZo.Data
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), sp);
         }
         /// <summary>
-        /// Looks up one operator by AutoId. The DataSet is empty when none matches.
+        /// 管理员列表(分页)
         /// </summary>
         public DataSet GetOperator(Operator op)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Operator where [AutoId]=?AutoId");
-            MySqlParameter[] sp = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, op.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), sp);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_Operator", op.ColumnList, null, op.PageSize, op.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
 
         }
         public DataSet GetOperator(string Languages)

@@ -75,10 +75,7 @@ namespace MisaZo.Data
 		}
 		public DataSet GetSendMail(SendMail sm)
 		{
-			this.builder = new StringBuilder();
-			this.builder.Append("Select * from MisaZo_SendMail where [AutoId]=?AutoId");
-			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, sm.AutoId) };
-			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_SendMail", sm.ColumnList, null, sm.PageSize, sm.PageIndex, "[AutoId]"));
 		}
 		public int DelSendMail(SendMail sm)
 		{
@@ -297,7 +294,7 @@ namespace MisaZo.Data
 		public DataSet GetThirdPartPayMode(ThirdPartPayMode tppm)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("Select * from MisaZo_ThirdPartPayMode where [AutoId]=?AutoId");
+			this.builder.Append(MySqlHelper.SqlBuilder("MisaZo_ThirdPartPayMode", tppm.ColumnList, tppm.AutoId > 0 ? " and [AutoId]=?AutoId" : null, tppm.PageSize, tppm.PageIndex, "[AutoId]"));
 			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, tppm.AutoId) };
 			return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
 		}

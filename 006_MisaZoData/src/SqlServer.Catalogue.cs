@@ -104,5 +104,53 @@ namespace MisaZo.Data
             return SqlHelper.RunSqlGetDataSet("select * from MisaZo_MemberRank order by [SortingValue] desc");
         }
         #endregion
+
+        #region 商品属性设置、分类、批量上下架
+        public int AddSettingsProAttribute(SettingsProAttribute spa)
+        {
+            // Answers the new AutoId: the product keeps the list of its settings ids.
+            SqlParameter[] param = {
+                SqlHelper.MakeInParam("@CatId",SqlDbType.Int,4,spa.CatId),
+                SqlHelper.MakeInParam("@AttrId",SqlDbType.Int,4,spa.AttrId),
+                SqlHelper.MakeInParam("@AttrSelectedValue",SqlDbType.NVarChar,500,spa.AttrSelectedValue)
+            };
+            object o = SqlHelper.RunParamedSqlGetFirstCellValue("insert into MisaZo_SettingsProAttribute([CatId],[AttrId],[AttrSelectedValue]) values(@CatId,@AttrId,@AttrSelectedValue);select scope_identity()", param);
+            return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
+        }
+        public DataSet GetSettingsProAttribute(string autoIdList)
+        {
+            return SqlHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public DataSet GetCategoryLowerAndCountChild(int parentId)
+        {
+            SqlParameter[] param = { SqlHelper.MakeInParam("@ParentId",SqlDbType.Int,4,parentId) };
+            return SqlHelper.RunParamedSqlGetDataSet("select c.*,(select count(*) from MisaZo_Category s where s.[ParentId]=c.[AutoId]) as SumChild from MisaZo_Category c where c.[ParentId]=@ParentId order by c.[SortingValue] desc", param);
+        }
+        public DataSet GetRelatingProductsInAutoId(string autoIdList)
+        {
+            return SqlHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+        }
+        public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
+        {
+            SqlParameter[] param = { SqlHelper.MakeInParam("@IsPublished",SqlDbType.Bit,2,isPublished) };
+            return SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+        }
+        /// <summary>
+        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// </summary>
+        private static string IdList(string autoIdList)
+        {
+            StringBuilder ids = new StringBuilder("0");
+            foreach (string item in (autoIdList ?? "").Split(','))
+            {
+                int id;
+                if (int.TryParse(item.Trim(), out id))
+                {
+                    ids.Append("," + id);
+                }
+            }
+            return ids.ToString();
+        }
+        #endregion
     }
 }

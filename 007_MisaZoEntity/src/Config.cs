@@ -551,7 +551,7 @@ namespace MisaZo.Entity
             get { return _DeliveryFee; }
             set { _DeliveryFee = value; }
         }
-        private string _InquiryFilterWords;
+        private string _InquiryFilterWords = string.Empty;
         public string InquiryFilterWords
         {
             get { return _InquiryFilterWords; }

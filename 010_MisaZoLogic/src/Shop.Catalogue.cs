@@ -95,6 +95,51 @@ namespace MisaZo.Logic
         }
         #endregion
 
+        #region 商品属性设置、分类、批量上下架、侧面图
+        public static int AddSettingsProAttribute(SettingsProAttribute spa)
+        {
+            return provider.AddSettingsProAttribute(spa);
+        }
+
+        public static DataSet GetSettingsProAttribute(string autoIdList)
+        {
+            return provider.GetSettingsProAttribute(autoIdList);
+        }
+
+        public static DataSet GetCategoryLowerAndCountChild(int parentId)
+        {
+            return provider.GetCategoryLowerAndCountChild(parentId);
+        }
+
+        public static DataSet GetRelatingProductsInAutoId(string autoIdList)
+        {
+            return provider.GetRelatingProductsInAutoId(autoIdList);
+        }
+
+        public static int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
+        {
+            return provider.BatchPublishedOrShelveProducts(autoIdList, isPublished);
+        }
+
+        /// <summary>
+        /// 商品编号是否已被使用
+        /// </summary>
+        public static bool CheckProCodeIsRepeat(string proCode)
+        {
+            return provider.CheckExists("MisaZo_Product", "ProCode", proCode) > 0;
+        }
+
+        /// <summary>
+        /// 商品（proId）的侧面图
+        /// </summary>
+        public static DataSet GetSideView(string proId)
+        {
+            SideView sv = new SideView();
+            sv.ProId = Util.ChangeStrToInt(proId);
+            return provider.GetSideViewByProId(sv);
+        }
+        #endregion
+
         public static int DelProduct(string autoId)
         {
             return provider.DelProduct(new Product(Util.ChangeStrToInt(autoId)));

@@ -18,6 +18,13 @@
         if (ex != null)
         {
             Application["error"] = ex.GetBaseException().Message;
+            // 写入错误日志(Admin/_ErrorLog.aspx)；数据库尚未安装时跳过
+            MisaZo.Entity.ErrorLog log = new MisaZo.Entity.ErrorLog();
+            log.ErrorInfo = ex.GetBaseException().Message;
+            log.ErrorPageUrl = Request.RawUrl;
+            log.ErrorIP = Request.UserHostAddress;
+            log.Languages = "";
+            try { MisaZo.Logic.Shop.AddErrorLog(log); } catch { }
         }
     }
 </script>

@@ -28,10 +28,8 @@ namespace MisaZo.Web
         protected override void Render(HtmlTextWriter writer)
         {
             //输出页面静态文件
-            int proId = Util.GetPageParamsAndToInt("proid");
-            // The id is read again at render time, so the static detail file is written even when
-            // the id was unreadable.
-            writer.Write(ProduceHtmlPage.WriteProDetailFile(proId));
+            // WriteProDetailFile reads the product id (ProId) from the request itself.
+            writer.Write(ProduceHtmlPage.WriteProDetailFile());
             base.Render(writer);
         }
     }

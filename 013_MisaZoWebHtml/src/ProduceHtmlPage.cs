@@ -1587,7 +1587,7 @@ namespace MisaZo.Web.Html
 
             temp = temp.Replace("$misazo_pointsdonation$", t_product.PointsDonation.ToString());
 
-            temp = temp.Replace("$misazo_stocknumber$", t_product.StockNumber.ToString().Substring(0,t_product.StockNumber.ToString().IndexOf(".")));
+            temp = temp.Replace("$misazo_stocknumber$", decimal.Truncate(t_product.StockNumber).ToString());
 
             temp = temp.Replace("$misazo_navbottom$", HtmlContent.GetNavItems());
 

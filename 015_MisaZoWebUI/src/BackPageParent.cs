@@ -201,7 +201,7 @@ namespace MisaZo.Web.UI
             {
                 this.ViewState["RecordCount"] = PageDataSet().Tables[0].Rows[0][0];
             }
-            return (int)this.ViewState["RecordCount"];
+            return Convert.ToInt32(this.ViewState["RecordCount"]);
         }
 
         /// <summary>

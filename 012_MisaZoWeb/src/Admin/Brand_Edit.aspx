@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Brand_Edit.aspx.cs" Inherits="MisaZo.Web.Admin._Brand_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Brand_Edit.aspx.cs" Inherits="MisaZo.Web.Admin._Brand_Edit" ValidateRequest="false" %>
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <!DOCTYPE html>
 <html>

@@ -97,6 +97,7 @@ namespace MisaZo.Web.Admin
             config.VoteSystemOpen = chkVoteSystemOpen.Checked;
 
             this.EditAlert(Shop.EditConfigController(config), null);
+            MisaZo.Config.Global.GetCachedData("ConfigController", config.Languages, true);
         }
 
         /// <summary>

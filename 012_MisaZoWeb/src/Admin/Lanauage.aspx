@@ -15,11 +15,11 @@
 <asp:BoundField DataField="IsOpen" HeaderText="是否开启" />
 <asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Lanauage_Edit.aspx?AutoId={0}" />
 </Columns></asp:GridView></td></tr>
-  <tr><td></td><td><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" /></td></tr>
-  <tr><td></td><td><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" /></td></tr>
-  <tr><td></td><td><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" /></td></tr>
-  <tr><td></td><td><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" /></td></tr>
-  <tr><td>GoPage</td><td><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></td></tr>
+  <tr><td></td><td><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></td></tr>
+  <tr><td></td><td><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></td></tr>
+  <tr><td></td><td><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></td></tr>
+  <tr><td></td><td><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></td></tr>
+  <tr><td>转到页</td><td><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></td></tr>
 </table>
 <script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0&&confirm("确定删除所选记录？");}</script>
 </form>

@@ -5,9 +5,9 @@
 <body>
 <form id="form1" runat="server">
 <table>
-  <tr><td></td><td><asp:Button ID="btnCss" runat="server" Text="保存" OnClick="btnCss_Click" /></td></tr>
   <tr><td></td><td><input type="hidden" id="hidCurrTempPath" runat="server" /></td></tr>
-  <tr><td>文件内容</td><td><asp:TextBox ID="txtTempFile" runat="server" TextMode="MultiLine" Rows="30" Columns="100" ValidateRequestMode="Disabled" /></td></tr>
+  <tr><td>文件内容</td><td><asp:TextBox ID="txtTempFile" runat="server" TextMode="MultiLine" Rows="30" Columns="100" /></td></tr>
+  <tr><td></td><td><asp:Button ID="btnCss" runat="server" Text="保存" OnClick="btnCss_Click" /></td></tr>
 </table>
 </form>
 </body>

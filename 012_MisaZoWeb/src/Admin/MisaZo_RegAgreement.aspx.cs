@@ -45,6 +45,7 @@ namespace MisaZo.Web.Admin
             fs.Close();
             
             MsgBox.Alert(Shop.EditRegistrationAgreement(content, this.ReadOperatorCurrLanguage()), "设置成功");
+            Global.GetCachedData("Config", this.ReadOperatorCurrLanguage(), true);
         }
 
         #region 重写绑定数据方法

@@ -57,7 +57,7 @@ namespace MisaZo.Web.Admin
             if (sendmail.AutoId != -100)
             {
                 // The DataSet is disposed when the block ends, even if filling the labels throws.
-                using (DataSet ds = Shop.GetSendMail(sendmail))
+                using (DataSet ds = Shop.GetSendMail(sendmail.AutoId))
                 {
                     if (ds != null)
                     {

@@ -104,11 +104,11 @@ namespace MisaZo.Web.Admin
             {
                 dbFileName = pathParts[pathParts.Length - 1].ToString();
             }
-            // Stamp depends on the server's date format: removing "-", ":" and spaces, then
+            // Stamp depends on the server's date format: removing "-", "/", ":" and spaces, then
             // appending the seconds again, so it repeats the seconds digits.
             string now = DateTime.Now.ToString();
             string second = DateTime.Now.Second.ToString();
-            string noDashes = now.Replace("-", "");
+            string noDashes = now.Replace("-", "").Replace("/", "");
             string noColons = noDashes.Replace(":", "");
             string noSpaces = noColons.Replace(" ", "");
             string timeStamp = noSpaces + second;

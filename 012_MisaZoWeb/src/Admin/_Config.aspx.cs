@@ -126,6 +126,7 @@ namespace MisaZo.Web.Admin
                 _configEntity.UrlIconPicPath = GetLogoPicPath(fileUrlIconPicPath, "UrlIconPicPath", imgOldUrlIconPicPath);
                 _configEntity.Logo = GetLogoPicPath(fileLogo, "Logo", imgOldLogo);
                 EditAlert(MisaZo.Logic.Shop.EditConfig(_configEntity), null);
+                MisaZo.Config.Global.GetCachedData("Config", _configEntity.Languages, true);
             }
             else
             {

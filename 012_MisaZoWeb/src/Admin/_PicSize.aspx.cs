@@ -92,6 +92,7 @@ namespace MisaZo.Web.Admin
 			PicSize.Languages = ReadOperatorCurrLanguage();
 
             EditAlert(MisaZo.Logic.Shop.EditPicSize(PicSize), null);
+            MisaZo.Config.Global.GetCachedData("PicSize", PicSize.Languages, true);
 		}
 		#endregion
 

@@ -110,6 +110,7 @@ namespace MisaZo.Web.Admin
             // The second argument is null, unlike the one-argument EditAlert calls on the other
             // pages.
             base.EditAlert(Logic.Shop.EditPicWaterMark(waterMark), null);
+            Global.GetCachedData("PicWaterMark", waterMark.Languages, true);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace MisaZo.Web.Members
         {
             if (!base.IsPostBack && Util.IsMemberLogged())
             {
-                base.Response.Redirect("~/UserCenter");
+                base.Response.Redirect("~/UserCenter.aspx");
             }
         }
 

@@ -16,9 +16,9 @@ function LoginOut() { location.href = "/SignOut.aspx"; }
 function LastLoginTime(id) { Ajax("GET", "/LastLoginTime.ashx?MemberId=" + Q(id)); }
 function MemberLogin() {
     var r = CallBack("/UserLogin.aspx", Val("txtAccount") + "|" + Val("txtPassword") + "|" + Val("txtVerificationCode").toLowerCase());
-    var m = r.match(/(-?\d+)$/);
-    if (m && m[1] == "0") { location.href = "/UserCenter.aspx"; }
-    else if (m && m[1] == "-1") { alert("您的帐号已被禁用!暂时不能登录使用!"); }
+    r = r.substring(r.lastIndexOf("|") + 1);
+    if (r == "0") { location.href = "/UserCenter.aspx"; }
+    else if (r == "-1") { alert("您的帐号已被禁用!暂时不能登录使用!"); }
     else { alert("您的帐号、密码或验证码有误!请重新输入!"); }
 }
 function CheckMemberId() {
@@ -57,7 +57,8 @@ function DelPro(id) { if (confirm("确定删除该收藏吗?")) location.href = 
 function DropMessages(a, ul) { var e = document.getElementById(ul); if (e) e.style.display = e.style.display == "none" ? "" : "none"; }
 function DropProCommand(a, ul) { DropMessages(a, ul); }
 function AddItemShortage() {
-    alert(CallBack("/UserItemShortage.aspx", Val("txtProName") + "^" + Val("txtNeedNum") + "^" + Val("txtRemarks")).replace(/^.*?s(?=[^s]*$)/, ""));
+    var r = CallBack("/UserItemShortage.aspx", Val("txtProName") + "^" + Val("txtNeedNum") + "^" + Val("txtRemarks"));
+    alert(r.substring(r.lastIndexOf("|") + 1));
     location.reload();
 }
 function AddSiteNote() {
@@ -93,4 +94,10 @@ function EditPassword(mode) {
     if (Val("txtNewPwd") != Val("txtConfirmPwd")) { alert("两次输入的新密码不一致!"); return; }
     var r = Ajax("GET", "/Ajax_a.aspx?mode=" + mode + "&oldpwd=" + Q(Val("txtOldPwd")) + "&newpwd=" + Q(Val("txtNewPwd")));
     alert(r == "1" ? "修改成功!" : (r == "-2" ? "原密码不正确!" : "修改失败!"));
+}
+function AddConsignee() {
+    var r = CallBack("/AddConsigneeInfo.aspx", [Val("txtConsignee"), Val("txtEmail"), Val("txtTel"), Val("txtAddress"), Val("txtZipCode"), Val("txtCellPhone"), Val("txtFax"), Val("ddlArea"), Val("txtRemarks")].join("|"));
+    r = r.substring(r.lastIndexOf("|") + 1);
+    alert(r == "1" ? "添加成功!" : "添加失败!");
+    if (r == "1") location.href = "/UserAddress.aspx";
 }

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AJAX.ashx.cs" Class="MisaZo.Web.Ajax1" %>

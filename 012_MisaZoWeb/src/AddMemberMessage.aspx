@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddMemberMessage.aspx.cs" Inherits="MisaZo.Web.AddMemberMessage" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddProComment.aspx.cs" Inherits="MisaZo.Web.AddProComment" %>

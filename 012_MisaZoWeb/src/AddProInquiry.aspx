@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddProInquiry.aspx.cs" Inherits="MisaZo.Web.AddProInquiry" %>

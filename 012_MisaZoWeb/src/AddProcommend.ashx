@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddProcommend.ashx.cs" Class="MisaZo.Web.AddProcommend" %>

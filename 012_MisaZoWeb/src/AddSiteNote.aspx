@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddSiteNote.aspx.cs" Inherits="MisaZo.Web.AddSiteNote" %>

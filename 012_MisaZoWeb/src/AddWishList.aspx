@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddWishList.aspx.cs" Inherits="MisaZo.Web.AddWishList" %>

@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EmailSend.aspx.cs" Inherits="MisaZo.Web.Admin.MisaZo_EmailSend" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>已发邮件</title>
+<script type="text/javascript">
+function getSel(){var v=[],c=document.getElementsByName('chkSel');for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById('hidSelectAll').value=v.join(',');return v.length>0&&confirm('确定删除选中的记录吗？');}
+</script>
+</head>
+<body>
+<form id="form1" runat="server">
+标题：<input type="text" id="txtTitle" runat="server" />
+内容：<input type="text" id="txtContent" runat="server" />
+发送日期：<input type="text" id="txtSendTime" runat="server" />
+<asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" />
+<asp:GridView ID="griEmailTemplate" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound">
+  <Columns>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+    <asp:HyperLinkField DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="SendEmail_Details.aspx?autoid={0}" DataTextField="Title" HeaderText="标题" />
+    <asp:BoundField DataField="AddingTime" HeaderText="发送时间" />
+  </Columns>
+</asp:GridView>
+<input type="hidden" id="hidSelectAll" runat="server" />
+<asp:LinkButton ID="lbDelAll" runat="server" OnClientClick="return getSel();" OnClick="lbDelAll_Click">删除选中</asp:LinkButton>
+<asp:LinkButton ID="lbtnFirst" runat="server" OnClick="lbtnFirst_Click">首页</asp:LinkButton>
+<asp:LinkButton ID="lbtnPrev" runat="server" OnClick="lbtnPrev_Click">上一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnNext" runat="server" OnClick="lbtnNext_Click">下一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnLast" runat="server" OnClick="lbtnLast_Click">末页</asp:LinkButton>
+转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ShipingMethod.ashx.cs" Class="MisaZo.Web.Admin.Handler.ShipingMethod" %>

@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="List.2.aspx.cs" Inherits="MisaZo.Web.Admin._EmailConfig" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>邮箱设置</title>
+<script type="text/javascript">
+function getSel(){var v=[],c=document.getElementsByName('chkSel');for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById('hidSelectAll').value=v.join(',');return v.length>0&&confirm('确定删除选中的记录吗？');}
+</script>
+</head>
+<body>
+<form id="form1" runat="server">
+<a href="EmailConfig_Add.aspx">添加邮箱</a>
+<asp:GridView ID="griEmailConfig" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound">
+  <Columns>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+    <asp:BoundField DataField="Email" HeaderText="邮箱" />
+    <asp:TemplateField HeaderText="启用"><ItemTemplate><%# ChangeStrToBool(Eval("IsOpen").ToString()) ? "是" : "否" %></ItemTemplate></asp:TemplateField>
+    <asp:BoundField DataField="AddingTime" HeaderText="添加时间" />
+    <asp:BoundField DataField="AlteringTime" HeaderText="修改时间" />
+    <asp:HyperLinkField DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="MisaZo_EmailConfig_Edit.aspx?autoid={0}" Text="编辑" />
+    <asp:TemplateField HeaderText="删除"><ItemTemplate><asp:LinkButton ID="LBDel" runat="server" CommandArgument='<%# Eval("AutoId") %>' OnClick="LBDel_Click" OnClientClick="return confirm('确定删除吗？');">删除</asp:LinkButton></ItemTemplate></asp:TemplateField>
+  </Columns>
+</asp:GridView>
+<input type="hidden" id="hidSelectAll" runat="server" />
+<asp:LinkButton ID="lbDelAll" runat="server" OnClientClick="return getSel();" OnClick="lbDelAll_Click">删除选中</asp:LinkButton>
+<asp:LinkButton ID="lbtnFirst" runat="server" OnClick="lbtnFirst_Click">首页</asp:LinkButton>
+<asp:LinkButton ID="lbtnPrev" runat="server" OnClick="lbtnPrev_Click">上一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnNext" runat="server" OnClick="lbtnNext_Click">下一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnLast" runat="server" OnClick="lbtnLast_Click">末页</asp:LinkButton>
+转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页
+</form>
+</body>
+</html>

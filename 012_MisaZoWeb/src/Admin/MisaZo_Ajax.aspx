@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MisaZo_Ajax.aspx.cs" Inherits="MisaZo.Web.Admin.MisaZo_Ajax" %>

@@ -1,0 +1,35 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_PayRecord.cs" Inherits="MisaZo.Web.Admin._PayRecord" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>充值记录</title>
+<script type="text/javascript">
+function getSel(){var v=[],c=document.getElementsByName('chkSel');for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById('hidSelectAll').value=v.join(',');return v.length>0&&confirm('确定删除选中的记录吗？');}
+</script>
+</head>
+<body>
+<form id="form1" runat="server">
+支付方式：<input type="text" id="txtPayModeName" runat="server" />
+会员帐号：<input type="text" id="txtMemberId" runat="server" />
+充值日期：<input type="text" id="txtStartTime" runat="server" />
+<asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" />
+<asp:GridView ID="griPayRecord" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound">
+  <Columns>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+    <asp:BoundField DataField="MemberId" HeaderText="会员帐号" />
+    <asp:BoundField DataField="PayModeName" HeaderText="支付方式" />
+    <asp:BoundField DataField="DepositNum" HeaderText="充值金额" />
+    <asp:BoundField DataField="CurrencyName" HeaderText="币种" />
+    <asp:BoundField DataField="ValueInRMB" HeaderText="折合人民币" />
+    <asp:BoundField DataField="DepositingTime" HeaderText="充值时间" />
+  </Columns>
+</asp:GridView>
+<input type="hidden" id="hidSelectAll" runat="server" />
+<asp:LinkButton ID="lbDelAll" runat="server" OnClientClick="return getSel();" OnClick="lbDelAll_Click">删除选中</asp:LinkButton>
+<asp:LinkButton ID="lbtnFirst" runat="server" OnClick="lbtnFirst_Click">首页</asp:LinkButton>
+<asp:LinkButton ID="lbtnPrev" runat="server" OnClick="lbtnPrev_Click">上一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnNext" runat="server" OnClick="lbtnNext_Click">下一页</asp:LinkButton>
+<asp:LinkButton ID="lbtnLast" runat="server" OnClick="lbtnLast_Click">末页</asp:LinkButton>
+转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页
+</form>
+</body>
+</html>

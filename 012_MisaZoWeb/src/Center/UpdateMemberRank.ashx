@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UpdateMemberRank.ashx.cs" Class="MisaZo.Web.Center.UpdateMemberRank" %>

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UpdateOrderStaus.aspx.cs" Inherits="MisaZo.Web.Center.UpdateOrderStaus" %>
+<form id="form1" runat="server"></form>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserAddReSiteNote.aspx.cs" Inherits="MisaZo.Web.Center.UserAddReSiteNote" %>

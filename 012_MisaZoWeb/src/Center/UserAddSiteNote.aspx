@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserAddSiteNote.aspx.cs" Inherits="MisaZo.Web.Center.UserAddSiteNote" %>

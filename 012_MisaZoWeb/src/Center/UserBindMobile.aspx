@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserBindMobile.aspx.cs" Inherits="MisaZo.Web.Center.UserBindMobile" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserCoupon.aspx.cs" Inherits="MisaZo.Web.Center.UserCoupon" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserPayRecord.aspx.cs" Inherits="MisaZo.Web.Center.UserPayRecord" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserRechargeList.aspx.cs" Inherits="MisaZo.Web.Center.UserRechargeList" %>

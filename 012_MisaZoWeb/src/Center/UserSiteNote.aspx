@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserSiteNote.aspx.cs" Inherits="MisaZo.Web.Center.UserSiteNote" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FindPassword1.aspx.cs" Inherits="MisaZo.Web.FindPassword1" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="News.ashx.cs" Inherits="MisaZo.Web._News" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SpecialProduct.aspx.cs" Inherits="MisaZo.Web.SpecialProduct" %>

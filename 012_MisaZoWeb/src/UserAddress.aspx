@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserAddress.aspx.cs" Inherits="MisaZo.Web.UserAddress" %>

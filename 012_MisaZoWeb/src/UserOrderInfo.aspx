@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserOrderInfo.aspx.cs" Inherits="MisaZo.Web.UserOrderInfo" %>

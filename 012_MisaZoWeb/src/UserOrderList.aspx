@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserOrderList.aspx.cs" Inherits="MisaZo.Web.UserOrderList" %>

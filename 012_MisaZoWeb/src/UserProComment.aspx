@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserProComment.aspx.cs" Inherits="MisaZo.Web.UserProComment" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Vote.ashx.cs" Class="MisaZo.Web.Vote" %>
