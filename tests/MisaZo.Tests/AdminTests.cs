@@ -12,9 +12,9 @@ namespace MisaZo.Tests
             Assert.NotNull(b.Cookie("MisaZoOperator"));
             b.Get("Admin/Default.aspx");
             Assert.Contains("Left.aspx", b.Html, StringComparison.OrdinalIgnoreCase);
-            Assert.DoesNotContain("Login.aspx", b.Get("Admin/Top.aspx"));
+            Assert.DoesNotContain("您还没有登录", b.Get("Admin/Top.aspx"));
             b.Get("Admin/SignOut.aspx");
-            Assert.Contains("Login.aspx", b.Get("Admin/Top.aspx"));
+            Assert.Contains("您还没有登录", b.Get("Admin/Top.aspx"));
         }
 
         [Fact]
