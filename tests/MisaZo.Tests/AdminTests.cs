@@ -1,4 +1,6 @@
 using System;
+using MisaZo.Entity;
+using MisaZo.Logic;
 using Xunit;
 
 namespace MisaZo.Tests
@@ -18,12 +20,15 @@ namespace MisaZo.Tests
         }
 
         [Fact]
-        public void WrongPassword_IsRefused()
+        public void WrongPassword_IsRefused_AndLogged()
         {
             var b = Site.Visitor();
-            Site.LogIn(b, Site.AdminName, "wrong");
+            string name = "nobody" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Site.LogIn(b, name, "wrong");
             Assert.Contains("登陆失败", b.Html);
             Assert.Null(b.Cookie("MisaZoOperator"));
+            var log = Shop.SearchLoginLog(new LoginLog { AccountId = name, ColumnList = "LogResult" }).Tables[0];
+            Assert.Equal("登陆失败！", log.Rows[0][0]);
         }
     }
 }
