@@ -501,6 +501,12 @@ namespace MisaZo.Data
 
             ArrayList arrayList = new ArrayList();
 
+            if (pc.ProId != 0)
+            {
+                builder.Append(" and [ProId]=@ProId");
+                arrayList.Add(AccessHelper.MakeInParam("@ProId", OleDbType.Integer, 4, pc.ProId));
+            }
+
             // An empty string means "no filter" for each text field.
             if (pc.Title != "")
             {

@@ -187,7 +187,7 @@ namespace MisaZo.Data
             object objResult = AccessHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parameters);
             if (objResult != null)
             {
-                return (decimal)objResult;
+                return Convert.ToDecimal(objResult);
             }
             else
             {

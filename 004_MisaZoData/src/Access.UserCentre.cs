@@ -147,18 +147,12 @@ namespace MisaZo.Data
         }
 
         /// <summary>
-        /// 改变卡的状态；状态为2(已使用)时把面值加入该会员的帐户余额
+        /// 改变卡的状态并记下会员(帐户余额由充值记录AddPayRecord加入)
         /// </summary>
         public int EditRechargeCardStatus(string cardNum, string cardPwd, int status, string memberId)
         {
             OleDbParameter[] para = { AccessHelper.MakeInParam("@Status", OleDbType.Integer, 4, status), AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId), AccessHelper.MakeInParam("@CardNum", OleDbType.VarChar, 50, cardNum), AccessHelper.MakeInParam("@CardPwd", OleDbType.VarChar, 50, cardPwd), AccessHelper.MakeInParam("@OldStatus", OleDbType.Integer, 4, status) };
-            int num = AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=@Status,[MemberId]=@MemberId where [CardNum]=@CardNum and [CardPwd]=@CardPwd and [Status]<>@OldStatus", para);
-            if (num > 0 && status == 2)
-            {
-                OleDbParameter[] balancePara = { AccessHelper.MakeInParam("@FaceValue", OleDbType.Currency, 8, GetRechargeCardFaceValue(cardNum, cardPwd)), AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId) };
-                AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Member set [AccountBalance]=iif(isnull([AccountBalance]),0,[AccountBalance])+@FaceValue where [MemberId]=@MemberId", balancePara);
-            }
-            return num;
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=@Status,[MemberId]=@MemberId where [CardNum]=@CardNum and [CardPwd]=@CardPwd and [Status]<>@OldStatus", para);
         }
         #endregion
 

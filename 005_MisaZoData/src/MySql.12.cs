@@ -202,10 +202,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             ArrayList arl = new ArrayList();
             // Only the select list is built from caller text, and it first passes
-            // FormatPayRecordColumnList. Every filter value goes in as a parameter, and rows are
-            // always limited to the caller's language.
-            builder.Append("select " + FormatPayRecordColumnList(pr.ColumnList) + " from MisaZo_PayRecord where [Languages]=?Languages");
-            arl.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, pr.Languages));
+            // FormatPayRecordColumnList. Every filter value goes in as a parameter.
             // Each filter is added only when its field is set, and the SQL text and its parameter
             // list grow together. A clause added without its parameter, or a parameter without its
             // clause, would make the command fail or go unbound. An empty PayModeName means "no
@@ -230,9 +227,9 @@ namespace MisaZo.Data
                 arl.Add(MySqlHelper.MakeInParam("?DepositingTime", MySqlDbType.Date, 8, pr.DepositingTime));
             }
             // ArrayList holds object, so it must be converted to a typed array before it is passed
-            // to the helper. The number of entries is anywhere from 1 (language only) to 4.
+            // to the helper. The number of entries is anywhere from 0 to 3.
             MySqlParameter[] parameters = (MySqlParameter[])arl.ToArray(typeof(MySqlParameter));
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_PayRecord", FormatPayRecordColumnList(pr.ColumnList), builder.ToString(), pr.PageSize, pr.PageIndex, "[AutoId]"), parameters);
         }
 
         /// <summary>

@@ -223,6 +223,11 @@ namespace MisaZo.Data
             // language filter is always applied and every other condition is appended with "and".
             builder.Append("select " + CheckColumnList(pc.ColumnList) + " from MisaZo_ProComment where [Languages]=?Languages");
             arr.Add(MySqlHelper.MakeInParam("@Languages", MySqlDbType.VarChar, 20, pc.Languages));
+            if (pc.ProId != 0)
+            {
+                builder.Append(" and [ProId]=?ProId");
+                arr.Add(MySqlHelper.MakeInParam("?ProId", MySqlDbType.Int32, 4, pc.ProId));
+            }
             // Only an empty string skips this filter. A null Title is not equal to "", so it still
             // adds the condition with a null parameter. The same holds for Content and
             // ReplyingContent below.
@@ -517,17 +522,15 @@ namespace MisaZo.Data
         #region 查询
 
         /// <summary>
-        /// 根据ID获取促销信息
+        /// 获取促销信息列表
         /// </summary>
         /// <param name="pm"></param>
         /// <returns></returns>
         public DataSet GetPromotionMessage(Entity.PromotionMessage pm)
         {
-            // Looks up by AutoId alone, with no language filter.
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_PromotionMessage where [AutoId]=?AutoId");
-            MySqlParameter[] para = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, pm.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_PromotionMessage", pm.ColumnList, null, pm.PageSize, pm.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         /// <summary>

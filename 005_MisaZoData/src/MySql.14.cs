@@ -144,8 +144,8 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // The column list here and the placeholder list on the next line must stay in the same
             // order and have the same length, or values land in the wrong columns.
-            builder.Append("insert into MisaZo_Message([Title],[Content],[MemberId],[AddingTime],[IsChecked],[IsReplyed],[IsShielded],[IsAnonymous],[IsSubject],[RelatingQueryId],[ShieldReason],[Ip],[Languages])values(");
-            builder.Append("?Title,?Content,?MemberId,?AddingTime,?IsChecked,?IsReplyed,?IsShielded,?IsAnonymous,?IsSubject,?RelatingQueryId,?ShieldReason,?Ip,?Languages)");
+            builder.Append("insert into MisaZo_Message([Title],[Content],[MemberId],[AddingTime],[IsChecked],[IsReplyed],[IsShielded],[IsAnonymous],[IsSubject],[RelatingQueryId],[ShieldReason],[Ip],[Languages],[Type])values(");
+            builder.Append("?Title,?Content,?MemberId,?AddingTime,?IsChecked,?IsReplyed,?IsShielded,?IsAnonymous,?IsSubject,?RelatingQueryId,?ShieldReason,?Ip,?Languages,?Type)");
             MySqlParameter[] para ={
                                         MySqlHelper.MakeInParam("?Title",MySqlDbType.VarChar,50,m.Title),
                                         MySqlHelper.MakeInParam("?Content",MySqlDbType.Text,8000,m.Content),
@@ -159,7 +159,8 @@ namespace MisaZo.Data
                                         MySqlHelper.MakeInParam("?RelatingQueryId",MySqlDbType.Int32,4,m.RelatingQueryId),
                                         MySqlHelper.MakeInParam("?ShieldReason",MySqlDbType.VarChar,50,m.ShieldReason),
                                         MySqlHelper.MakeInParam("?Ip",MySqlDbType.VarChar,20,m.Ip),
-                                        MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,m.Languages)
+                                        MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,m.Languages),
+                                        MySqlHelper.MakeInParam("?Type",MySqlDbType.VarChar,20,m.Type)
                                   };
             // Returns the number of inserted rows, so 1 means the message was stored.
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), para);
@@ -270,8 +271,16 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             ArrayList list = new ArrayList();
-            builder.Append("select " + m.ColumnList + " from MisaZo_Message where [Languages]=?Languages");
-            list.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, m.Languages));
+            if (!string.IsNullOrEmpty(m.Languages))
+            {
+                builder.Append(" and [Languages]=?Languages");
+                list.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, m.Languages));
+            }
+            if (!string.IsNullOrEmpty(m.MemberId))
+            {
+                builder.Append(" and [MemberId]=?MemberId");
+                list.Add(MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 100, m.MemberId));
+            }
 
             // Only the empty string skips the title filter; any other value, null included, adds
             // the condition and its parameter.
@@ -312,7 +321,7 @@ namespace MisaZo.Data
                 list.Add(MySqlHelper.MakeInParam("?IsAnonymous", MySqlDbType.Bit, 2, m.IsAnonymous));
             }
             MySqlParameter[] para = (MySqlParameter[])list.ToArray(typeof(MySqlParameter));
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_Message", m.ColumnList, builder.ToString(), m.PageSize, m.PageIndex, "[AutoId]"), para);
         }
         #endregion
         #endregion 留言管理
@@ -608,9 +617,7 @@ namespace MisaZo.Data
         public DataSet SearchSubScriptionInfo(SubscriptionInfo ssi)
         {
             builder = new StringBuilder();
-            builder.Append("select " + ssi.ColumnList + " from MisaZo_SubscriptionInfo where Languages=@Languages");
             ArrayList list = new ArrayList();
-            list.Add(MySqlHelper.MakeInParam("@Languages", MySqlDbType.VarChar, 20, ssi.Languages));
             // DateTime.MinValue means "no date given". Otherwise only subscriptions with exactly
             // this AddingTime are kept.
             if (!ssi.AddingTime.Equals(DateTime.MinValue))
@@ -625,7 +632,7 @@ namespace MisaZo.Data
                 list.Add(MySqlHelper.MakeInParam("@Email", MySqlDbType.VarChar, 50, ssi.Email));
             }
             MySqlParameter[] para = (MySqlParameter[])list.ToArray(typeof(MySqlParameter));
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_SubscriptionInfo", ssi.ColumnList, builder.ToString(), ssi.PageSize, ssi.PageIndex, "[AutoId]"), para);
         }
         #endregion
 

@@ -391,15 +391,17 @@ namespace MisaZo.Data {
   //添加顶级
   public int AddNavType(NavType nt) {
    builder = new StringBuilder();
-   builder.Append("Insert Into MisaZo_NavType([IsPublished],[Languages],[NavName],[SortingValue],[UrlToNav])");
+   builder.Append("Insert Into MisaZo_NavType([IsPublished],[Languages],[NavName],[SortingValue],[UrlToNav],[IsInner],[Content])");
    builder.Append("values");
-   builder.Append("(?IsPublished,?Languages,?NavName,?SortingValue,?UrlToNav)");
+   builder.Append("(?IsPublished,?Languages,?NavName,?SortingValue,?UrlToNav,?IsInner,?Content)");
    MySqlParameter[] parameters = { 
                     MySqlHelper.MakeInParam("?IsPublished",(MySqlDbType)MySqlDbType.Bit,0,nt.IsPublished),
                     MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,nt.Languages),
                     MySqlHelper.MakeInParam("?NavName",(MySqlDbType)MySqlDbType.VarChar,100,nt.NavName),
                     MySqlHelper.MakeInParam("?SortingValue",(MySqlDbType)MySqlDbType.Int32,0,nt.SortingValue),
                     MySqlHelper.MakeInParam("?UrlToNav",(MySqlDbType)MySqlDbType.VarChar,100,nt.UrlToNav),
+                    MySqlHelper.MakeInParam("?IsInner",(MySqlDbType)MySqlDbType.Bit,0,nt.IsInner),
+                    MySqlHelper.MakeInParam("?Content",(MySqlDbType)MySqlDbType.Text,0,nt.Content),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }

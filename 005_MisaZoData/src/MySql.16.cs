@@ -18,13 +18,15 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             builder.Append("Update MisaZo_NavType Set [IsPublished]=?IsPublished,[Languages]=?Languages,[NavName]=?NavName,");
-            builder.Append("[SortingValue]=?SortingValue,[UrlToNav]=?UrlToNav where [AutoId]=?AutoId");
+            builder.Append("[SortingValue]=?SortingValue,[UrlToNav]=?UrlToNav,[IsInner]=?IsInner,[Content]=?Content where [AutoId]=?AutoId");
             MySqlParameter[] arrayParameter ={
                                              MySqlHelper.MakeInParam("?IsPublished", MySqlDbType.Bit, 0, nt.IsPublished),
                                            MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, nt.Languages),
                                            MySqlHelper.MakeInParam("?NavName", MySqlDbType.VarChar, 100, nt.NavName),
                                            MySqlHelper.MakeInParam("?SortingValue", MySqlDbType.Int32, 0, nt.SortingValue),
                                            MySqlHelper.MakeInParam("?UrlToNav", MySqlDbType.VarChar, 100, nt.UrlToNav),
+                                           MySqlHelper.MakeInParam("?IsInner", MySqlDbType.Bit, 0, nt.IsInner),
+                                           MySqlHelper.MakeInParam("?Content", MySqlDbType.Text, 0, nt.Content),
                                            MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 0, nt.AutoId)
                                            };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), arrayParameter);

@@ -134,32 +134,9 @@ namespace MisaZo.Data
                         #region 建立关联关系
 
                         // This is a create statement even though it sits in the relations region.
-                        // It runs before the alter statements that follow, and none of them refer
-                        // to it.
+                        // The foreign keys that followed it referenced non-indexed child columns,
+                        // which InnoDB rejects (errno 150); they are left out, as in DbInstall.
                         arrayList.Add("create table MisaZo_SendMail(AutoId int auto_increment primary key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime datetime,Languages nvarchar(20))");
-                        // All the alter statements come after every create statement. A foreign
-                        // key can only name a table that already exists, and the list runs in the
-                        // order it was filled.
-                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_SideView(ProId) on delete cascade on update cascade");
-                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_ProComment(ProId) on delete cascade on update cascade");
-                        arrayList.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_OrderDetails(ProId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_Category add foreign key(AutoId) references MisaZo_Product(ParentId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_Brand add foreign key(AutoId) references MisaZo_Product(BrandId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_OrderStatus add foreign key(AutoId) references MisaZo_OrderInfo(OrderStatusId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_VoteTheme add foreign key(AutoId) references MisaZo_VoteItem(ThemeId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_HelpType add foreign key(AutoId) references MisaZo_HelpItems(typeID) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_NavType add foreign key(AutoId) references MisaZo_NavItems(navID) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_Message add foreign key(AutoId) references MisaZo_Reply(QuestionId) on delete cascade on update cascade");
-
-                        arrayList.Add("alter table MisaZo_OrderInfo add foreign key(AutoId) references MisaZo_OrderDetails(OrderAutoId) on delete cascade on update cascade");
-
                         #endregion
 
                         int i = 0;

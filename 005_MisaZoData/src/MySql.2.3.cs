@@ -97,9 +97,7 @@ namespace MisaZo.Data
         public DataSet SearchConsumeRecord(ConsumeRecord cr)
         {
             builder = new StringBuilder();
-            builder.Append("select " + cr.ColumList + " from MisaZo_ConsumeRecord where Languages = ?Languages");
             System.Collections.ArrayList al = new System.Collections.ArrayList();
-            al.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, cr.Languages));
 
             if (cr.MemberId != null)//会员编号
             {
@@ -124,7 +122,7 @@ namespace MisaZo.Data
             }
   
             MySqlParameter[] parm = (MySqlParameter[])al.ToArray(typeof(MySqlParameter));
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_ConsumeRecord", cr.ColumList, builder.ToString(), cr.PageSize, cr.PageIndex, "[AutoId]"), parm);
         }
     }
 }

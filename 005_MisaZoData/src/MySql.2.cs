@@ -256,7 +256,7 @@ namespace MisaZo.Data
             builder.Append("Select [discount] From MisaZo_MemberRank Where [AutoId]=(Select [RankId] from MisaZo_Member Where [MemberId]=?MemberId)");
             MySqlParameter[] para ={ MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, m.MemberId) };
             object o = MySqlHelper.RunParamedSqlGetFirstCellValue(this.builder.ToString(), para);
-            return o == null ? 100 : (decimal)o;
+            return o == null ? 100 : Convert.ToDecimal(o);
         }
 
 
@@ -336,8 +336,6 @@ namespace MisaZo.Data
         {
             this.builder = new StringBuilder();
             ArrayList paraList = new ArrayList();
-            builder.Append("select " + CheckColumnList(m.ColumnList) + " from MisaZo_Member where [Languages]=?Languages");
-            paraList.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, m.Languages));
             if (m.MemberId != "")
             {
                 builder.Append(" and [MemberId] like concat('%',?MemberId,'%')");
@@ -360,7 +358,7 @@ namespace MisaZo.Data
                 paraList.Add(MySqlHelper.MakeInParam("?AddingTime", MySqlDbType.Date, 8, m.AddingTime));
             }
             MySqlParameter[] para = (MySqlParameter[])paraList.ToArray(typeof(MySqlParameter));
-            return MySqlHelper.RunParamedSqlGetDataSet(this.builder.ToString(), para);
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_Member", CheckColumnList(m.ColumnList), this.builder.ToString(), m.PageSize, m.PageIndex, "[AutoId]"), para);
         }
 
         /// <summary>

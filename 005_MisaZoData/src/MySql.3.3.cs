@@ -92,9 +92,8 @@ namespace MisaZo.Data
         public DataSet GetCoupon(Coupon c)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_Coupon where [AutoId]=?AutoId");
-            MySqlParameter[] parm = { MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,c.AutoId) };
-            return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parm);
+            builder.Append(MySqlHelper.SqlBuilder("MisaZo_Coupon", c.ColumnList, null, c.PageSize, c.PageIndex, "[AutoId]"));
+            return MySqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
         /// <summary>

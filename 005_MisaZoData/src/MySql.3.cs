@@ -28,7 +28,7 @@ namespace MisaZo.Data
 				if (!endBalance.Equals(0))
 				{
 					builder=new StringBuilder();
-					builder.Append("Select [AutoId],[FullName],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance and [AccountBalance]<=?EndBalance or [MemberId]=?MemberId");
+					builder.Append("Select [AutoId],[FullName],[MemberId],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance and [AccountBalance]<=?EndBalance and [MemberId] like concat('%',?MemberId,'%')");
 					parameters=new MySqlParameter[] 
 					{
 						MySqlHelper.MakeInParam("?StartBalance",MySqlDbType.Decimal,8,startBalance),
@@ -40,7 +40,7 @@ namespace MisaZo.Data
 				else
 				{
 					builder=new StringBuilder();
-					builder.Append("Select [AutoId],[FullName],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance or [MemberId]=?MemberId");
+					builder.Append("Select [AutoId],[FullName],[MemberId],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance and [MemberId] like concat('%',?MemberId,'%')");
 					parameters=new MySqlParameter[] 
 					{
 						MySqlHelper.MakeInParam("?StartBalance",MySqlDbType.Decimal,8,startBalance),
@@ -54,7 +54,7 @@ namespace MisaZo.Data
 				if (!endBalance.Equals(0))
 				{
 					builder=new StringBuilder();
-					builder.Append("Select [AutoId],[FullName],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance and [AccountBalance]<=?EndBalance");
+					builder.Append("Select [AutoId],[FullName],[MemberId],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance and [AccountBalance]<=?EndBalance");
 					parameters=new MySqlParameter[] 
 					{
 						MySqlHelper.MakeInParam("?StartBalance",MySqlDbType.Decimal,8,startBalance),
@@ -65,7 +65,7 @@ namespace MisaZo.Data
 				else
 				{
 					builder=new StringBuilder();
-					builder.Append("Select [AutoId],[FullName],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance");
+					builder.Append("Select [AutoId],[FullName],[MemberId],[AccountBalance],[TotalConsumingSum],[PointNum],[AddingTime] from MisaZo_Member where [AccountBalance]>=?StartBalance");
 					parameters=new MySqlParameter[] 
 					{
 						MySqlHelper.MakeInParam("?StartBalance",MySqlDbType.Decimal,8,startBalance)			

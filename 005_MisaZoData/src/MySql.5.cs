@@ -192,12 +192,12 @@ namespace MisaZo.Data
 			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_OrderInfo",oi.ColumnList,null,oi.PageSize,oi.PageIndex,"[AutoId]"));
 		}
 
-		public DataSet GetOrderInfo(string Languages)
+		public DataSet GetOrderInfo(string orderNo)
 		{
 			builder=new StringBuilder();
-			builder.Append("select * from MisaZo_OrderInfo where [Languages]=?Languages order by [AutoId] desc");
+			builder.Append("select * from MisaZo_OrderInfo where [OrderId]=?OrderId");
 			MySqlParameter[] parms={
-									MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,Languages)};
+									MySqlHelper.MakeInParam("?OrderId",MySqlDbType.VarChar,50,orderNo)};
 
 			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(),parms);
 		}

@@ -60,7 +60,7 @@ namespace MisaZo.Data {
 		/// <param name="ht"></param>
 		/// <returns></returns>
 		public DataSet GetHelpType(HelpType ht) {
-		    return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpType", ht.ColumnList, null, ht.PageSize, ht.PageIndex, "[SortingValue]"));
+			return MySqlHelper.RunSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpType", ht.ColumnList, null, ht.PageSize, ht.PageIndex, "[SortingValue]"));
 		}
 
 		public DataSet GetHelpType(string Languages) {
@@ -170,15 +170,15 @@ namespace MisaZo.Data {
 		/// <param name="hi"></param>
 		/// <returns></returns>
 		public DataSet GetHelpItems(HelpItems hi) {
-		    builder = new StringBuilder();
-		    ArrayList myAl = new ArrayList();
-		    if (hi.typeID != 0)
-		    {
-		        builder.Append(" and [typeId]=?typeId");
-		        myAl.Add(MySqlHelper.MakeInParam("?typeId", MySqlDbType.Int32, 4, hi.typeID));
-		    }
-		    MySqlParameter[] paras = (MySqlParameter[])myAl.ToArray(typeof(MySqlParameter));
-		    return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpItems", hi.ColumnList, builder.ToString(), hi.PageSize, hi.PageIndex, "[AutoId]"), paras);
+			builder = new StringBuilder();
+			ArrayList myAl = new ArrayList();
+			if (hi.typeID != 0)
+			{
+				builder.Append(" and [typeId]=?typeId");
+				myAl.Add(MySqlHelper.MakeInParam("?typeId", MySqlDbType.Int32, 4, hi.typeID));
+			}
+			MySqlParameter[] paras = (MySqlParameter[])myAl.ToArray(typeof(MySqlParameter));
+			return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpItems", hi.ColumnList, builder.ToString(), hi.PageSize, hi.PageIndex, "[AutoId]"), paras);
 		}
 
 		public string GetTypeName(int itemId) {
@@ -309,14 +309,8 @@ namespace MisaZo.Data {
 		/// <returns></returns>
 		public DataSet GetActivity(Activity a) {
 			builder = new StringBuilder();
-			builder.Append("select * from MisaZo_Activity where [AutoId]=?AutoId");
-
-			MySqlParameter[] paras ={
-									MySqlHelper.MakeInParam("?AutoId" , MySqlDbType.Int32 , 4 , a.AutoId )
-								   };
-
-			// An unknown id yields an empty table rather than null.
-			return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), paras);
+			builder.Append(MySqlHelper.SqlBuilder("MisaZo_Activity", a.ColumnList, null, a.PageSize, a.PageIndex, "[AutoId]"));
+			return MySqlHelper.RunSqlGetDataSet(builder.ToString());
 		}
 
 		public DataSet GetActivity(string Languages) {

@@ -379,8 +379,12 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             ArrayList parms = new ArrayList();
-            builder.Append("select " + SafeColumnList(n.ColumnList) + " from MisaZo_News where [Languages] = ?Languages");
-            parms.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, n.Languages));
+            builder.Append("select " + SafeColumnList(n.ColumnList) + " from MisaZo_News where 1=1");
+            if (!string.IsNullOrEmpty(n.Languages))
+            {
+                builder.Append(" and [Languages] = ?Languages");
+                parms.Add(MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, n.Languages));
+            }
             // News search treats null, not the empty string, as "no filter". An empty Title or
             // Content is still added as a condition.
             if (n.Title != null)

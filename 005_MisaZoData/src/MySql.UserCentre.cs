@@ -145,18 +145,12 @@ namespace MisaZo.Data
         }
 
         /// <summary>
-        /// 改变卡的状态；状态为2(已使用)时把面值加入该会员的帐户余额
+        /// 改变卡的状态并记下会员(帐户余额由充值记录AddPayRecord加入)
         /// </summary>
         public int EditRechargeCardStatus(string cardNum, string cardPwd, int status, string memberId)
         {
             MySqlParameter[] para = { MySqlHelper.MakeInParam("?Status", MySqlDbType.Int32, 4, status), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId), MySqlHelper.MakeInParam("?CardNum", MySqlDbType.VarChar, 50, cardNum), MySqlHelper.MakeInParam("?CardPwd", MySqlDbType.VarChar, 50, cardPwd) };
-            int num = MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=?Status,[MemberId]=?MemberId where [CardNum]=?CardNum and [CardPwd]=?CardPwd and [Status]<>?Status", para);
-            if (num > 0 && status == 2)
-            {
-                MySqlParameter[] balancePara = { MySqlHelper.MakeInParam("?FaceValue", MySqlDbType.Decimal, 8, GetRechargeCardFaceValue(cardNum, cardPwd)), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId) };
-                MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Member set [AccountBalance]=ifnull([AccountBalance],0)+?FaceValue where [MemberId]=?MemberId", balancePara);
-            }
-            return num;
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=?Status,[MemberId]=?MemberId where [CardNum]=?CardNum and [CardPwd]=?CardPwd and [Status]<>?Status", para);
         }
         #endregion
 

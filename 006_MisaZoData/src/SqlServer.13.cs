@@ -270,6 +270,11 @@ namespace MisaZo.Data
             // SqlHelper.SqlBuilder appends it after its own condition.
             builder = new System.Text.StringBuilder();
             System.Collections.ArrayList list = new System.Collections.ArrayList();
+            if (pc.ProId != 0)
+            {
+                builder.Append(" and [ProId]=@ProId");
+                list.Add(SqlHelper.MakeInParam("@ProId", SqlDbType.Int, 4, pc.ProId));
+            }
             // An empty string means no filter, but a null Title is not empty and would add a
             // clause with a null parameter, which matches no rows.
             if (pc.Title != "")

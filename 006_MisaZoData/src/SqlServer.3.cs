@@ -146,7 +146,7 @@ namespace MisaZo.Data
             object result = SqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parameter);
             // A null result means there was no member or no rank row. In that case 100 is
             // returned, which callers can treat as the default discount.
-            return result == null ? 100 : (decimal)result;
+            return result == null ? 100 : Convert.ToDecimal(result);
         }
 
         /// <summary>

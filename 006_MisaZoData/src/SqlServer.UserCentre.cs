@@ -145,18 +145,12 @@ namespace MisaZo.Data
         }
 
         /// <summary>
-        /// 改变卡的状态；状态为2(已使用)时把面值加入该会员的帐户余额
+        /// 改变卡的状态并记下会员(帐户余额由充值记录AddPayRecord加入)
         /// </summary>
         public int EditRechargeCardStatus(string cardNum, string cardPwd, int status, string memberId)
         {
             SqlParameter[] para = { SqlHelper.MakeInParam("@Status", SqlDbType.Int, 4, status), SqlHelper.MakeInParam("@MemberId", SqlDbType.NVarChar, 50, memberId), SqlHelper.MakeInParam("@CardNum", SqlDbType.NVarChar, 50, cardNum), SqlHelper.MakeInParam("@CardPwd", SqlDbType.NVarChar, 50, cardPwd) };
-            int num = SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=@Status,[MemberId]=@MemberId where [CardNum]=@CardNum and [CardPwd]=@CardPwd and [Status]<>@Status", para);
-            if (num > 0 && status == 2)
-            {
-                SqlParameter[] balancePara = { SqlHelper.MakeInParam("@FaceValue", SqlDbType.Decimal, 8, GetRechargeCardFaceValue(cardNum, cardPwd)), SqlHelper.MakeInParam("@MemberId", SqlDbType.NVarChar, 50, memberId) };
-                SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Member set [AccountBalance]=isnull([AccountBalance],0)+@FaceValue where [MemberId]=@MemberId", balancePara);
-            }
-            return num;
+            return SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=@Status,[MemberId]=@MemberId where [CardNum]=@CardNum and [CardPwd]=@CardPwd and [Status]<>@Status", para);
         }
         #endregion
 

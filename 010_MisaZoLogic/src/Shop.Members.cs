@@ -96,14 +96,5 @@ namespace MisaZo.Logic
             return provider.DelPointLog(Util.ChangeStrToInt(AutoId));
         }
         #endregion
-
-        #region 优惠券使用记录
-        public static int DelCouponLog(string AutoId)
-        {
-            CouponLog cl = new CouponLog();
-            cl.AutoId = Util.ChangeStrToInt(AutoId);
-            return provider.DelCouponLog(cl);
-        }
-        #endregion
     }
 }

@@ -912,7 +912,13 @@ namespace MisaZo.Web.UI
 
         protected string CreateCoupon(string prefix, int num)
         {
-            return Util.CreateCoupon(prefix, num);
+            // num coupon numbers joined by "|" (Coupon_Add splits them); Util.CreateCoupon makes one.
+            string[] coupons = new string[num > 0 ? num : 0];
+            for (int i = 0; i < coupons.Length; i++)
+            {
+                coupons[i] = Util.CreateCoupon(prefix, 10);
+            }
+            return string.Join("|", coupons);
         }
         protected string CutString(string inputString, int len)
         {
@@ -1761,6 +1767,8 @@ namespace MisaZo.Web.UI
             byte[] bytes = Convert.FromBase64String(vstate);  //解码  
             byte[] bytesdeCompress = ViewStateHelper.Decompress(bytes); //解压  
             string viewState = Convert.ToBase64String(bytesdeCompress);  //转位字符管道  
+            // Under Mono a page with no view state saves an empty state, which LosFormatter cannot read back.
+            if (viewState.Length == 0) return null;
             LosFormatter format = new LosFormatter(true, GetType().FullName);   //接着跟Microsoft原始的代码写法一样  
             return format.Deserialize(viewState);
         }

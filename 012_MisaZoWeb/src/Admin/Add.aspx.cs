@@ -52,5 +52,16 @@ namespace MisaZo.Web.Admin
 
             AddAlert(Shop.AddNavItems(model));
         }
+
+        /// <summary>
+        /// 导航类别下拉列表
+        /// </summary>
+        protected override void BindData()
+        {
+            NavType nav = new NavType();
+            nav.ColumnList = "[AutoId],[NavName]";
+            nav.PageIndex = 0;
+            BindCtrlDDL(Shop.GetNavType(nav), "NavName", "AutoId", ddlHelpTypeId);
+        }
     }
 }

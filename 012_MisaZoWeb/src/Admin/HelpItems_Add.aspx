@@ -5,10 +5,10 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:DropDownList ID="ddlTypeID" runat="server" /></div>
-<div><asp:TextBox ID="txtTitle" runat="server" /></div>
+<div>TypeID：<asp:DropDownList ID="ddlTypeID" runat="server" /></div>
+<div>Title：<asp:TextBox ID="txtTitle" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTitle" ErrorMessage="必填" Display="Dynamic" /></div>
-<div><FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
+<div>Content：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

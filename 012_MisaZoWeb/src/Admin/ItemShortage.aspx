@@ -4,12 +4,12 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><input type="text" id="txtProName" runat="server" /></div>
-<div><input type="text" id="txtMemberId" runat="server" /></div>
+<div>ProName：<input type="text" id="txtProName" runat="server" /></div>
+<div>MemberId：<input type="text" id="txtMemberId" runat="server" /></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griItemShortage" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
+<div><asp:GridView ID="griItemShortage" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="MisaZo_ItemShortage_Edit.aspx?autoid={0}" /></Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>

@@ -4,16 +4,16 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:DropDownList ID="ddlType" runat="server" /></div>
-<div><input type="text" id="txtTitle" runat="server" /></div>
-<div><input type="text" id="txtStartTime" runat="server" /></div>
-<div><asp:DropDownList ID="ddlIsChecked" runat="server" /></div>
-<div><asp:DropDownList ID="DDlIsShielded" runat="server" /></div>
+<div>Type：<asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="1">标题</asp:ListItem><asp:ListItem Value="2">内容</asp:ListItem><asp:ListItem Value="3">会员</asp:ListItem></asp:DropDownList></div>
+<div>Title：<input type="text" id="txtTitle" runat="server" /></div>
+<div>StartTime：<input type="text" id="txtStartTime" runat="server" /></div>
+<div>IsChecked：<asp:DropDownList ID="ddlIsChecked" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
+<div>IsShielded：<asp:DropDownList ID="DDlIsShielded" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
-<div><!-- TODO HtmlInputButton btnTrigger --></div>
+<div><input type="button" id="btnTrigger" runat="server" value="刷新" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griMessage" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
+<div><div id="Container"><asp:GridView ID="griMessage" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Message_Replay.aspx?autoid={0}" /></Columns></asp:GridView></div></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>

@@ -5,10 +5,10 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:TextBox ID="txtTitle" runat="server" /></div>
-<div><asp:TextBox ID="txtContent" runat="server" /></div>
-<div><FCKeditorV2:FCKeditor ID="txtReplayText" runat="server" /></div>
-<div><asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
+<div>Title：<asp:TextBox ID="txtTitle" runat="server" /></div>
+<div>Content：<asp:TextBox ID="txtContent" runat="server" /></div>
+<div>ReplayText：<FCKeditorV2:FCKeditor ID="txtReplayText" runat="server" /></div>
+<div>IsShielded：<asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
 <div><asp:Button ID="btnReplay" runat="server" Text="提交" OnClick="btnReplay_Click" /></div>
 </form>
 </body>

@@ -4,13 +4,13 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:DropDownList ID="select_num" runat="server" /></div>
-<div><input type="text" id="txtMemberId" runat="server" /></div>
+<div>num：<asp:DropDownList ID="select_num" runat="server"><asp:ListItem Value="0">全部</asp:ListItem><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem></asp:DropDownList></div>
+<div>MemberId：<input type="text" id="txtMemberId" runat="server" /></div>
 <div><asp:ImageButton ID="imgbtn_search" runat="server" AlternateText="查询" OnClick="imgbtn_search_Click" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griMessage" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
+<div><asp:GridView ID="griMessage" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Message_Replay.aspx?autoid={0}" /></Columns></asp:GridView></div>
 <script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0&&confirm("确定删除所选记录？");}</script>
 </form>
 </body>

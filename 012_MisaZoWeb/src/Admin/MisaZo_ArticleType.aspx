@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griArticleType" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
+<div><asp:GridView ID="griArticleType" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="MisaZo_ArticleType_Edit.aspx?autoid={0}" /></Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>

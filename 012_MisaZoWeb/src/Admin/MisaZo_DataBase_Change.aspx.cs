@@ -215,9 +215,9 @@ namespace MisaZo.Web.Admin
             {
                 for (int i = 0; i <= fileinfos.Length - 1; i++)
                 {
-                    string link = HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(path + fileinfos[i]));
-                    string name = HttpUtility.HtmlEncode(fileinfos[i].ToString());
-                    if (Directory.Exists(root + path + fileinfos[i]))
+                    string link = HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(path + fileinfos[i].Name));
+                    string name = HttpUtility.HtmlEncode(fileinfos[i].Name);
+                    if (Directory.Exists(root + path + fileinfos[i].Name))
                     {
                         text = text + ("<img src=\"../Admin/Images/jia.gif\" /><a href=\"javascript:hua(\'" + link + "\')\">" + name + "</a><br />");
                     }

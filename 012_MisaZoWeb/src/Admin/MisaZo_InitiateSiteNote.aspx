@@ -4,21 +4,18 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
-<div><asp:Button ID="btnSubmit" runat="server" Text="提交" OnClick="btnSubmit_Click" /></div>
+<asp:Panel ID="pNote" runat="server">
+<div>Title：<asp:TextBox ID="txtTitle" runat="server" /><asp:RequiredFieldValidator ID="rfvTitle" runat="server" ControlToValidate="txtTitle" ErrorMessage="必填" Display="Dynamic" /></div>
+<div>Content：<asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" /><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtContent" ErrorMessage="必填" Display="Dynamic" /></div>
+<div><asp:Button ID="btnAdd" runat="server" Text="选择会员" OnClick="btnAdd_Click" /></div>
+</asp:Panel>
+<asp:Panel ID="pMemberList" runat="server" Visible="false">
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
-<div><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></div>
-<div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>
-<div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
-<div><asp:GridView ID="griMember" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
-<div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="None" ErrorMessage="必填" Display="Dynamic" /></div>
-<div><asp:RequiredFieldValidator ID="rfvTitle" runat="server" ControlToValidate="None" ErrorMessage="必填" Display="Dynamic" /></div>
-<div><!-- TODO Panel pNote --></div>
-<div><asp:TextBox ID="txtContent" runat="server" /></div>
-<div><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></div>
-<div><asp:TextBox ID="txtTitle" runat="server" /></div>
-<div><!-- TODO Panel pMemberList --></div>
+<div><asp:GridView ID="griMember" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("MemberId") %>' /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><%# GetRankName(Eval("rankid")) %></ItemTemplate></asp:TemplateField></Columns></asp:GridView></div>
+<div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /> <asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /> <asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /> <asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /> <asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></div>
+<div><asp:Button ID="btnSubmit" runat="server" Text="发送" OnClick="btnSubmit_Click" OnClientClick="return pickSelected();" /></div>
+</asp:Panel>
+<script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0;}</script>
 </form>
 </body>
 </html>

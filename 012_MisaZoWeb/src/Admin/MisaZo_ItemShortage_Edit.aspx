@@ -4,12 +4,12 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:TextBox ID="txtMemberId" runat="server" /></div>
-<div><asp:TextBox ID="txtProInNeedName" runat="server" /></div>
-<div><asp:TextBox ID="txtNeedNum" runat="server" /></div>
-<div><asp:Label ID="lblAddingTime" runat="server" /></div>
-<div><asp:TextBox ID="txtRemarks" runat="server" /></div>
-<div><asp:TextBox ID="txtReplyContent" runat="server" /></div>
+<div>MemberId：<asp:TextBox ID="txtMemberId" runat="server" /></div>
+<div>ProInNeedName：<asp:TextBox ID="txtProInNeedName" runat="server" /></div>
+<div>NeedNum：<asp:TextBox ID="txtNeedNum" runat="server" /></div>
+<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>Remarks：<asp:TextBox ID="txtRemarks" runat="server" /></div>
+<div>ReplyContent：<asp:TextBox ID="txtReplyContent" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

@@ -83,7 +83,7 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            DeleteSelectedBatch(77, hidSelectAll.Value.ToString());
+            DeleteInBatch(77, hidSelectAll.Value.ToString());
         }
 
     }

@@ -4,10 +4,10 @@
 <head id="Head1" runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:Label ID="lblMemberId" runat="server" /></div>
-<div><asp:Label ID="lblAddingTime" runat="server" /></div>
-<div><asp:TextBox ID="txtReTitle" runat="server" /></div>
-<div><asp:TextBox ID="txtReContent" runat="server" /></div>
+<div>MemberId：<asp:Label ID="lblMemberId" runat="server" /></div>
+<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>ReTitle：<asp:TextBox ID="txtReTitle" runat="server" /></div>
+<div>ReContent：<asp:TextBox ID="txtReContent" runat="server" /></div>
 </form>
 </body>
 </html>

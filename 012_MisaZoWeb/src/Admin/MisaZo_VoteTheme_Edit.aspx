@@ -4,13 +4,13 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:Label ID="lblAutoId" runat="server" /></div>
-<div><asp:TextBox ID="txtThemeContent" runat="server" /></div>
+<div>AutoId：<asp:Label ID="lblAutoId" runat="server" /></div>
+<div>ThemeContent：<asp:TextBox ID="txtThemeContent" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtThemeContent" ErrorMessage="必填" Display="Dynamic" /></div>
-<div><asp:CheckBox ID="chkThemeOpen" runat="server" /></div>
-<div><asp:Label ID="lblAddingTime" runat="server" /></div>
-<div><asp:Label ID="lblAlteringTime" runat="server" /></div>
-<div><asp:TextBox ID="txtSortingValue" runat="server" /></div>
+<div>ThemeOpen：<asp:CheckBox ID="chkThemeOpen" runat="server" /></div>
+<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>AlteringTime：<asp:Label ID="lblAlteringTime" runat="server" /></div>
+<div>SortingValue：<asp:TextBox ID="txtSortingValue" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="必填" Display="Dynamic" /></div>
 <div><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtSortingValue" ValidationExpression="^\d+$" ErrorMessage="请输入数字" Display="Dynamic" /></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>

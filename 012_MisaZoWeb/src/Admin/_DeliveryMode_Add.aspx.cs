@@ -97,7 +97,9 @@ namespace MisaZo.Web.Admin
             };
             // Area names serve as both text and value, so the stored area list is by name, not by
             // id.
-            BackPageParent.BindCtrlCBL(Shop.GetDeliveryArea(area), "AreaName", "AreaName", this.cblAvailableAreas);
+            // Bound once: a rebind on the postback would clear the areas the operator ticked.
+            if (!this.IsPostBack)
+                BackPageParent.BindCtrlCBL(Shop.GetDeliveryArea(area), "AreaName", "AreaName", this.cblAvailableAreas);
         }
 
         /// <summary>

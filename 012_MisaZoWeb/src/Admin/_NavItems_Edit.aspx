@@ -5,12 +5,12 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:Label ID="lblAutoid" runat="server" /></div>
-<div><asp:DropDownList ID="ddlNavTypeId" runat="server" /></div>
-<div><FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
-<div><asp:CheckBox ID="chkIsPublished" runat="server" /></div>
-<div><asp:Label ID="lblAddingTime" runat="server" /></div>
-<div><asp:Label ID="lblAlteringTime" runat="server" /></div>
+<div>Autoid：<asp:Label ID="lblAutoid" runat="server" /></div>
+<div>NavTypeId：<asp:DropDownList ID="ddlNavTypeId" runat="server" /></div>
+<div>Content：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
+<div>IsPublished：<asp:CheckBox ID="chkIsPublished" runat="server" /></div>
+<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>AlteringTime：<asp:Label ID="lblAlteringTime" runat="server" /></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>
 </form>
 </body>

@@ -55,6 +55,10 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override void BindData()
         {
+            NavType nav = new NavType();
+            nav.ColumnList = "[AutoId],[NavName]";
+            nav.PageIndex = 0;
+            BindCtrlDDL(MisaZo.Logic.Shop.GetNavType(nav), "NavName", "AutoId", ddlNavTypeId);
             int PSID = GetPageParamsAndToInt("autoid");
             if (PSID != -100)
             {

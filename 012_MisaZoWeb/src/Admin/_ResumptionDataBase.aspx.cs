@@ -175,14 +175,14 @@ namespace MisaZo.Web.Admin
                 {
 
 
-                    if (Directory.Exists(Server.MapPath("../") + Value + fsinfos[i].ToString()))
+                    if (Directory.Exists(Server.MapPath("../") + Value + fsinfos[i].Name))
                     {
-                        fileListHtml = fileListHtml + "<img src=\"../Admin/Images/jia.gif\" /><a href=\"javascript:huaa('" + ScriptStringEncode(Value + fsinfos[i].ToString()) + "')\">" + HttpUtility.HtmlEncode(fsinfos[i].ToString()) + "</a><br />";
+                        fileListHtml = fileListHtml + "<img src=\"../Admin/Images/jia.gif\" /><a href=\"javascript:huaa('" + ScriptStringEncode(Value + fsinfos[i].Name) + "')\">" + HttpUtility.HtmlEncode(fsinfos[i].Name) + "</a><br />";
                     }
                     else
                     {
 
-                        fileListHtml = fileListHtml + "<img src=\"../Admin/Images/wen.gif\" /><a href=\"javascript:Valueclick('" + ScriptStringEncode(Value + fsinfos[i].ToString()) + "')\">" + HttpUtility.HtmlEncode(fsinfos[i].ToString()) + "</a><br />";
+                        fileListHtml = fileListHtml + "<img src=\"../Admin/Images/wen.gif\" /><a href=\"javascript:Valueclick('" + ScriptStringEncode(Value + fsinfos[i].Name) + "')\">" + HttpUtility.HtmlEncode(fsinfos[i].Name) + "</a><br />";
 
 
                     }

@@ -4,14 +4,14 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div><asp:DropDownList ID="ddlType" runat="server" /></div>
-<div><input type="text" id="txtCatname" runat="server" /></div>
-<div><input type="text" id="txtLinkText" runat="server" /></div>
-<div><asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
+<div>Type：<asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="0">文字</asp:ListItem><asp:ListItem Value="1">图片</asp:ListItem><asp:ListItem Value="2">代码</asp:ListItem><asp:ListItem Value="3">Flash</asp:ListItem></asp:DropDownList></div>
+<div>Catname：<input type="text" id="txtCatname" runat="server" /></div>
+<div>LinkText：<input type="text" id="txtLinkText" runat="server" /></div>
+<div>IsOpen：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griAdvertisement" runat="server" AutoGenerateColumns="true">GRIDCOLS</asp:GridView></div>
+<div><asp:GridView ID="griAdvertisement" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Advertisement_Edit.aspx?autoid={0}" /><asp:TemplateField><ItemTemplate><%# ChangeTypeIdToTypeName(Eval("Type")) %></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><%# ChangeCatNameIDToName(Eval("CatName")) %></ItemTemplate></asp:TemplateField></Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>

@@ -6,7 +6,6 @@ using MisaZo.Logic;
 using MisaZo.Entity;
 using MisaZo.Web.UI;
 using MisaZo.Json;
-using MisaZo.Ajax;
 using MisaZo.Json.Util;
 
 namespace MisaZo.Web.Admin.Handler

@@ -1,0 +1,43 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Gift_Add.aspx.cs" Inherits="MisaZo.Web.Admin._Gift_Add" ValidateRequest="false" %>
+<%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>添加赠品</title></head>
+<body>
+<form id="form1" runat="server">
+<h3>添加赠品</h3>
+<table>
+  <tr><td>ddlCategory</td><td><asp:DropDownList ID="ddlCategory" runat="server"></asp:DropDownList></td></tr>
+  <tr><td>txtProName</td><td><asp:TextBox ID="txtProName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtProName" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>txtProCode</td><td><asp:TextBox ID="txtProCode" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtProCode" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>txtWeight</td><td><asp:TextBox ID="txtWeight" runat="server" /> <asp:RegularExpressionValidator ID="revWeight" runat="server" ControlToValidate="txtWeight" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtStockNum</td><td><asp:TextBox ID="txtStockNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtCostPrice</td><td><asp:TextBox ID="txtCostPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtMarketPrice</td><td><asp:TextBox ID="txtMarketPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator8" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator5" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtSpecialPrice</td><td><asp:TextBox ID="txtSpecialPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtBrandName</td><td><input type="text" id="txtBrandName" runat="server" /></td></tr>
+  <tr><td>ddlBrand</td><td><select id="ddlBrand" runat="server"></select></td></tr>
+  <tr><td>txtProUnit</td><td><input type="text" id="txtProUnit" runat="server" /></td></tr>
+  <tr><td>ddlProUnit</td><td><select id="ddlProUnit" runat="server"></select></td></tr>
+  <tr><td>txtSupplier</td><td><input type="text" id="txtSupplier" runat="server" /></td></tr>
+  <tr><td>ddlSupplier</td><td><select id="ddlSupplier" runat="server"></select></td></tr>
+  <tr><td>txtPointCost</td><td><asp:TextBox ID="txtPointCost" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtClickNum</td><td><asp:TextBox ID="txtClickNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>txtSortingValue</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator6" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>chkWaterMark</td><td><input type="checkbox" id="chkWaterMark" runat="server" /></td></tr>
+  <tr><td>cbxAddPic</td><td><input type="checkbox" id="cbxAddPic" runat="server" /></td></tr>
+  <tr><td>chkAutoSnapShot</td><td><input type="checkbox" id="chkAutoSnapShot" runat="server" /></td></tr>
+  <tr><td>fileBigPic</td><td><input type="file" id="fileBigPic" runat="server" /></td></tr>
+  <tr><td>fileLittlePic</td><td><input type="file" id="fileLittlePic" runat="server" /></td></tr>
+  <tr><td>chkIsPublished</td><td><input type="checkbox" id="chkIsPublished" runat="server" /></td></tr>
+  <tr><td>chkIsVirtual</td><td><input type="checkbox" id="chkIsVirtual" runat="server" /></td></tr>
+  <tr><td>ddlCopyCustomAttributes</td><td><select id="ddlCopyCustomAttributes" runat="server"></select></td></tr>
+  <tr><td>hidVal</td><td><input type="hidden" id="hidVal" runat="server" /></td></tr>
+  <tr><td>txtKeyWords</td><td><asp:TextBox ID="txtKeyWords" runat="server" /></td></tr>
+  <tr><td>txtRemarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
+  <tr><td>txtDescription</td><td><FCKeditorV2:FCKeditor ID="txtDescription" runat="server" /></td></tr>
+  <tr><td>btnAdd</td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
+</table>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="NavTypeValidators.ashx.cs" Class="MisaZo.Web.Admin.Handler.NavTypeValidators" %>

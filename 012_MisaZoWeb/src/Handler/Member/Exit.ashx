@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Exit.ashx.cs" Class="MisaZo.Web.Handler.Member.Exit" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddProComment.ashx.cs" Class="MisaZo.Web.Handler.Product.AddProComment" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetProComment.ashx.cs" Class="MisaZo.Web.Handler.Product.GetProComment" %>

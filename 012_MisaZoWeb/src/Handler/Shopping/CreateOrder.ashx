@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CreateOrder.ashx.cs" Class="MisaZo.Web.Handler.Shopping.CreateOrder" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetCartList.ashx.cs" Class="MisaZo.Web.Handler.Shopping.GetCartList" %>

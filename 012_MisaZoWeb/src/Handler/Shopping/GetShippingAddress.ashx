@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetShippingAddress.ashx.cs" Class="MisaZo.Web.Handler.Shopping.GetShippingAddress" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ShoppingCart.ashx.cs" Class="MisaZo.Web.Handler.Shopping.GuestIdea" %>

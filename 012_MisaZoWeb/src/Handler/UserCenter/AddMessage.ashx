@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddMessage.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.AddMessage" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="BindMemberSmsCellPhone.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.BindMemberSmsCellPhone" %>

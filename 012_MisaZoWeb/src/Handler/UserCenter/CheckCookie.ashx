@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CheckCookie.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.CheckCookie" %>

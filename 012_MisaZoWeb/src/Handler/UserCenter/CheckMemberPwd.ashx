@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CheckMemberPwd.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.CheckMemberPwd" %>

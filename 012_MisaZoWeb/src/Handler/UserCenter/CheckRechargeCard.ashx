@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CheckRechargeCard.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.CheckRechargeCard" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="DelSiteNote.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.DelSiteNote" %>

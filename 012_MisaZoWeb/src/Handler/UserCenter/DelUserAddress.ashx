@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="DelUserAddress.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.DelUserAddress" %>

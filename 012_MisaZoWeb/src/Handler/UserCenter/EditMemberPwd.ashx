@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="EditMemberPwd.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.EditMemberPwd" %>

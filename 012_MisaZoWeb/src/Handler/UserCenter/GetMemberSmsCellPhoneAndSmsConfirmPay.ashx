@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetMemberSmsCellPhoneAndSmsConfirmPay.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.GetMemberSmsCellPhoneAndSmsConfirmPay" %>

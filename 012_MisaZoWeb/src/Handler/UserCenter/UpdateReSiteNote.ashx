@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UpdateReSiteNote.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.UpdateReSiteNote" %>

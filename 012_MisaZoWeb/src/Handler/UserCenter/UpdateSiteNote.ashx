@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UpdateSiteNote.ashx.cs" Class="MisaZo.Web.Handler.UserCenter.UpdateSiteNote" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UpLoadBigIsAutoSmallImg.ashx.cs" Class="MisaZo.Web.UpLoadBigIsAutoSmallImg" %>

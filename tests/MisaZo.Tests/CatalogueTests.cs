@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MisaZo.Tests
+{
+    /// <summary>Admin catalogue (issue 17): categories, brands, units, suppliers, products, side views, attributes, rank prices.</summary>
+    public class CatalogueTests
+    {
+        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
+
+        static string U() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        static string Alert(Browser b)
+        {
+            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
+            return m.Success ? m.Groups[1].Value : "";
+        }
+
+        static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        /// <summary>PostBack with picture files (multipart), on the browser's cookies.</summary>
+        static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
+        {
+            b.Get(path);
+            var form = Browser.Inputs(b.Html);
+            foreach (var f in fields) form[f.Key] = f.Value;
+            var content = new MultipartFormDataContent();
+            foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
+            foreach (var name in fileFields) content.Add(new ByteArrayContent(Png), name, name + ".png");
+            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })
+            {
+                var resp = http.PostAsync(path, content).Result;
+                b.Html = resp.Content.ReadAsStringAsync().Result;
+                b.Status = resp.StatusCode;
+            }
+            return b.Html;
+        }
+
+        /// <summary>Id of the category named name, read from the parent list of the add page.</summary>
+        static string CategoryId(Browser b, string name)
+        {
+            b.Get("Admin/_Category_Add.aspx");
+            return Regex.Match(b.Html, "<option value=\"(\\d+)\">[^<]*" + name + "</option>").Groups[1].Value;
+        }
+
+        static string AddTopCategory(Browser b, string name)
+        {
+            b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", name, "cbxTopCat", "on", "chkCatIsPublished", "on", "btnAdd", "添加"));
+            return CategoryId(b, name);
+        }
+
+        static string AddProduct(Browser b, string u)
+        {
+            string cat = AddTopCategory(b, "PC" + u);
+            b.PostBack("Admin/Supplier_Add.aspx", F("txtSupplierName", "PS" + u, "txtEmail", "s@x.com", "txtTel", "1234567", "btnAdd", "添加"));
+            b.PostBack("Admin/_Brand_Add.aspx", F("txtName", "PB" + u, "txtFirmSiteUrl", "http://b.com", "rblIsRecommended", "0", "btnAdd", "添加"));
+            Upload(b, "Admin/Product_Add.aspx", F("ddlCategory", cat, "txtProName", "P" + u, "txtProCode", "C" + u, "txtWeight", "1", "txtStockNum", "10",
+                "txtCostPrice", "5", "txtMarketPrice", "20", "txtSpecialPrice", "18", "txtPointDonation", "0", "txtPointCost", "0", "txtClickNum", "0",
+                "cbxAddPic", "on", "chkIsPublished", "on", "chkAll", "on", "txtDescription", "d", "btnAdd", "添加"), "fileBigPic", "fileLittlePic");
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/Product.aspx", F("txtProName", "P" + u, "btnSearch", "查询"));
+            return Regex.Match(b.Html, "<td>P" + u + "</td>.*?Edit.aspx\\?AutoId=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
+        }
+
+        [Fact]
+        public void Categories_TopAndSub_ShowInTheTree()
+        {
+            var b = Site.Admin(); string u = U();
+            string top = AddTopCategory(b, "T" + u);
+            b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "S" + u, "ddlParentId", top, "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.Get("Admin/MisaZo_Category.aspx");
+            Assert.Contains("T" + u, b.Html);
+            Assert.Contains("S" + u, b.Html);
+        }
+
+        [Fact]
+        public void Category_WithoutParentOrTop_IsRefused()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "N" + u, "ddlParentId", "0", "btnAdd", "添加"));
+            Assert.Equal("请选择类别后继续", Alert(b));
+            Assert.Equal("", CategoryId(b, "N" + u));
+        }
+
+        [Fact]
+        public void Brand_WithLogo_GetsAThumbnail_AndIsEdited()
+        {
+            var b = Site.Admin(); string u = U();
+            Upload(b, "Admin/_Brand_Add.aspx", F("txtName", "B" + u, "txtFirmSiteUrl", "http://b.com", "cbxDisplayMode", "on", "cbxAutoSnail", "on",
+                "rblIsRecommended", "1", "btnAdd", "添加"), "fileLargePic");
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/Brand.aspx", F("txtCatname", "B" + u, "btnSearch", "查询"));
+            string id = Regex.Match(b.Html, "Brand_Edit.aspx\\?AutoId=(\\d+)").Groups[1].Value;
+            b.Get("Admin/Brand_Edit.aspx?AutoId=" + id);
+            Assert.Contains("UploadFile/Brand/", b.Html);
+            b.PostBack("Admin/Brand_Edit.aspx?AutoId=" + id, F("txtName", "E" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.PostBack("Admin/Brand.aspx", F("txtCatname", "E" + u, "btnSearch", "查询"));
+            Assert.Contains("E" + u, b.Html);
+        }
+
+        [Fact]
+        public void Unit_And_Supplier_AreAdded_Edited_AndFound()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/ProUnit_Add.aspx", F("txtUnitName", "U" + u, "txtSummary", "s", "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.Get("Admin/_ProUnit.aspx");
+            string unit = Regex.Match(b.Html, "<td>U" + u + "</td>.*?ProUnit_Edit.aspx\\?AutoId=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
+            b.PostBack("Admin/ProUnit_Edit.aspx?AutoId=" + unit, F("txtUnitName", "V" + u, "btnEdit", "修改"));
+            Assert.Contains("V" + u, b.Get("Admin/_ProUnit.aspx"));
+
+            b.PostBack("Admin/Supplier_Add.aspx", F("txtSupplierName", "S" + u, "txtEmail", "s@x.com", "txtTel", "1234567", "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/Supplier.aspx", F("txtSupplierName", "S" + u, "Button1", "查询"));
+            string sup = Regex.Match(b.Html, "_Supplier_Edit.aspx\\?AutoId=(\\d+)").Groups[1].Value;
+            b.PostBack("Admin/_Supplier_Edit.aspx?AutoId=" + sup, F("txtSupplierName", "T" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.PostBack("Admin/Supplier.aspx", F("txtSupplierName", "T" + u, "Button1", "查询"));
+            Assert.Contains("T" + u, b.Html);
+        }
+
+        [Fact]
+        public void Product_WithPictures_IsSold_Stopped_AndDeleted()
+        {
+            var b = Site.Admin(); string u = U();
+            string id = AddProduct(b, u);
+            Assert.Contains("P" + u, Site.Visitor().Get("ProductDetail.aspx?ProId=" + id));
+            // stop selling through the edit page (publish box cleared), start again through the batch AJAX call
+            b.Get("Admin/Edit.aspx?AutoId=" + id);
+            var form = Browser.Inputs(b.Html);
+            form.Remove("chkIsPublished");
+            form["chkAll"] = "on";
+            form["btnEdit"] = "修改";
+            b.Post("Admin/Edit.aspx?AutoId=" + id, form);
+            Assert.Equal("修改成功！", Alert(b));
+            b.PostBack("Admin/Product.aspx", F("txtProName", "P" + u, "DDlIsChecked", "0", "btnSearch", "查询"));
+            Assert.Contains("P" + u, b.Html);
+            Assert.Equal("ok", b.Get("Admin/MisaZo_Ajax.aspx?mode=batchPublishedProduct&isPublished=true&AutoIdArray=" + id));
+            b.PostBack("Admin/Product.aspx", F("txtProName", "P" + u, "DDlIsChecked", "1", "btnSearch", "查询"));
+            Assert.Contains("P" + u, b.Html);
+            Assert.Equal("0", b.Get("Admin/MisaZo_Ajax.aspx?mode=checkprocode&procode=C" + u));
+            b.PostBack("Admin/Product.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
+            Assert.Equal("1", b.Get("Admin/MisaZo_Ajax.aspx?mode=checkprocode&procode=C" + u));
+        }
+
+        [Fact]
+        public void SideView_IsUploaded_AndDeleted()
+        {
+            var b = Site.Admin(); string u = U();
+            string id = AddProduct(b, u);
+            Upload(b, "Admin/MisaZo_ProSideView.aspx?autoId=" + id, F("btnUpload", "上传"), "sidepic1");
+            Assert.Contains("UploadFile/SideView/Small/", b.Get("Admin/MisaZo_ProSideView.aspx?autoId=" + id));
+            string del = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*lnkbtnDel)&#39;").Groups[1].Value;
+            b.PostBack("Admin/MisaZo_ProSideView.aspx?autoId=" + id, F("__EVENTTARGET", del));
+            Assert.DoesNotContain("UploadFile/SideView/", b.Get("Admin/MisaZo_ProSideView.aspx?autoId=" + id));
+        }
+
+        [Fact]
+        public void Attribute_IsAdded_Edited_FoundByCategory_AndDeleted()
+        {
+            var b = Site.Admin(); string u = U();
+            string cat = AddTopCategory(b, "AC" + u);
+            b.PostBack("Admin/MisaZo_ProAttribute_Add.aspx", F("txtAttrName", "A" + u, "hidCatId", cat, "rblType", "1", "rblFrontChooseMode", "1",
+                "rbOptionalPurchase", "false", "rblIsRequired", "true", "txtSortingValue", "1", "txtOptionalValue", "红,绿", "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/MisaZo_ProAttribute.aspx", F("ddlCategory", cat, "btnSearch", "查询"));
+            string id = Regex.Match(b.Html, "MisaZo_ProAttribute_Edit.aspx\\?AutoId=(\\d+)").Groups[1].Value;
+            b.Get("Admin/MisaZo_ProAttribute_Edit.aspx?AutoId=" + id);
+            Assert.Contains("AC" + u, b.Html);
+            b.PostBack("Admin/MisaZo_ProAttribute_Edit.aspx?AutoId=" + id, F("txtAttrName", "B" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Contains("value='红' type='radio'", b.Get("Admin/MisaZo_Ajax.aspx?mode=addpagecateattr&catId=" + cat));
+            b.PostBack("Admin/MisaZo_ProAttribute.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
+            Assert.Equal("", b.Get("Admin/MisaZo_Ajax.aspx?mode=addpagecateattr&catId=" + cat));
+        }
+
+        [Fact]
+        public void RankPrice_IsSaved_ThenUpdated()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/_MemberRank_Add.aspx", F("txtRandName", "R" + u, "txtNeedResumingMoney", "1", "txtNeedPointsNum", "1", "txtDiscount", "80",
+                "txtSortingValue", "1", "btnAdd", "添加"));
+            string id = AddProduct(b, u);
+            b.Get("Admin/MisaZo_MemberRankPrice.aspx?autoId=" + id);
+            Assert.Contains("16.00", b.Html); // 80% of the retail price 20
+            string row = Regex.Match(b.Html, "R" + u + "</td>.*?name=\"([^\"]*txtPrice)\"", RegexOptions.Singleline).Groups[1].Value;
+            foreach (var price in new[] { "12.5", "13" })
+            {
+                b.PostBack("Admin/MisaZo_MemberRankPrice.aspx?autoId=" + id, F(row, price, "btnSubmit", "提交"));
+                Assert.Equal("操作执行成功！", Alert(b));
+            }
+            b.Get("Admin/MisaZo_MemberRankPrice.aspx?autoId=" + id);
+            Assert.Equal("13.00", Browser.Inputs(b.Html)[row]);
+            b.Get("Admin/MisaZo_MemberRankPrice.aspx");
+            Assert.Equal("页面参数有误！", Alert(b));
+        }
+
+        [Fact]
+        public void Operator_WithoutTheRight_IsRefused()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "o" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
+            var o = Site.Visitor();
+            Site.LogIn(o, "o" + u, "pw" + u);
+            foreach (var page in new[] { "Admin/Brand.aspx", "Admin/MisaZo_ProAttribute.aspx", "Admin/Product_Add.aspx" })
+            {
+                o.Get(page);
+                Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
+                Assert.DoesNotContain("btnAdd", o.Html);
+            }
+        }
+    }
+}

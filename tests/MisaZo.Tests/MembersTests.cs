@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MisaZo.Tests
+{
+    /// <summary>Admin members and finance (issue 20): members, ranks, funds, consumption, points, recharge cards.</summary>
+    public class MembersTests
+    {
+        static string Alert(Browser b)
+        {
+            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
+            return m.Success ? m.Groups[1].Value : "";
+        }
+
+        static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        static int Member(string u)
+        {
+            return Db.Insert("insert into MisaZo_Member(MemberId,FullName,Password,Email,AddingTime,RankId,PointNum,AccountBalance,IsBanned,Languages) values(@p0,@p0,'x','',now(),0,0,0,0,'')", "m" + u);
+        }
+
+        [Fact]
+        public void Operator_FindsAMember_BansAndUnbansIt()
+        {
+            string u = Db.U(); int id = Member(u);
+            var b = Site.Admin();
+            b.PostBack("Admin/_Member.aspx", F("txtMemberId", "m" + u, "Button1", "查询"));
+            Assert.Contains("Edit.2.aspx?autoid=" + id, b.Html);
+            b.PostBack("Admin/Edit.2.aspx?autoid=" + id, F("ddlIsBanned", "true", "txtBanTime", "2030-01-01", "txtBanPeriod", "3", "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.PostBack("Admin/_Member.aspx", F("txtMemberId", "m" + u, "Button1", "查询"));
+            Assert.Contains("已禁用", b.Html);
+            b.PostBack("Admin/Edit.2.aspx?autoid=" + id, F("ddlIsBanned", "false", "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select IsBanned from MisaZo_Member where AutoId=@p0", id)));
+        }
+
+        [Fact]
+        public void Operator_AddsEditsAndDeletesARank()
+        {
+            string u = Db.U();
+            var b = Site.Admin();
+            b.PostBack("Admin/_MemberRank_Add.aspx", F("txtRandName", "R" + u, "txtNeedResumingMoney", "100", "txtNeedPointsNum", "10", "txtDiscount", "90",
+                "txtSortingValue", new Random().Next(100000, 999999).ToString(), "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            string id = Db.Scalar("select AutoId from MisaZo_MemberRank where RankName=@p0", "R" + u).ToString();
+            b.PostBack("Admin/_MemberRank_Edit.aspx?autoid=" + id, F("txtRankName", "Q" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.Get("Admin/MemberRank.aspx");
+            Assert.Contains("Q" + u, b.Html);
+            b.PostBack("Admin/MemberRank.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_MemberRank where AutoId=@p0", id)));
+        }
+
+        [Fact]
+        public void Operator_CreditsAnAccount_AndSeesPayRecordAndBalance()
+        {
+            string u = Db.U(); Member(u);
+            Db.Insert("insert into MisaZo_PaymentMode(PaymentModeName,Languages) values(@p0,'')", "银行" + u);
+            Db.Insert("insert into MisaZo_Currency(CurrencyName,Languages) values(@p0,'')", "人民币" + u);
+            var b = Site.Admin();
+            b.PostBack("Admin/Recharge.aspx", F("txtMemberId", "m" + u, "txtHandleNum", "123.45", "btnSubmit", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/_PayRecord.aspx", F("txtMemberId", "m" + u, "Button1", "查询"));
+            Assert.Contains("123.45", b.Html);
+            b.PostBack("Admin/MisaZo_UserFund.aspx", F("txtMemberID", "m" + u, "Button1", "查询"));
+            Assert.Matches("m" + u + "[\\s\\S]*?123.45", b.Html);
+        }
+
+        [Fact]
+        public void Recharge_ForAnUnknownMember_IsRefused()
+        {
+            string u = Db.U();
+            var b = Site.Admin();
+            b.PostBack("Admin/Recharge.aspx", F("txtMemberId", "none" + u, "txtHandleNum", "10", "btnSubmit", "提交"));
+            Assert.Contains("不存在", b.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0", "none" + u)));
+        }
+
+        [Fact]
+        public void Operator_SeesConsumptionAndPointLog_AndDeletesAPointLogRow()
+        {
+            string u = Db.U();
+            Db.Insert("insert into MisaZo_ConsumeRecord(MemberId,OrderId,ConsumeSum,OccuringTime,Languages) values(@p0,@p1,12,now(),'')", "m" + u, "O" + u);
+            int log = Db.Insert("insert into MisaZo_PointLog(MemberId,PointSum,IsPlus,Remarks,AddingTime) values(@p0,7,1,'r',now())", "m" + u);
+            var b = Site.Admin();
+            b.Get("Admin/_ConSumeRecord.aspx");
+            Assert.Contains("O" + u, b.Html);
+            b.Get("Admin/MisaZo_PointLog.aspx");
+            Assert.Contains("m" + u, b.Html);
+            b.PostBack("Admin/MisaZo_PointLog.aspx", F("hidSelectAll", log.ToString(), "__EVENTTARGET", "lbDelAll"));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PointLog where AutoId=@p0", log)));
+        }
+
+        [Fact]
+        public void Operator_MakesABatchOfRechargeCards_EditsAndDeletesOne()
+        {
+            string u = Db.U(); string face = new Random().Next(1000, 99999) + ".77";
+            var b = Site.Admin();
+            b.PostBack("Admin/MisaZo_RechargeCard_Add.aspx", F("addtype", "rbAutoProduced", "txtQuantity", "3", "txtFaceValue", face, "txtPrice", "9",
+                "txtExpiringDate", "2030-12-31", "txtDonateNum", "0", "txtAgent", "A" + u, "btnAdd", "添加"));
+            Assert.Equal("自动生成充值卡生成完毕！", Alert(b));
+            b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("txtFaceValue", face, "Button1", "查询"));
+            var ids = Regex.Matches(b.Html, "MisaZo_RechargeCard_Edit.aspx\\?autoid=(\\d+)");
+            Assert.Equal(3, ids.Count);
+            string id = ids[0].Groups[1].Value;
+            b.PostBack("Admin/MisaZo_RechargeCard_Edit.aspx?autoid=" + id, F("txtCardNum", "C" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("A" + u, Db.Scalar("select Agent from MisaZo_RechargeCard where CardNum=@p0", "C" + u));
+            b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_RechargeCard where FaceValue=@p0", face)));
+        }
+
+        [Fact]
+        public void Operator_WithoutTheRight_IsRefused()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "o" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
+            var o = Site.Visitor();
+            Site.LogIn(o, "o" + u, "pw" + u);
+            foreach (var page in new[] { "Admin/_Member.aspx", "Admin/Recharge.aspx", "Admin/MisaZo_RechargeCard.aspx" })
+            {
+                o.Get(page);
+                Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
+            }
+        }
+    }
+}
