@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Xunit;
+
+// The site serves one request at a time well (Shop shares one provider object), so the tests run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MisaZo.Tests
 {
