@@ -14,7 +14,7 @@ namespace MisaZo.Tests
         static readonly object gate = new object();
         static bool installed;
 
-        static void EnsureInstalled()
+        public static void EnsureInstalled()
         {
             lock (gate)
             {

@@ -12,6 +12,8 @@ namespace MisaZo.Tests
     {
         static readonly string Conn = Environment.GetEnvironmentVariable("MISAZO_DB") ?? ConfigurationManager.AppSettings["ConnString"];
 
+        static Db() { Site.EnsureInstalled(); }
+
         public static object Scalar(string sql, params object[] args)
         {
             using (var c = new MySqlConnection(Conn))
