@@ -29,6 +29,11 @@ namespace MisaZo.Data
         DataSet GetMemberSiteNote(SiteNote sn);
         DataSet GetMemberReSiteNote(ReSiteNote rsn);
         DataSet GetSiteNote(int AutoId);
+        DataSet GetMemberProInquiry(ProInquiry pi);
+        DataSet GetOrderinfo(Order o);
+        DataSet GetOrderUserInfo(Order o);
+        DataSet GetOrderGiftList(OrderGiftList ogl);
+        int SendGift(int orderAutoId);
         DataSet GetCategoryByParentId(int parentId);
         DataSet GetCatAttributeByAttrName(int catId, string attrName);
         DataSet GetRechargeCardProduct(int catId, string attrArrayValue);

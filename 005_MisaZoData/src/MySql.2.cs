@@ -219,7 +219,7 @@ namespace MisaZo.Data
             else
             {
                 this.builder = new StringBuilder();
-                builder.Append("Update MisaZo_Member set [AccountBalance]=[AccountBalance]+ ?MoneySum ,[TotalConsumingSum]=[TotalConsumingSum]+ ?MoneySum where [MemberId]=?MemberId");
+                builder.Append("Update MisaZo_Member set [AccountBalance]=[AccountBalance]- ?MoneySum ,[TotalConsumingSum]=[TotalConsumingSum]+ ?MoneySum where [MemberId]=?MemberId");
 
                 MySqlParameter[] para1 = 
                 {

@@ -98,9 +98,9 @@ namespace MisaZo.Data
 		{
 			builder=new StringBuilder();
 			builder.Append("insert into MisaZo_OrderInfo([OrderId],[PICode],[MemberId],[TotalCost],[ReceiveSum],[MemberRemarks],[PayModeId],[ShipingModeId],[OrderStatusId]");
-			builder.Append(",[ConsigneeName],[Address],[ZipCode],[Telephone],[CellPhone],[Fax],[Email],[AddingTime],[PaidFlag],[Languages],[IsPayByCard],[DeliveryManId],[RelatingCoupons],[PointsDonation])values(?OrderId,?PICode,?MemberId,?TotalCost,");
+			builder.Append(",[ConsigneeName],[Address],[ZipCode],[Telephone],[CellPhone],[Fax],[Email],[AddingTime],[PaidFlag],[Languages],[IsPayByCard],[DeliveryManId],[RelatingCoupons],[PointsDonation],[DeliveryFee],[GoodsFee],[IsNeedBill])values(?OrderId,?PICode,?MemberId,?TotalCost,");
 			builder.Append("?ReceiveSum,?MemberRemarks,?PayModeId,?ShipingModeId,?OrderStatusId,?ConsigneeName,?Address,?ZipCode,?Telephone,?CellPhone,");
-			builder.Append("?Fax,?Email,?AddingTime,?PaidFlag,?Languages,?IsPayByCard,?DeliveryManId,?RelatingCoupons,?PointsDonation)");
+			builder.Append("?Fax,?Email,?AddingTime,?PaidFlag,?Languages,?IsPayByCard,?DeliveryManId,?RelatingCoupons,?PointsDonation,?DeliveryFee,?GoodsFee,?IsNeedBill)");
 			MySqlParameter[] parms={
 									MySqlHelper.MakeInParam("?OrderId",MySqlDbType.VarChar,50,oi.OrderId),
 									MySqlHelper.MakeInParam("?PICode",MySqlDbType.VarChar,50,oi.PICode),
@@ -124,7 +124,10 @@ namespace MisaZo.Data
                                     MySqlHelper.MakeInParam("?IsPayByCard", MySqlDbType.Bit, 2, oi.IsPayByCard),
                                     MySqlHelper.MakeInParam("?DeliveryManId",MySqlDbType.Int32,4,0),
                                     MySqlHelper.MakeInParam("?RelatingCoupons",MySqlDbType.VarChar,200,oi.RelatingCoupons),
-                                    MySqlHelper.MakeInParam("?PointsDonation",MySqlDbType.Int32,4,oi.PointsDonation)};
+                                    MySqlHelper.MakeInParam("?PointsDonation",MySqlDbType.Int32,4,oi.PointsDonation),
+                                    MySqlHelper.MakeInParam("?DeliveryFee",MySqlDbType.Decimal,8,oi.DeliveryFee),
+                                    MySqlHelper.MakeInParam("?GoodsFee",MySqlDbType.Decimal,8,oi.GoodsFee),
+                                    MySqlHelper.MakeInParam("?IsNeedBill",MySqlDbType.Bit,2,oi.IsNeedBill)};
 
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(),parms);
 		}
@@ -307,7 +310,7 @@ namespace MisaZo.Data
 				resultval=MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(),parms1);
 				if(resultval>0)
 				{
-					result=AddMemberBalanceAndConsume(m,orderprice);
+					result=AddMemberBalanceAndConsume(m,-orderprice);
 					if(result>0)
 					{
 						return result;

@@ -30,16 +30,16 @@ namespace MisaZo.Data
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
         }
         /// <summary>
-        /// 获得投票项目列表
+        /// 获得投票项目
         /// </summary>
-        /// <param name="ThemeId">投票主题</param>
+        /// <param name="AutoId">投票项目编号</param>
         /// <returns>DataSet结果集</returns>
-        public DataSet GetVoteItem(int ThemeId)
+        public DataSet GetVoteItem(int AutoId)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_VoteItem where [ThemeId]=?ThemeId");
+            builder.Append("select * from MisaZo_VoteItem where [AutoId]=?AutoId");
             MySqlParameter[] parameters = new MySqlParameter[] { 
-                 MySqlHelper.MakeInParam("?ThemeId",MySqlDbType.Int32,4,ThemeId)
+                 MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,AutoId)
             };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
         }

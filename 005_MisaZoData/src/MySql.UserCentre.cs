@@ -180,6 +180,50 @@ namespace MisaZo.Data
         }
         #endregion
 
+        #region 商品咨询
+        public DataSet GetMemberProInquiry(ProInquiry pi)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, pi.MemberId) };
+            return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_ProInquiry", pi.ColumnList, " and [MemberId]=?MemberId", pi.PageSize, pi.PageIndex, "[AutoId]"), para);
+        }
+        #endregion
+
+        #region 订单赠送礼品
+        public DataSet GetOrderinfo(Order o)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, o.AutoId) };
+            return MySqlHelper.RunParamedSqlGetDataSet("select " + o.ColumnList + ",(case when [PaidFlag]=1 then 2 else 1 end) as PaymentStatus from MisaZo_OrderInfo where [AutoId]=?AutoId", para);
+        }
+
+        public DataSet GetOrderUserInfo(Order o)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, o.AutoId) };
+            return MySqlHelper.RunParamedSqlGetDataSet("select " + o.ColumnList + ",ifnull([GiftStatus],0) as PaymentStatus from MisaZo_OrderInfo where [AutoId]=?AutoId", para);
+        }
+
+        /// <summary>
+        /// 订单的商品明细及随商品赠送的礼品；OnlyDetails为1时只取明细
+        /// </summary>
+        public DataSet GetOrderGiftList(OrderGiftList ogl)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?OrderAutoId", MySqlDbType.Int32, 4, ogl.OrderId) };
+            if (ogl.OnlyDetails == 1)
+            {
+                return MySqlHelper.RunParamedSqlGetDataSet("select * from MisaZo_OrderDetails where [OrderAutoId]=?OrderAutoId", para);
+            }
+            return MySqlHelper.RunParamedSqlGetDataSet("select d.[AutoId],p.[ProName],d.[ItemNum],g.[GiftName] from (MisaZo_OrderDetails d left join MisaZo_Product p on p.[AutoId]=d.[ProId]) left join MisaZo_Gift g on g.[AutoId]=d.[GiftId] where d.[OrderAutoId]=?OrderAutoId", para);
+        }
+
+        /// <summary>
+        /// 礼品交由网站发货(3)
+        /// </summary>
+        public int SendGift(int orderAutoId)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, orderAutoId) };
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_OrderInfo set [GiftStatus]=3 where [AutoId]=?AutoId", para);
+        }
+        #endregion
+
         #region 分类与充值卡商品
         public DataSet GetCategoryByParentId(int parentId)
         {

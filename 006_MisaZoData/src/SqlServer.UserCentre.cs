@@ -180,6 +180,50 @@ namespace MisaZo.Data
         }
         #endregion
 
+        #region 商品咨询
+        public DataSet GetMemberProInquiry(ProInquiry pi)
+        {
+            SqlParameter[] para = { SqlHelper.MakeInParam("@MemberId", SqlDbType.NVarChar, 50, pi.MemberId) };
+            return SqlHelper.RunParamedSqlGetDataSet(SqlHelper.SqlBuilder("MisaZo_ProInquiry", pi.ColumnList, " and [MemberId]=@MemberId", pi.PageSize, pi.PageIndex, "[AutoId]"), para);
+        }
+        #endregion
+
+        #region 订单赠送礼品
+        public DataSet GetOrderinfo(Order o)
+        {
+            SqlParameter[] para = { SqlHelper.MakeInParam("@AutoId", SqlDbType.Int, 4, o.AutoId) };
+            return SqlHelper.RunParamedSqlGetDataSet("select " + o.ColumnList + ",(case when [PaidFlag]=1 then 2 else 1 end) as PaymentStatus from MisaZo_OrderInfo where [AutoId]=@AutoId", para);
+        }
+
+        public DataSet GetOrderUserInfo(Order o)
+        {
+            SqlParameter[] para = { SqlHelper.MakeInParam("@AutoId", SqlDbType.Int, 4, o.AutoId) };
+            return SqlHelper.RunParamedSqlGetDataSet("select " + o.ColumnList + ",isnull([GiftStatus],0) as PaymentStatus from MisaZo_OrderInfo where [AutoId]=@AutoId", para);
+        }
+
+        /// <summary>
+        /// 订单的商品明细及随商品赠送的礼品；OnlyDetails为1时只取明细
+        /// </summary>
+        public DataSet GetOrderGiftList(OrderGiftList ogl)
+        {
+            SqlParameter[] para = { SqlHelper.MakeInParam("@OrderAutoId", SqlDbType.Int, 4, ogl.OrderId) };
+            if (ogl.OnlyDetails == 1)
+            {
+                return SqlHelper.RunParamedSqlGetDataSet("select * from MisaZo_OrderDetails where [OrderAutoId]=@OrderAutoId", para);
+            }
+            return SqlHelper.RunParamedSqlGetDataSet("select d.[AutoId],p.[ProName],d.[ItemNum],g.[GiftName] from (MisaZo_OrderDetails d left join MisaZo_Product p on p.[AutoId]=d.[ProId]) left join MisaZo_Gift g on g.[AutoId]=d.[GiftId] where d.[OrderAutoId]=@OrderAutoId", para);
+        }
+
+        /// <summary>
+        /// 礼品交由网站发货(3)
+        /// </summary>
+        public int SendGift(int orderAutoId)
+        {
+            SqlParameter[] para = { SqlHelper.MakeInParam("@AutoId", SqlDbType.Int, 4, orderAutoId) };
+            return SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_OrderInfo set [GiftStatus]=3 where [AutoId]=@AutoId", para);
+        }
+        #endregion
+
         #region 分类与充值卡商品
         public DataSet GetCategoryByParentId(int parentId)
         {

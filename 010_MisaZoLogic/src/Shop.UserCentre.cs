@@ -144,6 +144,41 @@ namespace MisaZo.Logic
         }
         #endregion
 
+        #region 商品咨询
+        public static DataSet GetMemberProInquiry(ProInquiry pi)
+        {
+            return provider.GetMemberProInquiry(pi);
+        }
+        #endregion
+
+        #region 订单赠送礼品
+        /// <summary>
+        /// 订单，PaymentStatus为2表示已付款完成
+        /// </summary>
+        public static DataSet GetOrderinfo(Order o)
+        {
+            return provider.GetOrderinfo(o);
+        }
+
+        /// <summary>
+        /// 订单的会员收货信息，PaymentStatus为礼品赠送状态(3 已交由网站发货)
+        /// </summary>
+        public static DataSet GetOrderUserInfo(Order o)
+        {
+            return provider.GetOrderUserInfo(o);
+        }
+
+        public static DataSet GetOrderGiftList(OrderGiftList ogl)
+        {
+            return provider.GetOrderGiftList(ogl);
+        }
+
+        public static int SendGift(string orderId)
+        {
+            return provider.SendGift(Util.ChangeStrToInt(orderId));
+        }
+        #endregion
+
         #region 分类与充值卡商品
         public static DataSet GetCategoryByParentId(int parentId)
         {

@@ -1404,7 +1404,7 @@ namespace MisaZo.Logic
         /// Fills the drop-down list with every category, depth first, after a "0" placeholder item.
         /// Each level below the top adds four more dashes in front of the name.
         /// </summary>
-        public static void GetCategory(DropDownList ddlCategory)
+        public static void GetCategory(ListControl ddlCategory)
         {
             Category c = new Category();
             c.ColumnList = "[AutoId],[CatName],[ParentId]";
@@ -1433,7 +1433,7 @@ namespace MisaZo.Logic
             ddlCategory.DataBind();
         }
 
-        private static void CategoryNode(int parentid, DataTable dt, string blank, DropDownList ddlCategory)
+        private static void CategoryNode(int parentid, DataTable dt, string blank, ListControl ddlCategory)
         {
             DataRow[] dr = dt.Select("ParentID= " + parentid);
 

@@ -40,7 +40,7 @@ namespace MisaZo.Web
                     sResult = HtmlCart.ClearShoppingCart();
                     break;
                 case "cancel":
-                    sResult = HtmlCart.DeleteShoppingCartRecord(proAutoId);
+                    sResult = HtmlCart.DeleteShoppingCartRecord(iProAutoId);
                     break;
                 case "load":
                     if (Util.ChangeStrToBool(isESell))

@@ -76,14 +76,14 @@ public partial class Alipay_Notify : System.Web.UI.Page
     }
     protected void Page_Load(object sender, EventArgs e)
     {
-        string verify_url = "http://notify.alipay.com/trade/notify_query.do?";
+        string verify_url = System.Configuration.ConfigurationManager.AppSettings["AlipayVerifyUrl"];
 
         string partner = "";
         string key = "";
         string strSignContension = string.Empty;
         try
         {
-            strSignContension = Util.triDes.Decrypt(MisaZo.Logic.Shop.GetThirdPayModeDetails("alipay"));
+            strSignContension = Util.triDes.Decrypt(MisaZo.Logic.Shop.GetThirdPayModeDetails("支付宝"));
             if (strSignContension.Trim().Length > 0)
             {
                 partner = strSignContension.Split('|')[2];

@@ -93,7 +93,7 @@ public partial class Alipay_Return : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         /// 获取支付宝POST过来反馈信息
-        string url = "http://notify.alipay.com/trade/notify_query.do?";
+        string url = System.Configuration.ConfigurationManager.AppSettings["AlipayVerifyUrl"];
         //第三方信息
         string partner = "";
         string key = "";

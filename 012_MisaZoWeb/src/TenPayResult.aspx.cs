@@ -77,7 +77,7 @@ namespace MisaZo.Web
                         if (Shop.HandleMemberONlinePayRecord(memberM, OrderInfo) > 0)
                         {
                             Response.Write("success");
-                            Server.Transfer(Request.Url.ToString().Substring(0, Request.Url.ToString().LastIndexOf('/')).ToLower().Replace("/admin", "") + "/UserCenter.aspx");
+                            Response.Redirect(Request.Url.ToString().Substring(0, Request.Url.ToString().LastIndexOf('/')).ToLower().Replace("/admin", "") + "/UserCenter.aspx");
                         }
                         else
                         {

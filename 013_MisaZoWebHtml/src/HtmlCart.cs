@@ -269,7 +269,7 @@ namespace MisaZo.Web.Html
         /// 删除指定Id的购物车记录
         /// </summary>
         /// <param name="AutoId"></param>
-        private static string DeleteShoppingCartRecord(int AutoId)
+        public static string DeleteShoppingCartRecord(int AutoId)
         {
             DataTable tb = (DataTable)System.Web.HttpContext.Current.Session["Cart"];
             foreach (DataRow dr in tb.Rows)
@@ -287,7 +287,7 @@ namespace MisaZo.Web.Html
         /// 清空购物车
         /// </summary>
         /// <returns>string</returns>
-        private static string ClearShoppingCart()
+        public static string ClearShoppingCart()
         {
             DataTable cartTable = new DataTable();
 
@@ -1009,7 +1009,7 @@ namespace MisaZo.Web.Html
             string htmlCode = string.Empty;
             if (oi.IsPayByCard != true)
             {
-                htmlCode = "<input type=\"image\" onclick='window.location=\"sendpay.aspx?orderId=" + oi.OrderId + "\"' src=\"images/paymoneybtn.gif\" border=\"0\" />";
+                htmlCode = "<input type=\"image\" onclick='window.location=\"SendPay1.aspx?orderId=" + oi.OrderId + "\"' src=\"images/paymoneybtn.gif\" border=\"0\" />";
             }
             return htmlCode;
         }

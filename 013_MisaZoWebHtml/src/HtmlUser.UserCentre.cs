@@ -141,6 +141,43 @@ namespace MisaZo.Web.Html
         }
         #endregion
 
+        #region 商品咨询
+        public static string GetUserProInquiry(out int recordCount)
+        {
+            recordCount = 0;
+            StringBuilder sb = new StringBuilder();
+            ProInquiry pi = new ProInquiry();
+            pi.MemberId = MisaZoCookie.ReadMemberId();
+            pi.ColumnList = "*";
+            pi.PageSize = 16;
+            pi.PageIndex = Util.GetPageParamsAndToInt("Page") > 0 ? Util.GetPageParamsAndToInt("Page") : 1;
+            using (DataSet ds = MisaZo.Logic.Shop.GetMemberProInquiry(pi))
+            {
+                if (Util.CheckDataSet(ds))
+                {
+                    foreach (DataRow dr in ds.Tables[0].Rows)
+                    {
+                        sb.Append("<ul>\r\n");
+                        sb.Append("<li class=\"col1\"><a href=\"../prodetail.aspx?proId=" + dr["ProId"].ToString() + "\">" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "</a></li>\r\n");
+                        sb.Append("<li class=\"col2\">" + HttpUtility.HtmlEncode(dr["Content"].ToString()) + "</li>\r\n");
+                        sb.Append("<li class=\"col3\">" + Util.ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy-MM-dd HH:mm") + "</li>\r\n");
+                        sb.Append("<li class=\"col4\">" + HttpUtility.HtmlEncode(dr["ReplyingContent"].ToString()) + "</li>\r\n");
+                        sb.Append("</ul>\r\n");
+                    }
+                }
+            }
+            pi.ColumnList = "count(*)";
+            using (DataSet ds = MisaZo.Logic.Shop.GetMemberProInquiry(pi))
+            {
+                if (Util.CheckDataSet(ds))
+                {
+                    recordCount = Util.ChangeStrToInt(ds.Tables[0].Rows[0][0].ToString());
+                }
+            }
+            return sb.ToString();
+        }
+        #endregion
+
         #region 推荐的会员
         public static string GetUserPromotionList()
         {

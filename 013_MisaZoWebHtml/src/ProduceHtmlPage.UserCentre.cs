@@ -233,6 +233,20 @@ namespace MisaZo.Web.Html
             return ReplaceMemberPageInfo(ReadTemplate("/Template/userpaypasswordedit.html"));
         }
 
+        // WriteUserProInquiryFile
+        public static string WriteUserProInquiryFile()
+        {
+            int recordCount = 0;
+
+            string temp = ReadTemplate("/Template/userproinquiry.html");
+
+            temp = temp.Replace("$misazo_proinquiry$", HtmlUser.GetUserProInquiry(out recordCount));
+
+            temp = temp.Replace("$misazo_pagelist$", ReplacePageList(recordCount));
+
+            return ReplaceMemberPageInfo(temp);
+        }
+
         // WriteUserPromotioinList
         public static string WriteUserPromotioinList()
         {

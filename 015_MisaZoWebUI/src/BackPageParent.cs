@@ -1247,7 +1247,9 @@ namespace MisaZo.Web.UI
         {
             Page p=(Page)HttpContext.Current.Handler;
 
-            string callBackRef = p.ClientScript.GetCallbackEventReference(p, "", "Refresh", "");
+            // The argument and context are script text: an empty string would leave them out of
+            // the WebForm_DoCallback call (a script error), so the script literal "" is passed.
+            string callBackRef = p.ClientScript.GetCallbackEventReference(p, "\"\"", "Refresh", "\"\"");
             btn.Attributes.Add("onclick", callBackRef);
 
             StringBuilder callbackScript = new StringBuilder();

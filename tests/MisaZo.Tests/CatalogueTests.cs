@@ -71,15 +71,20 @@ namespace MisaZo.Tests
         }
 
         [Fact]
-        public void Categories_TopAndSub_ShowInTheTree()
+        public void Categories_TopAndSub_AreAdded_Edited_AndShownInTheTree()
         {
             var b = Site.Admin(); string u = U();
             string top = AddTopCategory(b, "T" + u);
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "S" + u, "ddlParentId", top, "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
+            string sub = CategoryId(b, "S" + u);
+            b.PostBack("Admin/category_edit.aspx?AutoId=" + sub, F("txtCatName", "E" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.Get("Admin/category_edit.aspx?AutoId=" + sub);
+            Assert.Equal(top, Browser.Inputs(b.Html)["ddlParentId"]);
             b.Get("Admin/MisaZo_Category.aspx");
             Assert.Contains("T" + u, b.Html);
-            Assert.Contains("S" + u, b.Html);
+            Assert.Contains("E" + u, b.Html);
         }
 
         [Fact]

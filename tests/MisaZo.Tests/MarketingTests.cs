@@ -58,6 +58,7 @@ namespace MisaZo.Tests
             var b = Site.Admin(); string u = U();
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "GC" + u, "cbxTopCat", "on", "btnAdd", "添加"));
             b.PostBack("Admin/Supplier_Add.aspx", F("txtSupplierName", "GS" + u, "txtEmail", "s@x.com", "txtTel", "1234567", "btnAdd", "添加"));
+            b.PostBack("Admin/_Brand_Add.aspx", F("txtName", "GB" + u, "txtFirmSiteUrl", "http://b.com", "rblIsRecommended", "0", "btnAdd", "添加"));
             b.Get("Admin/Gift_Add.aspx");
             string cat = Regex.Match(b.Html, "<option value=\"(\\d+)\">[^<]*GC" + u + "</option>").Groups[1].Value;
             b.PostBack("Admin/Gift_Add.aspx", F("ddlCategory", cat, "txtProName", "G" + u, "txtProCode", "G" + u, "txtWeight", "1", "txtStockNum", "5",

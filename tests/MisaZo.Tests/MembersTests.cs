@@ -116,6 +116,14 @@ namespace MisaZo.Tests
             Assert.Equal("A" + u, Db.Scalar("select Agent from MisaZo_RechargeCard where CardNum=@p0", "C" + u));
             b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_RechargeCard where FaceValue=@p0", face)));
+
+            Member(u);
+            string card = (string)Db.Scalar("select concat(CardNum,'|',CardPwd) from MisaZo_RechargeCard where FaceValue=@p0 limit 1", face);
+            var member = Db.Member("m" + u);
+            member.Post("Handler/UserCenter/AddMemberBalanceUseRechargeCard.ashx", F("cardNum", card.Split('|')[0], "cardPwd", card.Split('|')[1]));
+            Assert.Equal(decimal.Parse(face), Convert.ToDecimal(Db.Scalar("select AccountBalance from MisaZo_Member where MemberId=@p0", "m" + u)));
+            b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("txtFaceValue", face, "ddlStatus", "2", "Button1", "查询"));
+            Assert.Contains("m" + u, b.Html);
         }
 
         [Fact]

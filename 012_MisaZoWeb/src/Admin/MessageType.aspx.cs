@@ -101,7 +101,7 @@ namespace MisaZo.Web.Admin
             DataSet ds = MisaZo.Logic.Shop.GetMessage(messageTable);
             if (Util.CheckDataSet(ds))
             {
-                DataRow[] drr=ds.Tables[0].Select("Type=" + hidSelectAll.Value.ToString());
+                DataRow[] drr=ds.Tables[0].Select("Type='" + hidSelectAll.Value.ToString() + "'");
                 if (drr.Length > 0)
                 {
                     MsgBox.Alert((int)MsgBox.LogLevel.Warning, "为保证数据完整性该类别无法删除!请先清空该类下的所有留言信息!");

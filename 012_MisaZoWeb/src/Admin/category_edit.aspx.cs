@@ -41,9 +41,13 @@ namespace MisaZo.Web.Admin
 
         protected override void BindExtraData()
         {
-            Shop.GetCategory(ddlParentId);
-            this.BindCtrlHTMLDDL(Shop.GetAttributedCategory(), "CatName", "SelfAttribute",
-                ddlCopyCustomAttributes);
+            // Bound once: rebinding on a postback would drop the parent the operator chose.
+            if (!IsPostBack)
+            {
+                Shop.GetCategory(ddlParentId);
+                this.BindCtrlHTMLDDL(Shop.GetAttributedCategory(), "CatName", "SelfAttribute",
+                    ddlCopyCustomAttributes);
+            }
         }
 
         protected override void BindData()

@@ -47,8 +47,8 @@ namespace MisaZo.Web.Pay
                     return;
                 }
 
-                privateKey = payModeDetailsBuilder.Split('|')[0];
-                seller_email = payModeDetailsBuilder.Split('|')[1];
+                privateKey = payModeDetailsBuilder.Split('|')[1];
+                seller_email = payModeDetailsBuilder.Split('|')[0];
                 partner = payModeDetailsBuilder.Split('|')[2];
 
 
@@ -89,11 +89,11 @@ namespace MisaZo.Web.Pay
                             int payInt = Logic.Shop.BalanceSuccessPay(orderInfo.MemberId, orderid);
                             if (payInt > 0)
                             {
-                                Response.Write("<script>alert('用户余额支付成功！');location.href='../UserCenter/UserOrderList.aspx';</script>");
+                                Response.Write("<script>alert('用户余额支付成功！');location.href='../UserOrderList.aspx';</script>");
                             }
                             else
                             {
-                                Response.Write("<script>alert('用户余额支付失败！');location.href='../UserCenter/OrderSummary.aspx?orderAutoId=" + orderInfo.AutoId + "';</script>");
+                                Response.Write("<script>alert('用户余额支付失败！');location.href='../OrderSummary.aspx?orderId=" + orderInfo.AutoId + "';</script>");
                             }
                             return;
                         }
@@ -293,8 +293,7 @@ namespace MisaZo.Web.Pay
         private string GetShipingMode(int shippingModeId)
         {
             MisaZo.Entity.ShippingMethod sm = new MisaZo.Entity.ShippingMethod();
-            MisaZo.Logic.Shop shop = new MisaZo.Logic.Shop();
-            sm = shop.GetShipingMethodByAutoId(shippingModeId);
+            sm = MisaZo.Logic.Shop.GetShipingMethodByAutoId(shippingModeId);
             string shipingMode = "POST";
             if (!string.IsNullOrEmpty(sm.DeliveryName))
             {

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ACartTips.aspx.cs" Inherits="MisaZo.Web.ACartTips" %>

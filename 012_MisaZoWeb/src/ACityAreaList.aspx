@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ACityAreaList.aspx.cs" Inherits="MisaZo.Web.ACityAreaList" %>

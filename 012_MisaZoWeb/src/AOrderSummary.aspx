@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AOrderSummary.aspx.cs" Inherits="MisaZo.Web.AOrderSummary" %>

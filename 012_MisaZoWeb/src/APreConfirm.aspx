@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="APreConfirm.aspx.cs" Inherits="MisaZo.Web.APreConfirm" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ASubmitOrder.aspx.cs" Inherits="MisaZo.Web.ASubmitOrder" %>

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MisaZo.Tests
+{
+    /// <summary>Admin content (issue 21): news, articles, help, navigation, friend links, adverts, votes, files.</summary>
+    public class ContentTests
+    {
+        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
+
+        static string Alert(Browser b)
+        {
+            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
+            return m.Success ? m.Groups[1].Value : "";
+        }
+
+        static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        /// <summary>PostBack with a picture in each named file field (multipart).</summary>
+        static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
+        {
+            b.Get(path);
+            var form = Browser.Inputs(b.Html);
+            foreach (var f in fields) form[f.Key] = f.Value;
+            var content = new MultipartFormDataContent();
+            foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
+            foreach (var name in fileFields) content.Add(new ByteArrayContent(Png), name, name + ".png");
+            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })
+            {
+                var resp = http.PostAsync(path, content).Result;
+                b.Html = resp.Content.ReadAsStringAsync().Result;
+            }
+            return b.Html;
+        }
+
+        /// <summary>The key (checkbox value) of the list row holding marker, or null.</summary>
+        static string RowId(Browser b, string list, string marker)
+        {
+            b.Get(list);
+            foreach (Match r in Regex.Matches(b.Html, "<tr.*?</tr>", RegexOptions.Singleline))
+                if (r.Value.Contains(marker)) return Regex.Match(r.Value, "name=\"chkSel\" value='([^']*)'").Groups[1].Value;
+            return null;
+        }
+
+        /// <summary>Deletes the given ids through the list's batch delete and returns the alert.</summary>
+        static string Delete(Browser b, string list, string ids)
+        {
+            b.PostBack(list, F("__EVENTTARGET", "lbDelAll", "hidSelectAll", ids));
+            return Alert(b);
+        }
+
+        [Fact]
+        public void News_AddFindEditPublishAndDelete()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/_News_Add.aspx", F("txtTitle", "N" + u, "txtPublisher", "p", "txtOrigin", "o", "txtViewNumber", "0", "txtContent", "<p>正文" + u + "</p>", "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/_News.aspx", F("txtTitle", "N" + u, "Button1", "查询"));
+            string id = Regex.Match(b.Html, "PressNews_Edit.aspx\\?autoid=(\\d+)").Groups[1].Value;
+            b.PostBack("Admin/PressNews_Edit.aspx?autoid=" + id, F("txtTitle", "NE" + u, "chkIsPublished", "on", "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Contains("正文" + u, Site.Visitor().Get("NewsInfo.aspx?NewsId=" + id));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/_News.aspx", id));
+            Assert.DoesNotContain("NE" + u, b.Html);
+        }
+
+        [Fact]
+        public void Article_InAnOpenType_AddEditDelete()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/_ArticleType_Add.aspx", F("txtCatName", "AT" + u, "ckbIsOpen", "on", "btnAdd", "提交"));
+            string type = Regex.Match(b.Get("Admin/Article_Add.aspx"), "<option value=\"(\\d+)\">AT" + u).Groups[1].Value;
+            b.PostBack("Admin/Article_Add.aspx", F("ddlArticleType", type, "txtCatName", "A" + u, "txtContent", "c", "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            string id = RowId(b, "Admin/Article.aspx", "A" + u);
+            Assert.Contains("AT" + u, b.Html);
+            b.PostBack("Admin/MisaZo_Article_Edit.aspx?autoid=" + id, F("txtCatName", "AE" + u, "btnEdit", "提交"));
+            Assert.Contains("AE" + u, b.Get("Admin/Article.aspx"));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/Article.aspx", id));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/MisaZo_ArticleType.aspx", type));
+        }
+
+        [Fact]
+        public void HelpItem_InAType_ShowsOnTheHelpPage()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/HelpType_Add.aspx", F("txtTypeName", "HT" + u, "txtSortingValue", "1", "btnAdd", "提交"));
+            string type = Regex.Match(b.Get("Admin/HelpItems_Add.aspx"), "<option value=\"(\\d+)\">HT" + u).Groups[1].Value;
+            b.PostBack("Admin/HelpType_Edit.aspx?autoid=" + type, F("txtTypeName", "HE" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            b.PostBack("Admin/HelpItems_Add.aspx", F("ddlTypeID", type, "txtTitle", "H" + u, "txtContent", "c", "btnAdd", "提交"));
+            string id = RowId(b, "Admin/HelpItems.aspx", "H" + u);
+            Assert.Contains("HE" + u, b.Html);
+            Assert.Contains("H" + u, Site.Visitor().Get("Help.aspx"));
+            b.PostBack("Admin/_HelpItems_Edit.aspx?autoid=" + id, F("txtTitle", "HI" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/HelpItems.aspx", id));
+        }
+
+        [Fact]
+        public void Navigation_TypeWithContentAndItem()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/NavType_Add.aspx", F("txtNavName", "NT" + u, "txtSortingValue", "1", "txtUrlToNav", "ExtraInfo.aspx", "chkIsPublished", "on", "chkIsInner", "on", "FCKeditor1", "导航" + u, "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            string type = RowId(b, "Admin/NavType_List.aspx", "NT" + u);
+            Assert.Contains("导航" + u, Site.Visitor().Get("ExtraInfo.aspx?id=" + type));
+            b.PostBack("Admin/_NavType_Edit.aspx?autoid=" + type, F("txtNavName", "NE" + u, "btnEdit", "提交"));
+            Assert.Contains("NE" + u, Site.Visitor().Get("Index.aspx"));
+            b.PostBack("Admin/Add.aspx", F("ddlHelpTypeId", type, "txtContent", "项" + u, "chkIsPublished", "on", "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            string item = Convert.ToString(Db.Scalar("select AutoId from MisaZo_NavItems where Content=@p0", "项" + u));
+            Assert.Contains("项" + u, b.Get("Admin/_NavItems_Edit.aspx?autoid=" + item));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/List.aspx", item));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/NavType_List.aspx", type));
+        }
+
+        [Fact]
+        public void FriendLinks_TextAndPicture()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/FriendLink_Add.aspx", F("rblLinkType", "0", "chkCheckStatus", "on", "txtLinkText", "T" + u, "txtLinkUrl", "http://t/", "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            Upload(b, "Admin/FriendLink_Add.aspx", F("rblLinkType", "1", "chkCheckStatus", "on", "txtLinkText", "P" + u, "txtLinkUrl", "http://p/", "btnAdd", "提交"), "filePicPath");
+            Assert.Equal("添加成功！", Alert(b));
+            string pic = Convert.ToString(Db.Scalar("select PicPath from MisaZo_FriendLink where linkText=@p0", "P" + u));
+            Assert.Equal(System.Net.HttpStatusCode.OK, new HttpClient().GetAsync(new Uri(new Uri(Browser.Root), pic)).Result.StatusCode);
+            string id = RowId(b, "Admin/FriendLink.aspx", "T" + u);
+            b.PostBack("Admin/_FriendLink_Edit.aspx?autoid=" + id, F("txtlinkText", "TE" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/FriendLink.aspx", id));
+        }
+
+        [Fact]
+        public void Advert_PictureAdvert_TextAdvertOnTheHomePage()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            Upload(b, "Admin/_Advertisement_Add.aspx", F("ddlCategory", "2", "rbType", "rblPic", "txtWidth", "100", "txtHeight", "50", "txtLink", "http://a/",
+                "cbxAutoSnail", "on", "txtSortingValue", "1", "txtLinkText", "P" + u, "btnAdd", "提交"), "fileLargePic");
+            Assert.Equal("添加成功！", Alert(b));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select Type from MisaZo_Advertisement where LinkText=@p0", "P" + u)));
+            b.PostBack("Admin/_Advertisement_Add.aspx", F("ddlCategory", "1", "rbType", "rblText", "txtWidth", "1", "txtHeight", "1", "txtLink", "http://a/",
+                "cbxShowStatus", "on", "txtSortingValue", "2000000000", "txtLinkText", "T" + u, "btnAdd", "提交"));
+            Assert.Contains("T" + u, Site.Visitor().Get("Index.aspx"));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/advertisement.aspx", Convert.ToString(Db.Scalar("select AutoId from MisaZo_Advertisement where LinkText=@p0", "T" + u))));
+        }
+
+        [Fact]
+        public void Vote_ThemeWithItems()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/VoteTheme_Add.aspx", F("txtThemeContent", "V" + u, "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
+            string theme = RowId(b, "Admin/_VoteTheme.aspx", "V" + u);
+            b.PostBack("Admin/MisaZo_VoteTheme_Edit.aspx?autoid=" + theme, F("txtThemeContent", "VE" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            foreach (var item in new[] { "I1" + u, "I2" + u })
+                b.PostBack("Admin/VoteItem_Add.aspx", F("ddlThemeId", theme, "txtItemContent", item, "txtVotingNum", "1", "txtSortingValue", "1", "btnAdd", "提交"));
+            b.PostBack("Admin/_VoteItem.aspx", F("ddlThemeId", theme, "Button1", "查询"));
+            Assert.Contains("I1" + u, b.Html);
+            Assert.Contains("50.00%", b.Html);
+            string id = Convert.ToString(Db.Scalar("select AutoId from MisaZo_VoteItem where ItemContent=@p0", "I2" + u));
+            b.PostBack("Admin/_VoteItem_Edit.aspx?autoid=" + id, F("txtItemContent", "IE" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/_VoteTheme.aspx", theme));
+        }
+
+        [Fact]
+        public void File_UploadListAndDelete()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            Upload(b, "Admin/MisaZo_FileInfo_Add.aspx", F("txtAuthor", "F" + u, "btnSubmit", "提交"), "fileUpload");
+            Assert.Equal("添加成功！", Alert(b));
+            string id = RowId(b, "Admin/FileInformation.aspx", "F" + u);
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/FileInformation.aspx", id));
+        }
+
+        [Fact]
+        public void BatchDelete_CountsTheRowsReallyDeleted()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/_News_Add.aspx", F("txtTitle", "N" + u, "txtPublisher", "p", "txtOrigin", "o", "txtViewNumber", "0", "txtContent", "c", "btnAdd", "提交"));
+            string id = RowId(b, "Admin/_News.aspx", "N" + u);
+            Assert.Equal("进行2条记录删除操作,成功1条", Delete(b, "Admin/_News.aspx", id + ",999999"));
+            Assert.Equal("删除记录失败", Delete(b, "Admin/_News.aspx", id));
+        }
+
+        [Fact]
+        public void EditPages_UnknownOrMissingId()
+        {
+            var b = Site.Admin();
+            b.Get("Admin/PressNews_Edit.aspx?autoid=999999");
+            Assert.Equal("没有找到相关数据！", Alert(b));
+            b.Get("Admin/_FriendLink_Edit.aspx");
+            Assert.Equal("页面参数读取错误！", Alert(b));
+        }
+
+        [Fact]
+        public void Operator_WithoutTheRight_IsRefused()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "o" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
+            var o = Site.Visitor();
+            Site.LogIn(o, "o" + u, "pw" + u);
+            foreach (var page in new[] { "Admin/_News.aspx", "Admin/HelpItems_Add.aspx", "Admin/FriendLink.aspx", "Admin/_Advertisement_Add.aspx", "Admin/_VoteTheme.aspx", "Admin/MisaZo_FileInfo_Add.aspx" })
+            {
+                o.Get(page);
+                Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
+                Assert.DoesNotContain("btnAdd", o.Html);
+            }
+        }
+    }
+}
