@@ -36,7 +36,7 @@ namespace MisaZo.Web.Admin
         protected void Button1_Click(object sender, EventArgs e)
         {
             //获取支付宝提交网关
-            string gateway = "https://www.alipay.com/cooperate/gateway.do?";
+            string gateway = System.Configuration.ConfigurationManager.AppSettings["AlipayGatewayUrl"];
 
             #region 参数
             //服务类型
