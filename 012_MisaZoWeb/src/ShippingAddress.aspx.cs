@@ -133,6 +133,7 @@ namespace MisaZo.Web
                     }
                 }
             }
+            HttpContext.Current.Application.UnLock();
         }
     }
 }

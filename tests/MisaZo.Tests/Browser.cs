@@ -48,7 +48,7 @@ namespace MisaZo.Tests
             {
                 string type = Attr(m.Value, "type") ?? "text", name = Attr(m.Value, "name");
                 if (name == null || type == "submit" || type == "button" || type == "image" || type == "file") continue;
-                if ((type == "checkbox" || type == "radio") && m.Value.IndexOf("checked", StringComparison.OrdinalIgnoreCase) < 0) continue;
+                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(Regex.Replace(m.Value, "\"[^\"]*\"|'[^']*'", ""), "\\bchecked\\b", RegexOptions.IgnoreCase)) continue;
                 form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" || type == "radio" ? "on" : ""));
             }
             foreach (Match m in Regex.Matches(html, "<select\\b[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))

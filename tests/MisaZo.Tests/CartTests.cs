@@ -47,7 +47,9 @@ namespace MisaZo.Tests
             Assert.DoesNotContain("B" + u, cart);
             Assert.Contains("订单金额合计：60.00元", cart);
 
-            var form = Browser.Inputs(b.Get("ShippingAddress.aspx?addresid=" + address));
+            string page = b.Get("ShippingAddress.aspx?addresid=" + address);
+            int start = page.IndexOf("action=\"ShippingAddress.aspx?action=order\"");
+            var form = Browser.Inputs(page.Substring(start, page.IndexOf("</form>", start) - start));
             Assert.Equal("张" + u, form["txtName"]);
             form["rbDeliveryMode"] = delivery.ToString();
             form["rbPayMode"] = "0";
@@ -59,13 +61,35 @@ namespace MisaZo.Tests
             string orderNo = b.Url.Query.Substring("?orderId=".Length);
             int order = Convert.ToInt32(Db.Scalar("select AutoId from MisaZo_OrderInfo where OrderId=@p0 and MemberId=@p1 and ConsigneeName=@p2 and MemberRemarks=@p3 and ShipingModeId=@p4", orderNo, member, "张" + u, "r" + u, delivery));
             Assert.Equal("60.00|10.00|70.00", Db.Scalar("select concat(GoodsFee,'|',DeliveryFee,'|',TotalCost) from MisaZo_OrderInfo where AutoId=@p0", order));
-            Assert.Equal(a + "|3.00|60.00", Db.Scalar("select group_concat(concat(ProId,'|',ItemNum,'|',FinalSum)) from MisaZo_OrderDetails where OrderAutoId=@p0", order));
+            Assert.Equal(a + "|3|60.00", Db.Scalar("select group_concat(concat(ProId,'|',ItemNum,'|',FinalSum)) from MisaZo_OrderDetails where OrderAutoId=@p0", order));
 
             string summary = b.Get("OrderSummary.aspx?orderId=" + order);
             Assert.Contains(orderNo, summary);
             Assert.Contains("张" + u, summary);
             Assert.Contains("A" + u, summary);
             Assert.Contains("未付款", summary);
+        }
+
+        [Fact]
+        public void Checkout_InSteps_SavesConsigneeThenModesThenDetails_AndEndsTheCart()
+        {
+            string u = Db.U(), member = "m" + u;
+            int pro = Db.Product("P" + u, Db.Category("C" + u), 20);
+            int delivery = Db.Insert("insert into MisaZo_DeliveryMode(DeliveryModeName,StartingWeight,PlusFeeWeight,DefaultFee,DefaultPlusFee,SortingValue,IsOpen,Languages,NoChargeConsumingNum) values(@p0,5,1,10,2,1,1,'',500)", "D" + u);
+            var b = Member(member, "pay" + u, 0);
+            b.Get("ShoppingCart.aspx?ProId=" + pro);
+            CallBack(b, "ShoppingCart.aspx?ProId=" + pro, "load:null");
+
+            Assert.Equal("1", CallBack(b, "ShippingAddress.aspx", "王" + u + "|w@x.com|021|南京路3号|200000|138||"));
+            Assert.Equal("1", CallBack(b, "ShoppingCart2.aspx", Uri.EscapeDataString("会员|m@x.com|1|地址|1|王" + u + "|w@x.com|021|南京路3号|200000|0|" + delivery + "|备注|抬头|true")));
+            Assert.Contains("30.00", b.Get("ShoppingCartConfirm.aspx"));
+            Assert.Equal("1", CallBack(b, "ShoppingCartConfirm.aspx", ""));
+            Assert.Contains("订单已提交", b.Get("FlowDone.aspx"));
+            Assert.Equal("1", CallBack(b, "FlowDone.aspx", "done"));
+
+            int order = Convert.ToInt32(Db.Scalar("select AutoId from MisaZo_OrderInfo where MemberId=@p0 and ConsigneeName=@p1 and ShipingModeId=@p2 and TotalCost=30 and IsNeedBill=1", member, "王" + u, delivery));
+            Assert.Equal(pro + "|1|20.00", Db.Scalar("select group_concat(concat(ProId,'|',ItemNum,'|',FinalSum)) from MisaZo_OrderDetails where OrderAutoId=@p0", order));
+            Assert.Contains("购物车为空", b.Get("ACartTips.aspx"));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Paging_TakesThePageAsked_AndCountsAll()
         {
+            Site.EnsureInstalled();
             string name = "pg" + Guid.NewGuid().ToString("N").Substring(0, 8);
             for (int i = 1; i <= 3; i++)
                 Shop.AddLoginLog(new LoginLog { AccountId = name, LogResult = "r" + i, LogIp = "127.0.0.1", Languages = "", IsMember = false, OccuringTime = DateTime.Now });

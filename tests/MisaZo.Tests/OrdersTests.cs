@@ -51,7 +51,7 @@ namespace MisaZo.Tests
 
             b.Get(Details(id, u));
             Assert.Contains("P" + u, b.Html);
-            var boxes = Regex.Matches(b.Html, "name=\"(cblStatus\\$\\d+)\" value=\"(\\d+)\" />(?:<label[^>]*>([^<]*)</label>)?");
+            var boxes = Regex.Matches(b.Html, "name=\"(cblStatus\\$\\d+)\" value=\"(\\d*)\" />(?:<label[^>]*>([^<]*)</label>)?");
             var f = F("txtExpressId", "E" + u, "rblIsPaided", "true", "txtReceiveSum", "50", "btnSubmit", "保存");
             foreach (Match m in boxes) f[m.Groups[1].Value] = m.Groups[2].Value;
             f["ddlMemberList"] = Regex.Match(b.Html, "id=\"ddlMemberList\">\\s*<option value=\"(\\d+)\"").Groups[1].Value;
@@ -71,7 +71,7 @@ namespace MisaZo.Tests
             string u = Db.U(); int id = Order(u);
             var b = Site.Admin();
             b.Get(Details(id, u));
-            var first = Regex.Match(b.Html, "name=\"(cblStatus\\$0)\" value=\"(\\d+)\"");
+            var first = Regex.Match(b.Html, "name=\"(cblStatus\\$0)\" value=\"(\\d*)\"");
             b.PostBack(Details(id, u), F(first.Groups[1].Value, first.Groups[2].Value, "cbxIsCanceled", "on", "btnSubmit", "保存"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select IsCanceled from MisaZo_OrderInfo where AutoId=@p0", id)));
@@ -85,7 +85,7 @@ namespace MisaZo.Tests
             string u = Db.U(); int id = Order(u);
             var b = Site.Admin();
             b.Get(Details(id, u));
-            var second = Regex.Matches(b.Html, "name=\"(cblStatus\\$\\d+)\" value=\"(\\d+)\"")[1];
+            var second = Regex.Matches(b.Html, "name=\"(cblStatus\\$\\d+)\" value=\"(\\d*)\"")[1];
             b.PostBack(Details(id, u), F(second.Groups[1].Value, second.Groups[2].Value, "btnSubmit", "保存"));
             Assert.Contains("状态还没有处理", Alert(b));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select OrderStatusId from MisaZo_OrderInfo where AutoId=@p0", id)));

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Reflection;
 using Xunit;
 
 // The site serves one request at a time well (Shop shares one provider object), so the tests run one by one.
@@ -13,6 +15,17 @@ namespace MisaZo.Tests
         public const string AdminName = "admin", AdminPassword = "admin";
         static readonly object gate = new object();
         static bool installed;
+
+        /// <summary>Shop, called in-process by the tests, reads App.config's ConnString: env MISAZO_DB replaces it (Mono keeps
+        /// the appSettings it serves in its configuration system's Configuration).</summary>
+        static Site()
+        {
+            string db = Environment.GetEnvironmentVariable("MISAZO_DB");
+            if (db == null) return;
+            var system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            config.AppSettings.Settings["ConnString"].Value = db;
+        }
 
         public static void EnsureInstalled()
         {

@@ -90,7 +90,7 @@ namespace MisaZo.Tests
         }
 
         [Fact]
-        public void Member_KeepsAndRemovesAFavourite_AndSeesCoupons()
+        public void Member_KeepsAndRemovesAFavourite_SeesCouponsAndOwnComments()
         {
             string id;
             var b = MemberSite.New(out id);
@@ -102,6 +102,8 @@ namespace MisaZo.Tests
             Assert.DoesNotContain("P" + id, b.Get("UserCollection.aspx"));
             MemberSite.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,StartTime,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,now(),'2030-01-01',20,20,@p1,'')", "CP" + id, id);
             Assert.Contains("CP" + id, b.Get("UserCoupon.aspx"));
+            MemberSite.Insert("insert into MisaZo_ProComment(ProId,Title,Content,IsChecked,AddingTime,IsShielded,IsReplied,MemberId,Languages) values(@p0,@p1,'好',1,now(),0,0,@p2,'')", pro, "K" + id, id);
+            Assert.Contains("K" + id, b.Get("Center/UserProComment.aspx"));
         }
 
         [Fact]
