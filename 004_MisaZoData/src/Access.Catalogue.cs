@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Text;
 using System.Data.OleDb;
@@ -121,7 +122,9 @@ namespace MisaZo.Data
         }
         public DataSet GetSettingsProAttribute(string autoIdList)
         {
-            return AccessHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return AccessHelper.RunParamedSqlGetDataSet(sql, (OleDbParameter[])param.ToArray(typeof(OleDbParameter)));
         }
         public DataSet GetCategoryLowerAndCountChild(int parentId)
         {
@@ -130,17 +133,21 @@ namespace MisaZo.Data
         }
         public DataSet GetRelatingProductsInAutoId(string autoIdList)
         {
-            return AccessHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return AccessHelper.RunParamedSqlGetDataSet(sql, (OleDbParameter[])param.ToArray(typeof(OleDbParameter)));
         }
         public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
         {
-            OleDbParameter[] param = { AccessHelper.MakeInParam("@IsPublished",OleDbType.Boolean,2,isPublished) };
-            return AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+            ArrayList param = new ArrayList();
+            param.Add(AccessHelper.MakeInParam("@IsPublished",OleDbType.Boolean,2,isPublished));
+            string sql = "update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum(sql, (OleDbParameter[])param.ToArray(typeof(OleDbParameter)));
         }
         /// <summary>
-        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// 逗号分隔的编号列表，只留整数，每个编号作一个参数加入param（"0" 使列表不为空）
         /// </summary>
-        private static string IdList(string autoIdList)
+        private static string IdList(string autoIdList, ArrayList param)
         {
             StringBuilder ids = new StringBuilder("0");
             foreach (string item in (autoIdList ?? "").Split(','))
@@ -148,7 +155,8 @@ namespace MisaZo.Data
                 int id;
                 if (int.TryParse(item.Trim(), out id))
                 {
-                    ids.Append("," + id);
+                    ids.Append(",@Id" + param.Count);
+                    param.Add(AccessHelper.MakeInParam("@Id" + param.Count, OleDbType.Integer, 4, id));
                 }
             }
             return ids.ToString();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Text;
 using MySql.Data.MySqlClient;
@@ -115,7 +116,9 @@ namespace MisaZo.Data
         }
         public DataSet GetSettingsProAttribute(string autoIdList)
         {
-            return MySqlHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return MySqlHelper.RunParamedSqlGetDataSet(sql, (MySqlParameter[])param.ToArray(typeof(MySqlParameter)));
         }
         public DataSet GetCategoryLowerAndCountChild(int parentId)
         {
@@ -124,20 +127,33 @@ namespace MisaZo.Data
         }
         public DataSet GetRelatingProductsInAutoId(string autoIdList)
         {
-            return MySqlHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return MySqlHelper.RunParamedSqlGetDataSet(sql, (MySqlParameter[])param.ToArray(typeof(MySqlParameter)));
         }
         public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
         {
-            MySqlParameter[] param = { MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,2,isPublished) };
-            return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=?IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+            ArrayList param = new ArrayList();
+            param.Add(MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,2,isPublished));
+            string sql = "update MisaZo_Product set [IsPublished]=?IsPublished where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum(sql, (MySqlParameter[])param.ToArray(typeof(MySqlParameter)));
         }
         /// <summary>
-        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// 逗号分隔的编号列表，只留整数，每个编号作一个参数加入param（"0" 使列表不为空）
         /// </summary>
-        private static string IdList(string autoIdList)
+        private static string IdList(string autoIdList, ArrayList param)
         {
-            string ids = ToIdList(autoIdList);
-            return ids.Length > 0 ? "0," + ids : "0";
+            StringBuilder ids = new StringBuilder("0");
+            foreach (string item in (autoIdList ?? "").Split(','))
+            {
+                int id;
+                if (int.TryParse(item.Trim(), out id))
+                {
+                    ids.Append(",?Id" + param.Count);
+                    param.Add(MySqlHelper.MakeInParam("?Id" + param.Count, MySqlDbType.Int32, 4, id));
+                }
+            }
+            return ids.ToString();
         }
         #endregion
     }

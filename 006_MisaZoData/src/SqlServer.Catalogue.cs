@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
@@ -119,7 +120,9 @@ namespace MisaZo.Data
         }
         public DataSet GetSettingsProAttribute(string autoIdList)
         {
-            return SqlHelper.RunSqlGetDataSet("select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_SettingsProAttribute where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return SqlHelper.RunParamedSqlGetDataSet(sql, (SqlParameter[])param.ToArray(typeof(SqlParameter)));
         }
         public DataSet GetCategoryLowerAndCountChild(int parentId)
         {
@@ -128,17 +131,21 @@ namespace MisaZo.Data
         }
         public DataSet GetRelatingProductsInAutoId(string autoIdList)
         {
-            return SqlHelper.RunSqlGetDataSet("select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList) + ")");
+            ArrayList param = new ArrayList();
+            string sql = "select * from MisaZo_Product where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return SqlHelper.RunParamedSqlGetDataSet(sql, (SqlParameter[])param.ToArray(typeof(SqlParameter)));
         }
         public int BatchPublishedOrShelveProducts(string autoIdList, bool isPublished)
         {
-            SqlParameter[] param = { SqlHelper.MakeInParam("@IsPublished",SqlDbType.Bit,2,isPublished) };
-            return SqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList) + ")", param);
+            ArrayList param = new ArrayList();
+            param.Add(SqlHelper.MakeInParam("@IsPublished",SqlDbType.Bit,2,isPublished));
+            string sql = "update MisaZo_Product set [IsPublished]=@IsPublished where [AutoId] in (" + IdList(autoIdList, param) + ")";
+            return SqlHelper.RunParamedSqlReturnAffectedRowNum(sql, (SqlParameter[])param.ToArray(typeof(SqlParameter)));
         }
         /// <summary>
-        /// 逗号分隔的编号列表，只留整数（"0" 使列表不为空）
+        /// 逗号分隔的编号列表，只留整数，每个编号作一个参数加入param（"0" 使列表不为空）
         /// </summary>
-        private static string IdList(string autoIdList)
+        private static string IdList(string autoIdList, ArrayList param)
         {
             StringBuilder ids = new StringBuilder("0");
             foreach (string item in (autoIdList ?? "").Split(','))
@@ -146,7 +153,8 @@ namespace MisaZo.Data
                 int id;
                 if (int.TryParse(item.Trim(), out id))
                 {
-                    ids.Append("," + id);
+                    ids.Append(",@Id" + param.Count);
+                    param.Add(SqlHelper.MakeInParam("@Id" + param.Count, SqlDbType.Int, 4, id));
                 }
             }
             return ids.ToString();

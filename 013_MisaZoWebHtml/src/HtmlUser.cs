@@ -816,6 +816,8 @@ namespace MisaZo.Web.Html
                     m.QQ = dr["QQ"].ToString();
                     m.Telephone = dr["Telephone"].ToString();
                     m.ZipCode = dr["ZipCode"].ToString();
+                    m.AccountBalance = Util.ChangeStrToDecimal(dr["AccountBalance"].ToString());
+                    m.IsOpenSmsConfirmPay = Util.ChangeStrToBool(dr["IsOpenSmsConfirmPay"].ToString());
                 }
                 return m;
             }

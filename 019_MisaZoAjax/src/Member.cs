@@ -44,11 +44,6 @@ namespace MisaZo.Ajax
             pMember.LastLogingTime = DateTime.Now;
             pMember.LoginNum = 0;
             pMember.RegIp = Util.GetUserIP();
-            if (pMember.MemberId.Length == 0 || Util.GetPageParams("txtPassword").Length == 0)
-            {
-                context.Response.Write("0");
-                return;
-            }
             if (Shop.CheckMember(pMember, false) > 0)
             {
                 context.Response.Write("-1");
@@ -235,7 +230,7 @@ namespace MisaZo.Ajax
         {
             AddressList addList = ReadAddress();
             addList.AddingTime = DateTime.Now;
-            context.Response.Write(addList.Consignee.Length > 0 && Shop.AddList(addList) > 0 ? "1" : "0");
+            context.Response.Write(Shop.AddList(addList) > 0 ? "1" : "0");
         }
 
         /// <summary>
