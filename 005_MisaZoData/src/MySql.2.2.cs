@@ -176,7 +176,7 @@ namespace MisaZo.Data
         public DataSet GetVoteOpenTheme(VoteTheme vt)
         {
             builder = new StringBuilder();
-            // Open themes are matched with ThemeOpen=-1, the value this query takes as true. The
+            // Open themes are matched with ThemeOpen=1, the value this query takes as true. The
             // result holds one row for each item of an open theme in the given language, and a
             // theme with no items gives no row.
             builder.Append("select MisaZo_VoteTheme.[ThemeContent],MisaZo_VoteTheme.[ThemeOpen],MisaZo_VoteItem.[AutoId],MisaZo_VoteItem.[ThemeId],MisaZo_VoteItem.[ItemContent],MisaZo_VoteItem.[VotingNum],MisaZo_VoteItem.[SortingValue] from MisaZo_VoteTheme,MisaZo_VoteItem where MisaZo_VoteTheme.[Languages]=?Languages and MisaZo_VoteTheme.[ThemeOpen]=1 and MisaZo_VoteTheme.[AutoId]=MisaZo_VoteItem.[ThemeId]");

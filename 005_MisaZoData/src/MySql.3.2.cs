@@ -160,7 +160,7 @@ namespace MisaZo.Data
         public int CheckPMExistsInOrderInfo(PaymentMode pm)
         {
             builder = new StringBuilder();
-            // Only orders with IsPayByCard=-1 are counted, so orders that use this PayModeId with
+            // Only orders with IsPayByCard=1 are counted, so orders that use this PayModeId with
             // any other IsPayByCard value are not included.
             builder.Append("Select count([autoid]) from MisaZo_OrderInfo where [IsPayByCard]=1 and [PayModeId]=?paymodeid");
             MySqlParameter[] parameters = new MySqlParameter[] { 

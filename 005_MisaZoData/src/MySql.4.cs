@@ -154,7 +154,7 @@ namespace MisaZo.Data
 			builder.Append(LanguageSuffix(c.Languages));
 			builder.Append(" where [ParentId] in ( ");
 			builder.Append( ToIdList( catIdList ) );
-			// Only published products, those whose flag holds -1, are returned, most clicked
+			// Only published products, those whose flag holds 1, are returned, most clicked
 			// first.
 			builder.Append(" ) and [ispublished]=1 order by [clicknum] desc limit ");
 			// rowNum is an int, so only numeric text is put into the SQL.
@@ -396,8 +396,6 @@ namespace MisaZo.Data
             {
                 sql.Append(" limit " + (p.PageSize * ( p.PageIndex - 1 )) + "," + p.PageSize);
             }
-			// Each parameter is added once; the subqueries refer to the same names, so the one
-			// list binds every occurrence.
 			MySqlParameter[] para=(MySqlParameter[])parmlist.ToArray(typeof(MySqlParameter));
             return MySqlHelper.RunParamedSqlGetDataSet(sql.ToString(), para);  
 		}

@@ -126,7 +126,8 @@ namespace MisaZo.Tests
             Assert.Contains("A" + u, b.Get("DrugBibleInfo.aspx?NewsId=" + article));
             var fid = Regex.Match(b.Get("DownLoad.aspx"), "Handler\\('(\\d+)'\\)\" href='#'>F" + u).Groups[1].Value;
             Assert.Contains("window.close", b.Get("FetchFile.aspx?sid=" + fid));
-            Assert.Contains("body {", Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid));
+            var dbg = Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid);
+            Assert.True(dbg.Contains("body {"), "fid=" + fid + " path=" + Db.Scalar("select FILEPATH from MisaZo_FILEINFO where FNAME=@p0", "F" + u) + " html=" + dbg);
         }
 
         [Fact]
