@@ -351,7 +351,17 @@ namespace MisaZo.Logic
 
         public static int HandleMemberInfoOfRelatingOrderInfo(OrderInfo oi)
         {
-            return provider.HandleMemberInfoOfRelatingOrderInfo(oi);
+            int value = provider.HandleMemberInfoOfRelatingOrderInfo(oi);
+            if (value > 0)
+            {
+                PointLog pl = new PointLog();
+                pl.MemberId = oi.MemberId;
+                pl.PointSum = oi.PointsDonation;
+                pl.IsPlus = true;
+                pl.Remarks = "订单 " + oi.OrderId + " 赠送积分 " + oi.PointsDonation.ToString();
+                provider.AddPointLog(pl);
+            }
+            return value;
         }
 
         #endregion

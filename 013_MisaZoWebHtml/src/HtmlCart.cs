@@ -253,7 +253,10 @@ namespace MisaZo.Web.Html
         /// <returns></returns>
         private static string GiftToShoppingCart(int ProId)
         {
-            ProcessItemByGiftParam(ProId);
+            //活动期间消费满最低消费额度才可领取赠品
+            Activity activity = HtmlGift.GetActivity();
+            if (Util.ChangeStrToBool(System.Web.HttpContext.Current.Application["isactivity"].ToString()) && GetTotalCost() >= activity.BottomConsumeCost)
+                ProcessItemByGiftParam(ProId);
             return ShowShoppingCart();
         }
         /// <summary>

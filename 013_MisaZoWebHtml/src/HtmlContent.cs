@@ -1039,7 +1039,7 @@ namespace MisaZo.Web.Html
                         dr = ds.Tables[0].Rows[i];
                         builder.Append("<ul> \r\n");
                         builder.Append("<li><input type=\"radio\" name=\"PromotionMessage\" id=\"PromotionMessage" + dr["AutoId"].ToString() + "\" value=\"" + dr["AutoId"].ToString() + "\" /><li> \r\n");
-                        builder.Append("<li>" + Util.CutString(dr["AutoId"].ToString(),  40) + "\" /><li> \r\n");
+                        builder.Append("<li>" + Util.CutString(dr["Title"].ToString(),  40) + "\" /><li> \r\n");
                         builder.Append("</ul> \r\n");
                     }
 

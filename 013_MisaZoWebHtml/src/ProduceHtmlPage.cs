@@ -189,6 +189,10 @@ namespace MisaZo.Web.Html
 
             temp = temp.Replace("$misazo_indexpromotion$", HtmlProduct.WriteIndexPromotion());
 
+            temp = temp.Replace("$misazo_promotionmessage$", HtmlContent.GetPromotionMessage());
+
+            temp = temp.Replace("$misazo_friendlink$", HtmlContent.GetFriendLink());
+
             temp = temp.Replace("$misazo_salerank$", HtmlProduct.GetIndexSaleRank());
 
             temp = temp.Replace("$misazo_headermenu$", HtmlProduct.GetHeaderMenuList());

@@ -125,6 +125,19 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Coupon_PaysPartOfTheOrderOnThePayPage_AndTheCouponLogShowsIt()
+        {
+            string u = Db.U(), member = "m" + u;
+            var b = Member(member, "pay" + u, 0);
+            Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled,RelatingCoupons) values(@p0,@p1,70,0,0,0,'')", "O" + u, member);
+            Db.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,'2030-01-01',30,30,@p1,'')", "C" + u, member);
+            Assert.Equal("当前优惠券不属于您,不可转让?70.00", CallBack(b, "Pay.aspx?orderId=O" + u, "coupon:X" + u + "!0?O" + u));
+            Assert.Equal("使用优惠券抵去30.00；余额:0?40.00", CallBack(b, "Pay.aspx?orderId=O" + u, "coupon:C" + u + "!0?O" + u));
+            Assert.Equal("40.00|30.00", Db.Scalar("select concat(TotalCost,'|',CouponSum) from MisaZo_OrderInfo where OrderId=@p0", "O" + u));
+            Assert.Contains("O" + u, Site.Admin().Get("Admin/MisaZo_CouponLog.aspx"));
+        }
+
+        [Fact]
         public void Cart_RefusesMoreThanTheStock()
         {
             string u = Db.U();

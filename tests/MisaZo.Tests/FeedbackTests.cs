@@ -37,6 +37,7 @@ namespace MisaZo.Tests
         {
             var b = Site.Admin(); string u = Db.U();
             Db.Insert("insert into MisaZo_Message(Title,Content,MemberId,AddingTime,IsChecked,IsReplyed,IsShielded,IsAnonymous,IsSubject,Languages,Type) values(@p0,@p1,@p2,now(),1,0,0,0,0,'','1')", "M" + u, "留言" + u, "m" + u);
+            Assert.Contains("M" + u, b.Get("Admin/Messages_List.aspx"));
             b.PostBack("Admin/Message.aspx", F("ddlType", "3", "txtTitle", "m" + u, "Button1", "查询"));
             string id = Regex.Match(b.Html, "Message_Replay.aspx\\?autoid=(\\d+)").Groups[1].Value;
             Assert.Contains("M" + u, b.Html);

@@ -66,6 +66,17 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Operator_GrantsTheOrdersPoints_AndTheMemberSeesThemInThePointLog()
+        {
+            string u = Db.U(); int id = Order(u);
+            var b = Site.Admin();
+            b.Get(Details(id, u));
+            b.PostBack(Details(id, u), F("btnPointsDonation", "赠送积分"));
+            Assert.Equal("5|1", Db.Scalar("select concat(m.PointNum,'|',o.PointHandled) from MisaZo_Member m join MisaZo_OrderInfo o on o.MemberId=m.MemberId where o.AutoId=@p0", id));
+            Assert.Contains("订单 O" + u + " 赠送积分 5", Db.Member("m" + u).Get("Center/UserPointLog.aspx"));
+        }
+
+        [Fact]
         public void Operator_CancelsAnOrder()
         {
             string u = Db.U(); int id = Order(u);

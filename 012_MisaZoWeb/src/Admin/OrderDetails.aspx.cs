@@ -295,6 +295,7 @@ namespace MisaZo.Web.Admin
             OrderInfo oi = new OrderInfo();
             oi.AutoId = GetPageParamsAndToInt("AutoId");
             oi.MemberId = UrlParamDecrypt("memid");
+            oi.OrderId = this.lblOrderId.Text;
             if (this.ViewState["pointsdonation"] != null)
             {
                 if (this.ViewState["pointsdonation"].ToString().Trim().Length > 0)
