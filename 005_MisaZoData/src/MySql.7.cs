@@ -183,9 +183,8 @@ namespace MisaZo.Data {
 
 		public string GetTypeName(int itemId) {
 			builder = new StringBuilder();
-			// The inner query finds the item's type id and the outer query turns it into the type
-			// name, so one round trip serves both lookups.
-			builder.Append("select typename from MisaZo_HelpType where autoid= (select typeid from MisaZo_HelpItems where autoid=?autoid) ");
+			// The id is the item's stored type id (the help item list passes its TypeId), as in the other providers.
+			builder.Append("select typename from MisaZo_HelpType where autoid=?autoid ");
 
 			MySqlParameter[] paras = {
 									   MySqlHelper.MakeInParam("?autoid" , MySqlDbType.Int32 , 4 , itemId ) 

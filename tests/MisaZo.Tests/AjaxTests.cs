@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
@@ -12,13 +13,6 @@ namespace MisaZo.Tests
     public class AjaxTests
     {
         const string NoLogin = "对不起,请登陆后继续本操作!";
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
 
         static int AddAddress(Browser b, string consignee)
         {

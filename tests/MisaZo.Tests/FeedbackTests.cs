@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Admin customer feedback (issue 18): guestbook, message types, product comments, inquiries, shortage requests, site notes.</summary>
     public class FeedbackTests
     {
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         static string Delete(Browser b, string list, string ids)
         {
             b.PostBack(list, F("__EVENTTARGET", "lbDelAll", "hidSelectAll", ids));

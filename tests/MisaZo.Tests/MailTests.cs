@@ -5,28 +5,15 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Mail and SMS (issue 25): mail accounts, templates, sending to a member and to subscribers, SMS; read back from the stand-ins of stubs/.</summary>
     public class MailTests
     {
-        /// <summary>The stand-ins' files (scripts/start: $RUN/stubs) and the mail stand-in's address.</summary>
-        static readonly string Stubs = Environment.GetEnvironmentVariable("MISAZO_STUBS") ?? Path.Combine(Environment.GetEnvironmentVariable("RUN") ?? "run-test", "stubs");
+        /// <summary>The mail stand-in's address.</summary>
         static readonly string Smtp = Environment.GetEnvironmentVariable("MISAZO_SMTP") ?? "127.0.0.1:2525";
-
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
 
         /// <summary>The one mail the stand-in saved for this receiver: decoded subject and body.</summary>
         static string[] Received(string to)

@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Admin members and finance (issue 20): members, ranks, funds, consumption, points, recharge cards.</summary>
     public class MembersTests
     {
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         static int Member(string u)
         {
             return Db.Insert("insert into MisaZo_Member(MemberId,FullName,Password,Email,AddingTime,RankId,PointNum,AccountBalance,IsBanned,Languages) values(@p0,@p0,'x','',now(),0,0,0,0,'')", "m" + u);

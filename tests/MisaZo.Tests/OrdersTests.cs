@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Admin orders (issue 19): order list and search, order details and handling, order statuses.</summary>
     public class OrdersTests
     {
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         /// <summary>A member with one order of one product; returns the order's AutoId.</summary>
         static int Order(string u)
         {

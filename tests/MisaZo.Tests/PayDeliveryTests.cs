@@ -8,27 +8,13 @@ using MisaZo.Common;
 using MisaZo.Entity;
 using MisaZo.Logic;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Admin payment and delivery settings (issue 24): pay modes, third-party pay modes, delivery modes and areas, shipping methods, pick-up places, currencies.</summary>
     public class PayDeliveryTests
     {
-        static string U() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         /// <summary>PostBack as a multipart form whose file inputs are sent empty, as a browser sends them.</summary>
         static string PostWithFiles(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
         {
@@ -63,7 +49,7 @@ namespace MisaZo.Tests
         [Fact]
         public void BankPayMode_Add_Edit_Delete()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             PostWithFiles(b, "Admin/_PaymentMode_Add.aspx", F("txtPaymentModeName", "汇款" + u, "txtAccountId", "6222" + u, "txtPayee", "张三", "txtBankName", "工商银行",
                 "txtPaymentModeDetails", "请汇款", "chkIsOpen", "on", "btnAdd", "添加"), "fileLogo", "fileSmallLogo");
             Assert.Equal("添加成功！", Alert(b));
@@ -79,7 +65,7 @@ namespace MisaZo.Tests
         [Fact]
         public void ThirdPartyPayMode_Keys_AreStoredEncrypted_AndOffered()
         {
-            var b = Site.Admin(); string u = U(), keys = "p" + u + "|k" + u;
+            var b = Site.Admin(); string u = Db.U(), keys = "p" + u + "|k" + u;
             string old = Shop.GetThirdPayModeDetails("财富通");
             if (old.Length == 0)
             {
@@ -102,7 +88,7 @@ namespace MisaZo.Tests
         [Fact]
         public void DeliveryMode_WithAreasAndCharges_IsOfferedAndPriced()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/_DeliveryArea_Add.aspx", F("txtAreaName", "区" + u, "chkShowStatus", "on", "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             string areaId = Regex.Match(b.Get("Admin/List.3.aspx"), "区" + u + "</td>.*?_DeliveryArea_Edit.aspx\\?autoid=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
@@ -133,7 +119,7 @@ namespace MisaZo.Tests
         [Fact]
         public void ShippingMethod_Add_Check_Edit_Delete()
         {
-            var b = Site.Admin(); string u = U(), area = "省" + u;
+            var b = Site.Admin(); string u = Db.U(), area = "省" + u;
             Assert.Equal("添加成功！", Handler(b, "Action", "Add", "DeliveryName", "EMS", "Area", area, "SinglePrice", "20", "MultiplePrice", "8", "IsDefault", "false", "Remark", "r" + u));
             Assert.Equal(area, Handler(b, "Action", "checking", "DeliveryName", "EMS", "Area", area + ",别处" + u));
             var row = Row(Shop.GetAllShipingMethod("EMS"), "Remark", "r" + u);
@@ -158,7 +144,7 @@ namespace MisaZo.Tests
         [Fact]
         public void PickUpPlace_InACity_Add_Edit_Delete()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string gd = Row(Shop.GetLocation(0), "AreaName", "广东")["AutoId"].ToString();
             Assert.Contains("\"AreaName\":\"广州\"", b.Get("Admin/Handler/HandlerCity.ashx?autoId=" + gd));
             b.PostBack("Admin/MisaZo_PickUpPlace_Add.aspx", F("ddlProName", gd, "ddlCityName", "广州", "hidCityName", "广州", "txtRegion", "天河区", "txtEntityShopName", "门店" + u, "txtAddress", "体育西路1号", "btnAdd", "添加"));
@@ -180,7 +166,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Currency_Add_Edit_Delete()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/_Currency_Add.aspx", F("txtCurrencyName", "币" + u, "txtCurrencyMark", "C" + u, "txtExchangeRate", "7", "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             b.PostBack("Admin/_Currency.aspx", F("txtACurrencyName", "币" + u, "Button1", "搜索"));
@@ -196,7 +182,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Operator_WithoutTheRight_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "d" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
             var o = Site.Visitor();
             Site.LogIn(o, "d" + u, "pw" + u);

@@ -5,31 +5,17 @@ using System.Text.RegularExpressions;
 using MisaZo.Entity;
 using MisaZo.Logic;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
     /// <summary>Admin site settings (issue 23): shop config, switches, pictures, IP access, languages, templates, CSS, agreement.</summary>
     public class SettingsTests
     {
-        static string U() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         [Fact]
         public void Config_Edit_ShowsOnStorefront()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/_Config.aspx", F("txtcompanyName", "公司" + u, "txttitle", "标题" + u, "txtsiteName", "网站" + u, "txtNotice", "公告" + u,
                 "txtTell", "010-12345678", "txtEmail", "shop@shop.example",
                 "txtkeywords", "关键字" + u, "txtProRowNum", "4", "txtCategoryNameLength", "10", "txtCatRowNum", "4", "txtProNameLength", "20",
@@ -77,7 +63,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Language_Add_WritesXml_AndSwitchesOff()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><MisaZo><home>Home" + u + "</home></MisaZo>";
             b.PostBack("Admin/Language_Add.aspx", F("txtLanguageName", "L" + u, "txtXMLFileName", "x" + u, "ckbIsOpen", "on", "txtXmlMode", xml, "btnAdd", "添加"));
             Assert.Contains("添加成功!", b.Html);
@@ -93,7 +79,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Language_WithBrokenXml_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/Language_Add.aspx", F("txtLanguageName", "B" + u, "txtXMLFileName", "b" + u, "txtXmlMode", "<MisaZo><home>", "btnAdd", "添加"));
             Assert.Contains("对不起!请不要更改文件格式!", b.Html);
             Assert.Equal(0, Shop.GetAllLanguage("B" + u, "b" + u));
@@ -102,7 +88,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Template_Add_ThenFileEdit_ShowsOnStorefront()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/MisaZo_Template_Add.aspx", F("txtTempName", "模板" + u, "txtTempPath", "Template", "rblInUse", "True", "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             Assert.Equal("模板" + u, Shop.GetCurrentInUseTemplate().TempName);
@@ -126,7 +112,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Template_DuplicateName_OrMissingFolder_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/MisaZo_Template_Add.aspx", F("txtTempName", "缺" + u, "txtTempPath", "NoSuchFolder" + u, "btnAdd", "添加"));
             Assert.Equal("指定的路径不存在！请检查后重试", Alert(b));
             b.PostBack("Admin/MisaZo_Template_Add.aspx", F("txtTempName", "重" + u, "txtTempPath", "Template", "btnAdd", "添加"));
@@ -137,7 +123,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Css_Edit_ShowsOnStorefront_AndStaysInsideTheSite()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string link = WebUtility.HtmlDecode(Regex.Match(b.Get("Admin/MisaZo_Css.aspx"), "MisaZo_Css_Edit.aspx\\?AutoId=([^\"]*misazo.css)").Groups[1].Value);
             Assert.NotEqual("", link);
             string edit = "Admin/MisaZo_Css_Edit.aspx?AutoId=" + link;
@@ -151,7 +137,7 @@ namespace MisaZo.Tests
         [Fact]
         public void RegAgreement_Edit_ShowsOnRegistration()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/MisaZo_RegAgreement.aspx", F("txtRegText", "<p>协议" + u + "</p>", "btnAdd", "保存"));
             Assert.Equal("设置成功", Alert(b));
             Assert.Contains("协议" + u, Site.Visitor().Get("RegAgreement.aspx"));
@@ -160,7 +146,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Operator_WithoutTheRight_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "s" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
             var o = Site.Visitor();
             Site.LogIn(o, "s" + u, "pw" + u);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // The site serves one request at a time well (Shop shares one provider object), so the tests run one by one.
@@ -41,6 +43,17 @@ namespace MisaZo.Tests
                         { "ddlDbType", "MySql" }, { "txtDbIp", "(address=127.0.0.1:" + db + ")" }, { "txtDbName", "misazo" },
                         { "txtUid", "misazo" }, { "txtPwd", "misazo_pw" }, { "txtFilePathAndDbName", "" },
                         { "txtUserName", AdminName }, { "txtPassWord", AdminPassword }, { "btnInstall", "安装" } });
+                    // The operator's first step on a new shop: its settings (MisaZo_Config has no row until they are saved;
+                    // the storefront cuts names to NewsTitleNum etc.).
+                    LogIn(b, AdminName, AdminPassword);
+                    b.PostBack("Admin/_Config.aspx", new Dictionary<string, string> {
+                        { "txtsiteName", "MisaZo" }, { "txttitle", "MisaZo" }, { "txtcompanyName", "MisaZo" }, { "txtSiteDomain", "http://127.0.0.1/" },
+                        { "txtTell", "010-12345678" }, { "txtEmail", "shop@shop.example" }, { "txtkeywords", "MisaZo" },
+                        { "txtProRowNum", "4" }, { "txtCategoryNameLength", "10" }, { "txtCatRowNum", "4" }, { "txtProNameLength", "20" },
+                        { "txtMessageBottomCharNum", "5" }, { "txtProPageSize", "12" }, { "txtCommentBottomCharNum", "5" }, { "txtCatPageSize", "12" },
+                        { "txtShowingNewsNum", "5" }, { "txtDefaultUILanguage", "chinese" }, { "txtEqualRMBValPerPoint", "1" }, { "txtNewsTitleNum", "20" },
+                        { "txtBrandNameLength", "10" }, { "btnAdd", "保存" } });
+                    if (!b.Html.Contains("修改成功")) throw new InvalidOperationException("the shop settings were not saved after installing");
                 }
                 installed = true;
             }
@@ -57,6 +70,24 @@ namespace MisaZo.Tests
             var b = Visitor();
             LogIn(b, AdminName, AdminPassword);
             return b;
+        }
+
+        /// <summary>The stand-ins' files (scripts/start: $RUN/stubs; env MISAZO_STUBS when another run holds the stand-ins' ports).</summary>
+        public static readonly string Stubs = Environment.GetEnvironmentVariable("MISAZO_STUBS") ?? Path.Combine(Environment.GetEnvironmentVariable("RUN") ?? "run-test", "stubs");
+
+        /// <summary>The text of the page's first alert('…'), or "".</summary>
+        public static string Alert(Browser b)
+        {
+            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
+            return m.Success ? m.Groups[1].Value : "";
+        }
+
+        /// <summary>Form fields from name, value, name, value…</summary>
+        public static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
         }
 
         public static void LogIn(Browser b, string user, string password)

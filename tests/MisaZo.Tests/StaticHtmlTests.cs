@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
@@ -9,13 +10,6 @@ namespace MisaZo.Tests
     public class StaticHtmlTests
     {
         const string Page = "Admin/MisaZo_CreateHtml.aspx";
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
 
         /// <summary>Clicks a button of the generation page (with "overwrite" ticked unless told otherwise).</summary>
         static void Generate(Browser admin, string button, bool refresh = true, params string[] fields)

@@ -73,10 +73,12 @@ namespace MisaZo.Tests
             Db.Product("P" + u, cat, 10);
             Db.Insert("insert into MisaZo_Brand(Name,SortingValue,IsRecommended,Languages) values(@p0,1,1,'')", "B" + u);
             Db.Insert("insert into MisaZo_News(Title,Content,SortingValue,AddingTime,IsPublished,IsTop,Languages) values(@p0,'c',@p1,now(),1,1,'')", "N" + u, (int)(DateTime.UtcNow - new DateTime(2020, 1, 1)).TotalSeconds);
+            Db.Insert("insert into MisaZo_FriendLink(linkType,linkText,linkUrl,LinkStatus,SortingValue,Languages) values(0,@p0,'http://example.com/',1,1,'')", "L" + u);
+            Db.Insert("insert into MisaZo_PromotionMessage(Title,Content,IsPublished,SortingValue,Languages) values(@p0,'c',1,1,'')", "M" + u);
             var b = Site.Visitor();
             b.Get("Index.aspx");
             Assert.Equal(HttpStatusCode.OK, b.Status);
-            foreach (var s in new[] { "C", "P", "B", "N" }) Assert.Contains(s + u, b.Html);
+            foreach (var s in new[] { "C", "P", "B", "N", "L", "M" }) Assert.Contains(s + u, b.Html);
             Assert.DoesNotContain("$misazo_", b.Html);
         }
 
@@ -126,8 +128,7 @@ namespace MisaZo.Tests
             Assert.Contains("A" + u, b.Get("DrugBibleInfo.aspx?NewsId=" + article));
             var fid = Regex.Match(b.Get("DownLoad.aspx"), "Handler\\('(\\d+)'\\)\" href='#'>F" + u).Groups[1].Value;
             Assert.Contains("window.close", b.Get("FetchFile.aspx?sid=" + fid));
-            var dbg = Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid);
-            Assert.True(dbg.Contains("body {"), "fid=" + fid + " path=" + Db.Scalar("select FILEPATH from MisaZo_FILEINFO where FNAME=@p0", "F" + u) + " html=" + dbg);
+            Assert.Contains("body {", Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid));
         }
 
         [Fact]

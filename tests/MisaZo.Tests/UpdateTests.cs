@@ -18,7 +18,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Update_ReplacesTheNewerFile_BacksUpTheOld_AndLeavesTheOlder()
         {
-            string folder = Path.Combine(MemberSite.Stubs, "update");
+            string folder = Path.Combine(Site.Stubs, "update");
             string newer = "<!-- newer " + Guid.NewGuid().ToString("N") + " -->", older = "<!-- older " + Guid.NewGuid().ToString("N") + " -->";
             Directory.CreateDirectory(Path.Combine(folder, "Admin"));
             var admin = Site.Admin();
