@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
@@ -9,13 +10,6 @@ namespace MisaZo.Tests
     [Collection("Storefront")]
     public class CartTests
     {
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         /// <summary>A page callback (ICallbackEventHandler), as the pages' CallServer makes it; returns GetCallbackResult.</summary>
         public static string CallBack(Browser b, string path, string arg)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
@@ -12,19 +13,6 @@ namespace MisaZo.Tests
         static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
 
         static string U() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        static string Alert(Browser b)
-        {
-            var m = Regex.Match(b.Html, "alert\\('([^']*)'");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
-        static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
 
         /// <summary>PostBack with picture files (multipart), on the browser's cookies.</summary>
         static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)

@@ -14,7 +14,6 @@ namespace MisaZo.Tests
     public class PaymentTests
     {
         /// <summary>The stand-ins' files (scripts/start: $RUN/stubs); the gateway stand-in confirms a notify_id listed in its verified.txt.</summary>
-        static readonly string Stubs = Environment.GetEnvironmentVariable("MISAZO_STUBS") ?? Path.Combine(Environment.GetEnvironmentVariable("RUN") ?? "run-test", "stubs");
 
         static string Md5(string s, Encoding e)
         {
@@ -100,7 +99,7 @@ namespace MisaZo.Tests
             Assert.StartsWith("fail", b.Post("Pay/Alipay_Notify.aspx", p.ToDictionary(x => x.Key, x => x.Value)));
             b.Get("Pay/Alipay_Return.aspx?" + Signed(p, alipay[1]));
             Assert.Contains("验证失败", b.Html);
-            File.AppendAllText(Path.Combine(Stubs, "verified.txt"), notifyId + Environment.NewLine);
+            File.AppendAllText(Path.Combine(Site.Stubs, "verified.txt"), notifyId + Environment.NewLine);
             b.Get("Pay/Alipay_Return.aspx?" + Signed(p, "wrong" + alipay[1]));
             Assert.Contains("验证失败", b.Html);
             Assert.Equal("0|0.00", Paid(orderNo));
