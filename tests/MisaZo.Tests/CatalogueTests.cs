@@ -10,28 +10,6 @@ namespace MisaZo.Tests
     /// <summary>Admin catalogue (issue 17): categories, brands, units, suppliers, products, side views, attributes, rank prices.</summary>
     public class CatalogueTests
     {
-        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
-
-        static string U() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        /// <summary>PostBack with picture files (multipart), on the browser's cookies.</summary>
-        static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
-        {
-            b.Get(path);
-            var form = Browser.Inputs(b.Html);
-            foreach (var f in fields) form[f.Key] = f.Value;
-            var content = new MultipartFormDataContent();
-            foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
-            foreach (var name in fileFields) content.Add(new ByteArrayContent(Png), name, name + ".png");
-            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })
-            {
-                var resp = http.PostAsync(path, content).Result;
-                b.Html = resp.Content.ReadAsStringAsync().Result;
-                b.Status = resp.StatusCode;
-            }
-            return b.Html;
-        }
-
         /// <summary>Id of the category named name, read from the parent list of the add page.</summary>
         static string CategoryId(Browser b, string name)
         {
@@ -61,7 +39,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Categories_TopAndSub_AreAdded_Edited_AndShownInTheTree()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string top = AddTopCategory(b, "T" + u);
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "S" + u, "ddlParentId", top, "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
@@ -78,7 +56,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Category_WithoutParentOrTop_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "N" + u, "ddlParentId", "0", "btnAdd", "添加"));
             Assert.Equal("请选择类别后继续", Alert(b));
             Assert.Equal("", CategoryId(b, "N" + u));
@@ -87,7 +65,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Brand_WithLogo_GetsAThumbnail_AndIsEdited()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             Upload(b, "Admin/_Brand_Add.aspx", F("txtName", "B" + u, "txtFirmSiteUrl", "http://b.com", "cbxDisplayMode", "on", "cbxAutoSnail", "on",
                 "rblIsRecommended", "1", "btnAdd", "添加"), "fileLargePic");
             Assert.Equal("添加成功！", Alert(b));
@@ -104,7 +82,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Unit_And_Supplier_AreAdded_Edited_AndFound()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/ProUnit_Add.aspx", F("txtUnitName", "U" + u, "txtSummary", "s", "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             b.Get("Admin/_ProUnit.aspx");
@@ -125,7 +103,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Product_WithPictures_IsSold_Stopped_AndDeleted()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string id = AddProduct(b, u);
             Assert.Contains("P" + u, Site.Visitor().Get("ProductDetail.aspx?ProId=" + id));
             // stop selling through the edit page (publish box cleared), start again through the batch AJAX call
@@ -142,7 +120,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/Product.aspx", F("txtProName", "P" + u, "DDlIsChecked", "1", "btnSearch", "查询"));
             Assert.Contains("P" + u, b.Html);
             Assert.Equal("0", b.Get("Admin/MisaZo_Ajax.aspx?mode=checkprocode&procode=C" + u));
-            b.PostBack("Admin/Product.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/Product.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal("1", b.Get("Admin/MisaZo_Ajax.aspx?mode=checkprocode&procode=C" + u));
         }
@@ -150,7 +128,7 @@ namespace MisaZo.Tests
         [Fact]
         public void SideView_IsUploaded_AndDeleted()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string id = AddProduct(b, u);
             Upload(b, "Admin/MisaZo_ProSideView.aspx?autoId=" + id, F("btnUpload", "上传"), "sidepic1");
             Assert.Contains("UploadFile/SideView/Small/", b.Get("Admin/MisaZo_ProSideView.aspx?autoId=" + id));
@@ -162,7 +140,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Attribute_IsAdded_Edited_FoundByCategory_AndDeleted()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             string cat = AddTopCategory(b, "AC" + u);
             b.PostBack("Admin/MisaZo_ProAttribute_Add.aspx", F("txtAttrName", "A" + u, "hidCatId", cat, "rblType", "1", "rblFrontChooseMode", "1",
                 "rbOptionalPurchase", "false", "rblIsRequired", "true", "txtSortingValue", "1", "txtOptionalValue", "红,绿", "btnAdd", "添加"));
@@ -174,7 +152,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/MisaZo_ProAttribute_Edit.aspx?AutoId=" + id, F("txtAttrName", "B" + u, "btnEdit", "修改"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Contains("value='红' type='radio'", b.Get("Admin/MisaZo_Ajax.aspx?mode=addpagecateattr&catId=" + cat));
-            b.PostBack("Admin/MisaZo_ProAttribute.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_ProAttribute.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal("", b.Get("Admin/MisaZo_Ajax.aspx?mode=addpagecateattr&catId=" + cat));
         }
@@ -182,7 +160,7 @@ namespace MisaZo.Tests
         [Fact]
         public void RankPrice_IsSaved_ThenUpdated()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/_MemberRank_Add.aspx", F("txtRandName", "R" + u, "txtNeedResumingMoney", "1", "txtNeedPointsNum", "1", "txtDiscount", "80",
                 "txtSortingValue", "1", "btnAdd", "添加"));
             string id = AddProduct(b, u);
@@ -203,7 +181,7 @@ namespace MisaZo.Tests
         [Fact]
         public void Operator_WithoutTheRight_IsRefused()
         {
-            var b = Site.Admin(); string u = U();
+            var b = Site.Admin(); string u = Db.U();
             b.PostBack("Admin/Operator_Add.aspx", F("txtAccountId", "o" + u, "txtPassword", "pw" + u, "TextBox1", "pw" + u, "btnAdd", "添加"));
             var o = Site.Visitor();
             Site.LogIn(o, "o" + u, "pw" + u);

@@ -10,25 +10,6 @@ namespace MisaZo.Tests
     /// <summary>Admin content (issue 21): news, articles, help, navigation, friend links, adverts, votes, files.</summary>
     public class ContentTests
     {
-        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
-
-        /// <summary>PostBack with a picture in each named file field (multipart).</summary>
-        static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
-        {
-            b.Get(path);
-            var form = Browser.Inputs(b.Html);
-            foreach (var f in fields) form[f.Key] = f.Value;
-            var content = new MultipartFormDataContent();
-            foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
-            foreach (var name in fileFields) content.Add(new ByteArrayContent(Png), name, name + ".png");
-            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })
-            {
-                var resp = http.PostAsync(path, content).Result;
-                b.Html = resp.Content.ReadAsStringAsync().Result;
-            }
-            return b.Html;
-        }
-
         /// <summary>The key (checkbox value) of the list row holding marker, or null.</summary>
         static string RowId(Browser b, string list, string marker)
         {
@@ -36,13 +17,6 @@ namespace MisaZo.Tests
             foreach (Match r in Regex.Matches(b.Html, "<tr.*?</tr>", RegexOptions.Singleline))
                 if (r.Value.Contains(marker)) return Regex.Match(r.Value, "name=\"chkSel\" value='([^']*)'").Groups[1].Value;
             return null;
-        }
-
-        /// <summary>Deletes the given ids through the list's batch delete and returns the alert.</summary>
-        static string Delete(Browser b, string list, string ids)
-        {
-            b.PostBack(list, F("__EVENTTARGET", "lbDelAll", "hidSelectAll", ids));
-            return Alert(b);
         }
 
         [Fact]

@@ -9,12 +9,6 @@ namespace MisaZo.Tests
     /// <summary>Admin customer feedback (issue 18): guestbook, message types, product comments, inquiries, shortage requests, site notes.</summary>
     public class FeedbackTests
     {
-        static string Delete(Browser b, string list, string ids)
-        {
-            b.PostBack(list, F("__EVENTTARGET", "lbDelAll", "hidSelectAll", ids));
-            return Alert(b);
-        }
-
         static string Id(string sql, params object[] args)
         {
             return Convert.ToString(Db.Scalar(sql, args));

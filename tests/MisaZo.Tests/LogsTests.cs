@@ -8,12 +8,10 @@ namespace MisaZo.Tests
     /// <summary>Error, login and operation logs (issue 27): rows written by real actions, searched and deleted.</summary>
     public class LogsTests
     {
-        static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         /// <summary>Deletes the row with the given id through the page's batch delete and checks it is gone.</summary>
         static void DeleteRow(Browser admin, string page, string id)
         {
-            admin.PostBack(page, new Dictionary<string, string> { { "hidSelectAll", id }, { "__EVENTTARGET", "lbDelAll" } });
+            Site.Delete(admin, page, id);
             Assert.Contains("成功1条", admin.Html);
             Assert.DoesNotContain("<td>" + id + "</td>", admin.Html);
         }
@@ -21,7 +19,7 @@ namespace MisaZo.Tests
         [Fact]
         public void FailedLogin_IsSearchedAndDeletedInLoginLog()
         {
-            string account = Unique("nobody");
+            string account = "nobody" + Db.U();
             Site.LogIn(Site.Visitor(), account, "wrong");
             var admin = Site.Admin();
             admin.PostBack("Admin/_LoginLog.aspx", new Dictionary<string, string> { { "txtAccountId", account }, { "Button1", "查询" } });
@@ -33,7 +31,7 @@ namespace MisaZo.Tests
         [Fact]
         public void ErrorPage_IsSearchedAndDeletedInErrorLog()
         {
-            string page = "/" + Unique("NoSuchPage") + ".aspx";
+            string page = "/" + "NoSuchPage" + Db.U() + ".aspx";
             var visitor = Site.Visitor();
             visitor.Get(page.TrimStart('/'));
             Assert.Equal(System.Net.HttpStatusCode.NotFound, visitor.Status);
@@ -47,7 +45,7 @@ namespace MisaZo.Tests
         [Fact]
         public void OperatorAdd_IsSearchedAndDeletedInOperationLog()
         {
-            string account = Unique("op");
+            string account = "op" + Db.U();
             var admin = Site.Admin();
             admin.PostBack("Admin/Operator_Add.aspx", new Dictionary<string, string> {
                 { "txtAccountId", account }, { "txtPassword", "pw" }, { "TextBox1", "pw" }, { "btnAdd", "添加" } });

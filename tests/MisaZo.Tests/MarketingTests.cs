@@ -80,7 +80,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/promotionmessage_edit.aspx?AutoId=" + id, F("txtTitle", "Q" + u, "btnEdit", "修改"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Contains("<td>Q" + u + "</td>", b.Get("Admin/_PromotionMessage.aspx"));
-            b.PostBack("Admin/_PromotionMessage.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/_PromotionMessage.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.DoesNotContain("<td>Q" + u + "</td>", b.Get("Admin/_PromotionMessage.aspx"));
         }
@@ -95,7 +95,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/QueryWords_Edit.aspx?AutoId=" + id, F("txtKeyWords", "L" + u, "btnUpdate", "btnUpdate"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Contains("<td>L" + u + "</td>", b.Get("Admin/MisaZo_QueryWords.aspx"));
-            b.PostBack("Admin/MisaZo_QueryWords.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_QueryWords.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.DoesNotContain("<td>L" + u + "</td>", b.Get("Admin/MisaZo_QueryWords.aspx"));
         }

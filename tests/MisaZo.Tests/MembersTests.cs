@@ -43,7 +43,7 @@ namespace MisaZo.Tests
             Assert.Equal("修改成功！", Alert(b));
             b.Get("Admin/MemberRank.aspx");
             Assert.Contains("Q" + u, b.Html);
-            b.PostBack("Admin/MemberRank.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MemberRank.aspx", id);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_MemberRank where AutoId=@p0", id)));
         }
 
@@ -83,7 +83,7 @@ namespace MisaZo.Tests
             Assert.Contains("O" + u, b.Html);
             b.Get("Admin/MisaZo_PointLog.aspx");
             Assert.Contains("m" + u, b.Html);
-            b.PostBack("Admin/MisaZo_PointLog.aspx", F("hidSelectAll", log.ToString(), "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_PointLog.aspx", log.ToString());
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PointLog where AutoId=@p0", log)));
         }
 
@@ -102,7 +102,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/MisaZo_RechargeCard_Edit.aspx?autoid=" + id, F("txtCardNum", "C" + u, "btnEdit", "修改"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("A" + u, Db.Scalar("select Agent from MisaZo_RechargeCard where CardNum=@p0", "C" + u));
-            b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_RechargeCard.aspx", id);
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_RechargeCard where FaceValue=@p0", face)));
 
             Member(u);

@@ -10,8 +10,6 @@ namespace MisaZo.Tests
     {
         const string Refused = "对不起，您没有该操作的权限！";
 
-        static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
-
         /// <summary>Adds an operator and returns its AutoId, read back from the operator list's search.</summary>
         static string AddOperator(Browser admin, string account, string password)
         {
@@ -26,7 +24,7 @@ namespace MisaZo.Tests
         public void Operator_WithGivenRights_OpensOnlyThosePages()
         {
             var admin = Site.Admin();
-            string account = Unique("op"), id = AddOperator(admin, account, "pw1");
+            string account = "op" + Db.U(), id = AddOperator(admin, account, "pw1");
             admin.Get("Admin/Operator_Rights.aspx?AutoId=" + id);
             var form = Browser.Inputs(admin.Html);
             string box = Regex.Match(admin.Html, "name=\"([^\"]+)\" value=\"13\"").Groups[1].Value;   // 13: the operator list
@@ -49,7 +47,7 @@ namespace MisaZo.Tests
         public void Operator_IsEditedSuspendedAndDeleted()
         {
             var admin = Site.Admin();
-            string account = Unique("op"), id = AddOperator(admin, account, "pw1");
+            string account = "op" + Db.U(), id = AddOperator(admin, account, "pw1");
             admin.PostBack("Admin/Operator_Edit.aspx?autoid=" + id, new Dictionary<string, string> {
                 { "txtPassword", "pw2" }, { "txtConfirmPwd", "pw2" }, { "txtName", "改名" + account }, { "btnEdit", "修改" } });
             Assert.Contains("修改成功", admin.Html);
@@ -65,7 +63,7 @@ namespace MisaZo.Tests
             admin.Post(admin.Url.PathAndQuery, form);
             Assert.Matches("<td>" + account + "</td>(<td>[^<]*</td>){4}<td>True</td>", admin.Html);
 
-            admin.PostBack("Admin/_Operator.aspx", new Dictionary<string, string> { { "hidSelectAll", id }, { "__EVENTTARGET", "lbDelAll" } });
+            Site.Delete(admin, "Admin/_Operator.aspx", id);
             Assert.Contains("成功1条", admin.Html);
             Assert.DoesNotContain("<td>" + account + "</td>", admin.Html);
         }
@@ -74,7 +72,7 @@ namespace MisaZo.Tests
         public void Department_Tree_AddEditDelete()
         {
             var admin = Site.Admin();
-            string top = Unique("总部"), child = Unique("一组");
+            string top = "总部" + Db.U(), child = "一组" + Db.U();
             admin.PostBack("Admin/MisaZo_Department_Add.aspx", new Dictionary<string, string> { { "txtDepName", top }, { "chkTopRank", "on" }, { "btnAdd", "添加" } });
             Assert.Contains("添加成功", admin.Html);
             string topId = Regex.Match(admin.Html, "<option value=\"(\\d+)\">├" + top).Groups[1].Value;
@@ -90,7 +88,7 @@ namespace MisaZo.Tests
 
             admin.PostBack("Admin/MisaZo_Department_Edit.aspx?autoid=" + childId, new Dictionary<string, string> { { "ddlDepName", childId }, { "btnAdd", "修改" } });
             Assert.Contains("上级部门选择有误", admin.Html);
-            admin.PostBack("Admin/MisaZo_Department.aspx", new Dictionary<string, string> { { "hidSelectAll", childId }, { "__EVENTTARGET", "lbDelAll" } });
+            Site.Delete(admin, "Admin/MisaZo_Department.aspx", childId);
             Assert.Contains("成功1条", admin.Html);
             Assert.DoesNotContain(child, admin.Html);
         }
@@ -99,7 +97,7 @@ namespace MisaZo.Tests
         public void Department_SecondModule_AddEditDelete()
         {
             var admin = Site.Admin();
-            string name = Unique("财务部");
+            string name = "财务部" + Db.U();
             admin.PostBack("Admin/Dep_Add.aspx", new Dictionary<string, string> { { "txtDepName", name }, { "ddlDepName", "0" }, { "btnAdd", "添加" } });
             Assert.Contains("添加成功", admin.Html);
             admin.Get("Admin/MisaZo_Dep.aspx");
@@ -108,7 +106,7 @@ namespace MisaZo.Tests
             Assert.Contains("修改成功", admin.Html);
             admin.Get("Admin/MisaZo_Dep.aspx");
             Assert.Contains(name + "处", admin.Html);
-            admin.PostBack("Admin/MisaZo_Dep.aspx", new Dictionary<string, string> { { "hidSelectAll", id }, { "__EVENTTARGET", "lbDelAll" } });
+            Site.Delete(admin, "Admin/MisaZo_Dep.aspx", id);
             Assert.DoesNotContain(name, admin.Html);
         }
     }

@@ -57,7 +57,7 @@ namespace MisaZo.Tests
             PostWithFiles(b, "Admin/_PaymentMode_Edit.aspx?autoid=" + id, F("txtPayee", "李四" + u, "chkIsOpen", "on", "btnEdit", "保存"), "fileLogo", "fileSmallLogo");
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("李四" + u, Shop.GetPaymentMode(Convert.ToInt32(id)).Tables[0].Rows[0]["Payee"]);
-            b.PostBack("Admin/_PaymentMode.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/_PaymentMode.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal(0, Shop.GetPaymentMode(Convert.ToInt32(id)).Tables[0].Rows.Count);
         }
@@ -128,7 +128,7 @@ namespace MisaZo.Tests
             Assert.Equal("修改成功！", Handler(b, "Action", "Edit", "autoId", id, "DeliveryName", "EMS", "Area", area, "SinglePrice", "25", "MultiplePrice", "9", "IsDefault", "false", "Remark", "r" + u));
             Assert.Equal(25m, Shop.GetShipingMethodByAutoId(Convert.ToInt32(id)).SinglePrice);
             Assert.Contains(area, b.Get("Admin/MisaZo_ShipingMethod.aspx"));
-            b.PostBack("Admin/MisaZo_ShipingMethod.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_ShipingMethod.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal("", Shop.GetShipingMethodByAutoId(Convert.ToInt32(id)).DeliveryName);
         }
@@ -158,7 +158,7 @@ namespace MisaZo.Tests
             var pp = Shop.GetPickUpPlace(Convert.ToInt32(id));
             Assert.Equal("深圳", pp.CityName);
             Assert.Equal("深南大道" + u, pp.Address);
-            b.PostBack("Admin/MisaZo_PickUpPlace.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/MisaZo_PickUpPlace.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Null(Shop.GetPickUpPlace(Convert.ToInt32(id)));
         }
@@ -174,7 +174,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_Currency_Edit.aspx?autoid=" + id, F("txtExchangeRate", "8", "btnEdit", "保存"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("8", Browser.Inputs(b.Get("Admin/_Currency_Edit.aspx?autoid=" + id))["txtExchangeRate"]);
-            b.PostBack("Admin/_Currency.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/_Currency.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal(0, Shop.GetCurrency(Convert.ToInt32(id)).Tables[0].Rows.Count);
         }

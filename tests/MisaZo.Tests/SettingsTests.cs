@@ -55,7 +55,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_IPAccessConfig_Edit.aspx?autoid=" + id, F("txtIpToShield", ip2, "chkIsShielded", "on", "btnEdit", "保存"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal(ip2, Browser.Inputs(b.Get("Admin/_IPAccessConfig_Edit.aspx?autoid=" + id))["txtIpToShield"]);
-            b.PostBack("Admin/_IPAccessConfig.aspx", F("hidSelectAll", id, "__EVENTTARGET", "lbDelAll"));
+            Delete(b, "Admin/_IPAccessConfig.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal(0, Shop.GetIPAccessConfig(Convert.ToInt32(id)).Tables[0].Rows.Count);
         }

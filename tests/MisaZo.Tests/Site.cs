@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Net.Http;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -93,6 +94,33 @@ namespace MisaZo.Tests
         public static void LogIn(Browser b, string user, string password)
         {
             b.PostBack("Admin/Login.aspx", new Dictionary<string, string> { { "txtUserName", user }, { "txtUserPwd", password }, { "btnLogin", "登录" } });
+        }
+
+        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGM4YWREEmIY1TCqYfhqAAAUBCwQ4b89uwAAAABJRU5ErkJggg==");
+
+        /// <summary>PostBack with a picture in each named file field (multipart), on the browser's cookies.</summary>
+        public static string Upload(Browser b, string path, Dictionary<string, string> fields, params string[] fileFields)
+        {
+            b.Get(path);
+            var form = Browser.Inputs(b.Html);
+            foreach (var f in fields) form[f.Key] = f.Value;
+            var content = new MultipartFormDataContent();
+            foreach (var f in form) content.Add(new StringContent(f.Value), f.Key);
+            foreach (var name in fileFields) content.Add(new ByteArrayContent(Png), name, name + ".png");
+            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })
+            {
+                var resp = http.PostAsync(path, content).Result;
+                b.Html = resp.Content.ReadAsStringAsync().Result;
+                b.Status = resp.StatusCode;
+            }
+            return b.Html;
+        }
+
+        /// <summary>Deletes the given ids through the list's batch delete and returns the alert.</summary>
+        public static string Delete(Browser b, string list, string ids)
+        {
+            b.PostBack(list, F("__EVENTTARGET", "lbDelAll", "hidSelectAll", ids));
+            return Alert(b);
         }
     }
 }

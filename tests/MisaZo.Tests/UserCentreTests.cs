@@ -45,7 +45,7 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int area = MemberSite.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,1,0,'')", "区" + id);
+            int area = Db.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,1,0,'')", "区" + id);
             var address = new Dictionary<string, string> { { "txtConsignee", "李" + id }, { "txtAddressList", area.ToString() }, { "txtAddress", "长安街1号" },
                 { "txtZipCode", "100000" }, { "txtTel", "1" }, { "txtCellPhone", "139" }, { "txtFax", "" }, { "txtEmail", "a@example.com" } };
             b.Post("UserAddress.aspx?action=login", address);
@@ -64,8 +64,8 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int status = MemberSite.Insert("insert into MisaZo_OrderStatus(StatusName,Languages) values('待处理','')");
-            int order = MemberSite.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,12.5,@p2,0,0,now(),'收货人','')", "O" + id, id, status);
+            int status = Db.Insert("insert into MisaZo_OrderStatus(StatusName,Languages) values('待处理','')");
+            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,12.5,@p2,0,0,now(),'收货人','')", "O" + id, id, status);
             Assert.Contains("O" + id, b.Get("UserOrderList.aspx"));
             Assert.Contains("O" + id, b.Get("OrderSummary.aspx?orderId=" + order));
             Assert.Contains("收货人", b.Get("Center/UserOrderInfo.aspx?orderId=" + order));
@@ -78,15 +78,15 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int unpaid = MemberSite.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,0,'')", "U" + id, id);
+            int unpaid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,0,'')", "U" + id, id);
             b.Get("UserSendGift.aspx?Orderid=" + unpaid);
             Assert.DoesNotContain("btnSendGift", b.Html);
-            int order = MemberSite.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,1,'')", "G" + id, id);
-            int gift = MemberSite.Insert("insert into MisaZo_Gift(GiftName,Quantity,Languages) values(@p0,1,'')", "礼" + id);
-            MemberSite.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum,IsWithGift,GiftId,Languages) values(@p0,0,1,1,@p1,'')", order, gift);
+            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,1,'')", "G" + id, id);
+            int gift = Db.Insert("insert into MisaZo_Gift(GiftName,Quantity,Languages) values(@p0,1,'')", "礼" + id);
+            Db.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum,IsWithGift,GiftId,Languages) values(@p0,0,1,1,@p1,'')", order, gift);
             Assert.Contains("礼" + id, b.Get("UserSendGift.aspx?Orderid=" + order));
             b.PostBack("UserSendGift.aspx?Orderid=" + order, new Dictionary<string, string> { { "btnSendGift", "赠送" } });
-            Assert.Equal(3, Convert.ToInt32(MemberSite.Sql("select GiftStatus from MisaZo_OrderInfo where AutoId=@p0", order)));
+            Assert.Equal(3, Convert.ToInt32(Db.Scalar("select GiftStatus from MisaZo_OrderInfo where AutoId=@p0", order)));
         }
 
         [Fact]
@@ -94,15 +94,15 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int pro = MemberSite.Insert("insert into MisaZo_Product(ProName,ParentId,MarketPrice,IsPublished,Languages) values(@p0,1,10,1,'')", "P" + id);
+            int pro = Db.Insert("insert into MisaZo_Product(ProName,ParentId,MarketPrice,IsPublished,Languages) values(@p0,1,10,1,'')", "P" + id);
             Assert.Equal("收藏成功!", b.Get("AddWishList.aspx?ProId=" + pro).Trim());
             string autoId = Regex.Match(b.Get("Center/UserCollection.aspx"), "DelPro\\('(\\d+)'\\)").Groups[1].Value;
             Assert.Contains("P" + id, b.Html);
             b.Get("UserCollection.aspx?AutoId=" + autoId);
             Assert.DoesNotContain("P" + id, b.Get("UserCollection.aspx"));
-            MemberSite.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,StartTime,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,now(),'2030-01-01',20,20,@p1,'')", "CP" + id, id);
+            Db.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,StartTime,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,now(),'2030-01-01',20,20,@p1,'')", "CP" + id, id);
             Assert.Contains("CP" + id, b.Get("UserCoupon.aspx"));
-            MemberSite.Insert("insert into MisaZo_ProComment(ProId,Title,Content,IsChecked,AddingTime,IsShielded,IsReplied,MemberId,Languages) values(@p0,@p1,'好',1,now(),0,0,@p2,'')", pro, "K" + id, id);
+            Db.Insert("insert into MisaZo_ProComment(ProId,Title,Content,IsChecked,AddingTime,IsShielded,IsReplied,MemberId,Languages) values(@p0,@p1,'好',1,now(),0,0,@p2,'')", pro, "K" + id, id);
             Assert.Contains("K" + id, b.Get("Center/UserProComment.aspx"));
         }
 
@@ -111,12 +111,12 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int type = MemberSite.Insert("insert into MisaZo_MessageType(ThemeName,Languages,IsOpen) values('咨询','',1)");
+            int type = Db.Insert("insert into MisaZo_MessageType(ThemeName,Languages,IsOpen) values('咨询','',1)");
             b.Post("UserMessage.aspx", new Dictionary<string, string> { { "TypeId", "0" }, { "txtTitle", "T" + id }, { "txtContent", "C" } });
             Assert.Contains("请选择留言类型", b.Html);
             b.Post("UserMessage.aspx", new Dictionary<string, string> { { "TypeId", type.ToString() }, { "txtTitle", "T" + id }, { "txtContent", "C" } });
             Assert.Contains("您已成功留言", b.Html);
-            MemberSite.Sql("insert into MisaZo_Reply(QuestionId,ReplyingContent,ReplyingTime,ReplierName,IsShielded,Ip) select AutoId,@p1,now(),'admin',0,'' from MisaZo_Message where Title=@p0", "T" + id, "R" + id);
+            Db.Scalar("insert into MisaZo_Reply(QuestionId,ReplyingContent,ReplyingTime,ReplierName,IsShielded,Ip) select AutoId,@p1,now(),'admin',0,'' from MisaZo_Message where Title=@p0", "T" + id, "R" + id);
             Assert.Contains("R" + id, b.Get("Center/UserMessage.aspx"));
             Assert.Equal("添加成功！", Callback(b, "UserItemShortage.aspx", "S" + id + "^2^急"));
             Assert.Contains("S" + id, b.Get("Center/UserItemShortage.aspx"));
@@ -127,7 +127,7 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int received = MemberSite.Insert("insert into MisaZo_ReSiteNote(MemberId,OperatorId,Title,Content,IsOld,AddingTime) values(@p0,'admin',@p1,'欢迎',0,now())", id, "N" + id);
+            int received = Db.Insert("insert into MisaZo_ReSiteNote(MemberId,OperatorId,Title,Content,IsOld,AddingTime) values(@p0,'admin',@p1,'欢迎',0,now())", id, "N" + id);
             Assert.Contains("N" + id, b.Get("Center/UserReSiteNote.aspx"));
             Assert.Contains("欢迎", b.Get("Center/UserSiteNoteDetails.aspx?Type=Re&Id=" + received));
             Assert.Contains("Re:N" + id, b.Get("Center/UserAddReSiteNote.aspx?Id=" + received));
@@ -144,12 +144,12 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            if (Convert.ToInt32(MemberSite.Sql("select count(*) from MisaZo_MemberRank")) == 0)
-                MemberSite.Insert("insert into MisaZo_MemberRank(RankName,NeedPointsNum,Discount,Languages) values('银牌',100,95,'')");
-            int low = Convert.ToInt32(MemberSite.Sql("select min(NeedPointsNum) from MisaZo_MemberRank"));
-            MemberSite.Sql("update MisaZo_Member set PointNum=0 where MemberId=@p0", id);
+            if (Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_MemberRank")) == 0)
+                Db.Insert("insert into MisaZo_MemberRank(RankName,NeedPointsNum,Discount,Languages) values('银牌',100,95,'')");
+            int low = Convert.ToInt32(Db.Scalar("select min(NeedPointsNum) from MisaZo_MemberRank"));
+            Db.Scalar("update MisaZo_Member set PointNum=0 where MemberId=@p0", id);
             if (low > 0) Assert.Equal("-2", b.Get("Center/UpdateMemberRank.ashx"));
-            MemberSite.Sql("update MisaZo_Member set PointNum=@p1 where MemberId=@p0", id, low + 7);
+            Db.Scalar("update MisaZo_Member set PointNum=@p1 where MemberId=@p0", id, low + 7);
             Assert.Equal("1", b.Get("Center/UpdateMemberRank.ashx"));
             Assert.Contains("可用积分：7", b.Get("Center/UserPoint.aspx"));
             Assert.Contains("-" + low, b.Get("Center/UserPointLog.aspx"));
@@ -161,7 +161,7 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            MemberSite.Insert("insert into MisaZo_RechargeCard(CardNum,CardPwd,FaceValue,Price,ExpiringDate,Status) values(@p0,'pw',50,50,'2030-01-01',1)", "C" + id);
+            Db.Insert("insert into MisaZo_RechargeCard(CardNum,CardPwd,FaceValue,Price,ExpiringDate,Status) values(@p0,'pw',50,50,'2030-01-01',1)", "C" + id);
             string q = "mode=addmemberbalanceuserechargecard&memberId=" + id + "&cardNum=C" + id + "&cardPwd=";
             Assert.Equal("error", MemberSite.Ajax(b, q + "bad"));
             Assert.Equal("ok", MemberSite.Ajax(b, q + "pw"));
@@ -179,7 +179,7 @@ namespace MisaZo.Tests
             Assert.Equal("1", MemberSite.Ajax(b, "mode=editmemberpassword&oldpwd=" + MemberSite.Password + "&newpwd=new12345"));
             Assert.Equal("0", MemberSite.LogIn(Site.Visitor(), id, "new12345"));
             Assert.Equal("-2", MemberSite.Ajax(b, "mode=editmemberpaypassword&oldpwd=x&newpwd=pay1"));
-            MemberSite.Sql("update MisaZo_Member set PayPassword=upper(md5('pay0')) where MemberId=@p0", id);
+            Db.Scalar("update MisaZo_Member set PayPassword=upper(md5('pay0')) where MemberId=@p0", id);
             Assert.Equal("1", MemberSite.Ajax(b, "mode=editmemberpaypassword&oldpwd=pay0&newpwd=pay1"));
             Assert.Equal("ok", MemberSite.Ajax(b, "mode=checkmemberpaypassword&oldpwd=pay1"));
         }
@@ -189,8 +189,8 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            if (Convert.ToInt32(MemberSite.Sql("select count(*) from MisaZo_SMS where IsOpen=1")) == 0)
-                MemberSite.Insert("insert into MisaZo_SMS(Account,password,ServiceUrl,IsOpen) values('acct','pw','',1)");
+            if (Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_SMS where IsOpen=1")) == 0)
+                Db.Insert("insert into MisaZo_SMS(Account,password,ServiceUrl,IsOpen) values('acct','pw','',1)");
             string phone = "139" + new Random().Next(10000000, 99999999);
             Assert.Contains(phone, MemberSite.Ajax(b, "mode=sendsmsverificationcodebybind&smsMsg=code&smsCellPhone=" + phone));
             Assert.Equal("-1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=x"));
