@@ -17,10 +17,11 @@
         Exception ex = Server.GetLastError();
         if (ex != null)
         {
-            Application["error"] = ex.GetBaseException().Message;
+            string message = ex.GetBaseException().Message;
+            Application["error"] = message;
             // 写入错误日志(Admin/_ErrorLog.aspx)；数据库尚未安装时跳过
             MisaZo.Entity.ErrorLog log = new MisaZo.Entity.ErrorLog();
-            log.ErrorInfo = ex.GetBaseException().Message;
+            log.ErrorInfo = message;
             log.ErrorPageUrl = Request.RawUrl;
             log.ErrorIP = Request.UserHostAddress;
             log.Languages = "";

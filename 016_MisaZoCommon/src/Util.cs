@@ -737,7 +737,10 @@ namespace MisaZo.Common
         #endregion
 
         #region 控件绑定
-        public static void BindCtrlDDL(DataSet ds, string textField, string valueField, DropDownList ddlControlName)
+        /// <summary>
+        /// 绑定列表控件(下拉框、复选框组、单选框组、列表框)
+        /// </summary>
+        public static void BindCtrlDDL(DataSet ds, string textField, string valueField, ListControl ddlControlName)
         {
             ddlControlName.DataSource = ds;
             ddlControlName.DataTextField = textField;
@@ -747,26 +750,17 @@ namespace MisaZo.Common
 
         public static void BindCtrlCBL(DataSet ds, string textField, string valueField, CheckBoxList cblControlName)
         {
-            cblControlName.DataSource = ds;
-            cblControlName.DataTextField = textField;
-            cblControlName.DataValueField = valueField;
-            cblControlName.DataBind();
+            BindCtrlDDL(ds, textField, valueField, cblControlName);
         }
 
         public static void BindRBL(DataSet ds, string textField, string valueField, RadioButtonList rbl)
         {
-            rbl.DataSource = ds;
-            rbl.DataTextField = textField;
-            rbl.DataValueField = valueField;
-            rbl.DataBind();
+            BindCtrlDDL(ds, textField, valueField, rbl);
         }
 
         public static void BindCtrlLB(DataSet ds, string textField, string valueField, ListBox ddlControlName)
         {
-            ddlControlName.DataSource = ds;
-            ddlControlName.DataTextField = textField;
-            ddlControlName.DataValueField = valueField;
-            ddlControlName.DataBind();
+            BindCtrlDDL(ds, textField, valueField, ddlControlName);
         }
 
         public static void BindCtrlHTMLDDL(DataSet ds, string textField, string valueField, HtmlSelect ddlControlName)
@@ -875,41 +869,27 @@ namespace MisaZo.Common
         #region 数据库连接测试
         public static bool TestMYSQL(string connectionString)
         {
-            try
-            {
-                using (MySqlConnection conn = new MySqlConnection(connectionString))
-                {
-                    conn.Open();
-                    return true;
-                }
-            }
-            catch
-            {
-                return false;
-            }
+            return CanOpen(() => new MySqlConnection(connectionString));
         }
 
         public static bool TestMSSql(string connectionString)
         {
-            try
-            {
-                using (SqlConnection conn = new SqlConnection(connectionString))
-                {
-                    conn.Open();
-                    return true;
-                }
-            }
-            catch
-            {
-                return false;
-            }
+            return CanOpen(() => new SqlConnection(connectionString));
         }
 
         public static bool TestAccess(string connectionString)
         {
+            return CanOpen(() => new OleDbConnection(connectionString));
+        }
+
+        /// <summary>
+        /// A connection string that cannot be parsed or opened gives false.
+        /// </summary>
+        private static bool CanOpen(Func<System.Data.Common.DbConnection> connect)
+        {
             try
             {
-                using (OleDbConnection conn = new OleDbConnection(connectionString))
+                using (System.Data.Common.DbConnection conn = connect())
                 {
                     conn.Open();
                     return true;

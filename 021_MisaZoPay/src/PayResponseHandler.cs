@@ -40,33 +40,37 @@ namespace MisaZo.Plugin.Pay
         }
 
         /// <summary>
-        /// 签名串：按参数名排序的非空参数（sign 除外）"名=值&amp;"，末尾接 "key=密钥"，按 UTF-8 取 MD5 大写与 sign 比较（不区分大小写）
+        /// 应答的 sign 与按本站参数算出的签名相符（不区分大小写）
         /// </summary>
         public bool isTenpaySign()
         {
-            ArrayList names = new ArrayList(parameters.Keys);
-            names.Sort(StringComparer.Ordinal);
+            return getParameter("sign").ToUpper() == TenpaySign(new SortedList(parameters, StringComparer.Ordinal), key);
+        }
+
+        /// <summary>
+        /// 签名串：按参数名排序的非空参数（sign 除外）"名=值&amp;"，末尾接 "key=密钥"，按 UTF-8 取 MD5 大写；请求与应答共用
+        /// </summary>
+        internal static string TenpaySign(SortedList para, string key)
+        {
             StringBuilder sb = new StringBuilder();
-            foreach (string k in names)
+            foreach (DictionaryEntry p in para)
             {
-                string v = (string)parameters[k];
-                if (v != null && v != "" && k != "sign")
+                string v = (string)p.Value;
+                if (!string.IsNullOrEmpty(v) && (string)p.Key != "sign")
                 {
-                    sb.Append(k + "=" + v + "&");
+                    sb.Append(p.Key + "=" + v + "&");
                 }
             }
             sb.Append("key=" + key);
-            byte[] hash;
+            StringBuilder sign = new StringBuilder(32);
             using (MD5 md5 = MD5.Create())
             {
-                hash = md5.ComputeHash(Encoding.UTF8.GetBytes(sb.ToString()));
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(sb.ToString())))
+                {
+                    sign.Append(b.ToString("X2"));
+                }
             }
-            StringBuilder sign = new StringBuilder(32);
-            foreach (byte b in hash)
-            {
-                sign.Append(b.ToString("X2"));
-            }
-            return getParameter("sign").ToUpper() == sign.ToString();
+            return sign.ToString();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Configuration;
-using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using MisaZo.Common;
@@ -58,25 +57,14 @@ namespace MisaZo.Plugin.Pay
                     para.Add("desc", subject);
                     para.Add("attach", extrales);
                     para.Add("spbill_create_ip", context.Request.UserHostAddress);
-                    StringBuilder signText = new StringBuilder();
                     StringBuilder query = new StringBuilder(ConfigurationManager.AppSettings["TenpayGatewayUrl"]);
                     foreach (DictionaryEntry p in para)
                     {
                         string v = (string)p.Value;
                         if (string.IsNullOrEmpty(v)) continue;
-                        signText.Append(p.Key + "=" + v + "&");
                         query.Append(p.Key + "=" + HttpUtility.UrlEncode(v, Encoding.UTF8) + "&");
                     }
-                    signText.Append("key=" + details.Split('|')[1]);
-                    StringBuilder sign = new StringBuilder(32);
-                    using (MD5 md5 = MD5.Create())
-                    {
-                        foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(signText.ToString())))
-                        {
-                            sign.Append(b.ToString("X2"));
-                        }
-                    }
-                    query.Append("sign=" + sign.ToString());
+                    query.Append("sign=" + PayResponseHandler.TenpaySign(para, details.Split('|')[1]));
                     context.Response.Redirect(query.ToString());
                     break;
                 default:
