@@ -40,6 +40,7 @@ namespace MisaZo.Web.Html
             pMember.PwdHintAnswer = HttpContext.Current.Request["txtPwdHintAnswer"].ToString();
             pMember.QQ = HttpContext.Current.Request["txtQQ"].ToString();
             pMember.RecommendManId = HttpContext.Current.Request["txtRecommendManId"].ToString();
+            if (pMember.RecommendManId.Length == 0) pMember.RecommendManId = MisaZoCookie.ReadPromotionUserId();
             pMember.RegIp = Util.GetUserIP();
             if (Util.ChangeStrToInt(HttpContext.Current.Request["rblSex"].ToString()) == 1)
             {

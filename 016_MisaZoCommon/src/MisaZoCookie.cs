@@ -115,6 +115,11 @@ namespace MisaZo.Common
             Write(cookie, ts);
         }
 
+        public static string ReadPromotionUserId()
+        {
+            return Read(PromotionCookieName, "UserId");
+        }
+
         public static void WriteLoginUrlCookie(string url)
         {
             HttpCookie cookie = new HttpCookie(LoginUrlCookieName);

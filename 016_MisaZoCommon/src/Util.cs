@@ -449,7 +449,7 @@ namespace MisaZo.Common
         public static void MemberExit()
         {
             MisaZoCookie.ClearMemberCookie();
-            Context.Response.Redirect("/", false);
+            Context.Response.Redirect("/Index.aspx", false);
         }
 
         /// <summary>

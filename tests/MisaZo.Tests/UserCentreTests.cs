@@ -78,15 +78,19 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int unpaid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,0,'')", "U" + id, id);
+            int status = Db.Insert("insert into MisaZo_OrderStatus(StatusName,Languages) values('待处理','')");
+            int unpaid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,@p2,0,0,'')", "U" + id, id, status);
             b.Get("UserSendGift.aspx?Orderid=" + unpaid);
             Assert.DoesNotContain("btnSendGift", b.Html);
-            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,1,'')", "G" + id, id);
+            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,@p2,0,1,'')", "G" + id, id, status);
             int gift = Db.Insert("insert into MisaZo_Gift(GiftName,Quantity,Languages) values(@p0,1,'')", "礼" + id);
             Db.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum,IsWithGift,GiftId,Languages) values(@p0,0,1,1,@p1,'')", order, gift);
             Assert.Contains("礼" + id, b.Get("UserSendGift.aspx?Orderid=" + order));
             b.PostBack("UserSendGift.aspx?Orderid=" + order, new Dictionary<string, string> { { "btnSendGift", "赠送" } });
             Assert.Equal(3, Convert.ToInt32(Db.Scalar("select GiftStatus from MisaZo_OrderInfo where AutoId=@p0", order)));
+            Assert.Equal("提交赠送订单 " + order + " 成功！请等待网站客服与您联系！", Site.Alert(b));
+            Assert.Contains("G" + id, b.Get("UserAll.aspx"));
+            Assert.DoesNotContain("alert(", b.Get("UserSuccess.aspx"));
         }
 
         [Fact]
@@ -197,6 +201,14 @@ namespace MisaZo.Tests
             string code = Regex.Match(File.ReadAllText(Path.Combine(Site.Stubs, "sms.log")), phone + "\tcode(\\d{6})").Groups[1].Value;
             Assert.Equal("1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=" + code));
             Assert.Contains(phone, b.Get("Center/UserBindMobile.aspx"));
+        }
+
+        [Fact]
+        public void AdminWebForm1_AnswersWithItsPage()
+        {
+            var b = Site.Visitor();
+            Assert.Contains("&lt;b&gt;", b.Get("Admin/WebForm1.aspx?Text=%3Cb%3E"));
+            Assert.Contains("txtBottomConsumeCost", b.Html);
         }
     }
 }
