@@ -5,14 +5,11 @@
 <body>
 <form id="form1" runat="server">
 <h3>商品分类</h3>
-<table>
-  <tr><td>lbDelAll</td><td><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClientClick="return selAll();" OnClick="lbDelAll_Click" /></td></tr>
-  <tr><td>hidSelectAll</td><td><input type="hidden" id="hidSelectAll" runat="server" /></td></tr>
-</table>
 <script type="text/javascript" src="js/dtree.js"></script>
 <%= CategoryTableTree %>
+<p><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClientClick="return selAll();" OnClick="lbDelAll_Click" /> <input type="hidden" id="hidSelectAll" runat="server" /></p>
 <p><a href="_Category_Add.aspx">添加分类</a></p>
-<script type="text/javascript">function selAll(){var a=[],c=document.getElementsByName('chkId');for(var i=0;i<c.length;i++)if(c[i].checked)a.push(c[i].value);document.getElementById('hidSelectAll').value=a.join(',');return a.length>0;}</script>
+<script type="text/javascript">function selAll(){var a=[],c=document.getElementsByName('ckbAll');for(var i=0;i<c.length;i++)if(c[i].checked)a.push(c[i].value);document.getElementById('hidSelectAll').value=a.join(',');return a.length>0;}</script>
 </form>
 </body>
 </html>

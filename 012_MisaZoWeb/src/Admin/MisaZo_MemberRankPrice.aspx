@@ -5,10 +5,8 @@
 <body>
 <form id="form1" runat="server">
 <h3>会员等级价格</h3>
-<table>
-  <tr><td>griMemberRankPrice</td><td><asp:GridView ID="griMemberRankPrice" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundField DataField="memberrankname" HeaderText="会员等级" /><asp:BoundField DataField="defaultprice" HeaderText="默认价格" /><asp:TemplateField HeaderText="会员价格"><ItemTemplate><input type="hidden" id="hidmemberrankid" runat="server" value='<%# Eval("memberrankid") %>' /><input type="text" id="txtPrice" runat="server" value='<%# Eval("price") %>' /></ItemTemplate></asp:TemplateField></Columns></asp:GridView></td></tr>
-  <tr><td>btnSubmit</td><td><asp:Button ID="btnSubmit" runat="server" Text="提交" OnClick="btnSubmit_Click" /></td></tr>
-</table>
+<asp:GridView ID="griMemberRankPrice" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundField DataField="memberrankname" HeaderText="会员等级" /><asp:BoundField DataField="defaultprice" HeaderText="默认价格" /><asp:TemplateField HeaderText="会员价格"><ItemTemplate><input type="hidden" id="hidmemberrankid" runat="server" value='<%# Eval("memberrankid") %>' /><input type="text" id="txtPrice" runat="server" value='<%# Eval("price") %>' /></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
+<p><asp:Button ID="btnSubmit" runat="server" Text="提交" OnClick="btnSubmit_Click" /></p>
 </form>
 </body>
 </html>

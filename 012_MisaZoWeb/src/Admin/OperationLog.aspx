@@ -12,20 +12,20 @@ function selectIds(gridId) { var v = [], g = document.getElementById(gridId), c 
 <body>
 <form id="form1" runat="server">
 <p>表名 <input type="text" id="txtTableName" runat="server" /> 操作类型 <input type="text" id="txtOperatorType" runat="server" />
- 时间 <input type="text" id="txtAddingTime" runat="server" /> 操作员 <input type="text" id="txtPublisher" runat="server" />
+ 操作时间 <input type="text" id="txtAddingTime" runat="server" /> 操作员 <input type="text" id="txtPublisher" runat="server" />
  <asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></p>
 <p><asp:LinkButton ID="lbDelAll" runat="server" Text="删除选中" OnClientClick="return selectIds('griOperationLog');" OnClick="lbDelAll_Click" />
  <input type="hidden" id="hidSelectAll" runat="server" /></p>
 <asp:GridView ID="griOperationLog" runat="server" AutoGenerateColumns="false">
   <Columns>
-    <asp:TemplateField><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
     <asp:BoundField DataField="AutoId" HeaderText="编号" />
     <asp:BoundField DataField="AccountId" HeaderText="操作员" />
     <asp:BoundField DataField="TableName" HeaderText="表名" />
-    <asp:BoundField DataField="PKFieldValue" HeaderText="记录" />
+    <asp:BoundField DataField="PKFieldValue" HeaderText="记录编号" />
     <asp:BoundField DataField="OperatorType" HeaderText="操作类型" />
-    <asp:BoundField DataField="OperatorIp" HeaderText="IP" />
-    <asp:BoundField DataField="OccuringTime" HeaderText="时间" />
+    <asp:BoundField DataField="OperatorIp" HeaderText="IP地址" />
+    <asp:BoundField DataField="OccuringTime" HeaderText="操作时间" />
     <asp:TemplateField HeaderText="操作"><ItemTemplate><asp:LinkButton ID="lbDel" runat="server" Text="删除" CommandArgument='<%# Eval("AutoId") %>' OnClick="lbDel_Click" /></ItemTemplate></asp:TemplateField>
   </Columns>
 </asp:GridView>

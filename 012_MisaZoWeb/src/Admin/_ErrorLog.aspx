@@ -17,12 +17,12 @@ function selectIds(gridId) { var v = [], g = document.getElementById(gridId), c 
  <input type="hidden" id="hidSelectAll" runat="server" /></p>
 <asp:GridView ID="griErrorLog" runat="server" AutoGenerateColumns="false">
   <Columns>
-    <asp:TemplateField><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
     <asp:BoundField DataField="AutoId" HeaderText="编号" />
     <asp:BoundField DataField="ErrorInfo" HeaderText="错误信息" />
     <asp:BoundField DataField="ErrorPageUrl" HeaderText="错误页面" />
     <asp:BoundField DataField="OcceringTime" HeaderText="发生时间" />
-    <asp:BoundField DataField="ErrorIP" HeaderText="IP" />
+    <asp:BoundField DataField="ErrorIP" HeaderText="IP地址" />
   </Columns>
 </asp:GridView>
 <p><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /> <asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /> <asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /> <asp:LinkButton ID="lbtnLast" runat="server" Text="末页" OnClick="lbtnLast_Click" /> 转到 <asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /> 页</p>

@@ -12,19 +12,19 @@ function selectIds(gridId) { var v = [], g = document.getElementById(gridId), c 
 <body>
 <form id="form1" runat="server">
 <p>帐号 <input type="text" id="txtAccountId" runat="server" /> 登录时间 <input type="text" id="txtStartTime" runat="server" />
- <asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="null" Text="全部" /><asp:ListItem Value="0" Text="管理员" /><asp:ListItem Value="1" Text="会员" /></asp:DropDownList>
+ 类型 <asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="null" Text="全部" /><asp:ListItem Value="0" Text="管理员" /><asp:ListItem Value="1" Text="会员" /></asp:DropDownList>
  <asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></p>
 <p><asp:LinkButton ID="lbDelAll" runat="server" Text="删除选中" OnClientClick="return selectIds('griLoginLog');" OnClick="lbDelAll_Click" />
  <input type="hidden" id="hidSelectAll" runat="server" /></p>
 <asp:GridView ID="griLoginLog" runat="server" AutoGenerateColumns="false">
   <Columns>
-    <asp:TemplateField><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" /></ItemTemplate></asp:TemplateField>
     <asp:BoundField DataField="AutoId" HeaderText="编号" />
     <asp:BoundField DataField="AccountId" HeaderText="帐号" />
-    <asp:BoundField DataField="LogIp" HeaderText="IP" />
-    <asp:BoundField DataField="LogResult" HeaderText="结果" />
-    <asp:BoundField DataField="IsMember" HeaderText="会员" />
-    <asp:BoundField DataField="OccuringTime" HeaderText="时间" />
+    <asp:BoundField DataField="LogIp" HeaderText="IP地址" />
+    <asp:BoundField DataField="LogResult" HeaderText="登录结果" />
+    <asp:BoundField DataField="IsMember" HeaderText="是否会员" />
+    <asp:BoundField DataField="OccuringTime" HeaderText="登录时间" />
   </Columns>
 </asp:GridView>
 <p><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /> <asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /> <asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /> <asp:LinkButton ID="lbtnLast" runat="server" Text="末页" OnClick="lbtnLast_Click" /> 转到 <asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /> 页</p>

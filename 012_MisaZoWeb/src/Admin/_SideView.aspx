@@ -6,11 +6,11 @@
 <form id="form1" runat="server">
 <h3>侧面图</h3>
 <table>
-  <tr><td>lblProId</td><td><asp:Label ID="lblProId" runat="server" /></td></tr>
-  <tr><td>fulLargeViewPath</td><td><asp:FileUpload ID="fulLargeViewPath" runat="server" /></td></tr>
-  <tr><td>fulSmallViewPath</td><td><asp:FileUpload ID="fulSmallViewPath" runat="server" /></td></tr>
-  <tr><td>txtSortingValue</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>btnAdd</td><td><asp:Button ID="btnAdd" runat="server" Text="添加" /></td></tr>
+  <tr><td>商品编号</td><td><asp:Label ID="lblProId" runat="server" /></td></tr>
+  <tr><td>大图</td><td><asp:FileUpload ID="fulLargeViewPath" runat="server" /></td></tr>
+  <tr><td>小图</td><td><asp:FileUpload ID="fulSmallViewPath" runat="server" /></td></tr>
+  <tr><td>排序值</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="添加" /></td></tr>
 </table>
 </form>
 </body>

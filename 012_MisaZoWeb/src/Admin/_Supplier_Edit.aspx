@@ -6,20 +6,20 @@
 <form id="form1" runat="server">
 <h3>修改供应商</h3>
 <table>
-  <tr><td>lblAutoId</td><td><asp:Label ID="lblAutoId" runat="server" /></td></tr>
-  <tr><td>txtSupplierName</td><td><asp:TextBox ID="txtSupplierName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSupplierName" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtSite</td><td><asp:TextBox ID="txtSite" runat="server" /> <asp:RegularExpressionValidator ID="revUrl" runat="server" ControlToValidate="txtSite" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtAddress</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
-  <tr><td>txtEmail</td><td><asp:TextBox ID="txtEmail" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" ValidationExpression=".+@.+" /></td></tr>
-  <tr><td>txtTel</td><td><asp:TextBox ID="txtTel" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtCellPhone</td><td><asp:TextBox ID="txtCellPhone" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtCellPhone" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtContact</td><td><asp:TextBox ID="txtContact" runat="server" /></td></tr>
-  <tr><td>txtFax</td><td><asp:TextBox ID="txtFax" runat="server" /></td></tr>
-  <tr><td>txtPostCode</td><td><asp:TextBox ID="txtPostCode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtPostCode" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtRemarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
-  <tr><td>lblAddingTime</td><td><asp:Label ID="lblAddingTime" runat="server" /></td></tr>
-  <tr><td>lblAlteringTime</td><td><asp:Label ID="lblAlteringTime" runat="server" /></td></tr>
-  <tr><td>btnEdit</td><td><asp:Button ID="btnEdit" runat="server" Text="修改" OnClick="btnEdit_Click" /></td></tr>
+  <tr><td>编号</td><td><asp:Label ID="lblAutoId" runat="server" /></td></tr>
+  <tr><td>供应商名称</td><td><asp:TextBox ID="txtSupplierName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSupplierName" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>联系人</td><td><asp:TextBox ID="txtContact" runat="server" /></td></tr>
+  <tr><td>电话</td><td><asp:TextBox ID="txtTel" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtTel" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>手机</td><td><asp:TextBox ID="txtCellPhone" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtCellPhone" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>传真</td><td><asp:TextBox ID="txtFax" runat="server" /></td></tr>
+  <tr><td>邮箱</td><td><asp:TextBox ID="txtEmail" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" Display="Dynamic" ValidationExpression=".+@.+" /></td></tr>
+  <tr><td>网址</td><td><asp:TextBox ID="txtSite" runat="server" /> <asp:RegularExpressionValidator ID="revUrl" runat="server" ControlToValidate="txtSite" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>地址</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
+  <tr><td>邮编</td><td><asp:TextBox ID="txtPostCode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtPostCode" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>备注</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
+  <tr><td>添加时间</td><td><asp:Label ID="lblAddingTime" runat="server" /></td></tr>
+  <tr><td>修改时间</td><td><asp:Label ID="lblAlteringTime" runat="server" /></td></tr>
+  <tr><td></td><td><asp:Button ID="btnEdit" runat="server" Text="修改" OnClick="btnEdit_Click" /></td></tr>
 </table>
 </form>
 </body>
