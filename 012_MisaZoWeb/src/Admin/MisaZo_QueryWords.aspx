@@ -5,18 +5,27 @@
 <body>
 <form id="form1" runat="server">
 <h3>搜索关键字</h3>
-<table>
-  <tr><td>lbDelAll</td><td><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClientClick="return selAll();" OnClick="lbDelAll_Click" /></td></tr>
-  <tr><td>hidSelectAll</td><td><input type="hidden" id="hidSelectAll" runat="server" /></td></tr>
-  <tr><td>hidUrlName</td><td><input type="hidden" id="hidUrlName" runat="server" /></td></tr>
-  <tr><td>griQueryWords</td><td><asp:GridView ID="griQueryWords" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkId" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:BoundField DataField="KeyWords" HeaderText="KeyWords" /><asp:BoundField DataField="QueryNum" HeaderText="QueryNum" /><asp:BoundField DataField="Status" HeaderText="Status" /><asp:BoundField DataField="AddingTime" HeaderText="AddingTime" /><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="QueryWords_Edit.aspx?AutoId={0}" /></Columns></asp:GridView></td></tr>
-  <tr><td>txtPageSize</td><td><asp:TextBox ID="txtPageSize" runat="server" /></td></tr>
-  <tr><td>lbtnFirst</td><td><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></td></tr>
-  <tr><td>lbtnPrev</td><td><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></td></tr>
-  <tr><td>lbtnNext</td><td><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></td></tr>
-  <tr><td>lbtnLast</td><td><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></td></tr>
-  <tr><td>txtGoPage</td><td><asp:TextBox ID="txtGoPage" runat="server" OnTextChanged="txtGoPage_TextChanged" AutoPostBack="true" /></td></tr>
-</table>
+<asp:GridView ID="griQueryWords" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound">
+  <Columns>
+    <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkId" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+    <asp:BoundField DataField="KeyWords" HeaderText="关键字" />
+    <asp:BoundField DataField="QueryNum" HeaderText="搜索次数" />
+    <asp:TemplateField HeaderText="状态"><ItemTemplate><%# ChangeStrToBool(Eval("Status").ToString()) ? "启用" : "停用" %></ItemTemplate></asp:TemplateField>
+    <asp:BoundField DataField="AddingTime" HeaderText="添加时间" />
+    <asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="QueryWords_Edit.aspx?AutoId={0}" />
+  </Columns>
+</asp:GridView>
+<input type="hidden" id="hidSelectAll" runat="server" />
+<input type="hidden" id="hidUrlName" runat="server" />
+<p>
+<asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClientClick="return selAll();" OnClick="lbDelAll_Click" />
+每页<asp:TextBox ID="txtPageSize" runat="server" ReadOnly="true" Columns="3" />条
+<asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" />
+<asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" />
+<asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" />
+<asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" />
+转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" OnTextChanged="txtGoPage_TextChanged" AutoPostBack="true" />页
+</p>
 <p><a href="../QueryWords_Add.aspx">添加关键字</a></p>
 <script type="text/javascript">function selAll(){var a=[],c=document.getElementsByName('chkId');for(var i=0;i<c.length;i++)if(c[i].checked)a.push(c[i].value);document.getElementById('hidSelectAll').value=a.join(',');return a.length>0;}</script>
 </form>

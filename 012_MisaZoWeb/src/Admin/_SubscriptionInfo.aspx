@@ -9,14 +9,14 @@ function getSel(){var v=[],c=document.getElementsByName('chkSel');for(var i=0;i<
 <body>
 <form id="form1" runat="server">
 <a href="SubscriptionInfo_Add.aspx">添加订阅</a>
-Email：<input type="text" id="txtEmail" runat="server" />
+邮箱：<input type="text" id="txtEmail" runat="server" />
 订阅日期：<input type="text" id="txtStartTime" runat="server" />
 状态：<asp:DropDownList ID="DDlIsCanceled" runat="server"><asp:ListItem Value="false">订阅中</asp:ListItem><asp:ListItem Value="true">已退订</asp:ListItem></asp:DropDownList>
 <asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" />
 <asp:GridView ID="griSubscriptionInfo" runat="server" AutoGenerateColumns="false" OnRowDataBound="gri_RowDataBound">
   <Columns>
     <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
-    <asp:BoundField DataField="Email" HeaderText="Email" />
+    <asp:BoundField DataField="Email" HeaderText="邮箱" />
     <asp:TemplateField HeaderText="状态"><ItemTemplate><%# ChangeStrToBool(Eval("IsCanceled").ToString()) ? "已退订" : "订阅中" %></ItemTemplate></asp:TemplateField>
     <asp:BoundField DataField="AddingTime" HeaderText="订阅时间" />
     <asp:BoundField DataField="BackRemarks" HeaderText="备注" />

@@ -7,13 +7,13 @@
 <form id="form1" runat="server">
 <h3>添加促销活动</h3>
 <table>
-  <tr><td>txtStartTime</td><td><input type="text" id="txtStartTime" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtStartTime" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtEndTime</td><td><input type="text" id="txtEndTime" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtEndTime" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtTitle</td><td><asp:TextBox ID="txtTitle" runat="server" /> <asp:RequiredFieldValidator ID="rfvTitle" runat="server" ControlToValidate="txtTitle" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtBottomConsumeCost</td><td><asp:TextBox ID="txtBottomConsumeCost" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtBottomConsumeCost" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtBottomConsumeCost" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtContent</td><td><FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></td></tr>
-  <tr><td>txtRemarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
-  <tr><td>btnAdd</td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
+  <tr><td>活动标题：</td><td><asp:TextBox ID="txtTitle" runat="server" /> <asp:RequiredFieldValidator ID="rfvTitle" runat="server" ControlToValidate="txtTitle" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>起始日期：</td><td><input type="text" id="txtStartTime" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtStartTime" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>终止日期：</td><td><input type="text" id="txtEndTime" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtEndTime" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>最低消费额度：</td><td><asp:TextBox ID="txtBottomConsumeCost" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtBottomConsumeCost" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtBottomConsumeCost" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>活动内容：</td><td><FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></td></tr>
+  <tr><td>备注：</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
+  <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
 </table>
 </form>
 </body>
