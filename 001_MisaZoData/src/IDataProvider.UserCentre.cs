@@ -25,6 +25,9 @@ namespace MisaZo.Data
         int CheckRechargeCard(string cardNum, string cardPwd);
         decimal GetRechargeCardFaceValue(string cardNum, string cardPwd);
         int EditRechargeCardStatus(string cardNum, string cardPwd, int status, string memberId);
+        int GetPaidOrderProNum(string orderNo, string memberId, int proId);
+        DataSet GetProductRechargeCard(string proId, string memberId);
+        int SellRechargeCard(int autoId, string memberId);
         int AddSiteNote(SiteNote sn);
         DataSet GetMemberSiteNote(SiteNote sn);
         DataSet GetMemberReSiteNote(ReSiteNote rsn);

@@ -154,6 +154,34 @@ namespace MisaZo.Data
             OleDbParameter[] para = { AccessHelper.MakeInParam("@Status", OleDbType.Integer, 4, status), AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId), AccessHelper.MakeInParam("@CardNum", OleDbType.VarChar, 50, cardNum), AccessHelper.MakeInParam("@CardPwd", OleDbType.VarChar, 50, cardPwd), AccessHelper.MakeInParam("@OldStatus", OleDbType.Integer, 4, status) };
             return AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=@Status,[MemberId]=@MemberId where [CardNum]=@CardNum and [CardPwd]=@CardPwd and [Status]<>@OldStatus", para);
         }
+
+        /// <summary>
+        /// 会员已付款订单中商品proId的购买数量(不是该会员已付款的订单或订单无此商品时为0)
+        /// </summary>
+        public int GetPaidOrderProNum(string orderNo, string memberId, int proId)
+        {
+            OleDbParameter[] para = { AccessHelper.MakeInParam("@OrderId", OleDbType.VarChar, 50, orderNo), AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId), AccessHelper.MakeInParam("@ProId", OleDbType.Integer, 4, proId) };
+            object o = AccessHelper.RunParamedSqlGetFirstCellValue("select sum(d.[ItemNum]) from MisaZo_OrderDetails d inner join MisaZo_OrderInfo o on o.[AutoId]=d.[OrderAutoId] where o.[OrderId]=@OrderId and o.[MemberId]=@MemberId and o.[PaidFlag]=true and d.[ProId]=@ProId", para);
+            return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
+        }
+
+        /// <summary>
+        /// 关联商品proId的充值卡：会员的(已售出3给会员，或会员已使用2)在前，其后为未使用(1)且未过期的
+        /// </summary>
+        public DataSet GetProductRechargeCard(string proId, string memberId)
+        {
+            OleDbParameter[] para = { AccessHelper.MakeInParam("@RelatingProductId", OleDbType.VarChar, 50, proId), AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId), AccessHelper.MakeInParam("@Now", OleDbType.Date, 8, DateTime.Now) };
+            return AccessHelper.RunParamedSqlGetDataSet("select * from MisaZo_RechargeCard where [RelatingProductId]=@RelatingProductId and (([Status] in (2,3) and [MemberId]=@MemberId) or ([Status]=1 and [ExpiringDate]>=@Now)) order by [Status] desc,[AutoId]", para);
+        }
+
+        /// <summary>
+        /// 将一张未使用的卡标为已售出(3)给会员
+        /// </summary>
+        public int SellRechargeCard(int autoId, string memberId)
+        {
+            OleDbParameter[] para = { AccessHelper.MakeInParam("@MemberId", OleDbType.VarChar, 50, memberId), AccessHelper.MakeInParam("@AutoId", OleDbType.Integer, 4, autoId) };
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=3,[MemberId]=@MemberId where [AutoId]=@AutoId and [Status]=1", para);
+        }
         #endregion
 
         #region 站内短信

@@ -152,6 +152,34 @@ namespace MisaZo.Data
             MySqlParameter[] para = { MySqlHelper.MakeInParam("?Status", MySqlDbType.Int32, 4, status), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId), MySqlHelper.MakeInParam("?CardNum", MySqlDbType.VarChar, 50, cardNum), MySqlHelper.MakeInParam("?CardPwd", MySqlDbType.VarChar, 50, cardPwd) };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=?Status,[MemberId]=?MemberId where [CardNum]=?CardNum and [CardPwd]=?CardPwd and [Status]<>?Status", para);
         }
+
+        /// <summary>
+        /// 会员已付款订单中商品proId的购买数量(不是该会员已付款的订单或订单无此商品时为0)
+        /// </summary>
+        public int GetPaidOrderProNum(string orderNo, string memberId, int proId)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?OrderId", MySqlDbType.VarChar, 50, orderNo), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId), MySqlHelper.MakeInParam("?ProId", MySqlDbType.Int32, 4, proId) };
+            object o = MySqlHelper.RunParamedSqlGetFirstCellValue("select sum(d.[ItemNum]) from MisaZo_OrderDetails d inner join MisaZo_OrderInfo o on o.[AutoId]=d.[OrderAutoId] where o.[OrderId]=?OrderId and o.[MemberId]=?MemberId and o.[PaidFlag]=1 and d.[ProId]=?ProId", para);
+            return o == null ? 0 : Util.ChangeStrToInt(o.ToString());
+        }
+
+        /// <summary>
+        /// 关联商品proId的充值卡：会员的(已售出3给会员，或会员已使用2)在前，其后为未使用(1)且未过期的
+        /// </summary>
+        public DataSet GetProductRechargeCard(string proId, string memberId)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?RelatingProductId", MySqlDbType.VarChar, 50, proId), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId), MySqlHelper.MakeInParam("?Now", MySqlDbType.DateTime, 8, DateTime.Now) };
+            return MySqlHelper.RunParamedSqlGetDataSet("select * from MisaZo_RechargeCard where [RelatingProductId]=?RelatingProductId and (([Status] in (2,3) and [MemberId]=?MemberId) or ([Status]=1 and [ExpiringDate]>=?Now)) order by [Status] desc,[AutoId]", para);
+        }
+
+        /// <summary>
+        /// 将一张未使用的卡标为已售出(3)给会员
+        /// </summary>
+        public int SellRechargeCard(int autoId, string memberId)
+        {
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, memberId), MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, autoId) };
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum("update MisaZo_RechargeCard set [Status]=3,[MemberId]=?MemberId where [AutoId]=?AutoId and [Status]=1", para);
+        }
         #endregion
 
         #region 站内短信

@@ -115,6 +115,36 @@ namespace MisaZo.Logic
         {
             return provider.EditRechargeCardStatus(cardNum, cardPwd, status, memberId);
         }
+
+        /// <summary>
+        /// 会员已付款的订单orderNo中购得buyNum件商品proId(充值卡)时，返回会员的buyNum张该商品充值卡：
+        /// 会员的卡(已售出3给会员，或会员已使用2)不足时，依次将未使用的卡标为已售出给会员；其他订单返回null
+        /// </summary>
+        public static DataSet ViewPurchasedRechargeCard(int proId, string memberId, string orderNo, int buyNum)
+        {
+            if (buyNum <= 0 || provider.GetPaidOrderProNum(orderNo, memberId, proId) < buyNum)
+            {
+                return null;
+            }
+            using (DataSet ds = provider.GetProductRechargeCard(proId.ToString(), memberId))
+            {
+                DataTable cards = ds.Tables[0].Clone();
+                foreach (DataRow dr in ds.Tables[0].Rows)
+                {
+                    if (cards.Rows.Count == buyNum)
+                    {
+                        break;
+                    }
+                    if (Util.ChangeStrToInt(dr["Status"].ToString()) != 1 || provider.SellRechargeCard(Util.ChangeStrToInt(dr["AutoId"].ToString()), memberId) > 0)
+                    {
+                        cards.ImportRow(dr);
+                    }
+                }
+                DataSet result = new DataSet();
+                result.Tables.Add(cards);
+                return result;
+            }
+        }
         #endregion
 
         #region 站内短信

@@ -127,5 +127,68 @@ namespace MisaZo.Tests
                 Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
             }
         }
+
+        /// <summary>Three recharge cards related to product pro, made on the admin page.</summary>
+        static Browser Cards(int pro, string face)
+        {
+            var b = Site.Admin();
+            b.PostBack("Admin/MisaZo_RechargeCard_Add.aspx", F("txtRelatingProId", pro.ToString(), "addtype", "rbAutoProduced", "txtQuantity", "3", "txtFaceValue", face, "txtPrice", "9",
+                "txtExpiringDate", "2030-12-31", "txtDonateNum", "0", "btnAdd", "添加"));
+            Assert.Equal("自动生成充值卡生成完毕！", Alert(b));
+            return b;
+        }
+
+        [Fact]
+        public void RechargeCards_BoughtAndPaid_AreHandedToTheBuyer_TheSameOnEachCall_AndListedAsSoldToThem()
+        {
+            string u = Db.U(), member = "m" + u, face = new Random().Next(1000, 99999) + ".55";
+            int pro = Db.Product("P" + u, Db.Category("C" + u), 50);
+            var admin = Cards(pro, face);
+            int delivery = Db.Insert("insert into MisaZo_DeliveryMode(DeliveryModeName,StartingWeight,PlusFeeWeight,DefaultFee,DefaultPlusFee,SortingValue,IsOpen,Languages,NoChargeConsumingNum) values(@p0,5,1,10,2,1,1,'',500)", "D" + u);
+            int address = Db.Insert("insert into MisaZo_AddressList(MemberId,Consignee,Address,ZipCode,Tel,CellPhone,Fax,Email,Remarks,DeliveryAreaId) values(@p0,'张','北京路1号','100000','010-1','139','','z@x.com','',1)", member);
+            var b = CartTests.Member(member, "pay" + u, 0);
+            b.Get("ShoppingCart.aspx?ProId=" + pro);
+            CartTests.CallBack(b, "ShoppingCart.aspx?ProId=" + pro, "load:null");
+            CartTests.CallBack(b, "ShoppingCart.aspx", pro + ":2");
+            string page = b.Get("ShippingAddress.aspx?addresid=" + address);
+            int start = page.IndexOf("action=\"ShippingAddress.aspx?action=order\"");
+            var form = Browser.Inputs(page.Substring(start, page.IndexOf("</form>", start) - start));
+            form["rbDeliveryMode"] = delivery.ToString();
+            form["rbPayMode"] = "0";
+            b.Post("ShippingAddress.aspx?action=order", form);
+            string orderNo = b.Url.Query.Substring("?orderId=".Length);
+            Db.Scalar("update MisaZo_OrderInfo set PaidFlag=1,ReceiveSum=TotalCost where OrderId=@p0", orderNo);
+
+            string view = "AViewRechargeCard.aspx?orderNo=" + orderNo + "&proId=" + pro + "&buyNum=2", cards = b.Get(view);
+            var sold = Regex.Matches(cards, "卡号:(\\w+)  密码:(\\w+)\r\n");
+            Assert.Equal(2, sold.Count);
+            Assert.Equal(cards, b.Get(view));
+            admin.PostBack("Admin/MisaZo_RechargeCard.aspx", F("txtFaceValue", face, "Button1", "查询"));
+            foreach (Match m in sold)
+            {
+                Assert.Equal(m.Groups[2].Value, Db.Scalar("select CardPwd from MisaZo_RechargeCard where CardNum=@p0 and RelatingProductId=@p1", m.Groups[1].Value, pro.ToString()));
+                Assert.Matches(m.Groups[1].Value + "((?!</tr>)[\\s\\S])*已售出((?!</tr>)[\\s\\S])*" + member, admin.Html);
+            }
+            Assert.Equal("", CartTests.Member("o" + u, "pay" + u, 0).Get(view));
+        }
+
+        [Fact]
+        public void RechargeCards_AreNotHandedOut_ForAnUnpaidOrder_OrAPaidOneWithoutTheProduct()
+        {
+            string u = Db.U(), member = "m" + u;
+            int cat = Db.Category("C" + u), pro = Db.Product("P" + u, cat, 50), other = Db.Product("Q" + u, cat, 50);
+            Cards(pro, new Random().Next(1000, 99999) + ".66");
+            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled) values(@p0,@p1,50,0,0,0)", "O" + u, member);
+            int detail = Db.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum) values(@p0,@p1,1)", order, pro);
+            var b = CartTests.Member(member, "pay" + u, 0);
+            string view = "AViewRechargeCard.aspx?orderNo=O" + u + "&proId=" + pro + "&buyNum=1";
+
+            Assert.Equal("", b.Get(view));
+            Db.Scalar("update MisaZo_OrderInfo set PaidFlag=1 where AutoId=@p0; update MisaZo_OrderDetails set ProId=@p1 where AutoId=@p2", order, other, detail);
+            Assert.Equal("", b.Get(view));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_RechargeCard where RelatingProductId=@p0 and Status<>1", pro.ToString())));
+            Db.Scalar("update MisaZo_OrderDetails set ProId=@p0 where AutoId=@p1", pro, detail);
+            Assert.Contains("卡号:", b.Get(view));
+        }
     }
 }
