@@ -16,8 +16,8 @@ namespace MisaZo.Data
         public int AddAdvertisement(Advertisement a)
         {
             builder = new StringBuilder();
-            builder.Append("insert into MisaZo_Advertisement([CatName],[Type],[Width],[Height],[Link],[PicPath],[SmallPicPath],[IsOpen],[SortingValue],[LinkText],[Languages])values(");
-            builder.Append("?CatName,?Type,?Width,?Height,?Link,?PicPath,?SmallPicPath,?IsOpen,?SortingValue,?LinkText,?Languages)");
+            builder.Append("insert into MisaZo_Advertisement([CatName],[Type],[Width],[Height],[Link],[PicPath],[SmallPicPath],[IsOpen],[SortingValue],[LinkText],[Languages],[ShowPages],[ShowMethodId],[StartDate],[EndDate],[AlterWords],[FontSize],[Content],[FlashUrl])values(");
+            builder.Append("?CatName,?Type,?Width,?Height,?Link,?PicPath,?SmallPicPath,?IsOpen,?SortingValue,?LinkText,?Languages,?ShowPages,?ShowMethodId,?StartDate,?EndDate,?AltWords,?FontSize,?Content,?FlashUrl)");
             MySqlParameter[] parm = { MySqlHelper.MakeInParam("?CatName", MySqlDbType.VarChar, 50, a.CatName),
                                         MySqlHelper.MakeInParam("?Type", MySqlDbType.Bit, 2, a.Type),
                                         MySqlHelper.MakeInParam("?Width", MySqlDbType.VarChar,50, a.Width),
@@ -28,7 +28,15 @@ namespace MisaZo.Data
                                         MySqlHelper.MakeInParam("?IsOpen", MySqlDbType.Bit, 2, a.IsOpen),
                                         MySqlHelper.MakeInParam("?SortingValue", MySqlDbType.Int32, 4,a.SortingValue),
                                         MySqlHelper.MakeInParam("?LinkText", MySqlDbType.VarChar,50,a.LinkText),
-                                        MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar,20,a.Languages)
+                                        MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar,20,a.Languages),
+                                        MySqlHelper.MakeInParam("?ShowPages", MySqlDbType.VarChar,200,a.ShowPages),
+                                        MySqlHelper.MakeInParam("?ShowMethodId", MySqlDbType.Int32,4,a.ShowMethodId),
+                                        MySqlHelper.MakeInParam("?StartDate", MySqlDbType.Date,8,a.StartDate),
+                                        MySqlHelper.MakeInParam("?EndDate", MySqlDbType.Date,8,a.EndDate),
+                                        MySqlHelper.MakeInParam("?AltWords", MySqlDbType.VarChar,200,a.AltWords),
+                                        MySqlHelper.MakeInParam("?FontSize", MySqlDbType.VarChar,50,a.FontSize),
+                                        MySqlHelper.MakeInParam("?Content", MySqlDbType.Text,65535,a.Content),
+                                        MySqlHelper.MakeInParam("?FlashUrl", MySqlDbType.VarChar,100,a.FlashUrl)
                                     };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parm);
         }
@@ -42,7 +50,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             builder.Append("update MisaZo_Advertisement set ");
-            builder.Append("[CatName]=?CatName,[Type]=?Type,[Width]=?Width,[Height]=?Height,[Link]=?Link,[PicPath]=?PicPath,[SmallPicPath]=?SmallPicPath,[IsOpen]=?IsOpen,[SortingValue]=?SortingValue,[LinkText]=?LinkText where [AutoId]=?AutoId");
+            builder.Append("[CatName]=?CatName,[Type]=?Type,[Width]=?Width,[Height]=?Height,[Link]=?Link,[PicPath]=?PicPath,[SmallPicPath]=?SmallPicPath,[IsOpen]=?IsOpen,[SortingValue]=?SortingValue,[LinkText]=?LinkText,[ShowPages]=?ShowPages,[ShowMethodId]=?ShowMethodId,[StartDate]=?StartDate,[EndDate]=?EndDate,[AlterWords]=?AltWords,[FontSize]=?FontSize,[Content]=?Content,[FlashUrl]=?FlashUrl where [AutoId]=?AutoId");
             MySqlParameter[] parm = { MySqlHelper.MakeInParam("?CatName", MySqlDbType.VarChar, 50, a.CatName),
                                         MySqlHelper.MakeInParam("?Type", MySqlDbType.Bit, 2, a.Type),
                                         MySqlHelper.MakeInParam("?Width", MySqlDbType.VarChar, 50, a.Width),
@@ -53,6 +61,14 @@ namespace MisaZo.Data
                                         MySqlHelper.MakeInParam("?IsOpen", MySqlDbType.Bit,2,a.IsOpen),
                                         MySqlHelper.MakeInParam("?SortingValue", MySqlDbType.Int32,4,a.SortingValue),
                                         MySqlHelper.MakeInParam("?LinkText", MySqlDbType.VarChar,50,a.LinkText),
+                                        MySqlHelper.MakeInParam("?ShowPages", MySqlDbType.VarChar,200,a.ShowPages),
+                                        MySqlHelper.MakeInParam("?ShowMethodId", MySqlDbType.Int32,4,a.ShowMethodId),
+                                        MySqlHelper.MakeInParam("?StartDate", MySqlDbType.Date,8,a.StartDate),
+                                        MySqlHelper.MakeInParam("?EndDate", MySqlDbType.Date,8,a.EndDate),
+                                        MySqlHelper.MakeInParam("?AltWords", MySqlDbType.VarChar,200,a.AltWords),
+                                        MySqlHelper.MakeInParam("?FontSize", MySqlDbType.VarChar,50,a.FontSize),
+                                        MySqlHelper.MakeInParam("?Content", MySqlDbType.Text,65535,a.Content),
+                                        MySqlHelper.MakeInParam("?FlashUrl", MySqlDbType.VarChar,100,a.FlashUrl),
                                         MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32,4,a.AutoId)
                                     };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parm);

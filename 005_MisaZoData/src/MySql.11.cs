@@ -229,12 +229,12 @@ namespace MisaZo.Data
 
 
         /// <summary>
-        /// 指定条件查询配送区域
+        /// 返回所有显示状态的配送地区,按排序值排序
         /// </summary>
         public DataSet SearchDeliveryArea(Entity.DeliveryArea da)
         {
-            DataSet ds = null;
-            return ds;
+            // The entity argument is not used: every shown area, unpaged.
+            return MySqlHelper.RunSqlGetDataSet("select * from MisaZo_DeliveryArea where [ShowStatus]=1 order by [SortingValue]");
         }
         #endregion
 

@@ -377,16 +377,31 @@ namespace MisaZo.Data
                 builder.Append( " and [IsHot]=?IsHot" );
 				parmlist.Add(MySqlHelper.MakeInParam("?IsHot",MySqlDbType.Bit,2,p.IsHot));
 			}
+			if(p.IsRecommended!=null)
+			{
+                builder.Append( " and [IsRecommended]=?IsRecommended" );
+				parmlist.Add(MySqlHelper.MakeInParam("?IsRecommended",MySqlDbType.Bit,2,p.IsRecommended));
+			}
+			if(p.IsSpecial!=null)
+			{
+                builder.Append( " and [IsSpecial]=?IsSpecial" );
+				parmlist.Add(MySqlHelper.MakeInParam("?IsSpecial",MySqlDbType.Bit,2,p.IsSpecial));
+			}
+			if(p.IsNew!=null)
+			{
+                builder.Append( " and [IsNew]=?IsNew" );
+				parmlist.Add(MySqlHelper.MakeInParam("?IsNew",MySqlDbType.Bit,2,p.IsNew));
+			}
 			if(!p.AddingTime.Equals(DateTime.MinValue))
 			{
                 builder.Append( " and [AddingTime]=?AddingTime" );
 				parmlist.Add(MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,p.AddingTime));
 			}
             // A sort name that fails the character check is skipped without error, and the rows
-            // come back in the database's own order.
+            // come back in the database's own order. IsAsc true sorts ascending; false or null, descending.
             if( !string.IsNullOrEmpty( p.SortingName ) && IsSafeSortingName( p.SortingName ) )
             {
-                builder.Append( " order by " + p.SortingName + " desc" );
+                builder.Append( " order by " + p.SortingName + ( p.IsAsc == true ? " asc" : " desc" ) );
             }
 			
 			sql.Append(builder.ToString());

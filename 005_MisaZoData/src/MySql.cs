@@ -384,7 +384,13 @@ namespace MisaZo.Data
 								   MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,DateTime.Now),
 								   MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,mc.Languages)
 								   };
-			// Each call inserts a new row, even when the member already saved the same product.
+			// A product this member already saved returns -2 and nothing is inserted; otherwise the
+			// insert's affected row count.
+			object saved = MySqlHelper.RunParamedSqlGetFirstCellValue("select count([AutoId]) from MisaZo_MemberCollection where [ProId]=?ProId and [MemberId]=?MemberId", para);
+			if (Convert.ToInt32(saved) > 0)
+			{
+				return -2;
+			}
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para);
 		}
 		#endregion

@@ -179,5 +179,19 @@ namespace MisaZo.Tests
                 Assert.DoesNotContain("btnAdd", o.Html);
             }
         }
+
+        [Fact]
+        public void Advert_ScriptAdvert_AddedAndEdited_ShowsItsContentOnTheHomePage()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            b.PostBack("Admin/_Advertisement_Add.aspx", F("ddlCategory", "1", "rbType", "RbJs", "txtWidth", "1", "txtHeight", "1", "txtLink", "http://a/", "cbxShowStatus", "on",
+                "txtSortingValue", "2000000001", "txtLinkText", "J" + u, "txtJsContent", "<script>document.write('S" + u + "')</script>", "btnAdd", "提交"));
+            Assert.Contains("<script>document.write('S" + u + "')</script>", Site.Visitor().Get("Index.aspx"));
+            string id = Convert.ToString(Db.Scalar("select AutoId from MisaZo_Advertisement where LinkText=@p0", "J" + u));
+            b.PostBack("Admin/Advertisement_Edit.aspx?autoid=" + id, F("txtJsContent", "<b>E" + u + "</b>", "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Contains("<b>E" + u + "</b>", Site.Visitor().Get("Index.aspx"));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/advertisement.aspx", id));
+        }
     }
 }

@@ -82,5 +82,16 @@ namespace MisaZo.Tests
             Assert.Contains("请登陆", Site.Visitor().Get("AddWishList.aspx?proid=" + id));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_MemberCollection where ProId=@p0", id)));
         }
+
+        [Fact]
+        public void Wishlist_SameProductTwice_KeepsOneRow_AndSaysItIsSaved()
+        {
+            string u = Db.U();
+            int id = Db.Product("P" + u, Db.Category("C" + u), 3);
+            var b = Db.Member("m" + u);
+            b.Get("AddWishList.aspx?proid=" + id);
+            Assert.Equal("对不起,该商品您已经收藏了!请选择其他商品!", b.Get("AddWishList.aspx?proid=" + id));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_MemberCollection where ProId=@p0", id)));
+        }
     }
 }

@@ -159,5 +159,24 @@ namespace MisaZo.Tests
             b.Get("ProDetail.aspx");
             Assert.EndsWith("/Product.aspx", b.Url.AbsolutePath);
         }
+
+        [Fact]
+        public void NewRecommendedAndSpecialLists_ShowOnlyTheirFlaggedProducts_InTheChosenOrder()
+        {
+            string u = Db.U();
+            int cat = Db.Category("C" + u);
+            int n1 = Db.Product("N1" + u, cat, 1), n2 = Db.Product("N2" + u, cat, 2), r = Db.Product("R" + u, cat, 3), s = Db.Product("S" + u, cat, 4);
+            Db.Scalar("update MisaZo_Product set IsRecommended=0 where AutoId in (@p0,@p1)", n1, n2);
+            Db.Scalar("update MisaZo_Product set IsNew=0 where AutoId=@p0", r);
+            Db.Scalar("update MisaZo_Product set IsNew=0,IsRecommended=0,IsSpecial=1 where AutoId=@p0", s);
+            var b = Site.Visitor();
+            Func<string, string[]> mine = html => Array.FindAll(Names(html), n => n.EndsWith(u));
+            Assert.Equal(new[] { "N1" + u, "N2" + u }, mine(b.PostBack("NewProduct.aspx", Site.F("hidSortField", "[MarketPrice]", "hidSortType", "true"))));
+            Assert.Equal(new[] { "N2" + u, "N1" + u }, mine(b.PostBack("NewProduct.aspx", Site.F("hidSortField", "[MarketPrice]", "hidSortType", "false"))));
+            Assert.Equal(new[] { "R" + u }, mine(b.Get("CommendProduct.aspx")));
+            b.Get("SpecialProduct.aspx");
+            Assert.Contains("title='S" + u + "'", b.Html);
+            Assert.DoesNotContain("N1" + u, b.Html);
+        }
     }
 }

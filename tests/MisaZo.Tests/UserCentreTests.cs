@@ -198,5 +198,19 @@ namespace MisaZo.Tests
             Assert.Equal("1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=" + code));
             Assert.Contains(phone, b.Get("Center/UserBindMobile.aspx"));
         }
+
+        [Fact]
+        public void Member_AddsAnAddress_OnAddConsigneeInfo_FromTheShownAreas()
+        {
+            string id;
+            var b = MemberSite.New(out id);
+            int shown = Db.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,1,0,'')", "显" + id);
+            Db.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,0,0,'')", "隐" + id);
+            b.Get("AddConsigneeInfo.aspx");
+            Assert.Contains("<option value=" + shown + ">显" + id + "</option>", b.Html);
+            Assert.DoesNotContain("隐" + id, b.Html);
+            Assert.Equal("1", Callback(b, "AddConsigneeInfo.aspx", string.Join("|", "赵" + id, "a@example.com", "1", "路1号", "100000", "139", "", shown.ToString(), "")));
+            Assert.Equal(shown, Convert.ToInt32(Db.Scalar("select DeliveryAreaId from MisaZo_AddressList where Consignee=@p0", "赵" + id)));
+        }
     }
 }
