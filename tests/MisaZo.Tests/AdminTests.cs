@@ -31,4 +31,13 @@ namespace MisaZo.Tests
             Assert.Equal("登陆失败！", log.Rows[0][0]);
         }
     }
+
+        [Fact]
+        public void AdminWebForm1_AnswersWithItsPage()
+        {
+            var b = Site.Visitor();
+            Assert.Contains("&lt;b&gt;", b.Get("Admin/WebForm1.aspx?Text=%3Cb%3E"));
+            Assert.Contains("txtBottomConsumeCost", b.Html);
+        }
+
 }

@@ -204,11 +204,17 @@ namespace MisaZo.Tests
         }
 
         [Fact]
-        public void AdminWebForm1_AnswersWithItsPage()
+        public void Member_AddsAnAddress_OnAddConsigneeInfo_FromTheShownAreas()
         {
-            var b = Site.Visitor();
-            Assert.Contains("&lt;b&gt;", b.Get("Admin/WebForm1.aspx?Text=%3Cb%3E"));
-            Assert.Contains("txtBottomConsumeCost", b.Html);
+            string id;
+            var b = MemberSite.New(out id);
+            int shown = Db.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,1,0,'')", "显" + id);
+            Db.Insert("insert into MisaZo_DeliveryArea(AreaName,ShowStatus,SortingValue,Languages) values(@p0,0,0,'')", "隐" + id);
+            b.Get("AddConsigneeInfo.aspx");
+            Assert.Contains("<option value=" + shown + ">显" + id + "</option>", b.Html);
+            Assert.DoesNotContain("隐" + id, b.Html);
+            Assert.Equal("1", Callback(b, "AddConsigneeInfo.aspx", string.Join("|", "赵" + id, "a@example.com", "1", "路1号", "100000", "139", "", shown.ToString(), "")));
+            Assert.Equal(shown, Convert.ToInt32(Db.Scalar("select DeliveryAreaId from MisaZo_AddressList where Consignee=@p0", "赵" + id)));
         }
     }
 }
