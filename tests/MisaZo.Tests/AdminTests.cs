@@ -30,7 +30,6 @@ namespace MisaZo.Tests
             var log = Shop.SearchLoginLog(new LoginLog { AccountId = name, ColumnList = "LogResult" }).Tables[0];
             Assert.Equal("登陆失败！", log.Rows[0][0]);
         }
-    }
 
         [Fact]
         public void AdminWebForm1_AnswersWithItsPage()
@@ -39,5 +38,5 @@ namespace MisaZo.Tests
             Assert.Contains("&lt;b&gt;", b.Get("Admin/WebForm1.aspx?Text=%3Cb%3E"));
             Assert.Contains("txtBottomConsumeCost", b.Html);
         }
-
+    }
 }
