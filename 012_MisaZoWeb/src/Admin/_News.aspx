@@ -4,21 +4,31 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>Title：<input type="text" id="txtTitle" runat="server" /></div>
-<div>Content：<input type="text" id="txtContent" runat="server" /></div>
-<div>AddingTime：<input type="text" id="txtAddingTime" runat="server" /></div>
-<div>Publisher：<input type="text" id="txtPublisher" runat="server" /></div>
-<div>IsPublished：<asp:DropDownList ID="DDlIsPublished" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
-<div>IsTop：<asp:DropDownList ID="DDlIsTop" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
+<div>标题：<input type="text" id="txtTitle" runat="server" /></div>
+<div>内容：<input type="text" id="txtContent" runat="server" /></div>
+<div>添加日期：<input type="text" id="txtAddingTime" runat="server" /></div>
+<div>发布人：<input type="text" id="txtPublisher" runat="server" /></div>
+<div>发布：<asp:DropDownList ID="DDlIsPublished" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
+<div>置顶：<asp:DropDownList ID="DDlIsTop" runat="server"><asp:ListItem Value="null">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griNews" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="PressNews_Edit.aspx?autoid={0}" /></Columns></asp:GridView></div>
+<div><asp:GridView ID="griNews" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="Title" HeaderText="标题" />
+<asp:BoundField DataField="Publisher" HeaderText="发布人" />
+<asp:BoundField DataField="ViewNumber" HeaderText="浏览次数" />
+<asp:TemplateField HeaderText="发布"><ItemTemplate><%# ChangeStrToBool(Eval("IsPublished").ToString()) ? "是" : "否" %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="置顶"><ItemTemplate><%# ChangeStrToBool(Eval("IsTop").ToString()) ? "是" : "否" %></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="AddingTime" HeaderText="添加时间" />
+<asp:BoundField DataField="AlteringTime" HeaderText="修改时间" />
+<asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="PressNews_Edit.aspx?autoid={0}" />
+</Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>
 <div><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></div>
-<div><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></div>
+<div>转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页</div>
 <script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0&&confirm("确定删除所选记录？");}</script>
 </form>
 </body>

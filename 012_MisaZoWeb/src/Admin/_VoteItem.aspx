@@ -4,16 +4,24 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>ThemeId：<asp:DropDownList ID="ddlThemeId" runat="server" /></div>
+<div>投票主题：<asp:DropDownList ID="ddlThemeId" runat="server" /></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griVoteItem" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="_VoteItem_Edit.aspx?autoid={0}" /><asp:TemplateField><ItemTemplate><%# GetThemename(Eval("ThemeId")) %></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><%# GetPercent(Eval("VotingNum")) %></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><%# HandleProgressBar(Eval("VotingNum")) %></ItemTemplate></asp:TemplateField></Columns></asp:GridView></div>
+<div><asp:GridView ID="griVoteItem" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="ItemContent" HeaderText="投票项" />
+<asp:TemplateField HeaderText="投票主题"><ItemTemplate><%# GetThemename(Eval("ThemeId")) %></ItemTemplate></asp:TemplateField>
+<asp:BoundField DataField="VotingNum" HeaderText="票数" />
+<asp:TemplateField HeaderText="比例"><ItemTemplate><%# GetPercent(Eval("VotingNum")) %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><ItemTemplate><div style="width:<%# HandleProgressBar(Eval("VotingNum")) %>px;height:10px;background:#69c"></div></ItemTemplate></asp:TemplateField>
+<asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="_VoteItem_Edit.aspx?autoid={0}" />
+</Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>
 <div><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></div>
-<div><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></div>
+<div>转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页</div>
 <script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0&&confirm("确定删除所选记录？");}</script>
 </form>
 </body>

@@ -4,19 +4,25 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>Type：<asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="0">文字</asp:ListItem><asp:ListItem Value="1">图片</asp:ListItem><asp:ListItem Value="2">代码</asp:ListItem><asp:ListItem Value="3">Flash</asp:ListItem></asp:DropDownList></div>
-<div>Catname：<input type="text" id="txtCatname" runat="server" /></div>
-<div>LinkText：<input type="text" id="txtLinkText" runat="server" /></div>
-<div>IsOpen：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
+<div>广告类型：<asp:DropDownList ID="ddlType" runat="server"><asp:ListItem Value="0">文字</asp:ListItem><asp:ListItem Value="1">图片</asp:ListItem><asp:ListItem Value="2">代码</asp:ListItem><asp:ListItem Value="3">Flash</asp:ListItem></asp:DropDownList></div>
+<div>广告位置：<input type="text" id="txtCatname" runat="server" /></div>
+<div>链接文字：<input type="text" id="txtLinkText" runat="server" /></div>
+<div>启用：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
 <div><asp:Button ID="Button1" runat="server" Text="查询" OnClick="btnSearch_Click" /></div>
 <div><asp:LinkButton ID="lbDelAll" runat="server" Text="删除所选" OnClick="lbDelAll_Click" OnClientClick="return pickSelected();" /></div>
 <input type="hidden" id="hidSelectAll" runat="server" />
-<div><asp:GridView ID="griAdvertisement" runat="server" AutoGenerateColumns="true"><Columns><asp:TemplateField><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField><asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Advertisement_Edit.aspx?autoid={0}" /><asp:TemplateField><ItemTemplate><%# ChangeTypeIdToTypeName(Eval("Type")) %></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><%# ChangeCatNameIDToName(Eval("CatName")) %></ItemTemplate></asp:TemplateField></Columns></asp:GridView></div>
+<div><asp:GridView ID="griAdvertisement" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="chkSel" value='<%# Eval("AutoId") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="广告位置"><ItemTemplate><%# ChangeCatNameIDToName(Eval("CatName")) %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="广告类型"><ItemTemplate><%# ChangeTypeIdToTypeName(Eval("Type")) %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="启用"><ItemTemplate><%# ChangeStrToBool(Eval("IsOpen").ToString()) ? "是" : "否" %></ItemTemplate></asp:TemplateField>
+<asp:HyperLinkField Text="编辑" DataNavigateUrlFields="AutoId" DataNavigateUrlFormatString="Advertisement_Edit.aspx?autoid={0}" />
+</Columns></asp:GridView></div>
 <div><asp:LinkButton ID="lbtnFirst" runat="server" Text="首页" OnClick="lbtnFirst_Click" /></div>
 <div><asp:LinkButton ID="lbtnPrev" runat="server" Text="上一页" OnClick="lbtnPrev_Click" /></div>
 <div><asp:LinkButton ID="lbtnNext" runat="server" Text="下一页" OnClick="lbtnNext_Click" /></div>
 <div><asp:LinkButton ID="lbtnLast" runat="server" Text="尾页" OnClick="lbtnLast_Click" /></div>
-<div><asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" /></div>
+<div>转到<asp:TextBox ID="txtGoPage" runat="server" Columns="3" AutoPostBack="true" OnTextChanged="txtGoPage_TextChanged" />页</div>
 <script type="text/javascript">function pickSelected(){var v=[],c=document.getElementsByName("chkSel");for(var i=0;i<c.length;i++)if(c[i].checked)v.push(c[i].value);document.getElementById("hidSelectAll").value=v.join(",");return v.length>0&&confirm("确定删除所选记录？");}</script>
 </form>
 </body>
