@@ -476,7 +476,7 @@ namespace MisaZo.Data
                           + "PayModeId int,"
                           + "ShipingModeId int,"
                           + "OrderStatusId int,"
-                          + "IsCanceled bit,"
+                          + "IsCanceled bit default(0),"
                           + "DeliveryTime datetime,"
                           + "DeliveryManId int,"
                           + "ConsigneeName nvarchar(50),"

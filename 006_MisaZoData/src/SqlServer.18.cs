@@ -504,7 +504,7 @@ namespace MisaZo.Data
 			sqlstr+="PayModeId int,";
 			sqlstr+="ShipingModeId int,";
 			sqlstr+="OrderStatusId int,";
-			sqlstr+="IsCanceled Bit,";
+			sqlstr+="IsCanceled Bit default(0),";
 			sqlstr+="DeliveryTime datetime,";
 			sqlstr+="DeliveryManId int,";
 			sqlstr+="ConsigneeName nvarchar(50),";

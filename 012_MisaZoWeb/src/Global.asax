@@ -6,6 +6,12 @@
         Response.Charset = "utf-8";
     }
 
+    // ASP.NET ends an Application.Lock() that its request left open (e.g. on an error); this host does not.
+    protected void Application_EndRequest(object sender, EventArgs e)
+    {
+        Application.UnLock();
+    }
+
     // Admin/Error.aspx shows Application["error"]: the last unhandled error, empty until one happens.
     protected void Application_Start(object sender, EventArgs e)
     {

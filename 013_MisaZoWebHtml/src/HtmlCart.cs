@@ -292,7 +292,7 @@ namespace MisaZo.Web.Html
         /// <returns>string</returns>
         public static string ClearShoppingCart()
         {
-            DataTable cartTable = new DataTable();
+            DataTable cartTable = null;
 
             if (System.Web.HttpContext.Current.Session["Cart"] != null)
             {
@@ -336,7 +336,7 @@ namespace MisaZo.Web.Html
                 decimal stockNumber = GetProStockNumber(AutoId);
                 if (ProNum > stockNumber)
                 {
-                    ProNum = Util.ChangeStrToDecimal(stockNumber.ToString().Substring(0, stockNumber.ToString().IndexOf('.')));
+                    ProNum = Math.Floor(stockNumber);
                 }
                 decimal dPoints = 0;
                 int ProId = 0;

@@ -325,10 +325,7 @@ namespace MisaZo.Web.Html
                         tempStr.Append("<li class=\"col2\">" + HtmlContent.GetOrderPayModeName(dr["orderid"].ToString()) + "</li>\r\n");
                         tempStr.Append("<li class=\"col3\">" + dr["TotalCost"].ToString() + "</li>\r\n");
 
-                        using (DataSet ds1 = MisaZo.Logic.Shop.GetOrderStatus(int.Parse(dr["OrderStatusId"].ToString())))
-                        {
-                            tempStr.Append("<li class=\"col4\">" + ds1.Tables[0].Rows[0]["StatusName"].ToString() + "</li>\r\n");
-                        }
+                        tempStr.Append("<li class=\"col4\">" + MisaZo.Logic.Shop.GetStatusName(Util.ChangeStrToInt(dr["OrderStatusId"].ToString())) + "</li>\r\n");
                        
                         tempStr.Append("<li class=\"col5\">" + dr["AddingTime"].ToString() + "</li>\r\n");
                         tempStr.Append("<li class=\"col6\"><a href=\"javascript:UrlInfo('" + dr["AutoId"].ToString() + "')\">取消</a></li>\r\n");

@@ -155,5 +155,41 @@ namespace MisaZo.Tests
             Assert.EndsWith("/ShoppingCart.aspx", b.Url.AbsolutePath);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_OrderInfo where MemberId=@p0", "m" + u)));
         }
+
+        /// <summary>Puts one product in the member's cart and posts ShippingAddress.aspx's order form with the pay mode (null: none chosen); returns the answer.</summary>
+        public static string Buy(Browser b, int pro, string payMode)
+        {
+            CallBack(b, "ShoppingCart.aspx?ProId=" + pro, "load:null");
+            string page = b.Get("ShippingAddress.aspx");
+            int start = page.IndexOf("action=\"ShippingAddress.aspx?action=order\"");
+            var form = Browser.Inputs(page.Substring(start, page.IndexOf("</form>", start) - start));
+            form["rbDeliveryMode"] = "0";
+            if (payMode != null) form["rbPayMode"] = payMode;
+            return b.Post("ShippingAddress.aspx?action=order", form);
+        }
+
+        [Fact]
+        public void Cart_CapsAQuantityAboveTheStock_AndANewVisitCanClearThenAdd()
+        {
+            string u = Db.U();
+            int cat = Db.Category("C" + u), a = Db.Product("A" + u, cat, 20), bPro = Db.Product("B" + u, cat, 15);
+            var v = Site.Visitor();
+            CallBack(v, "ShoppingCart.aspx", "clear:");
+            CallBack(v, "ShoppingCart.aspx?ProId=" + a, "load:null");
+            Assert.Contains("B" + u, CallBack(v, "ShoppingCart.aspx?ProId=" + bPro, "load:null"));
+            Assert.Contains("订单金额合计：115.00元", CallBack(v, "ShoppingCart.aspx", a + ":99"));
+        }
+
+        [Fact]
+        public void Checkout_WithoutAPayMode_FailsAlone_AndTheSiteStillAnswers()
+        {
+            string u = Db.U();
+            int pro = Db.Product("P" + u, Db.Category("C" + u), 20);
+            var b = Member("m" + u, "pay" + u, 0);
+            Buy(b, pro, null);
+            Assert.Equal(HttpStatusCode.InternalServerError, b.Status);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_OrderInfo where MemberId=@p0", "m" + u)));
+            Assert.Contains("P" + u, CallBack(Site.Visitor(), "ShoppingCart.aspx?ProId=" + pro, "load:null"));
+        }
     }
 }

@@ -119,5 +119,27 @@ namespace MisaZo.Tests
                 Assert.DoesNotContain("lbDelAll", o.Html);
             }
         }
+
+        [Fact]
+        public void Member_SeesTheCartOrderInBothOrderLists_WithItsStatus_UntilItIsCancelled()
+        {
+            string u = Db.U();
+            Order(Db.U()); // order statuses
+            var b = CartTests.Member("m" + u, "pay" + u, 0);
+            CartTests.Buy(b, Db.Product("P" + u, Db.Category("C" + u), 20), "0");
+            string orderNo = b.Url.Query.Substring("?orderId=".Length);
+            string[] order = ((string)Db.Scalar("select concat(AutoId,'|',TotalCost) from MisaZo_OrderInfo where OrderId=@p0 and MemberId=@p1", orderNo, "m" + u)).Split('|');
+            int id = int.Parse(order[0]);
+            foreach (var list in new[] { "Center/UserOrderList.aspx", "UserOrderList.aspx" })
+                Assert.Matches(orderNo + "</a></li>\\s*<li class=\"col2\">银行卡支付</li>\\s*<li class=\"col3\">" + order[1] + "</li>", b.Get(list));
+
+            var admin = Site.Admin();
+            var f = F("btnSubmit", "保存");
+            foreach (Match m in Regex.Matches(admin.Get(Details(id, u)), "name=\"(cblStatus\\$\\d+)\" value=\"(\\d*)\"")) f[m.Groups[1].Value] = m.Groups[2].Value;
+            admin.PostBack(Details(id, u), f);
+            string status = (string)Db.Scalar("select StatusName from MisaZo_OrderStatus s join MisaZo_OrderInfo o on o.OrderStatusId=s.AutoId where o.AutoId=@p0", id);
+            Assert.Matches(orderNo + "[\\s\\S]*?<li class=\"col4\">" + Regex.Escape(status) + "</li>", b.Get("UserOrderList.aspx"));
+            Assert.Contains("共 0 条", b.Get("UpdateOrderStaus.aspx?Roler=1&AutoId=" + id)); // the list's 取消, back to the list
+        }
     }
 }
