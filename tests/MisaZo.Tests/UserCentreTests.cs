@@ -64,7 +64,7 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int status = Db.Insert("insert into MisaZo_OrderStatus(StatusName,Languages) values('待处理','')");
+            int status = Db.Insert("insert into MisaZo_OrderStatus(StatusName,SortingValue,Languages) values('待处理',1,'')");
             int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,12.5,@p2,0,0,now(),'收货人','')", "O" + id, id, status);
             Assert.Contains("O" + id, b.Get("UserOrderList.aspx"));
             Assert.Contains("O" + id, b.Get("OrderSummary.aspx?orderId=" + order));
@@ -78,11 +78,10 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            int status = Db.Insert("insert into MisaZo_OrderStatus(StatusName,Languages) values('待处理','')");
-            int unpaid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,@p2,0,0,'')", "U" + id, id, status);
+            int unpaid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,0,'')", "U" + id, id);
             b.Get("UserSendGift.aspx?Orderid=" + unpaid);
             Assert.DoesNotContain("btnSendGift", b.Html);
-            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,@p2,0,1,'')", "G" + id, id, status);
+            int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,Languages) values(@p0,@p1,10,0,1,'')", "G" + id, id);
             int gift = Db.Insert("insert into MisaZo_Gift(GiftName,Quantity,Languages) values(@p0,1,'')", "礼" + id);
             Db.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum,IsWithGift,GiftId,Languages) values(@p0,0,1,1,@p1,'')", order, gift);
             Assert.Contains("礼" + id, b.Get("UserSendGift.aspx?Orderid=" + order));
