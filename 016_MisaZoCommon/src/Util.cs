@@ -108,10 +108,11 @@ namespace MisaZo.Common
         }
 
         /// <summary>
-        /// 仅仅适用于文本框，非强制，不能转换时返回0
+        /// 仅仅适用于文本框，非强制，空串返回-1(查询时表示不按该值查)，不能转换时返回0
         /// </summary>
         public static decimal ConvertToDecimal(string s)
         {
+            if ((s ?? string.Empty).Trim().Length == 0) return -1;
             return ChangeStrToDecimal(s);
         }
 

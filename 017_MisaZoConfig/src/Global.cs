@@ -62,7 +62,7 @@ namespace MisaZo.Config
 
         #region 权限全集
         /// <summary>
-        /// Every right id the admin pages check (1 to 214), in the operators' RightsList form "1|2|…|".
+        /// Every right id the admin pages check (0 to 214), in the operators' RightsList form "0|1|2|…|".
         /// </summary>
         public static string AllRights = BuildAllRights(214);
         public static string AllRightsValueCollection = AllRights;
@@ -70,7 +70,7 @@ namespace MisaZo.Config
         private static string BuildAllRights(int maxRightsId)
         {
             StringBuilder sb = new StringBuilder();
-            for (int i = 1; i <= maxRightsId; i++)
+            for (int i = 0; i <= maxRightsId; i++)
             {
                 sb.Append(i).Append("|");
             }

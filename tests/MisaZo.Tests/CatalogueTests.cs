@@ -192,5 +192,18 @@ namespace MisaZo.Tests
                 Assert.DoesNotContain("btnAdd", o.Html);
             }
         }
+
+        [Fact]
+        public void Product_SavedFromTheFormAsItOpens_IsStoredAndListed()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            string cat = AddTopCategory(b, "FC" + u);
+            b.PostBack("Admin/Supplier_Add.aspx", F("txtSupplierName", "FS" + u, "txtEmail", "s@x.com", "txtTel", "1234567", "btnAdd", "添加"));
+            b.PostBack("Admin/Product_Add.aspx", F("ddlCategory", cat, "txtProName", "F" + u, "txtProCode", "F" + u, "txtStockNum", "1", "txtCostPrice", "1",
+                "txtMarketPrice", "2", "txtSpecialPrice", "2", "txtPointDonation", "0", "txtPointCost", "0", "txtClickNum", "0", "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
+            b.PostBack("Admin/Product.aspx", F("txtProName", "F" + u, "btnSearch", "查询"));
+            Assert.Contains("<td>F" + u + "</td>", b.Html);
+        }
     }
 }

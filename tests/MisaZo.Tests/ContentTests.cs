@@ -179,5 +179,18 @@ namespace MisaZo.Tests
                 Assert.DoesNotContain("btnAdd", o.Html);
             }
         }
+
+        [Fact]
+        public void VoteItem_OfALowerTheme_KeepsItsThemeWhenEdited()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            string sql = "insert into MisaZo_VoteTheme(ThemeContent,ThemeOpen,AddingTime,SortingValue,Languages) values(@p0,0,now(),@p1,'')";
+            int low = Db.Insert(sql, "L" + u, -1000000);
+            Db.Insert(sql, "H" + u, 1000000);
+            int item = Db.Insert("insert into MisaZo_VoteItem(ThemeId,ItemContent,VotingNum,SortingValue,Languages) values(@p0,@p1,0,1,'')", low, "I" + u);
+            b.PostBack("Admin/_VoteItem_Edit.aspx?autoid=" + item, F("txtItemContent", "IE" + u, "btnEdit", "提交"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal(low, Convert.ToInt32(Db.Scalar("select ThemeId from MisaZo_VoteItem where AutoId=@p0", item)));
+        }
     }
 }

@@ -113,5 +113,30 @@ namespace MisaZo.Tests
                 Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
             }
         }
+
+        [Fact]
+        public void Coupon_IsFound_BySerialNumberAlone()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/Coupon_Add.aspx", F("txtFaceValue", "10", "txtCouponPrefix", u, "txtSum", "1", "txtStartTime", "2020-01-01", "txtEndTime", "2099-12-31", "btnAdd", "添加"));
+            string serial = Regex.Match(b.Get("Admin/_Coupon.aspx"), "<td>(" + u + "\\w{10})</td>").Groups[1].Value;
+            b.PostBack("Admin/_Coupon.aspx", F("txtSerialNum", serial, "Button1", "查询"));
+            Assert.Contains("<td>" + serial + "</td>", b.Html);
+        }
+
+        [Fact]
+        public void Gift_WithoutACategory_IsRefused_OnAddAndEdit()
+        {
+            var b = Site.Admin(); string u = U();
+            b.PostBack("Admin/Gift_Add.aspx", F("txtProName", "G" + u, "txtProCode", "G" + u, "txtWeight", "1", "txtStockNum", "5", "txtCostPrice", "1",
+                "txtMarketPrice", "2", "txtSpecialPrice", "0", "txtPointCost", "0", "txtClickNum", "0", "btnAdd", "添加"));
+            Assert.Equal("请先选择分类!", Alert(b));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_Product where ProName=@p0", "G" + u)));
+            b.PostBack("Admin/_Brand_Add.aspx", F("txtName", "GB" + u, "txtFirmSiteUrl", "http://b.com", "rblIsRecommended", "0", "btnAdd", "添加"));
+            int cat = Db.Category("GC" + u), id = Db.Product("H" + u, cat, 1);
+            b.PostBack("Admin/_Gift_Edit.aspx?AutoId=" + id, F("ddlCategory", "0", "btnEdit", "修改"));
+            Assert.Equal("请先选择分类!", Alert(b));
+            Assert.Equal(cat, Convert.ToInt32(Db.Scalar("select ParentId from MisaZo_Product where AutoId=@p0", id)));
+        }
     }
 }

@@ -127,5 +127,28 @@ namespace MisaZo.Tests
                 Assert.Equal("对不起您没有权限访问该模块!", Alert(o));
             }
         }
+
+        [Fact]
+        public void Recharge_OffersEveryCurrency()
+        {
+            string u = Db.U();
+            foreach (var name in new[] { "甲" + u, "乙" + u })
+                Db.Insert("insert into MisaZo_Currency(CurrencyName,Languages) values(@p0,'')", name);
+            string html = Site.Admin().Get("Admin/Recharge.aspx");
+            Assert.Contains(">甲" + u + "</option>", html);
+            Assert.Contains(">乙" + u + "</option>", html);
+        }
+
+        [Fact]
+        public void Admin_DeletesAPayRecord_AndAFundRecord()
+        {
+            string u = Db.U(); int member = Member(u);
+            int pay = Db.Insert("insert into MisaZo_PayRecord(PayModeName,DepositNum,CurrencyName,ValueInRMB,MemberId,DepositingTime,Languages) values('p',5,'c',0,@p0,now(),'')", "m" + u);
+            var b = Site.Admin();
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/_PayRecord.aspx", pay.ToString()));
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/MisaZo_UserFund.aspx", member.ToString()));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where AutoId=@p0", pay)));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_Member where AutoId=@p0", member)));
+        }
     }
 }

@@ -113,7 +113,7 @@ namespace MisaZo.Web.Admin
             product.Languages = ReadOperatorCurrLanguage();
 
             product.MarketPrice = ChangeStrToDecimal(txtMarketPrice.Text.Trim());
-            if (ddlCategory.Items[ddlCategory.SelectedIndex].Text.Trim().Equals("选择商品类别"))
+            if (ddlCategory.Items[ddlCategory.SelectedIndex].Text.Trim().Equals("选择商品分类"))
             {
                 Alert(-1, "请先选择分类!");
                 return;

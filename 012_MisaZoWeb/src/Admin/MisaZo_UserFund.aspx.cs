@@ -86,5 +86,15 @@ namespace MisaZo.Web.Admin
         {
             DeleteInBatch(0,hidSelectAll.Value.ToString());
         }
+
+        /// <summary>
+        /// 删除所选会员的额度记录(即会员记录，同会员列表的删除)
+        /// </summary>
+        protected override int DeleteRecord(string paramStr)
+        {
+            Member del = new Member();
+            del.AutoId = Util.ChangeStrToInt(paramStr);
+            return Shop.DelMember(del);
+        }
     }
 }

@@ -6,50 +6,45 @@
 <body>
 <form id="form1" runat="server">
 <h3>添加商品</h3>
+<input type="hidden" id="hidVal" runat="server" />
 <table>
-  <tr><td>ddlCategory</td><td><asp:DropDownList ID="ddlCategory" runat="server"></asp:DropDownList></td></tr>
-  <tr><td>txtProName</td><td><asp:TextBox ID="txtProName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtProName" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtProCode</td><td><asp:TextBox ID="txtProCode" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtProCode" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>txtWeight</td><td><asp:TextBox ID="txtWeight" runat="server" /> <asp:RegularExpressionValidator ID="revWeight" runat="server" ControlToValidate="txtWeight" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtStockNum</td><td><asp:TextBox ID="txtStockNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtCostPrice</td><td><asp:TextBox ID="txtCostPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtMarketPrice</td><td><asp:TextBox ID="txtMarketPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator8" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator5" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtSpecialPrice</td><td><asp:TextBox ID="txtSpecialPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtBrandName</td><td><input type="text" id="txtBrandName" runat="server" /></td></tr>
-  <tr><td>ddlBrand</td><td><select id="ddlBrand" runat="server"></select></td></tr>
-  <tr><td>txtProUnit</td><td><input type="text" id="txtProUnit" runat="server" /></td></tr>
-  <tr><td>ddlProUnit</td><td><select id="ddlProUnit" runat="server"></select></td></tr>
-  <tr><td>txtSupplier</td><td><input type="text" id="txtSupplier" runat="server" /></td></tr>
-  <tr><td>ddlSupplier</td><td><select id="ddlSupplier" runat="server"></select></td></tr>
-  <tr><td>txtPointDonation</td><td><asp:TextBox ID="txtPointDonation" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator10" runat="server" ControlToValidate="txtPointDonation" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtPointDonation" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtPointCost</td><td><asp:TextBox ID="txtPointCost" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtClickNum</td><td><asp:TextBox ID="txtClickNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>txtSortingValue</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator6" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>chkWaterMark</td><td><asp:CheckBox ID="chkWaterMark" runat="server" /></td></tr>
-  <tr><td>cbxAddPic</td><td><input type="checkbox" id="cbxAddPic" runat="server" /></td></tr>
-  <tr><td>chkAutoSnapShot</td><td><input type="checkbox" id="chkAutoSnapShot" runat="server" /></td></tr>
-  <tr><td>fileBigPic</td><td><input type="file" id="fileBigPic" runat="server" /></td></tr>
-  <tr><td>fileLittlePic</td><td><input type="file" id="fileLittlePic" runat="server" /></td></tr>
-  <tr><td>txtStartTime</td><td><input type="text" id="txtStartTime" runat="server" /></td></tr>
-  <tr><td>txtEndTime</td><td><input type="text" id="txtEndTime" runat="server" /></td></tr>
-  <tr><td>chkIsPublished</td><td><input type="checkbox" id="chkIsPublished" runat="server" /></td></tr>
-  <tr><td>chkIsNew</td><td><input type="checkbox" id="chkIsNew" runat="server" /></td></tr>
-  <tr><td>chkIsRecommended</td><td><input type="checkbox" id="chkIsRecommended" runat="server" /></td></tr>
-  <tr><td>chkIsSpecial</td><td><input type="checkbox" id="chkIsSpecial" runat="server" /></td></tr>
-  <tr><td>chkIsHot</td><td><input type="checkbox" id="chkIsHot" runat="server" /></td></tr>
-  <tr><td>chkIsRolling</td><td><input type="checkbox" id="chkIsRolling" runat="server" /></td></tr>
-  <tr><td>chkInDefaultPage</td><td><input type="checkbox" id="chkInDefaultPage" runat="server" /></td></tr>
-  <tr><td>chkIsVirtual</td><td><input type="checkbox" id="chkIsVirtual" runat="server" /></td></tr>
-  <tr><td>chkIsGift</td><td><input type="checkbox" id="chkIsGift" runat="server" /></td></tr>
-  <tr><td>chkAll</td><td><input type="checkbox" id="chkAll" runat="server" /></td></tr>
-  <tr><td>chkAllMember</td><td><input type="checkbox" id="chkAllMember" runat="server" /></td></tr>
-  <tr><td>cblMemberRank</td><td><asp:CheckBoxList ID="cblMemberRank" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
-  <tr><td>ddlCopyCustomAttributes</td><td><select id="ddlCopyCustomAttributes" runat="server"></select></td></tr>
-  <tr><td>hidVal</td><td><input type="hidden" id="hidVal" runat="server" /></td></tr>
-  <tr><td>txtKeyWords</td><td><asp:TextBox ID="txtKeyWords" runat="server" /></td></tr>
-  <tr><td>txtRemarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
-  <tr><td>txtDescription</td><td><FCKeditorV2:FCKeditor ID="txtDescription" runat="server" /></td></tr>
-  <tr><td>btnAdd</td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
+  <tr><td>商品分类：</td><td><asp:DropDownList ID="ddlCategory" runat="server"></asp:DropDownList></td></tr>
+  <tr><td>商品名称：</td><td><asp:TextBox ID="txtProName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtProName" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>商品编号：</td><td><asp:TextBox ID="txtProCode" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtProCode" ErrorMessage="*" Display="Dynamic" /></td></tr>
+  <tr><td>商品品牌：</td><td><input type="text" id="txtBrandName" runat="server" /> <select id="ddlBrand" runat="server"></select></td></tr>
+  <tr><td>计量单位：</td><td><input type="text" id="txtProUnit" runat="server" /> <select id="ddlProUnit" runat="server"></select></td></tr>
+  <tr><td>供应商：</td><td><input type="text" id="txtSupplier" runat="server" /> <select id="ddlSupplier" runat="server"></select></td></tr>
+  <tr><td>重量：</td><td><asp:TextBox ID="txtWeight" runat="server" /> <asp:RegularExpressionValidator ID="revWeight" runat="server" ControlToValidate="txtWeight" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>库存量：</td><td><asp:TextBox ID="txtStockNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>成本价格：</td><td><asp:TextBox ID="txtCostPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>市场价格：</td><td><asp:TextBox ID="txtMarketPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator8" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator5" runat="server" ControlToValidate="txtMarketPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>本店售价：</td><td><asp:TextBox ID="txtSpecialPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtSpecialPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>赠送积分：</td><td><asp:TextBox ID="txtPointDonation" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator10" runat="server" ControlToValidate="txtPointDonation" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtPointDonation" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>消费积分：</td><td><asp:TextBox ID="txtPointCost" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtPointCost" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>浏览次数：</td><td><asp:TextBox ID="txtClickNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtClickNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>排序值：</td><td><asp:TextBox ID="txtSortingValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator6" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
+  <tr><td>上传商品图片：</td><td><input type="checkbox" id="cbxAddPic" runat="server" /></td></tr>
+  <tr><td>自动生成小图：</td><td><input type="checkbox" id="chkAutoSnapShot" runat="server" /></td></tr>
+  <tr><td>添加水印：</td><td><asp:CheckBox ID="chkWaterMark" runat="server" /></td></tr>
+  <tr><td>商品大图：</td><td><input type="file" id="fileBigPic" runat="server" /></td></tr>
+  <tr><td>商品小图：</td><td><input type="file" id="fileLittlePic" runat="server" /></td></tr>
+  <tr><td>上架：</td><td><input type="checkbox" id="chkIsPublished" runat="server" /></td></tr>
+  <tr><td>新品：</td><td><input type="checkbox" id="chkIsNew" runat="server" /></td></tr>
+  <tr><td>推荐：</td><td><input type="checkbox" id="chkIsRecommended" runat="server" /></td></tr>
+  <tr><td>热门：</td><td><input type="checkbox" id="chkIsHot" runat="server" /></td></tr>
+  <tr><td>轮播：</td><td><input type="checkbox" id="chkIsRolling" runat="server" /></td></tr>
+  <tr><td>首页显示：</td><td><input type="checkbox" id="chkInDefaultPage" runat="server" /></td></tr>
+  <tr><td>虚拟商品：</td><td><input type="checkbox" id="chkIsVirtual" runat="server" /></td></tr>
+  <tr><td>赠品：</td><td><input type="checkbox" id="chkIsGift" runat="server" /></td></tr>
+  <tr><td>特价商品：</td><td><input type="checkbox" id="chkIsSpecial" runat="server" /></td></tr>
+  <tr><td>特价开始时间：</td><td><input type="text" id="txtStartTime" runat="server" /></td></tr>
+  <tr><td>特价结束时间：</td><td><input type="text" id="txtEndTime" runat="server" /></td></tr>
+  <tr><td>浏览权限：</td><td><input type="checkbox" id="chkAll" runat="server" checked="checked" />全部 <input type="checkbox" id="chkAllMember" runat="server" />全部会员 <asp:CheckBoxList ID="cblMemberRank" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
+  <tr><td>复制自定义属性：</td><td><select id="ddlCopyCustomAttributes" runat="server"></select></td></tr>
+  <tr><td>关键字：</td><td><asp:TextBox ID="txtKeyWords" runat="server" /></td></tr>
+  <tr><td>备注：</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
+  <tr><td>商品描述：</td><td><FCKeditorV2:FCKeditor ID="txtDescription" runat="server" /></td></tr>
+  <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
 </table>
 </form>
 </body>

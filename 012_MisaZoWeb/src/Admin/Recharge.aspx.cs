@@ -133,6 +133,7 @@ namespace MisaZo.Web.Admin
 
             Currency currency = new Currency();
             currency.ColumnList = "*";
+            currency.PageIndex = 0;
             using (ds = Shop.GetCurrency(currency))
             {
                 ddlCurrencyName.DataSource = ds;

@@ -133,7 +133,7 @@ namespace MisaZo.Web.Admin
                     P.MarketPrice = ChangeStrToDecimal(txtMarketPrice.Text.Trim());
                     // The category list's first item is a prompt, matched by its text; if that
                     // wording changes, the prompt's value would be saved as ParentId.
-                    if (ddlCategory.Items[ddlCategory.SelectedIndex].Text.Trim().Equals("选择商品类别"))
+                    if (ddlCategory.Items[ddlCategory.SelectedIndex].Text.Trim().Equals("选择商品分类"))
                     {
                         Alert(-1, "请先选择分类!"); return;
                     }

@@ -46,6 +46,7 @@ namespace MisaZo.Web.Admin
         {
             VoteTheme theme = new VoteTheme();
             theme.ColumnList = "[ThemeContent],[AutoId]";
+            theme.PageIndex = 0;
             // The theme list is bound before the item is read so that SetSelectedItem can find the
             // item's ThemeId among the options.
             base.BindCtrlDDL(Logic.Shop.GetVoteTheme(theme), "ThemeContent", "AutoId", this.ddlNewTheme);
