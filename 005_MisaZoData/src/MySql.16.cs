@@ -543,7 +543,7 @@ namespace MisaZo.Data
 											MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,language)
 										 };
             val = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), arrayParameter);
-            return val == null ? mY : val.ToString();
+            return val == null ? mY : (Util.ChangeStrToInt(val.ToString()) + 1).ToString();
         }
         #endregion
 

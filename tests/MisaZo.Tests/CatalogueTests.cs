@@ -44,7 +44,10 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "S" + u, "ddlParentId", top, "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             string sub = CategoryId(b, "S" + u);
-            b.PostBack("Admin/category_edit.aspx?AutoId=" + sub, F("txtCatName", "E" + u, "btnEdit", "修改"));
+            b.Get("Admin/MisaZo_Category.aspx");
+            Assert.Contains("value=\"" + sub + "\" name=\"ckbAll\"", b.Html);
+            Assert.Contains("<a href=\"category_edit.aspx?autoid='+c[i].value+'\">编辑</a>", b.Html);
+            b.PostBack("Admin/category_edit.aspx?autoid=" + sub, F("txtCatName", "E" + u, "btnEdit", "修改"));
             Assert.Equal("修改成功！", Alert(b));
             b.Get("Admin/category_edit.aspx?AutoId=" + sub);
             Assert.Equal(top, Browser.Inputs(b.Html)["ddlParentId"]);

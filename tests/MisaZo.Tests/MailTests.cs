@@ -85,17 +85,24 @@ namespace MisaZo.Tests
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_SendMail where Receiver=@p0", "n" + u + "@example.com")));
         }
 
+        /// <summary>Opens the SMS account that the installer made (the first one SmsConfig.aspx lists) on its edit page.</summary>
+        internal static void OpenInstalledSmsAccount(Browser b)
+        {
+            b.Get("Admin/SmsConfig.aspx");
+            string id = Regex.Match(b.Html, "_SmsConfig_Edit.aspx\\?Autoid=(\\d+)").Groups[1].Value;
+            b.PostBack("Admin/_SmsConfig_Edit.aspx?Autoid=" + id, F("txtPassword", "pw", "txtRePassword", "pw", "txtPrice", "0.1", "txtServiceUrl", "http://127.0.0.1:8091/", "ckbIsOpen", "on", "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+        }
+
         [Fact]
-        public void Operator_SetsUpTheSmsAccount_AndSendsAnSms()
+        public void Operator_OpensTheInstalledSmsAccount_AndSendsAnSms()
         {
             string u = Db.U(), mobile = "139" + new Random().Next(10000000, 99999999);
-            int id = Db.Insert("insert into MisaZo_SMS(Account,password,price,ServiceUrl,IsOpen) values(@p0,'',0,'',0)", "a" + u);
             var b = Site.Admin();
-            b.PostBack("Admin/_SmsConfig_Edit.aspx?Autoid=" + id, F("txtPassword", "p" + u, "txtRePassword", "p" + u, "txtPrice", "0.1", "txtServiceUrl", "http://127.0.0.1:8091/", "ckbIsOpen", "on", "btnEdit", "修改"));
-            Assert.Equal("修改成功！", Alert(b));
+            OpenInstalledSmsAccount(b);
             b.PostBack("Admin/_SmsSend.aspx", F("txtMobile", mobile, "txtContent", "短信" + u, "btnSend", "发送"));
             Assert.Equal("短信已成功发送", Alert(b));
-            Assert.Contains("a" + u + "\t" + mobile + "\t短信" + u, File.ReadAllText(Path.Combine(Stubs, "sms.log")));
+            Assert.Contains(mobile + "\t短信" + u, File.ReadAllText(Path.Combine(Stubs, "sms.log")));
             b.Get("MisaZo_SmsSendList.aspx");
             Assert.Contains("短信" + u, b.Html);
         }

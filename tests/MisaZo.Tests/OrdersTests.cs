@@ -91,12 +91,15 @@ namespace MisaZo.Tests
         }
 
         [Fact]
-        public void Operator_AddsAndEditsAnOrderStatus()
+        public void Operator_AddsThreeOrderStatusesWithThePrefilledSortValues_AndEditsOne()
         {
             string u = Db.U();
             var b = Site.Admin();
-            b.PostBack("Admin/OrderStatus_Add.aspx", F("txtStatusName", "S" + u, "txtSortingValue", (new Random().Next(100000, 999999)).ToString(), "btnAdd", "添加"));
-            Assert.Equal("添加成功！", Alert(b));
+            foreach (string n in new[] { "Q", "R", "S" })
+            {
+                b.PostBack("Admin/OrderStatus_Add.aspx", F("txtStatusName", n + u, "btnAdd", "添加"));
+                Assert.Equal("添加成功！", Alert(b));
+            }
             b.Get("Admin/Manage.aspx");
             string id = Regex.Match(b.Html, "S" + u + "[\\s\\S]*?_OrderStatus_Edit.aspx\\?autoid=(\\d+)").Groups[1].Value;
             b.PostBack("Admin/_OrderStatus_Edit.aspx?autoid=" + id, F("txtStatusName", "T" + u, "btnEdit", "修改"));

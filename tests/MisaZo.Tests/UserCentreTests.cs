@@ -192,8 +192,7 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
-            if (Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_SMS where IsOpen=1")) == 0)
-                Db.Insert("insert into MisaZo_SMS(Account,password,ServiceUrl,IsOpen) values('acct','pw','',1)");
+            MailTests.OpenInstalledSmsAccount(Site.Admin());
             string phone = "139" + new Random().Next(10000000, 99999999);
             Assert.Contains(phone, MemberSite.Ajax(b, "mode=sendsmsverificationcodebybind&smsMsg=code&smsCellPhone=" + phone));
             Assert.Equal("-1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=x"));

@@ -32,7 +32,7 @@ namespace MisaZo.Web.Admin
 
         protected override void BindData()
         {
-            // The sorting box is prefilled with the maximum sorting value for MisaZo_OrderStatus
+            // The sorting box is prefilled with the next sorting value (maximum + 1) for MisaZo_OrderStatus
             // in the operator's current language.
             txtSortingValue.Text = Shop.GetMaxSortingValue("MisaZo_OrderStatus", ReadOperatorCurrLanguage());
         }

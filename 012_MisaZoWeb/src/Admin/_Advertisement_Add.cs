@@ -133,7 +133,7 @@ namespace MisaZo.Web.Admin
 
         protected override void BindData()
         {
-            // Pre-fills the sorting value from the advert table's current maximum for the
+            // Pre-fills the sorting value with the advert table's current maximum + 1 for the
             // operator's language.
             txtSortingValue.Value = Shop.GetMaxSortingValue("MisaZo_Advertisement", ReadOperatorCurrLanguage());
         }
