@@ -46,6 +46,9 @@ namespace MisaZo.Tests
             Assert.Contains("AT" + u, b.Html);
             b.PostBack("Admin/MisaZo_Article_Edit.aspx?autoid=" + id, F("txtCatName", "AE" + u, "btnEdit", "提交"));
             Assert.Contains("AE" + u, b.Get("Admin/Article.aspx"));
+            b.PostBack("Admin/MisaZo_ArticleType_Edit.aspx?autoid=" + type, F("txtCatName", "TE" + u, "ckbIsOpen", "on", "btnEdit", "提交"));
+            Assert.Equal("更新成功！", Alert(b));
+            Assert.Contains("TE" + u, b.Get("Admin/Article.aspx"));
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/Article.aspx", id));
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/MisaZo_ArticleType.aspx", type));
         }

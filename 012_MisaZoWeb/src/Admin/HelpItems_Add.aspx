@@ -5,10 +5,10 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>TypeID：<asp:DropDownList ID="ddlTypeID" runat="server" /></div>
-<div>Title：<asp:TextBox ID="txtTitle" runat="server" /></div>
+<div>帮助类型：<asp:DropDownList ID="ddlTypeID" runat="server" /></div>
+<div>标题：<asp:TextBox ID="txtTitle" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTitle" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>Content：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
+<div>内容：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

@@ -4,7 +4,7 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>Content：<textarea id="txtContent" runat="server"></textarea></div>
+<div>留言内容：<textarea id="txtContent" runat="server"></textarea></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>
 </form>
 </body>

@@ -4,8 +4,8 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>ThemeName：<asp:TextBox ID="txtThemeName" runat="server" /></div>
-<div>IsOpen：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
+<div>类别名称：<asp:TextBox ID="txtThemeName" runat="server" /></div>
+<div>启用：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>
 </form>
 </body>

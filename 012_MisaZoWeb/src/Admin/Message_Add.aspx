@@ -5,15 +5,15 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>ReplayTitle：<asp:TextBox ID="txtReplayTitle" runat="server" /></div>
+<div>标题：<asp:TextBox ID="txtReplayTitle" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtReplayTitle" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>ReplayContent：<FCKeditorV2:FCKeditor ID="txtReplayContent" runat="server" /></div>
-<div>MemberId：<asp:TextBox ID="txtMemberId" runat="server" /></div>
+<div>内容：<FCKeditorV2:FCKeditor ID="txtReplayContent" runat="server" /></div>
+<div>会员帐号：<asp:TextBox ID="txtMemberId" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtMemberId" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>IsChecked：<asp:CheckBox ID="ckbIsChecked" runat="server" /></div>
-<div>IsReplyed：<asp:CheckBox ID="ckbIsReplyed" runat="server" /></div>
-<div>IsShielded：<asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
-<div>IsAnonymous：<input type="checkbox" id="ckbIsAnonymous" runat="server" /></div>
+<div>已审核：<asp:CheckBox ID="ckbIsChecked" runat="server" /></div>
+<div>已回复：<asp:CheckBox ID="ckbIsReplyed" runat="server" /></div>
+<div>已屏蔽：<asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
+<div>匿名：<input type="checkbox" id="ckbIsAnonymous" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

@@ -5,10 +5,10 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>Title：<asp:TextBox ID="txtTitle" runat="server" /></div>
-<div>Content：<asp:TextBox ID="txtContent" runat="server" /></div>
-<div>ReplayText：<FCKeditorV2:FCKeditor ID="txtReplayText" runat="server" /></div>
-<div>IsShielded：<asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
+<div>留言标题：<asp:TextBox ID="txtTitle" runat="server" /></div>
+<div>留言内容：<asp:TextBox ID="txtContent" runat="server" /></div>
+<div>回复内容：<FCKeditorV2:FCKeditor ID="txtReplayText" runat="server" /></div>
+<div>屏蔽此回复：<asp:CheckBox ID="ckbIsShielded" runat="server" /></div>
 <div><asp:Button ID="btnReplay" runat="server" Text="提交" OnClick="btnReplay_Click" /></div>
 </form>
 </body>

@@ -5,11 +5,11 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>AutoId：<asp:Label ID="lblAutoId" runat="server" /></div>
-<div>ArticleType：<asp:DropDownList ID="ddlArticleType" runat="server" /></div>
-<div>CatName：<asp:TextBox ID="txtCatName" runat="server" /></div>
+<div>编号：<asp:Label ID="lblAutoId" runat="server" /></div>
+<div>文章类型：<asp:DropDownList ID="ddlArticleType" runat="server" /></div>
+<div>文章标题：<asp:TextBox ID="txtCatName" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtCatName" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>Content：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
+<div>文章内容：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>
 </form>
 </body>

@@ -4,12 +4,12 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>MemberId：<asp:TextBox ID="txtMemberId" runat="server" /></div>
-<div>ProInNeedName：<asp:TextBox ID="txtProInNeedName" runat="server" /></div>
-<div>NeedNum：<asp:TextBox ID="txtNeedNum" runat="server" /></div>
-<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
-<div>Remarks：<asp:TextBox ID="txtRemarks" runat="server" /></div>
-<div>ReplyContent：<asp:TextBox ID="txtReplyContent" runat="server" /></div>
+<div>会员帐号：<asp:TextBox ID="txtMemberId" runat="server" /></div>
+<div>商品名称：<asp:TextBox ID="txtProInNeedName" runat="server" /></div>
+<div>需求数量：<asp:TextBox ID="txtNeedNum" runat="server" /></div>
+<div>登记时间：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>备注：<asp:TextBox ID="txtRemarks" runat="server" /></div>
+<div>回复内容：<asp:TextBox ID="txtReplyContent" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

@@ -4,10 +4,10 @@
 <head id="Head1" runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>MemberId：<asp:Label ID="lblMemberId" runat="server" /></div>
-<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
-<div>ReTitle：<asp:TextBox ID="txtReTitle" runat="server" /></div>
-<div>ReContent：<asp:TextBox ID="txtReContent" runat="server" /></div>
+<div>收信会员：<asp:Label ID="lblMemberId" runat="server" /></div>
+<div>发送时间：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>标题：<asp:TextBox ID="txtReTitle" runat="server" /></div>
+<div>内容：<asp:TextBox ID="txtReContent" runat="server" /></div>
 </form>
 </body>
 </html>

@@ -4,13 +4,13 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>ThemeId：<asp:DropDownList ID="ddlThemeId" runat="server" /></div>
-<div>ItemContent：<asp:TextBox ID="txtItemContent" runat="server" /></div>
+<div>投票主题：<asp:DropDownList ID="ddlThemeId" runat="server" /></div>
+<div>投票项(多项以|分隔)：<asp:TextBox ID="txtItemContent" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtItemContent" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>VotingNum：<asp:TextBox ID="txtVotingNum" runat="server" /></div>
+<div>票数：<asp:TextBox ID="txtVotingNum" runat="server" /></div>
 <div><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtVotingNum" ValidationExpression="^\d+$" ErrorMessage="请输入数字" Display="Dynamic" /></div>
 <div><asp:RequiredFieldValidator ID="rfvVoteNum" runat="server" ControlToValidate="txtVotingNum" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>SortingValue：<asp:TextBox ID="txtSortingValue" runat="server" /></div>
+<div>排序值：<asp:TextBox ID="txtSortingValue" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="必填" Display="Dynamic" /></div>
 <div><asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtSortingValue" ValidationExpression="^\d+$" ErrorMessage="请输入数字" Display="Dynamic" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>

@@ -4,11 +4,11 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>ThemeOpen：<asp:CheckBox ID="chkThemeOpen" runat="server" /></div>
-<div>SortingValue：<asp:TextBox ID="txtSortingValue" runat="server" /></div>
+<div>投票主题：<asp:TextBox ID="txtThemeContent" runat="server" /></div>
+<div>启用：<asp:CheckBox ID="chkThemeOpen" runat="server" /></div>
+<div>排序值：<asp:TextBox ID="txtSortingValue" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtSortingValue" ErrorMessage="必填" Display="Dynamic" /></div>
 <div><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtSortingValue" ValidationExpression="^\d+$" ErrorMessage="请输入数字" Display="Dynamic" /></div>
-<div>ThemeContent：<asp:TextBox ID="txtThemeContent" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

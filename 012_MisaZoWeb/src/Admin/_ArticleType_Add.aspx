@@ -4,9 +4,9 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>CatName：<asp:TextBox ID="txtCatName" runat="server" /></div>
+<div>类型名称：<asp:TextBox ID="txtCatName" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtCatName" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>IsOpen：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
+<div>启用：<asp:CheckBox ID="ckbIsOpen" runat="server" /></div>
 <div><asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" /></div>
 </form>
 </body>

@@ -5,13 +5,13 @@
 <head runat="server"><title></title></head>
 <body>
 <form id="form1" runat="server">
-<div>Autoid：<asp:Label ID="lblAutoid" runat="server" /></div>
-<div>TypeId：<asp:DropDownList ID="ddlTypeId" runat="server" /></div>
-<div>Title：<asp:TextBox ID="txtTitle" runat="server" /></div>
+<div>编号：<asp:Label ID="lblAutoid" runat="server" /></div>
+<div>帮助类型：<asp:DropDownList ID="ddlTypeId" runat="server" /></div>
+<div>标题：<asp:TextBox ID="txtTitle" runat="server" /></div>
 <div><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTitle" ErrorMessage="必填" Display="Dynamic" /></div>
-<div>Content：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
-<div>AddingTime：<asp:Label ID="lblAddingTime" runat="server" /></div>
-<div>AlteringTime：<asp:Label ID="lblAlteringTime" runat="server" /></div>
+<div>内容：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></div>
+<div>添加时间：<asp:Label ID="lblAddingTime" runat="server" /></div>
+<div>修改时间：<asp:Label ID="lblAlteringTime" runat="server" /></div>
 <div><asp:Button ID="btnEdit" runat="server" Text="提交" OnClick="btnEdit_Click" /></div>
 </form>
 </body>
