@@ -55,12 +55,12 @@ namespace MisaZo.Web.Html
                     {
                         string id = dr["AutoId"].ToString();
                         sb.Append("<ul>\r\n");
-                        sb.Append("<li class=\"col1\"><a href=\"UserSiteNoteDetails.aspx?Id=" + id + (isReply ? "&Type=Re" : "") + "\">" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "</a></li>\r\n");
+                        sb.Append("<li class=\"col1\"><a href=\"/Center/UserSiteNoteDetails.aspx?Id=" + id + (isReply ? "&Type=Re" : "") + "\">" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "</a></li>\r\n");
                         sb.Append("<li class=\"col2\">" + Util.ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy-MM-dd HH:mm") + "</li>\r\n");
                         sb.Append("<li class=\"col3\">");
                         if (isReply)
                         {
-                            sb.Append("<a href=\"UserAddReSiteNote.aspx?Id=" + id + "\">回复</a> ");
+                            sb.Append("<a href=\"/Center/UserAddReSiteNote.aspx?Id=" + id + "\">回复</a> ");
                         }
                         sb.Append("<a href=\"javascript:DelSiteNote(" + id + ",'" + (isReply ? "DelReSiteNote" : "DelSiteNote") + "')\">删除</a></li>\r\n");
                         sb.Append("</ul>\r\n");
@@ -101,7 +101,7 @@ namespace MisaZo.Web.Html
                 return "对不起!该短信不存在!";
             }
             return "<h3>" + HttpUtility.HtmlEncode(rsn.Title) + "</h3>\r\n<p>" + rsn.AddingTime.ToString("yyyy-MM-dd HH:mm") + "</p>\r\n<div>" + HttpUtility.HtmlEncode(rsn.Content) + "</div>\r\n"
-                + (isReply ? "<a href=\"UserAddReSiteNote.aspx?Id=" + id + "\">回复</a>" : "");
+                + (isReply ? "<a href=\"/Center/UserAddReSiteNote.aspx?Id=" + id + "\">回复</a>" : "");
         }
         #endregion
 

@@ -183,6 +183,12 @@ namespace MisaZo.Web.Html
 
             temp = temp.Replace("$misazo_newslist$",HtmlContent.GetIndexNews());
 
+            string voteTheme;
+
+            temp = temp.Replace("$misazo_vote$", HtmlContent.Vote(out voteTheme));
+
+            temp = temp.Replace("$misazo_votetheme$", voteTheme);
+
             temp = temp.Replace("$misazo_navbottom$", HtmlContent.GetNavItems());
 
             temp = temp.Replace("$misazo_contactinfo$", HtmlContent.WriteIndexPageContactInfo());

@@ -42,7 +42,7 @@ namespace MisaZo.Config
         #endregion
 
         #region 默认图片(一张共用的占位图)
-        public static string GlobalDefaultPic = "~/Images/nopic.gif";
+        public static string GlobalDefaultPic = "/Images/nopic.gif";
         public static string ProductDefaultPic = GlobalDefaultPic;
         public static string DeliveryDefaultLogo = GlobalDefaultPic;
         public static string DefaultWaterMarkPic = GlobalDefaultPic;

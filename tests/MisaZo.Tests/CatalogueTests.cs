@@ -204,6 +204,8 @@ namespace MisaZo.Tests
             Assert.Equal("添加成功！", Alert(b));
             b.PostBack("Admin/Product.aspx", F("txtProName", "F" + u, "btnSearch", "查询"));
             Assert.Contains("<td>F" + u + "</td>", b.Html);
+            // saved without a picture: the storefront shows the placeholder
+            Assert.Contains("<img src=\"/Images/nopic.gif\"", b.Get("ProDetail.aspx?proId=" + Db.Scalar("select AutoId from MisaZo_Product where ProName=@p0", "F" + u)));
         }
     }
 }

@@ -139,7 +139,8 @@ namespace MisaZo.Tests
             admin.PostBack(Details(id, u), f);
             string status = (string)Db.Scalar("select StatusName from MisaZo_OrderStatus s join MisaZo_OrderInfo o on o.OrderStatusId=s.AutoId where o.AutoId=@p0", id);
             Assert.Matches(orderNo + "[\\s\\S]*?<li class=\"col4\">" + Regex.Escape(status) + "</li>", b.Get("UserOrderList.aspx"));
-            Assert.Contains("共 0 条", b.Get("UpdateOrderStaus.aspx?Roler=1&AutoId=" + id)); // the list's 取消, back to the list
+            Assert.StartsWith("1", b.Get("Center/UpdateOrderStaus.aspx?AutoId=" + id)); // the list's 取消
+            Assert.Contains("共 0 条", b.Get("UserOrderList.aspx"));
         }
     }
 }

@@ -138,12 +138,26 @@ namespace MisaZo.Tests
             int theme = Db.Insert("insert into MisaZo_VoteTheme(ThemeContent,ThemeOpen,AddingTime,SortingValue,Languages) values(@p0,1,now(),1,'')", "V" + u);
             int item = Db.Insert("insert into MisaZo_VoteItem(ThemeId,ItemContent,VotingNum,SortingValue,Languages) values(@p0,@p1,0,1,'')", theme, "I" + u);
             var b = Site.Visitor();
+            Assert.Contains("name=\"vote\" type=\"radio\" value=\"" + item + "\" />I" + u, b.Get("Index.aspx"));
+            Assert.Contains("onclick=\"SendVote()\"", b.Html);
             Assert.Equal("投票成功!", b.Get("Vote.ashx?AutoId=" + item));
             Assert.Equal("对不起!您已经投过票了!", b.Get("Vote.ashx?AutoId=" + item));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select VotingNum from MisaZo_VoteItem where AutoId=@p0", item)));
             b.Get("VoteResult.aspx");
             Assert.Equal(HttpStatusCode.OK, b.Status);
             Assert.Contains("%", b.Html);
+        }
+
+        [Fact]
+        public void PicturesTheCodeNames_AreThere()
+        {
+            var b = Site.Visitor();
+            foreach (string pic in new[] { "Images/nopic.gif", "images/paymoneybtn.gif", "Images/warning.gif", "Images/ca.png", "Images/dui.png", "Admin/Images/jia.gif",
+                "Admin/Images/wen.gif", "Images/window/error.gif", "images/alert1.gif", "Admin/images/nolines_plus.gif" })
+            {
+                b.Get(pic);
+                Assert.True(b.Status == HttpStatusCode.OK, pic);
+            }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -69,8 +70,12 @@ namespace MisaZo.Tests
             Assert.Contains("O" + id, b.Get("UserOrderList.aspx"));
             Assert.Contains("O" + id, b.Get("OrderSummary.aspx?orderId=" + order));
             Assert.Contains("收货人", b.Get("Center/UserOrderInfo.aspx?orderId=" + order));
-            b.Get("UpdateOrderStaus.aspx?Roler=1&AutoId=" + order);
+            Assert.Contains("/Center/UpdateOrderStaus.aspx?AutoId=", b.Get("js/member.js")); // the list's 取消
+            Assert.StartsWith("1", b.Get("Center/UpdateOrderStaus.aspx?AutoId=" + order));
             Assert.DoesNotContain("O" + id, b.Get("Center/UserOrderList.aspx"));
+            int paid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,38,@p2,0,1,now(),'收货人','')", "P" + id, id, status);
+            Assert.StartsWith("-3", b.Get("Center/UpdateOrderStaus.aspx?AutoId=" + paid));
+            Assert.Contains("P" + id, b.Get("Center/UserOrderList.aspx"));
         }
 
         [Fact]
@@ -200,6 +205,45 @@ namespace MisaZo.Tests
             string code = Regex.Match(File.ReadAllText(Path.Combine(Site.Stubs, "sms.log")), phone + "\tcode(\\d{6})").Groups[1].Value;
             Assert.Equal("1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=" + code));
             Assert.Contains(phone, b.Get("Center/UserBindMobile.aspx"));
+        }
+
+        [Fact]
+        public void MemberPages_NewsLink_OpensTheNewsList()
+        {
+            string id;
+            var b = MemberSite.New(out id);
+            b.Get(Regex.Match(b.Get("Center/UserInfo.aspx"), "<a href=\"([^\"]+)\">新闻</a>").Groups[1].Value);
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains("<title>新闻", b.Html);
+        }
+
+        [Fact]
+        public void SubFolderPages_HaveNoMissingLinkOrPicture()
+        {
+            string id;
+            var b = MemberSite.New(out id);
+            int pro = Db.Product("P" + id, Db.Category("C" + id), 10);
+            Db.Scalar("update MisaZo_Product set SmallPicPath='images/sc.gif' where AutoId=@p0", pro);
+            b.Get("AddWishList.aspx?ProId=" + pro);
+            Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,IsCanceled,PaidFlag,AddingTime,Languages) values(@p0,@p1,10,0,0,now(),'')", "O" + id, id);
+            Db.Insert("insert into MisaZo_ReSiteNote(MemberId,OperatorId,Title,Content,IsOld,AddingTime) values(@p0,'admin','N','欢迎',0,now())", id);
+            var seen = new HashSet<string>();
+            var missing = new List<string>();
+            foreach (string page in new[] { "Content/About.aspx", "Center/UserOrderList.aspx", "Center/UserCollection.aspx", "Center/UserReSiteNote.aspx" })
+            {
+                // each link and picture as the browser resolves it (by the page's base element), one of each page and query
+                string html = b.Get(page);
+                var at = new Uri(b.Url, Regex.Match(html, "<base href=\"([^\"]*)\"").Groups[1].Value);
+                foreach (Match m in Regex.Matches(html, "(?:href|src)=[\"']([^\"'#]+)"))
+                {
+                    var url = new Uri(at, WebUtility.HtmlDecode(m.Groups[1].Value));
+                    if (url.Authority != at.Authority || !seen.Add(url.AbsolutePath.ToLower() + Regex.Replace(url.Query, "=[^&]*", ""))) continue;
+                    b.Get(url.PathAndQuery);
+                    if (b.Status != HttpStatusCode.OK) missing.Add(page + ": " + (int)b.Status + " " + url.PathAndQuery);
+                }
+            }
+            Assert.Empty(missing);
+            Assert.Contains("/images/sc.gif", seen);
         }
 
         [Fact]

@@ -52,7 +52,12 @@ function SendNewPwd() {
     alert(r == "1" ? "新密码已发送到您的安全邮箱!" : (r == "0" ? "用户名与安全邮箱不符!" : "邮件发送失败!"));
 }
 function DelMsg(id) { if (confirm("确定删除该地址吗?")) location.href = "/Del_AddressList.aspx?AutoId=" + id; }
-function UrlInfo(id) { if (confirm("确定取消该订单吗?")) location.href = "/UpdateOrderStaus.aspx?Roler=1&AutoId=" + id; }
+function UrlInfo(id) {
+    if (!confirm("确定取消该订单吗?")) return;
+    var r = parseInt(Ajax("GET", "/Center/UpdateOrderStaus.aspx?AutoId=" + id));
+    alert({ "1": "订单已取消!", "-2": "请先登录!", "-3": "该订单已付款，不能取消!", "-4": "该订单不存在!" }[r] || "取消失败!");
+    if (r == 1) location.reload();
+}
 function DelPro(id) { if (confirm("确定删除该收藏吗?")) location.href = "/UserCollection.aspx?AutoId=" + id; }
 function DropMessages(a, ul) { var e = document.getElementById(ul); if (e) e.style.display = e.style.display == "none" ? "" : "none"; }
 function DropProCommand(a, ul) { DropMessages(a, ul); }

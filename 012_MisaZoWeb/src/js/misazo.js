@@ -39,3 +39,8 @@ function AddProInquiry(f, proId) {
     alert(msg[r] || r);
     return false;
 }
+// 投票：把选中的投票项发给 Vote.ashx，提示其回答
+function SendVote() {
+    var v = document.querySelector("input[name=vote]:checked");
+    alert(v ? MisaZoGet("/Vote.ashx?AutoId=" + v.value) : "请选择投票项!");
+}
