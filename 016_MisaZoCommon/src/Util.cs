@@ -379,14 +379,14 @@ namespace MisaZo.Common
 
         #region 客户端脚本
         /// <summary>
-        /// 向页面注册启动脚本；不在页面中时直接输出
+        /// 向页面注册启动脚本（每段一个 script 块，各自运行）；不在页面中时直接输出
         /// </summary>
         public static void ExecuteServerScript(string keyName, string jsScript)
         {
             Page p = CurrentPage;
             if (p != null)
             {
-                p.ClientScript.RegisterStartupScript(p.GetType(), keyName, jsScript, true);
+                p.ClientScript.RegisterStartupScript(p.GetType(), keyName, "<script type=\"text/javascript\">" + jsScript + "</script>", false);
             }
             else
             {

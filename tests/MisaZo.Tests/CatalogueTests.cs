@@ -44,13 +44,28 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_Category_Add.aspx", F("txtCatName", "S" + u, "ddlParentId", top, "btnAdd", "添加"));
             Assert.Equal("添加成功！", Alert(b));
             string sub = CategoryId(b, "S" + u);
-            b.PostBack("Admin/category_edit.aspx?AutoId=" + sub, F("txtCatName", "E" + u, "btnEdit", "修改"));
+            b.Get("Admin/category_edit.aspx?AutoId=" + sub);
+            var form = Browser.Inputs(b.Html);
+            form.Remove("cbxTopCat"); // the page script clicks the box once for a sub-category
+            form["txtCatName"] = "E" + u;
+            form["btnEdit"] = "修改";
+            b.Post(b.Url.PathAndQuery, form);
             Assert.Equal("修改成功！", Alert(b));
             b.Get("Admin/category_edit.aspx?AutoId=" + sub);
             Assert.Equal(top, Browser.Inputs(b.Html)["ddlParentId"]);
             b.Get("Admin/MisaZo_Category.aspx");
             Assert.Contains("T" + u, b.Html);
             Assert.Contains("E" + u, b.Html);
+        }
+
+        [Fact]
+        public void TopCategory_SavedAsTheEditFormOpens_StaysTop()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            string top = AddTopCategory(b, "T" + u);
+            b.PostBack("Admin/category_edit.aspx?AutoId=" + top, F("txtCatName", "E" + u, "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("0", Convert.ToString(Db.Scalar("select ParentId from MisaZo_Category where AutoId=@p0", top)));
         }
 
         [Fact]
@@ -123,6 +138,26 @@ namespace MisaZo.Tests
             Delete(b, "Admin/Product.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal("1", b.Get("Admin/MisaZo_Ajax.aspx?mode=checkprocode&procode=C" + u));
+        }
+
+        [Fact]
+        public void Product_Attributes_ReachTheEditFormsScript_AndAreKeptWhenSaved()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            string id = AddProduct(b, u);
+            Db.Scalar("update MisaZo_Product set CostomAttribute='颜色:红|尺寸:大' where AutoId=@p0", id);
+            Assert.Contains("尺寸：</span>大", Site.Visitor().Get("ProductDetail.aspx?ProId=" + id));
+            b.Get("Admin/Edit.aspx?AutoId=" + id);
+            // each startup script in a block of its own; the attributes go into the page's attribute table
+            Assert.Contains("<script type=\"text/javascript\">$('ddlSupplier').click()</script>", b.Html);
+            Assert.Contains("<script type=\"text/javascript\">CopyCustomAttributes('颜色:红|尺寸:大','tbParent')</script>", b.Html);
+            Assert.Contains("<table id=\"tbParent\">", b.Html);
+            var form = Browser.Inputs(b.Html);
+            form["hidVal"] = "颜色:红|尺寸:大"; // what the page script writes from the table on saving
+            form["btnEdit"] = "修改";
+            b.Post("Admin/Edit.aspx?AutoId=" + id, form);
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("颜色:红|尺寸:大", Db.Scalar("select CostomAttribute from MisaZo_Product where AutoId=@p0", id));
         }
 
         [Fact]

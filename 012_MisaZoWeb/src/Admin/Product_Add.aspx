@@ -2,7 +2,7 @@
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>添加商品</title></head>
+<head runat="server"><title>添加商品</title><script type="text/javascript" src="js/admin.js"></script></head>
 <body>
 <form id="form1" runat="server">
 <h3>添加商品</h3>
@@ -11,9 +11,9 @@
   <tr><td>商品分类：</td><td><asp:DropDownList ID="ddlCategory" runat="server"></asp:DropDownList></td></tr>
   <tr><td>商品名称：</td><td><asp:TextBox ID="txtProName" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtProName" ErrorMessage="*" Display="Dynamic" /></td></tr>
   <tr><td>商品编号：</td><td><asp:TextBox ID="txtProCode" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtProCode" ErrorMessage="*" Display="Dynamic" /></td></tr>
-  <tr><td>商品品牌：</td><td><input type="text" id="txtBrandName" runat="server" /> <select id="ddlBrand" runat="server"></select></td></tr>
-  <tr><td>计量单位：</td><td><input type="text" id="txtProUnit" runat="server" /> <select id="ddlProUnit" runat="server"></select></td></tr>
-  <tr><td>供应商：</td><td><input type="text" id="txtSupplier" runat="server" /> <select id="ddlSupplier" runat="server"></select></td></tr>
+  <tr><td>商品品牌：</td><td><input type="text" id="txtBrandName" runat="server" /> <select id="ddlBrand" runat="server" onclick="FillText(this,'txtBrandName')" onchange="FillText(this,'txtBrandName')"></select></td></tr>
+  <tr><td>计量单位：</td><td><input type="text" id="txtProUnit" runat="server" /> <select id="ddlProUnit" runat="server" onclick="FillText(this,'txtProUnit')" onchange="FillText(this,'txtProUnit')"></select></td></tr>
+  <tr><td>供应商：</td><td><input type="text" id="txtSupplier" runat="server" /> <select id="ddlSupplier" runat="server" onclick="FillText(this,'txtSupplier')" onchange="FillText(this,'txtSupplier')"></select></td></tr>
   <tr><td>重量：</td><td><asp:TextBox ID="txtWeight" runat="server" /> <asp:RegularExpressionValidator ID="revWeight" runat="server" ControlToValidate="txtWeight" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
   <tr><td>库存量：</td><td><asp:TextBox ID="txtStockNum" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtStockNum" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
   <tr><td>成本价格：</td><td><asp:TextBox ID="txtCostPrice" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtCostPrice" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
@@ -40,7 +40,8 @@
   <tr><td>特价开始时间：</td><td><input type="text" id="txtStartTime" runat="server" /></td></tr>
   <tr><td>特价结束时间：</td><td><input type="text" id="txtEndTime" runat="server" /></td></tr>
   <tr><td>浏览权限：</td><td><input type="checkbox" id="chkAll" runat="server" checked="checked" />全部 <input type="checkbox" id="chkAllMember" runat="server" />全部会员 <asp:CheckBoxList ID="cblMemberRank" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
-  <tr><td>复制自定义属性：</td><td><select id="ddlCopyCustomAttributes" runat="server"></select></td></tr>
+  <tr><td>复制自定义属性：</td><td><select id="ddlCopyCustomAttributes" runat="server" onchange="CopyCustomAttributes(this.value,'tbParent')"></select></td></tr>
+  <tr><td>自定义属性：</td><td><table id="tbParent"></table><input type="button" value="添加属性" onclick="AddAttributeRow('tbParent','','')" /></td></tr>
   <tr><td>关键字：</td><td><asp:TextBox ID="txtKeyWords" runat="server" /></td></tr>
   <tr><td>备注：</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
   <tr><td>商品描述：</td><td><FCKeditorV2:FCKeditor ID="txtDescription" runat="server" /></td></tr>

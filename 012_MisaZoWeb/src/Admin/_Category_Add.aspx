@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Category_Add.aspx.cs" Inherits="MisaZo.Web.Admin._Category_Add" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>添加商品分类</title></head>
+<head runat="server"><title>添加商品分类</title><script type="text/javascript" src="js/admin.js"></script></head>
 <body>
 <form id="form1" runat="server">
 <h3>添加商品分类</h3>
@@ -10,7 +10,8 @@
   <tr><td>顶级分类</td><td><input type="checkbox" id="cbxTopCat" runat="server" /></td></tr>
   <tr><td>上级分类</td><td><asp:DropDownList ID="ddlParentId" runat="server"></asp:DropDownList></td></tr>
   <tr><td>排序值</td><td><asp:TextBox ID="txtCatSortValue" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtCatSortValue" ErrorMessage="*" Display="Dynamic" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtCatSortValue" ErrorMessage="*" Display="Dynamic" ValidationExpression="^\d+(\.\d+)?$" /></td></tr>
-  <tr><td>复制自定义属性</td><td><select id="ddlCopyCustomAttributes" runat="server"></select><input type="hidden" id="hidVal" runat="server" /></td></tr>
+  <tr><td>复制自定义属性</td><td><select id="ddlCopyCustomAttributes" runat="server" onchange="CopyCustomAttributes(this.value,'tbParent')"></select><input type="hidden" id="hidVal" runat="server" /></td></tr>
+  <tr><td>自定义属性</td><td><table id="tbParent"></table><input type="button" value="添加属性" onclick="AddAttributeRow('tbParent','','')" /></td></tr>
   <tr><td>备注</td><td><asp:TextBox ID="txtCatRemarks" runat="server" /></td></tr>
   <tr><td>是否发布</td><td><asp:CheckBox ID="chkCatIsPublished" runat="server" /></td></tr>
   <tr><td></td><td><asp:Button ID="btnAdd" runat="server" Text="添加" OnClick="btnAdd_Click" /></td></tr>
