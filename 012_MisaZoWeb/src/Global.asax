@@ -1,9 +1,20 @@
 <%@ Application Language="C#" %>
 <script runat="server">
     // Mono sends text/html without a charset; the pages are UTF-8.
+    // Windows finds a file whatever the case of its URL (the code links prodetail.aspx for ProDetail.aspx); this host
+    // does not, so a path that names no file is taken to the file that it names but for case.
     protected void Application_BeginRequest(object sender, EventArgs e)
     {
         Response.Charset = "utf-8";
+        string path = Request.PhysicalApplicationPath;
+        if (System.IO.File.Exists(Request.PhysicalPath) || System.IO.Directory.Exists(Request.PhysicalPath)) return;
+        foreach (string part in Request.AppRelativeCurrentExecutionFilePath.Substring(2).Split('/'))
+        {
+            if (!System.IO.Directory.Exists(path)) return;
+            path = Array.Find(System.IO.Directory.GetFileSystemEntries(path), f => string.Equals(System.IO.Path.GetFileName(f), part, StringComparison.OrdinalIgnoreCase));
+            if (path == null) return;
+        }
+        Context.RewritePath("~/" + path.Substring(Request.PhysicalApplicationPath.Length), Request.PathInfo, Request.Url.Query.TrimStart('?'));
     }
 
     // ASP.NET ends an Application.Lock() that its request left open (e.g. on an error); this host does not.
