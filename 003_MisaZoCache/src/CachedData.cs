@@ -159,7 +159,7 @@ namespace MisaZo.Cache
                             c.Tell = dr["Tell"].ToString();
                             c.InnerStatisticNum = dr["InnerStatisticNum"].ToString();
                             c.keywords = dr["keywords"].ToString();
-                            c.Logo = dr["Logo"].ToString();
+                            c.Logo = dr["Logo"].ToString().Replace("~/", "/");
                             c.MessageBottomCharNum = MisaZo.Common.Util.ChangeStrToShort(dr["MessageBottomCharNum"].ToString());
                             c.MessageFilteringWords = dr["MessageFilteringWords"].ToString();
                             c.MSNList = dr["MSNList"].ToString();

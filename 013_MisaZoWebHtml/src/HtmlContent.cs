@@ -93,7 +93,7 @@ namespace MisaZo.Web.Html
                 advInfo.Append(" style=\"border:0px\"");
                 advInfo.Append("width='"+adv.Width+"'");
                 advInfo.Append("height='" + adv.Height + "'");
-                advInfo.Append(" src=\"" + adv.PicPath + "\" />");
+                advInfo.Append(" src=\"" + adv.PicPath.Replace("~/", "/") + "\" />");
                 advInfo.Append("</a>");
             }
             //HTML 

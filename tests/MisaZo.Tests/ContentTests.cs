@@ -119,6 +119,18 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Advert_Picture_LoadsOnTheHomePage()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            Upload(b, "Admin/_Advertisement_Add.aspx", F("ddlCategory", "2", "rbType", "rblPic", "txtWidth", "100", "txtHeight", "50", "txtLink", "http://a/", "cbxAutoSnail", "on",
+                "cbxShowStatus", "on", "txtSortingValue", "2000000000", "txtLinkText", "P" + u, "txtAltWords", "P" + u, "btnAdd", "提交"), "fileLargePic");
+            string src = Regex.Match(Site.Visitor().Get("Index.aspx"), "alt='P" + u + "'[^>]*src=\"([^\"]*)\"").Groups[1].Value;
+            Assert.StartsWith("/UploadFile/Advertise/", src);
+            Assert.Equal(System.Net.HttpStatusCode.OK, new HttpClient().GetAsync(new Uri(new Uri(Browser.Root), src)).Result.StatusCode);
+            Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/advertisement.aspx", Convert.ToString(Db.Scalar("select AutoId from MisaZo_Advertisement where LinkText=@p0", "P" + u))));
+        }
+
+        [Fact]
         public void Vote_ThemeWithItems()
         {
             var b = Site.Admin(); string u = Db.U();
