@@ -80,6 +80,7 @@ namespace MisaZo.Tests
             Assert.Contains("导航" + u, Site.Visitor().Get("ExtraInfo.aspx?id=" + type));
             b.PostBack("Admin/_NavType_Edit.aspx?autoid=" + type, F("txtNavName", "NE" + u, "btnEdit", "提交"));
             Assert.Contains("NE" + u, Site.Visitor().Get("Index.aspx"));
+            Assert.Contains("导航" + u, Site.Visitor().Get("ExtraInfo.aspx?id=" + type)); // the edit form opens with its content and box
             b.PostBack("Admin/Add.aspx", F("ddlHelpTypeId", type, "txtContent", "项" + u, "chkIsPublished", "on", "btnAdd", "提交"));
             Assert.Equal("添加成功！", Alert(b));
             string item = Convert.ToString(Db.Scalar("select AutoId from MisaZo_NavItems where Content=@p0", "项" + u));

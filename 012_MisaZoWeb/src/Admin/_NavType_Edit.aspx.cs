@@ -52,6 +52,8 @@ namespace MisaZo.Web.Admin
                         this.txtSortingValue.Text = hdDr["SortingValue"].ToString();
                         this.txtUrlToNav.Text = hdDr["UrlToNav"].ToString();
                         chkIsPublished.Checked = ChangeStrToBool(hdDr["IsPublished"].ToString());
+                        this.FCKeditor1.Value = hdDr["Content"].ToString();
+                        chkIsInner.Checked = Util.ChangeStrToBool(hdDr["isinner"].ToString());
                         if (Util.ChangeStrToBool(hdDr["isinner"].ToString()))
                         {
                             ExecuteServerScript("hidelinkurl", "hidelinkurl()");
