@@ -384,13 +384,14 @@ namespace MisaZo.Common
         public static void ExecuteServerScript(string keyName, string jsScript)
         {
             Page p = CurrentPage;
+            string script = "<script type=\"text/javascript\">" + jsScript + "</script>";
             if (p != null)
             {
-                p.ClientScript.RegisterStartupScript(p.GetType(), keyName, "<script type=\"text/javascript\">" + jsScript + "</script>", false);
+                p.ClientScript.RegisterStartupScript(p.GetType(), keyName, script, false);
             }
             else
             {
-                Context.Response.Write("<script type=\"text/javascript\">" + jsScript + "</script>");
+                Context.Response.Write(script);
             }
         }
 

@@ -54,7 +54,7 @@ namespace MisaZo.Web.Admin
                         chkIsPublished.Checked = ChangeStrToBool(hdDr["IsPublished"].ToString());
                         this.FCKeditor1.Value = hdDr["Content"].ToString();
                         chkIsInner.Checked = Util.ChangeStrToBool(hdDr["isinner"].ToString());
-                        if (Util.ChangeStrToBool(hdDr["isinner"].ToString()))
+                        if (chkIsInner.Checked)
                         {
                             ExecuteServerScript("hidelinkurl", "hidelinkurl()");
                         }

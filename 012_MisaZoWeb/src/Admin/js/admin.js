@@ -38,9 +38,9 @@ function SaveCustomAttributes(tableId) {
     $('hidVal').value = list.join('|');
 }
 
-// 导航类型：站内内容（勾上站内内容框）隐藏链接地址行，站外链接（不勾）隐藏内容行
-function hidelinkurl() { $('chkIsInner').checked = true; $('linkurlrow').style.display = 'none'; $('contentrow').style.display = ''; }
-function hidecontent() { $('chkIsInner').checked = false; $('contentrow').style.display = 'none'; $('linkurlrow').style.display = ''; }
+// 导航类型：站内内容隐藏链接地址行，站外链接隐藏内容行
+function hidelinkurl() { $('linkurlrow').style.display = 'none'; $('contentrow').style.display = ''; }
+function hidecontent() { $('contentrow').style.display = 'none'; $('linkurlrow').style.display = ''; }
 
 // 有属性表 tbParent 的页面：回发后按 hidVal 重填属性表；复制列表不预选（选哪一项都会复制）；提交时写回 hidVal
 document.addEventListener('DOMContentLoaded', function () {
