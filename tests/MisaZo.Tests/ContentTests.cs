@@ -100,8 +100,15 @@ namespace MisaZo.Tests
             string pic = Convert.ToString(Db.Scalar("select PicPath from MisaZo_FriendLink where linkText=@p0", "P" + u));
             Assert.Equal(System.Net.HttpStatusCode.OK, new HttpClient().GetAsync(new Uri(new Uri(Browser.Root), pic)).Result.StatusCode);
             string id = RowId(b, "Admin/FriendLink.aspx", "T" + u);
-            b.PostBack("Admin/_FriendLink_Edit.aspx?autoid=" + id, F("txtlinkText", "TE" + u, "btnEdit", "提交"));
+            Upload(b, "Admin/_FriendLink_Edit.aspx?autoid=" + id, F("txtlinkText", "TE" + u, "btnEdit", "提交"), "filePicPath");
             Assert.Equal("修改成功！", Alert(b));
+            string logo = Convert.ToString(Db.Scalar("select PicPath from MisaZo_FriendLink where AutoId=@p0", id));
+            Assert.NotEqual("/Images/nopic.gif", logo);
+            Assert.Equal(System.Net.HttpStatusCode.OK, Status(logo.TrimStart('~', '/')));
+            Assert.Equal(System.Net.HttpStatusCode.OK, Status("Images/nopic.gif")); // the default picture the link had stays
+            Upload(b, "Admin/_FriendLink_Edit.aspx?autoid=" + id, F("btnEdit", "提交"), "filePicPath");
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, Status(logo.TrimStart('~', '/'))); // a replaced upload is removed
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/FriendLink.aspx", id));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
@@ -50,9 +51,11 @@ namespace MisaZo.Tests
         public void BankPayMode_Add_Edit_Delete()
         {
             var b = Site.Admin(); string u = Db.U();
-            PostWithFiles(b, "Admin/_PaymentMode_Add.aspx", F("txtPaymentModeName", "汇款" + u, "txtAccountId", "6222" + u, "txtPayee", "张三", "txtBankName", "工商银行",
+            Upload(b, "Admin/_PaymentMode_Add.aspx", F("txtPaymentModeName", "汇款" + u, "txtAccountId", "6222" + u, "txtPayee", "张三", "txtBankName", "工商银行",
                 "txtPaymentModeDetails", "请汇款", "chkIsOpen", "on", "btnAdd", "添加"), "fileLogo", "fileSmallLogo");
             Assert.Equal("添加成功！", Alert(b));
+            Assert.NotEqual("/Images/nopic.gif", Db.Scalar("select BankLogo from MisaZo_PaymentMode where PaymentModeName=@p0", "汇款" + u));
+            Assert.Equal(HttpStatusCode.OK, Status("Images/nopic.gif")); // the shared default picture stays
             string id = Regex.Match(b.Get("Admin/_PaymentMode.aspx"), "汇款" + u + "</td>.*?_PaymentMode_Edit.aspx\\?autoid=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
             PostWithFiles(b, "Admin/_PaymentMode_Edit.aspx?autoid=" + id, F("txtPayee", "李四" + u, "chkIsOpen", "on", "btnEdit", "保存"), "fileLogo", "fileSmallLogo");
             Assert.Equal("修改成功！", Alert(b));
@@ -106,6 +109,10 @@ namespace MisaZo.Tests
             Assert.Equal(1, byId.Rows.Count);
             Assert.Equal(12m, byId.Rows[0]["DefaultFee"]);
             Assert.Contains("areaConfig=\"地区" + u + ":10:4\"", b.Get("Admin/DeliveryMode_Edit.aspx?autoid=" + offered["AutoId"]));
+            Upload(b, "Admin/DeliveryMode_Edit.aspx?autoid=" + offered["AutoId"], F("hidValue", "地区" + u + ":10:4", "btnEdit", "保存"), "fileRelatingPic");
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.NotEqual("/Images/nopic.gif", Db.Scalar("select DeliveryPic from MisaZo_DeliveryMode where AutoId=@p0", offered["AutoId"]));
+            Assert.Equal(HttpStatusCode.OK, Status("Images/nopic.gif"));
         }
 
         [Fact]

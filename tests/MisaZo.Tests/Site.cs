@@ -116,6 +116,14 @@ namespace MisaZo.Tests
             return b.Html;
         }
 
+        /// <summary>The status a guest gets for the path.</summary>
+        public static System.Net.HttpStatusCode Status(string path)
+        {
+            var v = new Browser();
+            v.Get(path);
+            return v.Status;
+        }
+
         /// <summary>Deletes the given ids through the list's batch delete and returns the alert.</summary>
         public static string Delete(Browser b, string list, string ids)
         {

@@ -168,7 +168,8 @@ namespace MisaZo.Web.Admin
             {
                 deliveryPic = this.GetOriPicUrl(this.fileRelatingPic.PostedFile, DeliveryLogoFolderName);
                 this.imgOldPic.Src = deliveryPic;
-                this.DeleteFile(Server.MapPath(this.ViewState["deliverypic"].ToString()));
+                if (!this.DeliveryDefaultLogo.Equals(this.ViewState["deliverypic"].ToString()))
+                    this.DeleteFile(Server.MapPath(this.ViewState["deliverypic"].ToString()));
             }
 
             return deliveryPic;

@@ -89,11 +89,13 @@ namespace MisaZo.Web.Admin
                 picUrl = this.ViewState["PicPath"].ToString();
             else
             {
-                // The new file is stored first, and only then is the old one removed from disk.
+                // The new file is stored first, and only then is the old one removed from disk,
+                // unless it is the shared default picture.
                 picUrl = GetOriPicUrl(filePicPath.PostedFile, FriendLinkLogoFolderName);
                 this.imgOldPic.Src = picUrl;
                 //删除原文件
-                base.DeleteFile(Server.MapPath(this.ViewState["PicPath"].ToString()));
+                if (!this.DefaultFriendLogoPic.Equals(this.ViewState["PicPath"].ToString()))
+                    base.DeleteFile(Server.MapPath(this.ViewState["PicPath"].ToString()));
             }
             return picUrl;
         }

@@ -45,7 +45,7 @@ namespace MisaZo.Web.Admin
             mode.BankName = this.txtBankName.Text.Trim();
 
             //文件路径处理
-            if (base.GetPicPath(out bigName, out smallName, this.fileLogo, this.fileSmallLogo, this.DefaultPaymentLogo, this.DefaultPaymentLogo, PayModeBigLogoFolderPath, PayModeSmallLogoFolderPath, isNeedChangeLogo, this.cbxAutoSnail, null, ""))
+            if (base.GetPicPath(out bigName, out smallName, this.fileLogo, this.fileSmallLogo, this.DefaultPaymentLogo, this.DefaultPaymentLogo, PayModeBigLogoFolderPath, PayModeSmallLogoFolderPath, isNeedChangeLogo, this.cbxAutoSnail, null, this.DefaultPaymentLogo))
             {
                 mode.BankLogo = bigName;
                 mode.SmallBankLogo = smallName;
