@@ -653,6 +653,8 @@ namespace VELRIZO.WebControls
 				DataRequestedEventArgs e = new DataRequestedEventArgs();
 				e.RequestedMode = DataRequestedMode.All;
 				_data = OnDataRequested(e);
+				if(_data != null)
+					Page.Cache.Insert(CacheKeyName, _data, null, DateTime.Now.AddSeconds(CacheDuration), System.Web.Caching.Cache.NoSlidingExpiration);
 			}
 
 			// 取到数据吗？
