@@ -491,7 +491,7 @@ namespace MisaZo.Data
         {
             // Opening a theme first closes every theme, so at most one theme is open at a time. A
             // theme that is not being opened skips that step.
-            if (UpdateType(vt.ThemeOpen) > 0)
+            if (UpdateType(vt.ThemeOpen) >= 0)
             {
                 builder = new StringBuilder();
                 builder.Append("insert into MisaZo_VoteTheme");

@@ -20,9 +20,9 @@ namespace MisaZo.Data
         /// <returns>int成功标识</returns>
         public int AddVoteTheme(VoteTheme vt)
         {
-            // Opening a theme first closes all the others, so at most one theme stays open. When
-            // that step reports zero affected rows the insert is skipped and -1 is returned.
-            if (UpdateType(vt.ThemeOpen)>0)
+            // Opening a theme first closes all the others, so at most one theme stays open. Zero
+            // closed rows, as in an empty table, still lets the insert go ahead.
+            if (UpdateType(vt.ThemeOpen)>=0)
             {
                 builder = new StringBuilder();
                 builder.Append("insert into MisaZo_VoteTheme([ThemeContent],[ThemeOpen],[AddingTime],[SortingValue],[Languages])values(?ThemeContent,?ThemeOpen,?AddingTime,?SortingValue,?Languages)");
@@ -55,8 +55,7 @@ namespace MisaZo.Data
                 if (ds != null) 
                 {
                     // A result with tables runs the update even when the table has no rows; the
-                    // update then affects 0 rows, and AddVoteTheme and EditVoteTheme return -1
-                    // without writing.
+                    // update then affects 0 rows, which AddVoteTheme accepts.
                     if (ds.Tables.Count > 0) 
                     {
                         builder = new StringBuilder();
