@@ -260,7 +260,7 @@ namespace MisaZo.Data
                 AccessHelper.MakeInParam("@ValueInRMB",OleDbType.Currency,8,pr.ValueInRMB),
                 AccessHelper.MakeInParam("@MemberId",OleDbType.VarChar,50,pr.MemberId),
                 AccessHelper.MakeInParam("@DepositingTime",OleDbType.Date,4,pr.DepositingTime),
-                AccessHelper.MakeInParam("@BackRemarks",OleDbType.VarChar,100,pr.BackRemarks),
+                AccessHelper.MakeInParam("@BackRemarks",OleDbType.VarChar,200,pr.BackRemarks),
                 AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,pr.AutoId)
             };
             return AccessHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), para);

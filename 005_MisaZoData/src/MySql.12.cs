@@ -138,7 +138,7 @@ namespace MisaZo.Data
                 MySqlHelper.MakeInParam("?ValueInRMB", MySqlDbType.Decimal, 8, pr.ValueInRMB),
                 MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, pr.MemberId),
                 MySqlHelper.MakeInParam("?DepositingTime", MySqlDbType.Date, 4, pr.DepositingTime),
-                MySqlHelper.MakeInParam("?BackRemarks", MySqlDbType.VarChar, 100, pr.BackRemarks),
+                MySqlHelper.MakeInParam("?BackRemarks", MySqlDbType.VarChar, 200, pr.BackRemarks),
                 MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, pr.AutoId)
             };
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);

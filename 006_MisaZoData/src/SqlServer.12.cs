@@ -137,7 +137,7 @@ namespace MisaZo.Data
                 SqlHelper.MakeInParam("@ValueInRMB",        SqlDbType.Money,        8,      pr.ValueInRMB),
                 SqlHelper.MakeInParam("@MemberId",          SqlDbType.NVarChar,     50,     pr.MemberId),
                 SqlHelper.MakeInParam("@DepositingTime",    SqlDbType.SmallDateTime,4,      pr.DepositingTime),
-                SqlHelper.MakeInParam("@BackRemarks",       SqlDbType.NVarChar,     100,    pr.BackRemarks),
+                SqlHelper.MakeInParam("@BackRemarks",       SqlDbType.NVarChar,     200,    pr.BackRemarks),
                 SqlHelper.MakeInParam("@AutoId",            SqlDbType.Int,          4,      pr.AutoId)
             };
             return SqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), Paras);
