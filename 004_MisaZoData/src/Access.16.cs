@@ -132,7 +132,7 @@ namespace MisaZo.Data
 				AccessHelper.MakeInParam("@SupplierName", OleDbType.VarChar,50,s.SupplierName),
                 AccessHelper.MakeInParam("@Site", OleDbType.VarChar,50,s.Site),
                 AccessHelper.MakeInParam("@Address", OleDbType.VarChar,100,s.Address),
-                AccessHelper.MakeInParam("@Email", OleDbType.VarChar,20,s.Email),
+                AccessHelper.MakeInParam("@Email", OleDbType.VarChar,50,s.Email),
                 AccessHelper.MakeInParam("@Tel", OleDbType.VarChar,20,s.Tel),
                 AccessHelper.MakeInParam("@CellPhone", OleDbType.VarChar,20,s.CellPhone),
                 AccessHelper.MakeInParam("@Contact", OleDbType.VarChar,50,s.Contact),
@@ -153,7 +153,7 @@ namespace MisaZo.Data
                 AccessHelper.MakeInParam("@SupplierName", OleDbType.VarChar,50,s.SupplierName),
                 AccessHelper.MakeInParam("@Site", OleDbType.VarChar,50,s.Site),
                 AccessHelper.MakeInParam("@Address", OleDbType.VarChar,100,s.Address),
-                AccessHelper.MakeInParam("@Email", OleDbType.VarChar,20,s.Email),
+                AccessHelper.MakeInParam("@Email", OleDbType.VarChar,50,s.Email),
                 AccessHelper.MakeInParam("@Tel", OleDbType.VarChar,20,s.Tel),
                 AccessHelper.MakeInParam("@CellPhone", OleDbType.VarChar,20,s.CellPhone),
                 AccessHelper.MakeInParam("@Contact", OleDbType.VarChar,50,s.Contact),
@@ -351,7 +351,7 @@ namespace MisaZo.Data
                 sb.Append("@valToQueryBy");
                 parameters = new OleDbParameter[] { new OleDbParameter("@valToQueryBy", valToQueryBy.ToString()) };
             }
-            sb.Append("");
+            sb.Append(" ");
             if (orderTerms != null)
             {
                 sb.Append(orderTerms);

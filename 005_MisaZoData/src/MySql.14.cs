@@ -671,7 +671,7 @@ namespace MisaZo.Data
                                         MySqlHelper.MakeInParam("?SupplierName",MySqlDbType.VarChar,50,s.SupplierName),
                                         MySqlHelper.MakeInParam("?Site",MySqlDbType.VarChar,50,s.Site),
                                         MySqlHelper.MakeInParam("?Address",MySqlDbType.VarChar,100,s.Address),
-                                        MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,20,s.Email),
+                                        MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,s.Email),
                                         MySqlHelper.MakeInParam("?Tel",MySqlDbType.VarChar,20,s.Tel),
                                         MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,20,s.CellPhone),
                                         MySqlHelper.MakeInParam("?Contact",MySqlDbType.VarChar,50,s.Contact),

@@ -19,7 +19,7 @@ namespace MisaZo.Data {
 			    MySqlHelper.MakeInParam("?SupplierName",(MySqlDbType)MySqlDbType.VarChar,50,s.SupplierName),
                 MySqlHelper.MakeInParam("?Site",(MySqlDbType)MySqlDbType.VarChar,50,s.Site),
                 MySqlHelper.MakeInParam("?Address",(MySqlDbType)MySqlDbType.VarChar,100,s.Address),
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,20,s.Email),
+                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,50,s.Email),
                 MySqlHelper.MakeInParam("?Tel",(MySqlDbType)MySqlDbType.VarChar,20,s.Tel),
                 MySqlHelper.MakeInParam("?CellPhone",(MySqlDbType)MySqlDbType.VarChar,20,s.CellPhone),
                 MySqlHelper.MakeInParam("?Contact",(MySqlDbType)MySqlDbType.VarChar,50,s.Contact),
@@ -221,6 +221,7 @@ namespace MisaZo.Data {
      builder.Append("?valToQueryBy");
   
   
+   builder.Append(" ");
    if(orderTerms!=null)
      builder.Append(orderTerms);
       
