@@ -156,31 +156,30 @@ namespace MisaZo.Data
                         querycollums = querycollums + ColumnListName[i].ToString() + ",";
                     }
                     querycollums = querycollums + ColumnListName[collumnlength - 1].ToString();
-                    if (wherecollumslength > 0 && wherevaluelength == wherecollumslength)
-                    {
-                        for (int i = 0; i < wherecollumslength; i++)
-                        {
-                            // Each where column becomes "col=@col and ", so the clause always ends
-                            // with "and". Relatedconditions has to supply a condition that
-                            // completes it. For example, with columns {"A","B"} and conditions
-                            // "1=1" the clause is " where A=@A and B=@B and 1=1".
-                            wherecollums = wherecollums + ColumnwhereName[i].ToString() + "=@" + ColumnwhereName[i].ToString() + " and ";
-                        }
-                        wherecollums = wherecollums + Relatedconditions;
-                    }
-                    else
-                    {
-                        // When there are no where columns, or the name and value counts differ,
-                        // the clause is " where " followed only by Relatedconditions. That value
-                        // must then hold a full condition.
-                        wherecollums = wherecollums + Relatedconditions;
-                    }
                 }
                 else
                 {
-                    // When no columns are listed, "*" is selected and the where clause stays as
-                    // just " where ". Relatedconditions is not appended on this path.
+                    // When no columns are listed, "*" is selected.
                     querycollums = querycollums + "*";
+                }
+                if (wherecollumslength > 0 && wherevaluelength == wherecollumslength)
+                {
+                    for (int i = 0; i < wherecollumslength; i++)
+                    {
+                        // Each where column becomes "col=@col and ", so the clause always ends
+                        // with "and". Relatedconditions has to supply a condition that
+                        // completes it. For example, with columns {"A","B"} and conditions
+                        // "1=1" the clause is " where A=@A and B=@B and 1=1".
+                        wherecollums = wherecollums + ColumnwhereName[i].ToString() + "=@" + ColumnwhereName[i].ToString() + " and ";
+                    }
+                    wherecollums = wherecollums + Relatedconditions;
+                }
+                else
+                {
+                    // When there are no where columns, or the name and value counts differ,
+                    // the clause is " where " followed only by Relatedconditions. That value
+                    // must then hold a full condition.
+                    wherecollums = wherecollums + Relatedconditions;
                 }
                 builder1.Append("select ");
                 builder1.Append(querycollums);
@@ -386,10 +385,9 @@ namespace MisaZo.Data
         {
             if (!File.Exists(srcPhysicalPath))
             {
-                // A missing source file raises a plain Exception rather than an IOException. The
-                // try/catch blocks in BackupDB and RestoreDB catch only IOException, so this
-                // exception reaches their callers.
-                throw new Exception("待备份的Access文件不存在,操作无法完成.请检查文件路径[" + srcPhysicalPath + "]是否正确！");
+                // A missing source file raises a FileNotFoundException, which is an IOException,
+                // so the try/catch blocks in BackupDB and RestoreDB handle it.
+                throw new FileNotFoundException("待备份的Access文件不存在,操作无法完成.请检查文件路径[" + srcPhysicalPath + "]是否正确！");
             }
             try
             {
@@ -399,9 +397,9 @@ namespace MisaZo.Data
             }
             catch (IOException ioe)
             {
-                // An IOException from the copy is rethrown as a plain Exception carrying the
-                // original text. Callers that catch only IOException therefore do not catch it.
-                throw new Exception(ioe.ToString());
+                // An IOException from the copy is rethrown as an IOException carrying the
+                // original text, so callers that catch IOException handle it.
+                throw new IOException(ioe.ToString(), ioe);
             }
         }
         /// <summary>
@@ -424,7 +422,7 @@ namespace MisaZo.Data
                     #region SQL server installing sql
                     SqlConnection conn = new SqlConnection(ConStr);
                     // All statements are joined without separators into one batch. SQL Server
-                    // starts a new statement at each create or alter keyword, and the whole text
+                    // starts a new statement at each create keyword, and the whole text
                     // runs in a single ExecuteNonQuery call.
                     string sqlInstall =
                         // 活动 
@@ -458,7 +456,7 @@ namespace MisaZo.Data
                         // 邮件模板
                     "create table MisaZo_EmailTemplate(AutoId int identity(1,1) primary key,TemplateName nvarchar(50),TemplateContent text,AddingTime datetime default(getdate()),AlteringTime datetime,SymbolIntroduction text,Languages nvarchar(20))" +
                         // 友情链接
-                    "create table MisaZo_FriendLink(AutoId int identity(1,1) primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue bit,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))" +
+                    "create table MisaZo_FriendLink(AutoId int identity(1,1) primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue int,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))" +
                         // 礼品
                     "create table MisaZo_Gift(AutoId int identity(1,1) primary key,GiftName nvarchar(50),[Description] text,AddingTime datetime default(getdate()),AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))" +
                         // 帮助编目
@@ -507,7 +505,7 @@ namespace MisaZo.Data
                         // 商品评论
                     "create table MisaZo_ProComment(AutoId int identity(1,1) primary key,ProId int,Title nvarchar(50),Content text,IsChecked bit,AddingTime datetime default(getdate()),AlteringTime datetime,IsShielded bit,ShieldReason nvarchar(50),IsReplied bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))" +
                         // 商品
-                    "create table MisaZo_Product(AutoId int identity(1,1) primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,[Description] text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath bit,SmallPicPath bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))" +
+                    "create table MisaZo_Product(AutoId int identity(1,1) primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice money,MarketPrice money,SpecialPrice money,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,[Description] text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath nvarchar(100),SmallPicPath nvarchar(100),CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))" +
                     "create table MisaZo_ProInitialData(BuyNumber int,ShowBuyNumber bit,ClickNumber int,ShowClickNumber bit,DonatePoint int,IsDonatePoint bit,DeductPoint int,IsDeductPoint bit,StockAlertNum int,PricesCalculationType bit,MarketPrice decimal,ShowSelfPrice bit,ShowMarketPrice bit,ShowProAmount bit,ShowProWeight bit,ShowProPoint bit,Languages nvarchar(20))" +
                         // 促销消息
                     "create table MisaZo_PromotionMessage(AutoId int identity(1,1) primary key,Title nvarchar(100),Content text,AddingTime datetime default(getdate()),AlteringTime datetime,IsPublished bit,Remarks nvarchar(200),SortingValue int,Languages nvarchar(20))" +
@@ -530,19 +528,9 @@ namespace MisaZo.Data
                         //第三方支付方式
                     "create table MisaZo_ThirdPartPayMode(AutoId int identity(1,1) primary key,PayModeName nvarchar(50),RelatingInfo nvarchar(500),LogoPath nvarchar(100),SmallLogoPath nvarchar(100),AddingTime datetime default(getdate()),AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20),IsOpen bit)"+
                         //站内信
-                    "Create Table MisaZo_SendMail(AutoId int Identity(1,1) Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime smalldatetime,Languages nvarchar(20))" +
-                        // 外键关联
-                    "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_SideView(ProId)" +
-                    "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_ProComment(ProId)" +
-                    "alter table MisaZo_Product add constraint AutoId foreign key references MisaZo_OrderDetails(ProId)" +
-                    "alter table MisaZo_Category add constraint AutoId foreign key references MisaZo_Product(ParentId)" +
-                    "alter table MisaZo_Brand add constraint AutoId foreign key references MisaZo_Product(BrandId)" +
-                    "alter table MisaZo_OrderStatus add constraint AutoId foreign key references MisaZo_OrderInfo(OrderStatusId)" +
-                    "alter table MisaZo_VoteTheme add constraint AutoId foreign key references MisaZo_VoteItem(ThemeId)" +
-                    "alter table MisaZo_HelpType add constraint AutoId foreign key references MisaZo_HelpiIems(typeID)" +
-                    "alter table MisaZo_NavType add constraint AutoId foreign key references MisaZo_NavItems(navID)" +
-                    "alter table MisaZo_Message add constraint AutoId foreign key references MisaZo_Reply(QuestionId)" +
-                    "alter table MisaZo_OrderInfo add constraint AutoId foreign key references MisaZo_OrderDetails(OrderAutoId)";
+                    "Create Table MisaZo_SendMail(AutoId int Identity(1,1) Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime smalldatetime,Languages nvarchar(20))";
+                    // No foreign keys, as in DbInstall: the shop writes rows that a key would refuse,
+                    // such as products with BrandId 0 and new orders with OrderStatusId -1.
                     // The connection is closed only when ExecuteNonQuery returns normally. If the
                     // batch throws, the exception propagates and Close is not reached.
                     SqlCommand cmd = new SqlCommand(sqlInstall, conn);

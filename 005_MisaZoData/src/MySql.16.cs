@@ -458,23 +458,23 @@ namespace MisaZo.Data
                         column_condition = column_condition + ColumnListName[i].ToString() + ",";
                     }
                     column_condition = column_condition + ColumnListName[S_ColumnListName - 1].ToString();
-                    //根据MUTI,SG来区分列的个数，将列的值放入到匹配条件的字符串里
-                    if (S_ColumnwhereName > 0 && S_ColumnWhereValue == S_ColumnwhereName)
-                    {
-                        for (int i = 0; i < S_ColumnwhereName; i++)
-                        {
-                            where_condition = where_condition + ColumnwhereName[i].ToString() + "=?" + ColumnwhereName[i].ToString() + " and ";
-                        }
-                        where_condition += Relatedconditions;
-                    }
-                    else
-                    {
-                        where_condition += Relatedconditions;
-                    }
                 }
                 else
                 {
                     column_condition += "*";
+                }
+                //根据MUTI,SG来区分列的个数，将列的值放入到匹配条件的字符串里
+                if (S_ColumnwhereName > 0 && S_ColumnWhereValue == S_ColumnwhereName)
+                {
+                    for (int i = 0; i < S_ColumnwhereName; i++)
+                    {
+                        where_condition = where_condition + ColumnwhereName[i].ToString() + "=?" + ColumnwhereName[i].ToString() + " and ";
+                    }
+                    where_condition += Relatedconditions;
+                }
+                else
+                {
+                    where_condition += Relatedconditions;
                 }
             }
             else
