@@ -54,7 +54,7 @@ namespace MisaZo.Data
                         al.Add("create table MisaZo_DownInfo(AutoId int auto_increment primary key,FileId int,DownCount int,PageURL nvarchar(50),DownIP nvarchar(50),DownArea nvarchar(50),DownTime datetime)");
                         al.Add("create table MisaZo_EmailConfig(AutoId int auto_increment primary key,Email nvarchar(100),Pwd nvarchar(100),EmailCarbonCopy text,SmtpServer nvarchar(50),PopServer nvarchar(50),AddingTime datetime,AlteringTime datetime,IsOpen bit,Languages nvarchar(20))");
                         al.Add("create table MisaZo_EmailTemplate(AutoId int auto_increment primary key,TemplateName nvarchar(50),TemplateContent text,AddingTime datetime,AlteringTime datetime,SymbolIntroduction text,Languages nvarchar(20))");
-                        al.Add("create table MisaZo_FriendLink(AutoId int auto_increment primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue bit,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+                        al.Add("create table MisaZo_FriendLink(AutoId int auto_increment primary key,linkType bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus bit,SortingValue int,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
                         al.Add("create table MisaZo_Gift(AutoId int auto_increment primary key,GiftName nvarchar(50),Description text,AddingTime datetime,AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))");
                         al.Add("create table MisaZo_HelpItems(AutoId int auto_increment primary key,typeID int,Title nvarchar(100),Content text,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
                         al.Add("create table MisaZo_HelpType(AutoId int auto_increment primary key,TypeName nvarchar(100),SortingValue int,Languages nvarchar(20))");
@@ -63,7 +63,7 @@ namespace MisaZo.Data
                         al.Add("create table MisaZo_LoginLog(AutoId int auto_increment primary key,AccountId nvarchar(50),LogIp nvarchar(20),LogResult nvarchar(50),IsMember bit,OccuringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))");
                         al.Add("create table MisaZo_Member(AutoId int auto_increment primary key,MemberId nvarchar(50),FullName nvarchar(50),Password nvarchar(50),PwdHint nvarchar(50),PwdHintAnswer nvarchar(50),Telephone nvarchar(20),CellPhone nvarchar(20),Fax nvarchar(20),Email nvarchar(100),Origin nvarchar(100),Sex bit,Address nvarchar(200),ZipCode nvarchar(10),BirthDay datetime,QQ nvarchar(20),Msn nvarchar(50),OtherContactMethod nvarchar(100),CompanyName nvarchar(50),FirmContactMethod nvarchar(50),FirmIntroduction text,AddingTime datetime,AlteringTime datetime,LastLogingTime datetime,LoginNum int,Introduction nvarchar(200),RankId int,PointNum int,AccountBalance decimal,TotalConsumingSum decimal,RegIp nvarchar(20),RecommendManId nvarchar(20),IsVerified bit,IsBanned bit,BanPeriod int,BanTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20))");
                         al.Add("create table MisaZo_MemberRank(AutoId int auto_increment primary key,RankName nvarchar(50),NeedPointsNum int,NeedConsumingMoney decimal,Discount int,RightsList text,AddingTime datetime,AlteringTime datetime,SortingValue int,Remarks nvarchar(200),Languages nvarchar(20))");
-                        al.Add("CREATE TABLE MisaZo_MemberCollection ([AutoId] [int] IDENTITY (1, 1) NOT NULL,[ProId] [int] NULL,[MemberId] [nvarchar] (50) ,[AddingTime] [smalldatetime] NULL,[Languages] [nvarchar] (20)) ");
+                        al.Add("create table MisaZo_MemberCollection(AutoId int auto_increment primary key,ProId int,MemberId nvarchar(50),AddingTime datetime,Languages nvarchar(20))");
                         al.Add("create table MisaZo_Message(AutoId int auto_increment primary key,Title nvarchar(100),Content text,MemberId nvarchar(100),AddingTime datetime,AlteringTime datetime,IsChecked bit,IsReplyed bit,IsShielded bit,IsAnonymous bit,IsSubject bit,RelatingQueryId int,ShieldReason nvarchar(50),Ip nvarchar(20),Languages nvarchar(20),Type nvarchar(20))");
                         al.Add("create table MisaZo_MessagesType(AutoId int auto_increment primary key,ThemeName nvarchar(50),Languages nvarchar(20),IsOpen bit,AddingTime datetime,AlteringTime datetime)");
                         al.Add("create table MisaZo_NavItems(AutoId int auto_increment primary key,navID int,Content text,AddingTime datetime,AlteringTime datetime,IsPublished bit,Languages nvarchar(20))");
@@ -81,7 +81,7 @@ namespace MisaZo.Data
                         al.Add("create table MisaZo_PicSize(AutoId int auto_increment primary key,ThumbnailWidth nvarchar(20),ThumbnailHeight nvarchar(20),ProSideViewWidth nvarchar(20),ProSideViewHeight nvarchar(20),ProBigPicWidth nvarchar(20),ProBigPicHeight nvarchar(20),ProSmallPicWidth nvarchar(20),ProSmallPicHeight nvarchar(20),AutoAdaptation bit,BrandPicWidth nvarchar(20),BrandPicHeight nvarchar(20),FLPicWidth nvarchar(20),FLPicHeight nvarchar(20),LogoWidth nvarchar(20),LogoHeight nvarchar(20),DeliveryPicWidth nvarchar(20),DeliveryPicHeight nvarchar(20),Languages varchar(20))");
                         al.Add("create table MisaZo_PicWaterMark(AutoId int auto_increment primary key,PicPath nvarchar(100),MarkType bit,TextInfo nvarchar(50),IsBlod bit,WaterMarkColor nvarchar(20),FontFamily nvarchar(50),FontSize nvarchar(20),ShadowColor nvarchar(20),ShowLocation nvarchar(50),Transparency int,Languages nvarchar(20))");
                         al.Add("create table MisaZo_ProComment(AutoId int auto_increment primary key,ProId int,Title nvarchar(50),Content text,IsChecked bit,AddingTime datetime,AlteringTime datetime,IsShielded bit,ShieldReason nvarchar(50),IsReplied bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))");
-                        al.Add("create table MisaZo_Product(AutoId int auto_increment primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath bit,SmallPicPath bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))");
+                        al.Add("create table MisaZo_Product(AutoId int auto_increment primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal(18,2),MarketPrice decimal(18,2),SpecialPrice decimal(18,2),Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description text,IsVirtual bit,IsNew bit,IsRecommended bit,IsHot bit,IsSpecial bit,IsRolling bit,IsPublished bit,BigPicPath nvarchar(100),SmallPicPath nvarchar(100),CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),InDefaultPage bit,Languages nvarchar(20))");
                         // Like the Config table, this one has no AutoId column.
                         al.Add("create table MisaZo_ProInitialData(BuyNumber int,ShowBuyNumber bit,ClickNumber int,ShowClickNumber bit,DonatePoint int,IsDonatePoint bit,DeductPoint int,IsDeductPoint bit,StockAlertNum int,PricesCalculationType bit,MarketPrice decimal,ShowSelfPrice bit,ShowMarketPrice bit,ShowProAmount bit,ShowProWeight bit,ShowProPoint bit,Languages nvarchar(20))");
                         al.Add("create table MisaZo_PromotionMessage(AutoId int auto_increment primary key,Title nvarchar(100),Content text,AddingTime datetime,AlteringTime datetime,IsPublished bit,Remarks nvarchar(200),SortingValue int,Languages nvarchar(20))");
@@ -95,34 +95,14 @@ namespace MisaZo.Data
                         al.Add("create table MisaZo_ItemShortage(AutoId int auto_increment primary key,MemberId varchar(50),ProInNeedName varchar(50),ProPic varchar(100),NeedNum decimal,AddingTime datetime,Remarks varchar(200),Languages varchar(20))");
 
                         al.Add("create table MisaZo_ThirdPartPayMode(AutoId int auto_increment primary key,PayModeName nvarchar(50),RelatingInfo nvarchar(500),LogoPath nvarchar(100),SmallLogoPath nvarchar(100),AddingTime datetime,AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20),IsOpen bit)");
-                        al.Add("Create Table MisaZo_SendMail(AutoId int Identity(1,1) Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime smalldatetime,Languages nvarchar(20))");
+                        al.Add("Create Table MisaZo_SendMail(AutoId int auto_increment Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime datetime,Languages nvarchar(20))");
 
-                        // The ALTER statements come after every CREATE because each one names two
-                        // tables that must already exist. Moving them above the CREATEs would make
-                        // the loop throw on the first one.
-                        al.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_SideView(ProId) on delete cascade on update cascade");
-                        al.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_ProComment(ProId) on delete cascade on update cascade");
-                        al.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_OrderDetails(ProId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_Category add foreign key(AutoId) references MisaZo_Product(ParentId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_Brand add foreign key(AutoId) references MisaZo_Product(BrandId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_OrderStatus add foreign key(AutoId) references MisaZo_OrderInfo(OrderStatusId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_VoteTheme add foreign key(AutoId) references MisaZo_VoteItem(ThemeId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_HelpType add foreign key(AutoId) references MisaZo_HelpiIems(typeID) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_NavType add foreign key(AutoId) references MisaZo_NavItems(navID) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_Message add foreign key(AutoId) references MisaZo_Reply(QuestionId) on delete cascade on update cascade");
-
-                        al.Add("alter table MisaZo_OrderInfo add foreign key(AutoId) references MisaZo_OrderDetails(OrderAutoId) on delete cascade on update cascade");
+                        // No foreign keys, as in DbInstall: the shop writes rows that a key would
+                        // refuse, such as products with BrandId 0 and new orders with OrderStatusId -1.
 
                         // Statements run one by one in list order, on one open connection. The
                         // first one that throws skips the rest and goes to the catch. Nothing here
-                        // wraps them in a transaction, and MySQL commits each CREATE or ALTER as
+                        // wraps them in a transaction, and MySQL commits each CREATE as
                         // it runs. So tables created before a failure stay in place.
                         for (int i = 0; i < al.Count; i++)
                         {
