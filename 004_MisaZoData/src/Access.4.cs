@@ -501,15 +501,14 @@ namespace MisaZo.Data
         public DataSet GetRelatingProducts(Product p)
         {
             builder = new StringBuilder();
-            builder.Append("select top 6 distinct [MarketPrice],[proname],[autoid],[SmallPicPath] from misazo_product");
+            builder.Append("select distinct top 6 [MarketPrice],[proname],[autoid],[SmallPicPath] from misazo_product");
             builder.Append(CleanTableSuffix(p.Languages));
             // The statement has two placeholders, @AutoId then @ProID, and OleDb fills them by
             // position. Both get the current product id, so the product itself is left out of its
             // related list.
             builder.Append(" where [AutoId]<>@AutoId and [AutoId] in ");
-            // Lists products bought in any order detail row. The EXISTS does not depend on the
-            // outer row, so any product ever ordered qualifies once this one has been ordered.
-            builder.Append("(select [proid] from misazo_orderdetails where [OrderAutoId] in (select [OrderAutoId] from misazo_orderdetails where exists (select [autoid] from misazo_orderdetails where [proid]=@ProID)))");
+            // Lists products bought in the same orders as the current product.
+            builder.Append("(select [proid] from misazo_orderdetails where [OrderAutoId] in (select [OrderAutoId] from misazo_orderdetails where [proid]=@ProID))");
             OleDbParameter[] paramCollection ={ AccessHelper.MakeInParam("@ProId", OleDbType.Integer, 4, p.AutoId), AccessHelper.MakeInParam("@ProId", OleDbType.Integer, 4, p.AutoId) };
             return AccessHelper.RunParamedSqlGetDataSet(builder.ToString(), paramCollection);
         }

@@ -175,7 +175,7 @@ namespace MisaZo.Data
             // Both parameters carry the same product id: one keeps the product itself out of the
             // list, the other finds the orders that contain it.
             builder.Append(" where [AutoId]<>?AutoId and [AutoId] in ");
-            builder.Append("(select [proid] from MisaZo_OrderDetails where [OrderAutoId] in (select [OrderAutoId] from MisaZo_OrderDetails where exists (select [autoid] from MisaZo_OrderDetails where [proid]=?ProID)))");
+            builder.Append("(select [proid] from MisaZo_OrderDetails where [OrderAutoId] in (select [OrderAutoId] from MisaZo_OrderDetails where [proid]=?ProID))");
             
             
              // distinct keeps a product that shares several orders from being listed more than
