@@ -341,9 +341,10 @@ namespace MisaZo.Data
         public int EditSideView(SideView sv)
         {
             builder = new StringBuilder();
-            // No language suffix is applied here, so this always updates the base MisaZo_SideView
-            // table, unlike the add and delete paths.
+            // The language suffix is applied here, as in the add and delete paths.
             builder.Append("update MisaZo_SideView");
+            //@Languages
+            builder.Append(TableSuffix(sv.Languages));
             builder.Append(" set [ProId]=@ProId,[LargeViewPath]=@LargeViewPath,[SmallViewPath]=@SmallViewPath,[AlteringTime]=@AlteringTime,[SortingValue]=@SortingValue where [AutoId]=@AutoId");
             OleDbParameter[] parms = new OleDbParameter[] { 
                 AccessHelper.MakeInParam("@ProId", OleDbType.Integer, 4, sv.ProId),
