@@ -197,7 +197,7 @@ namespace MisaZo.Data
             // In these filters, LinkType 0 means a text link and any nonzero value means an image
             // link. The status test uses <>0 rather than =1 because Access stores true as -1. For
             // example, a shown text link is stored as LinkType 0 and LinkStatus -1, so it matches.
-            builder.Append(AccessHelper.SqlBuilder("misazo_friendlink", fl.ColumnList, "and [LinkType]=0 and [LinkStatus]<>0", fl.PageSize, fl.PageIndex, "[SortingValue]"));
+            builder.Append(AccessHelper.SqlBuilder("misazo_friendlink", fl.ColumnList, "and [LinkType]=0 and [LinkStatus]<>0 and [Languages]=@Languages", fl.PageSize, fl.PageIndex, "[SortingValue]"));
             OleDbParameter[] parms =
             {
                 AccessHelper.MakeInParam("@Languages",OleDbType.VarChar,20,MisaZoCookie.ReadOperatorCurrLanguage())

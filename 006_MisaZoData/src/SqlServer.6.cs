@@ -594,7 +594,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             // Only enabled text links are listed, meaning LinkType 0 with a LinkStatus other than
             // 0.
-            builder.Append(SqlHelper.SqlBuilder("misazo_friendlink", fl.ColumnList, "and [LinkType]=0 and [LinkStatus]<>0", fl.PageSize, fl.PageIndex, "[SortingValue]"));
+            builder.Append(SqlHelper.SqlBuilder("misazo_friendlink", fl.ColumnList, "and [LinkType]=0 and [LinkStatus]<>0 and [Languages]=@Languages", fl.PageSize, fl.PageIndex, "[SortingValue]"));
             SqlParameter[] commandParameters ={SqlHelper.MakeInParam("@Languages",SqlDbType.NVarChar,20,MisaZoCookie.ReadOperatorCurrLanguage())};
             return SqlHelper.RunParamedSqlGetDataSet(builder.ToString(), commandParameters);
         }
