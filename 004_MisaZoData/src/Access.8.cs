@@ -459,12 +459,12 @@ namespace MisaZo.Data
             }
             if (p.ParentId != 0)
             {
-                builder.Append(" and [ParentId] like '%'+@ParentId+'%'");
+                builder.Append(" and [ParentId]=@ParentId");
                 pArray.Add(AccessHelper.MakeInParam("@ParentId", OleDbType.Integer, 4, p.ParentId));
             }
             if (p.BrandId != 0)
             {
-                builder.Append(" and [BrandId] like '%'+@BrandId+'%'");
+                builder.Append(" and [BrandId]=@BrandId");
                 pArray.Add(AccessHelper.MakeInParam("@BrandId", OleDbType.Integer, 4, p.BrandId));
             }
             if (p.ProName != "")
