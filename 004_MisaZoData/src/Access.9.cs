@@ -353,7 +353,7 @@ namespace MisaZo.Data
 										 AccessHelper.MakeInParam("@Name",OleDbType.VarChar,50,op.Name),
 										 AccessHelper.MakeInParam("@Email",OleDbType.VarChar,50,op.Email),
 										 AccessHelper.MakeInParam("@CellPhone",OleDbType.VarChar,20,op.CellPhone),
-										 AccessHelper.MakeInParam("@RightsList",OleDbType.VarChar,500,op.RightsList),
+										 AccessHelper.MakeInParam("@RightsList",OleDbType.LongVarChar,80000,op.RightsList),
 										 AccessHelper.MakeInParam("@Remarks",OleDbType.VarChar,200,op.Remarks),
 										 AccessHelper.MakeInParam("@AlteringTime",OleDbType.Date,4,DateTime.Now),
 										 AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,op.AutoId)
