@@ -239,7 +239,7 @@ namespace MisaZo.Data
                 // Both bounds take the same day, giving a range of one whole calendar day. For day
                 // D, rows from D at midnight up to, but not including, midnight of D plus one day
                 // are matched.
-                builder.Append(" and [AddingTime] >=@AddingTime and [AddingTime]<dayadd(\"d\",1,@AddingTimeEnd)");
+                builder.Append(" and [AddingTime] >=@AddingTime and [AddingTime]<DateAdd(\"d\",1,@AddingTimeEnd)");
                 list.Add(AccessHelper.MakeInParam("@AddingTime", OleDbType.Date, 8, sm.AddingTime));
                 // This is the same value as @AddingTime. A separate parameter is needed because
                 // each placeholder consumes its own positional parameter.
