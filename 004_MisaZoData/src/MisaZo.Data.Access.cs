@@ -385,7 +385,7 @@ namespace MisaZo.Data
                 if (listNum > 0)
                 {
                     for (int i = 0; i < listNum; i++)
-                        colList += ColumnListName[i].ToString();
+                        colList += (i > 0 ? "," : "") + ColumnListName[i].ToString();
                 }
                 StringBuilder builder = new StringBuilder();
                 builder.Append("select ");

@@ -297,7 +297,7 @@ namespace MisaZo.Data
                 {
                     for (int i = 0; i < S_ColumnListName; i++)
                     {
-                        List_condition = List_condition + ColumnListName[i].ToString();
+                        List_condition = List_condition + (i > 0 ? "," : "") + ColumnListName[i].ToString();
                     }
                 }
 
