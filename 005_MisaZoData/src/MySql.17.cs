@@ -30,7 +30,7 @@ namespace MisaZo.Data
                     // batch string has been assembled below. No round trip to the server happens
                     // while the SQL text is being built.
                     SqlConnection Mycon = new SqlConnection(ConStr);
-                    // Mysql collects every create and alter statement into one batch string. Each
+                    // Mysql collects every create statement into one batch string. Each
                     // fragment is appended with no separator, so every statement must end with its
                     // closing parenthesis and the next must start with its own keyword. A new
                     // table added to this list must keep that shape.
@@ -248,7 +248,7 @@ namespace MisaZo.Data
                           + "linkUrl nvarchar(100),"
                           + "PicPath nvarchar(100),"
                           + "LinkStatus bit,"
-                          + "SortingValue bit,"
+                          + "SortingValue int,"
                           + "AddingTime datetime default(getdate()),"
                           + "AlteringTime datetime,"
                           + "Languages nvarchar(20))";
@@ -592,9 +592,9 @@ namespace MisaZo.Data
                           + "ProviderId int,"
                           + "StockNumber int,"
                           + "Unit nvarchar(50),"
-                          + "CostPrice decimal,"
-                          + "MarketPrice decimal,"
-                          + "SpecialPrice decimal,"
+                          + "CostPrice money,"
+                          + "MarketPrice money,"
+                          + "SpecialPrice money,"
                           + "Discount int,"
                           + "PointsCost int,"
                           + "PointsDonation int,"
@@ -609,8 +609,8 @@ namespace MisaZo.Data
                           + "IsSpecial bit,"
                           + "IsRolling bit,"
                           + "IsPublished bit,"
-                          + "BigPicPath bit,"
-                          + "SmallPicPath bit,"
+                          + "BigPicPath nvarchar(100),"
+                          + "SmallPicPath nvarchar(100),"
                           + "CostomAttribute nvarchar(200),"
                           + "SortingValue int,"
                           + "ClickNum int,"
@@ -754,36 +754,13 @@ namespace MisaZo.Data
                     Mysql += "Create Table MisaZo_SendMail(AutoId int Identity(1,1) Primary Key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content text,AddingTime smalldatetime,Languages nvarchar(20))";
                     #endregion
 
-                    /*创建表关系*/
-                    #region 创建表关系
-                    Mysql += "alter table MisaZo_Product add constraint AutoId " +
-                             "foreign key references MisaZo_SideView(ProId)";
-                    Mysql += "alter table MisaZo_Product add constraint AutoId " +
-                             "foreign key references MisaZo_ProComment(ProId)";
-                    Mysql += "alter table MisaZo_Product add constraint AutoId " +
-                             "foreign key references MisaZo_OrderDetails(ProId)";
-                    Mysql += "alter table MisaZo_Category add constraint AutoId " +
-                             "foreign key references MisaZo_Product(ParentId)";
-                    Mysql += "alter table MisaZo_Brand add constraint AutoId " +
-                             "foreign key references MisaZo_Product(BrandId)";
-                    Mysql += "alter table MisaZo_OrderStatus add constraint AutoId " +
-                             "foreign key references MisaZo_OrderInfo(OrderStatusId)";
-                    Mysql += "alter table MisaZo_VoteTheme add constraint AutoId " +
-                             "foreign key references MisaZo_VoteItem(ThemeId)";
-                    Mysql += "alter table MisaZo_HelpType add constraint AutoId " +
-                             "foreign key references MisaZo_HelpiIems(typeID)";
-                    Mysql += "alter table MisaZo_NavType add constraint AutoId " +
-                             "foreign key references MisaZo_NavItems(navID)";
-                    Mysql += "alter table MisaZo_Message add constraint AutoId " +
-                             "foreign key references MisaZo_Reply(QuestionId)";
-                    Mysql += "alter table MisaZo_OrderInfo add constraint AutoId " +
-                             "foreign key references MisaZo_OrderDetails(OrderAutoId)";
-                    #endregion
+                    // No foreign keys, as in DbInstall: the shop writes rows that a key would refuse,
+                    // such as products with BrandId 0 and new orders with OrderStatusId -1.
 
                     /*执行数据表创建*/
                     SqlCommand InstallCom = new SqlCommand(Mysql, Mycon);
-                    // The connection opens only now, once, for the whole batch. The tables and the
-                    // alter statements above go to the server in a single ExecuteNonQuery call.
+                    // The connection opens only now, once, for the whole batch. The create
+                    // statements above go to the server in a single ExecuteNonQuery call.
                     Mycon.Open();
                     // The whole string runs as one batch with no transaction around it. Tables
                     // created before a statement that fails stay in the database. The integer
@@ -795,7 +772,7 @@ namespace MisaZo.Data
                     Mycon.Close();
 
                     // True here means only that the batch call returned without throwing. The
-                    // create statements and the alter statements are not checked one by one.
+                    // create statements are not checked one by one.
                     return true;
                 }
                 else
