@@ -56,6 +56,7 @@ namespace MisaZo.Data
         {
 
             int subcatId = 0;
+            int parentCatId = c.AutoId;
             // Children are read from the category set filtered on ParentId. An empty result means
             // c is a leaf.
             DataRow[] drs = GetCategory(c.AutoId).Tables[0].Select("ParentId=" + c.AutoId);
@@ -73,12 +74,13 @@ namespace MisaZo.Data
                     {
                         retStr = retStr + "," + subcatId.ToString();
                     }
-                    // This reuses and mutates the caller's Category object. After the call,
-                    // c.AutoId holds the last id visited, not the one passed in.
+                    // c.AutoId is set to the child's id for the recursion and restored afterwards,
+                    // so after the call it holds the id passed in.
                     c.AutoId = subcatId;
                     // The recursive result is prefixed with the child id, so the same id can
                     // appear more than once in the returned list.
                     retStr = subcatId.ToString() + "," + GetSubcatIdByParentId(c, retStr);
+                    c.AutoId = parentCatId;
                 }
             }
             else 

@@ -404,6 +404,7 @@ namespace MisaZo.Data
 		public string GetSubcatIdByParentId(Category c,string retStr)
 		{
 			int CurAutoId=0;
+			int ParentAutoId=c.AutoId;
             // Each call reads the whole category table for the language and filters in memory, so
             // one query runs per visited node.
             DataRow[] dr= GetCategory(c.Languages).Tables[0].Select("ParentId="+c.AutoId);
@@ -419,13 +420,13 @@ namespace MisaZo.Data
 					else
 						retStr=retStr+","+CurAutoId;
 
-					// The caller's Category is overwritten with the child's id before recursing.
-					// Code that reads c.AutoId after this call sees an id assigned here, not the
-					// one passed in.
+					// The caller's Category is set to the child's id for the recursion and
+					// restored afterwards, so c.AutoId after this call holds the id passed in.
 					c.AutoId=CurAutoId;
 					// The recursive result is prefixed with the current id, so the same id can
 					// appear more than once in the returned list.
 					retStr=CurAutoId+","+GetSubcatIdByParentId(c,retStr);
+					c.AutoId=ParentAutoId;
 				}
 			}
 			else
@@ -443,8 +444,8 @@ namespace MisaZo.Data
 		public bool CheckExistsInProduct(Category c)
 		{
 			string CurretStr=string.Empty;
-			// After this call c.AutoId may hold a descendant's id, and the checks below use that
-			// value.
+			// After this call c.AutoId still holds the category's own id, and the checks below use
+			// that value.
 			string retStr=GetSubcatIdByParentId(c,CurretStr);
 
 			//如果no该父级且no子级别，则直接从商品表中查是否存在	
