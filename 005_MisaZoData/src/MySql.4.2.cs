@@ -120,13 +120,12 @@ namespace MisaZo.Data
             // nothing but word characters, brackets, dots, stars, commas and whitespace; anything
             // else falls back to "*".
             string columnList = iac.ColumnList;
-            if (columnList != null && !Regex.IsMatch(columnList, @"^[\w\[\]\.\*,\s]*$"))
+            if (string.IsNullOrEmpty(columnList) || !Regex.IsMatch(columnList, @"^[\w\[\]\.\*,\s]*$"))
             {
                 columnList = "*";
             }
             
-              // A null ColumnList is not replaced, so the statement becomes "select  from ..." and
-              // fails.
+              // A null or empty ColumnList is also replaced by "*", so all columns are selected.
               builder.Append("select " + columnList + " from MisaZo_IPAccessConfig where [Languages]=?Languages");
               plist.Add(MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,iac.Languages));
             
