@@ -46,7 +46,7 @@ namespace MisaZo.Data
 		MySqlHelper.MakeInParam("?Name",MySqlDbType.VarChar,50,op.Name),
 		MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,op.Email),
 		MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,20,op.CellPhone),
-		MySqlHelper.MakeInParam("?RightsList",MySqlDbType.VarChar,500,op.RightsList),
+		MySqlHelper.MakeInParam("?RightsList",MySqlDbType.VarChar,1000,op.RightsList),
 		MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,op.Remarks),
 		MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,4,DateTime.Now),
 		MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,op.AutoId)};
