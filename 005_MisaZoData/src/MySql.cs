@@ -147,15 +147,16 @@ namespace MisaZo.Data
 		{
 			this.builder = new StringBuilder();
 			this.builder.Append("INSERT INTO MisaZo_ItemShortage ( ");
-			this.builder.Append("[ProInNeedName] ,[ProPic] ,[NeedNum] ,[AddingTime] ,[Remarks],[MemberId] )");
-			this.builder.Append(" VALUES (?ProInNeedName,?ProPic,?NeedNum,?AddingTime,?Remarks,?MemberId)");
+			this.builder.Append("[ProInNeedName] ,[ProPic] ,[NeedNum] ,[AddingTime] ,[Remarks],[MemberId],[Languages] )");
+			this.builder.Append(" VALUES (?ProInNeedName,?ProPic,?NeedNum,?AddingTime,?Remarks,?MemberId,?Languages)");
 			MySqlParameter[] para ={
 							MySqlHelper.MakeInParam("?ProInNeedName",MySqlDbType.VarChar,50,IS.ProInNeedName),
 							MySqlHelper.MakeInParam("?ProPic",MySqlDbType.VarChar,100,IS.ProPic),
 							MySqlHelper.MakeInParam("?NeedNum",MySqlDbType.Decimal,9,IS.NeedNum),
 							MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,DateTime.Now),
 							MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,IS.Remarks),
-							MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,IS.MemberId)
+							MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,IS.MemberId),
+							MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,IS.Languages)
 							};
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para);
 		}
