@@ -183,9 +183,9 @@ namespace MisaZo.Data
         public int AddVoteTheme(VoteTheme vt)
         {
             // Adding an open theme first closes every existing theme through UpdateType, so at
-            // most one theme stays open. If that update touches no rows, for example because the
-            // table is still empty, nothing is inserted and -1 is returned.
-            if (UpdateType(vt.ThemeOpen) > 0)
+            // most one theme stays open. An update that touches no rows, for example because the
+            // table is still empty, still lets the insert go ahead; only a negative result returns -1.
+            if (UpdateType(vt.ThemeOpen) >= 0)
             {
                 builder = new StringBuilder();
                 builder.Append("insert into MisaZo_VoteTheme([ThemeContent],[ThemeOpen],[AddingTime],[SortingValue],[Languages])");
