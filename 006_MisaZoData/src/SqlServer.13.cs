@@ -228,10 +228,10 @@ namespace MisaZo.Data
         /// <returns></returns>
         public System.Data.DataSet GetProComment(ProComment pc)
         {
-            // Lists from a table whose name is built from the current language, and the sort
+            // Lists from the same table the add methods write to, and the sort
             // column comes from pc.SortingName unparameterised.
             builder = new System.Text.StringBuilder();
-            builder.Append(SqlHelper.SqlBuilder(GetProCommentLanguageTableName(), pc.ColumnList, null, pc.PageSize, pc.PageIndex, pc.SortingName));
+            builder.Append(SqlHelper.SqlBuilder("MisaZo_ProComment", pc.ColumnList, null, pc.PageSize, pc.PageIndex, pc.SortingName));
             return SqlHelper.RunSqlGetDataSet(builder.ToString());
         }
 
