@@ -61,7 +61,7 @@ namespace MisaZo.Data
                 {
                     for (int j = 0; j < columnlistnames; j++)
                     {
-                        columnlistnamesIndex += ColumnListName[j].ToString();
+                        columnlistnamesIndex += (j > 0 ? "," : "") + ColumnListName[j].ToString();
 
                     }
                 }
@@ -456,6 +456,11 @@ namespace MisaZo.Data
                 else
                 {
                     columnlist += "*";
+                    for (int i = 0; i < wherelistname && wherelistvalus == wherelistname; i++)//组合where列名
+                    {
+                        wherestring = wherestring + ColumnwhereName[i].ToString() + "=@" + ColumnwhereName[i].ToString() + " and ";
+                    }
+                    wherestring += Relatedconditions;
                 }
                 SqlBuilderstr.Append("select ");
                 SqlBuilderstr.Append(columnlist);
