@@ -31,7 +31,7 @@ namespace MisaZo.Data
 
             // Built from dbpath alone. The same string is both opened here and written into the
             // app settings.
-            string conStr = "Provider=Microsoft.Jet.Sql.4.0;Data Source=" + dbpath;
+            string conStr = "Data Source=" + dbpath;
             // Stays 0 unless the create batch runs and returns.
             int intI = 0;
             SqlConnection conn = new SqlConnection(conStr);
@@ -120,7 +120,7 @@ namespace MisaZo.Data
 
             sql += "create table MisaZo_EmailTemplate(AutoId int identity(1,1) primary key,TemplateName nvarchar(50),TemplateContent Text,AddingTime datetime default(getdate()),AlteringTime datetime,SymbolIntroduction Text,Languages nvarchar(20))";
 
-            sql += "create table MisaZo_FriendLink(AutoId int identity(1,1) primary key,linkType Bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus Bit,SortingValue Bit,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
+            sql += "create table MisaZo_FriendLink(AutoId int identity(1,1) primary key,linkType Bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus Bit,SortingValue int,AddingTime datetime default(getdate()),AlteringTime datetime,Languages nvarchar(20))";
 
             sql += "create table MisaZo_Gift(AutoId int identity(1,1) primary key,GiftName nvarchar(50),Description Text,AddingTime datetime default(getdate()),AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))";
 
@@ -174,7 +174,7 @@ namespace MisaZo.Data
             sql += "create table MisaZo_ProComment(AutoId int identity(1,1) primary key,ProId int,Title nvarchar(50),Content Text,IsChecked Bit,AddingTime datetime default(getdate()),AlteringTime datetime,IsShielded Bit,ShieldReason nvarchar(50),IsReplied Bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))";
 
 
-            sql += "create table MisaZo_Product(AutoId int identity(1,1) primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description Text,IsVirtual Bit,IsNew Bit,IsRecommended Bit,IsHot Bit,IsSpecial Bit,IsRolling Bit,IsPublished Bit,BigPicPath Bit,SmallPicPath Bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),InDefaultPage Bit,Languages nvarchar(20))";
+            sql += "create table MisaZo_Product(AutoId int identity(1,1) primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice money,MarketPrice money,SpecialPrice money,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description Text,IsVirtual Bit,IsNew Bit,IsRecommended Bit,IsHot Bit,IsSpecial Bit,IsRolling Bit,IsPublished Bit,BigPicPath nvarchar(100),SmallPicPath nvarchar(100),CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime default(getdate()),AlteringTime datetime,Remarks nvarchar(200),InDefaultPage Bit,Languages nvarchar(20))";
 
 
             // Has no key or identity column. It holds default values for new products.
