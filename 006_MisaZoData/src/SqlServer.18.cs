@@ -271,8 +271,7 @@ namespace MisaZo.Data
 			sqlstr+="linkUrl nvarchar(100),";
 			sqlstr+="PicPath nvarchar(100),";
 			sqlstr+="LinkStatus Bit,";
-			// Declared Bit, so this sorting value can only be 0 or 1.
-			sqlstr+="SortingValue Bit,";
+			sqlstr+="SortingValue int,";
 			sqlstr+="AddingTime datetime default(getdate()),";
 			sqlstr+="AlteringTime datetime,";
 			sqlstr+="Languages nvarchar(20)";
@@ -623,9 +622,9 @@ namespace MisaZo.Data
 			sqlstr+="ProviderId int,";
 			sqlstr+="StockNumber int,";
 			sqlstr+="Unit nvarchar(50),";
-			sqlstr+="CostPrice decimal,";
-			sqlstr+="MarketPrice decimal,";
-			sqlstr+="SpecialPrice decimal,";
+			sqlstr+="CostPrice money,";
+			sqlstr+="MarketPrice money,";
+			sqlstr+="SpecialPrice money,";
 			sqlstr+="Discount int,";
 			sqlstr+="PointsCost int,";
 			sqlstr+="PointsDonation int,";
@@ -640,10 +639,9 @@ namespace MisaZo.Data
 			sqlstr+="IsSpecial Bit,";
 			sqlstr+="IsRolling Bit,";
 			sqlstr+="IsPublished Bit,";
-			// BigPicPath and SmallPicPath are declared Bit here, so they can store only 0 or 1,
-			// not a path string.
-			sqlstr+="BigPicPath Bit,";
-			sqlstr+="SmallPicPath Bit,";
+			// BigPicPath and SmallPicPath hold the image path strings.
+			sqlstr+="BigPicPath nvarchar(100),";
+			sqlstr+="SmallPicPath nvarchar(100),";
 			sqlstr+="CostomAttribute nvarchar(200),";
 			sqlstr+="SortingValue int,";
 			sqlstr+="ClickNum int,";
@@ -782,8 +780,8 @@ namespace MisaZo.Data
 			sqlstr+="Languages nvarchar(20),";
 			sqlstr+="IsOpen Bit";
 			sqlstr+=")";
-			// This is the last table created in the batch. Every constraint statement after it
-			// relies on all the tables above existing.
+			// This is the last table created in the batch. No foreign keys follow, as in DbInstall:
+			// the shop writes rows that a key would refuse (BrandId 0, OrderStatusId -1).
 			sqlstr+="Create Table MisaZo_SendMail(";
 			sqlstr+="AutoId int Identity(1,1) Primary Key,";
 			sqlstr+="Sender nvarchar(100),";
@@ -795,41 +793,6 @@ namespace MisaZo.Data
 			sqlstr+="Languages nvarchar(20)";
 			sqlstr+=")";
 
-
-			// The alter table statements come after every create table in the same batch, because
-			// each one refers to tables that must already exist when it runs.
-			sqlstr+="alter table MisaZo_Product add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_SideView(ProId)";
-
-			sqlstr+="alter table MisaZo_Product add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_ProComment(ProId)";
-
-			sqlstr+="alter table MisaZo_Product add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_OrderDetails(ProId)";
-
-			sqlstr+="alter table MisaZo_Category add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_Product(ParentId)";
-
-			sqlstr+="alter table MisaZo_Brand add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_Product(BrandId)";
-
-			sqlstr+="alter table MisaZo_OrderStatus add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_OrderInfo(OrderStatusId)";
-
-			sqlstr+="alter table MisaZo_VoteTheme add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_VoteItem(ThemeId)";
-
-			sqlstr+="alter table MisaZo_HelpType add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_HelpiIems(typeID)";
-
-			sqlstr+="alter table MisaZo_NavType add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_NavItems(navID)";
-
-			sqlstr+="alter table MisaZo_Message add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_Reply(QuestionId)";
-
-			sqlstr+="alter table MisaZo_OrderInfo add ";
-			sqlstr+="constraint AutoId foreign key references MisaZo_OrderDetails(OrderAutoId)";
 
 			// Every statement above is joined into one string and sent as a single batch. T-SQL
 			// accepts statements placed back to back without a separator, so the closing ")" of
