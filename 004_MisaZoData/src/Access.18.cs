@@ -148,7 +148,8 @@ namespace MisaZo.Data
             // The batch joins every user table name into @tname followed by a comma, then cuts off
             // the last character to remove the trailing comma and runs "drop table a,b,c".
             // Example: tables a and b give "a,b," and then "drop table a,b".
-            string drop = "declare @tname varchar(8000) set @tname=''" + "select @tname = @tname + Name + ',' from sysobjects where xtype='U'" + "select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+            // Every foreign key constraint is dropped first, so a referenced table can go whatever its place.
+            string drop = "declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table [' + object_name(parent_obj) + '] drop constraint [' + name + '];' from sysobjects where xtype='F' exec(@fk) declare @tname varchar(8000) set @tname=''" + "select @tname = @tname + Name + ',' from sysobjects where xtype='U'" + "select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
             SqlConnection con = new SqlConnection(ConStr);
             SqlCommand scon = new SqlCommand(str, con);
             con.Open();

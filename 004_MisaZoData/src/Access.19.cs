@@ -25,7 +25,8 @@ namespace MisaZo.Data
             // Builds one comma-separated list of all user table names and drops them in a single
             // statement. len(@tname)-1 strips the trailing comma, so "A,B," becomes "drop table
             // A,B". This only runs when the count is above 0, so the list is never empty here.
-            string drop = "declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+            // Every foreign key constraint is dropped first, so a referenced table can go whatever its place.
+            string drop = "declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table [' + object_name(parent_obj) + '] drop constraint [' + name + '];' from sysobjects where xtype='F' exec(@fk) declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
             //数据库地址
             string ConnectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + dbpath;
             // ChangeConfig is called below before any database work, so the setting is rewritten

@@ -183,7 +183,8 @@ namespace MisaZo.Data
         private static bool DropMsSqlTable(string ConStr)
         {
             string sqlCount = "select Count (Name) 'Name' from sysobjects where xtype='U'";
-            string sqlDrop = "declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+            // Every foreign key constraint is dropped first, so a referenced table can go whatever its place.
+            string sqlDrop = "declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table [' + object_name(parent_obj) + '] drop constraint [' + name + '];' from sysobjects where xtype='F' exec(@fk) declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
             SqlConnection conn = new SqlConnection(ConStr);
             SqlCommand comm = new SqlCommand(sqlCount, conn);
             conn.Open();

@@ -23,7 +23,9 @@ namespace MisaZo.Data
             // Builds one "drop table" over all user tables. Each name is appended with a trailing
             // comma, and left(len-1) trims the last one. Example: tables A and B give "A,B,",
             // which becomes "drop table A,B". The list has to fit in varchar(8000).
-            string clearTableSQL = "declare @tname varchar(8000) "
+            // Every foreign key constraint is dropped first, so a referenced table can go whatever its place.
+            string clearTableSQL = "declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table [' + object_name(parent_obj) + '] drop constraint [' + name + '];' from sysobjects where xtype='F' exec(@fk) "
+                                 + "declare @tname varchar(8000) "
                                  + "set @tname=''"
                                  + "select @tname = @tname + Name + ',' from sysobjects where xtype='U'"
                                  + "select @tname='drop table ' + left(@tname,len(@tname)-1) "

@@ -44,9 +44,7 @@ namespace MisaZo.Data
                    {
                        MySqlConnection myConnection = new MySqlConnection(ConStr);
                        myConnection.Open();
-                       // The statements run in the order they are added. All create statements
-                       // must come before the alter statements, because each alter names two
-                       // tables that must already exist.
+                       // The statements run in the order they are added.
                        System.Collections.ArrayList SqlString = new System.Collections.ArrayList();
 
                        SqlString.Add("create table MisaZo_Activity(AutoId int auto_increment primary key,Title nvarchar(100),Content Text,StartTime datetime,EndTime datetime,Remarks nvarchar(200),BottomConsumeCost decimal,Languages nvarchar(20))");
@@ -66,7 +64,7 @@ namespace MisaZo.Data
                        SqlString.Add("create table MisaZo_DownInfo(AutoId int auto_increment primary key,FileId int,DownCount int,PageURL nvarchar(50),DownIP nvarchar(50),DownArea nvarchar(50),DownTime datetime)");
                        SqlString.Add("create table MisaZo_EmailConfig(AutoId int auto_increment primary key,Email nvarchar(100),Pwd nvarchar(100),EmailCarbonCopy Text,SmtpServer nvarchar(50),PopServer nvarchar(50),AddingTime datetime,AlteringTime datetime,IsOpen Bit,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_EmailTemplate(AutoId int auto_increment primary key,TemplateName nvarchar(50),TemplateContent Text,AddingTime datetime,AlteringTime datetime,SymbolIntroduction Text,Languages nvarchar(20))");
-                       SqlString.Add("create table MisaZo_FriendLink(AutoId int auto_increment primary key,linkType Bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus Bit,SortingValue Bit,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
+                       SqlString.Add("create table MisaZo_FriendLink(AutoId int auto_increment primary key,linkType Bit,linkText nvarchar(100),linkUrl nvarchar(100),PicPath nvarchar(100),LinkStatus Bit,SortingValue int,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_Gift(AutoId int auto_increment primary key,GiftName nvarchar(50),Description Text,AddingTime datetime,AlteringTime datetime,Quantity int,Remarks nvarchar(200),SmallPicPath nvarchar(100),BigPicPath nvarchar(50),Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_HelpItems(AutoId int auto_increment primary key,typeID int,Title nvarchar(100),Content Text,AddingTime datetime,AlteringTime datetime,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_HelpType(AutoId int auto_increment primary key,TypeName nvarchar(100),SortingValue int,Languages nvarchar(20))");
@@ -93,7 +91,7 @@ namespace MisaZo.Data
                        SqlString.Add("create table MisaZo_PicSize(AutoId int auto_increment primary key,ThumbnailWidth nvarchar(20),ThumbnailHeight nvarchar(20),ProSideViewWidth nvarchar(20),ProSideViewHeight nvarchar(20),ProBigPicWidth nvarchar(20),ProBigPicHeight nvarchar(20),ProSmallPicWidth nvarchar(20),ProSmallPicHeight nvarchar(20),AutoAdaptation Bit,BrandPicWidth nvarchar(20),BrandPicHeight nvarchar(20),FLPicWidth nvarchar(20),FLPicHeight nvarchar(20),LogoWidth nvarchar(20),LogoHeight nvarchar(20),DeliveryPicWidth nvarchar(20),DeliveryPicHeight nvarchar(20),Languages varchar(20))");
                        SqlString.Add("create table MisaZo_PicWaterMark(AutoId int auto_increment primary key,PicPath nvarchar(100),MarkType Bit,TextInfo nvarchar(50),IsBlod Bit,WaterMarkColor nvarchar(20),FontFamily nvarchar(50),FontSize nvarchar(20),ShadowColor nvarchar(20),ShowLocation nvarchar(50),Transparency int,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_ProComment(AutoId int auto_increment primary key,ProId int,Title nvarchar(50),Content Text,IsChecked Bit,AddingTime datetime,AlteringTime datetime,IsShielded Bit,ShieldReason nvarchar(50),IsReplied Bit,ReplyingContent nvarchar(200),ReplyingTime datetime,ReplierName nvarchar(50),Email nvarchar(100),Ip nvarchar(20),Languages nvarchar(20))");
-                       SqlString.Add("create table MisaZo_Product(AutoId int auto_increment primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal,MarketPrice decimal,SpecialPrice decimal,Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description Text,IsVirtual Bit,IsNew Bit,IsRecommended Bit,IsHot Bit,IsSpecial Bit,IsRolling Bit,IsPublished Bit,BigPicPath Bit,SmallPicPath Bit,CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),InDefaultPage Bit,Languages nvarchar(20))");
+                       SqlString.Add("create table MisaZo_Product(AutoId int auto_increment primary key,ProCode nvarchar(50),ProName nvarchar(50),ParentId int,BrandId int,ProviderId int,StockNumber int,Unit nvarchar(50),CostPrice decimal(18,2),MarketPrice decimal(18,2),SpecialPrice decimal(18,2),Discount int,PointsCost int,PointsDonation int,KeyWords nvarchar(100),SpecialBeginTime datetime,SpecialEndTime datetime,Description Text,IsVirtual Bit,IsNew Bit,IsRecommended Bit,IsHot Bit,IsSpecial Bit,IsRolling Bit,IsPublished Bit,BigPicPath nvarchar(100),SmallPicPath nvarchar(100),CostomAttribute nvarchar(200),SortingValue int,ClickNum int,SellNum int,BrowseRights nvarchar(100),RelatingProducts nvarchar(50),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),InDefaultPage Bit,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_ProInitialData(BuyNumber int,ShowBuyNumber Bit,ClickNumber int,ShowClickNumber Bit,DonatePoint int,IsDonatePoint Bit,DeductPoint int,IsDeductPoint Bit,StockAlertNum int,PricesCalculationType Bit,MarketPrice decimal,ShowSelfPrice Bit,ShowMarketPrice Bit,ShowProAmount Bit,ShowProWeight Bit,ShowProPoint Bit,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_PromotionMessage(AutoId int auto_increment primary key,Title nvarchar(100),Content Text,AddingTime datetime,AlteringTime datetime,IsPublished Bit,Remarks nvarchar(200),SortingValue int,Languages nvarchar(20))");
                        SqlString.Add("create table MisaZo_ProUnit(AutoId int auto_increment primary key,UnitName nvarchar(50),Summary nvarchar(100),AddingTime datetime,AlteringTime datetime,Remarks nvarchar(200),Languages nvarchar(20))");
@@ -106,19 +104,8 @@ namespace MisaZo.Data
                        SqlString.Add("create table MisaZo_ItemShortage(AutoId int auto_increment primary key,MemberId varchar(50),ProInNeedName varchar(50),ProPic varchar(100),NeedNum decimal,AddingTime datetime,Remarks varchar(200),Languages varchar(20))");
                        SqlString.Add("create table MisaZo_ThirdPartPayMode(AutoId int auto_increment primary key,PayModeName nvarchar(50),RelatingInfo nvarchar(500),LogoPath nvarchar(100),SmallLogoPath nvarchar(100),AddingTime datetime,AlteringTime datetime,BackRemarks nvarchar(200),Languages nvarchar(20),IsOpen Bit)");
                        SqlString.Add("Create Table MisaZo_SendMail(AutoId int auto_increment primary key,Sender nvarchar(100),Receiver nvarchar(100),Title nvarchar(100),Content Text,AddingTime datetime,Languages nvarchar(20))");
-                       //Update Table
-
-                       SqlString.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_SideView(ProId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_ProComment(ProId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_Product add foreign key(AutoId) references MisaZo_OrderDetails(ProId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_Category add foreign key(AutoId) references MisaZo_Product(ParentId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_Brand add foreign key(AutoId) references MisaZo_Product(BrandId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_OrderStatus add foreign key(AutoId) references MisaZo_OrderInfo(OrderStatusId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_VoteTheme add foreign key(AutoId) references MisaZo_VoteItem(ThemeId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_HelpType add foreign key(AutoId) references MisaZo_HelpItems(typeID) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_NavType add foreign key(AutoId) references MisaZo_NavItems(navID) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_Message add foreign key(AutoId) references MisaZo_Reply(QuestionId) on delete cascade on update cascade");
-                       SqlString.Add("alter table MisaZo_OrderInfo add foreign key(AutoId) references MisaZo_OrderDetails(OrderAutoId) on delete cascade on update cascade");
+                       // No foreign keys, as in DbInstall: the shop writes rows that a key would refuse,
+                       // such as products with BrandId 0 and new orders with OrderStatusId -1.
 
                        // Each statement is sent as its own command on the one open connection. If
                        // one statement fails, the rest are skipped and control jumps to the catch.
@@ -172,11 +159,13 @@ namespace MisaZo.Data
            // Counts the user tables ('U') in the current SQL Server database, so the drop batch
            // only runs when there is at least one table.
            string strCountTables = "select Count (Name) 'Name' from sysobjects where xtype='U'";
-           // Builds one comma-separated list of every user table name, removes the trailing comma
-           // with left(len-1), and runs it as a single statement. For tables A and B the string
-           // becomes "A,B," and then "drop table A,B". With no tables the string would be empty
-           // and left(...,-1) would fail, which is why the count is checked first.
-           string strDropTables = "declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
+           // Every foreign key constraint is dropped first, so a referenced table can go whatever
+           // its place in the list. Then it builds one comma-separated list of every user table
+           // name, removes the trailing comma with left(len-1), and runs it as a single statement.
+           // For tables A and B the string becomes "A,B," and then "drop table A,B". With no
+           // tables the string would be empty and left(...,-1) would fail, which is why the count
+           // is checked first.
+           string strDropTables = "declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table [' + object_name(parent_obj) + '] drop constraint [' + name + '];' from sysobjects where xtype='F' exec(@fk) declare @tname varchar(8000) set @tname=''select @tname = @tname + Name + ',' from sysobjects where xtype='U'select @tname='drop table ' + left(@tname,len(@tname)-1) exec(@tname)";
            SqlConnection sqlConction = new SqlConnection(ConStr);
            SqlCommand strCommandCont = new SqlCommand(strCountTables, sqlConction);
            sqlConction.Open();

@@ -388,7 +388,9 @@ namespace MisaZo.Setup
 			// QUOTENAME, then trims the trailing comma and runs it as a single drop. For tables A
 			// and B the list grows to "[A],[B]," and the final text is "drop table [A],[B]". The
 			// whole list is held in one varchar(8000) variable.
-			string DropTableSql="declare @tname varchar(8000) set @tname=''"
+			// Every foreign key constraint is dropped first, so a referenced table can go whatever its place.
+			string DropTableSql="declare @fk varchar(max) set @fk='' select @fk = @fk + 'alter table ' + QUOTENAME(object_name(parent_obj)) + ' drop constraint ' + QUOTENAME(name) + ';' from sysobjects where xtype='F' exec(@fk) "
+				+ "declare @tname varchar(8000) set @tname=''"
 
 				+ "select @tname = @tname + QUOTENAME(Name) + ',' from sysobjects where xtype='U'"
 
