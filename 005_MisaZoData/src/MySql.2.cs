@@ -90,8 +90,7 @@ namespace MisaZo.Data
             this.builder = new StringBuilder();
             this.builder.Append("Update MisaZo_Member set [RankId]=?RankId where [MemberId]=?MemberId");
             MySqlParameter[] para = { MySqlHelper.MakeInParam("?RankId", MySqlDbType.Int32, 4, m.RankId), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, m.MemberId) };
-            object o = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), para);
-            return o == null ? 0 : (int)o;
+            return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), para);
         }
 
         /// <summary>

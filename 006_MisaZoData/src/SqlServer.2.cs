@@ -294,7 +294,7 @@ namespace MisaZo.Data
         }
 
         /// <summary>
-        /// Returns 0 when the call yields no value.
+        /// Returns the affected row count, which is 0 when no row has this MemberId.
         /// </summary>
         public int UpdateMemberRank(Member m)
         {
@@ -304,8 +304,7 @@ namespace MisaZo.Data
                 SqlHelper.MakeInParam("@RankId",SqlDbType.Int,4,m.RankId),
                 SqlHelper.MakeInParam("@MemberId",SqlDbType.NVarChar,50,m.MemberId)
             };
-            object obj = SqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parms);
-            return obj == null ? 0 : (int)obj;
+            return SqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parms);
         }
 
         /// <summary>
