@@ -118,6 +118,7 @@ namespace MisaZo.Data
         public string GetSubcatIdByParentId(Category c, string retStr)
         {
             int catid = 0;
+            int selfId = c.AutoId;
             // GetCategory already filters on ParentId, published state and the operator's current
             // language. Unpublished categories and categories in other languages are therefore
             // never walked.
@@ -135,10 +136,11 @@ namespace MisaZo.Data
                     {
                         retStr = retStr + "," + catid.ToString();
                     }
-                    // c.AutoId is overwritten with each child id in turn, so when the call returns
-                    // the passed object no longer holds the id it started with.
+                    // c.AutoId is set to each child id in turn for the recursive call and then
+                    // restored, so when the call returns the passed object holds the id it started with.
                     c.AutoId = catid;
                     retStr = catid.ToString() + "," + GetSubcatIdByParentId(c, retStr);
+                    c.AutoId = selfId;
                 }
             }
             else
@@ -421,7 +423,7 @@ namespace MisaZo.Data
             builder.Append("select  distinct top 6 [MarketPrice],[proname],[autoid],[SmallPicPath] from misazo_product");
             builder.Append(SafeTableSuffix(p.Languages));
             builder.Append(" where [AutoId]<>@ProId and [AutoId] in ");
-            builder.Append("(select [proid] from misazo_orderdetails where [OrderAutoId] in (select [OrderAutoId] from misazo_orderdetails where exists (select [autoid] from misazo_orderdetails where [proid]=@ProID)))");
+            builder.Append("(select [proid] from misazo_orderdetails where [OrderAutoId] in (select o.[OrderAutoId] from misazo_orderdetails o where exists (select d.[autoid] from misazo_orderdetails d where d.[OrderAutoId]=o.[OrderAutoId] and d.[proid]=@ProID)))");
             SqlParameter[] prams ={ 
                                      SqlHelper.MakeInParam("@ProId",SqlDbType.Int,4,p.AutoId)
                                    };
