@@ -194,10 +194,11 @@ namespace MisaZo.Data
 		public int EditSideView( SideView sv )
 		{
 			builder = new StringBuilder();
-			// Edit, GetSideView(int) and the paged GetSideView always use the bare
-			// MisaZo_SideView table and ignore Languages, unlike add, delete and
+			// GetSideView(int) and the paged GetSideView always use the bare
+			// MisaZo_SideView table and ignore Languages, unlike add, edit, delete and
 			// GetSideViewByProId.
-			builder.Append( "update MisaZo_SideView" );
+			builder.Append( "update " );
+			builder.Append( QuoteSideViewTable( sv.Languages ) );
 			builder.Append( " set [ProId]=@ProId,[LargeViewPath]=@LargeViewPath,[SmallViewPath]=@SmallViewPath,[AlteringTime]=@AlteringTime,[SortingValue]=@SortingValue where [AutoId]=@AutoId" );
 
 			SqlParameter[] sqlParams =
