@@ -49,7 +49,7 @@ namespace MisaZo.Data
             // OrderAutoId, ProId, AddingTime and Languages are not in the SET list, so an edit
             // cannot move a line to another order or language. AlteringTime is always stamped with
             // the server's current time.
-            builder.Append("update MisaZo_OrderDetails set [ItemNum]=?ItemNum,[IsBuyByPoint]=?IsBuyByPoint,[BackRemarks]=?BackRemarks,[AlteringTime]=?AlteringTime,[UnitPrice]=?UnitPrice,[Weight]=?Weight where [AutoId]=?AutoId");
+            builder.Append("update MisaZo_OrderDetails set [ItemNum]=?ItemNum,[IsBuyByPoint]=?IsBuyByPoint,[FinalSum]=?FinalSum,[BackRemarks]=?BackRemarks,[AlteringTime]=?AlteringTime,[UnitPrice]=?UnitPrice,[Weight]=?Weight where [AutoId]=?AutoId");
             MySqlParameter[] parm = new MySqlParameter[8]{
                 MySqlHelper.MakeInParam("?ItemNum",MySqlDbType.Decimal,9,od.ItemNum),
                 MySqlHelper.MakeInParam("?IsBuyByPoint",MySqlDbType.Bit,2,od.IsBuyByPoint),

@@ -385,9 +385,9 @@ namespace MisaZo.Data
         public int EditOrderDetails(OrderDetails od)
         {
             builder = new StringBuilder();
-            // OrderAutoId, ProId and FinalSum are not in the SET list, so a line item cannot be
+            // OrderAutoId and ProId are not in the SET list, so a line item cannot be
             // moved to another order or product through this method.
-            builder.Append("update MisaZo_OrderDetails set [ItemNum]=@ItemNum,[IsBuyByPoint]=@IsBuyByPoint,[BackRemarks]=@BackRemarks,[AlteringTime]=@AlteringTime,[UnitPrice]=@UnitPrice,[Weight]=@Weight where [AutoId]=@AutoId");
+            builder.Append("update MisaZo_OrderDetails set [ItemNum]=@ItemNum,[IsBuyByPoint]=@IsBuyByPoint,[FinalSum]=@FinalSum,[BackRemarks]=@BackRemarks,[AlteringTime]=@AlteringTime,[UnitPrice]=@UnitPrice,[Weight]=@Weight where [AutoId]=@AutoId");
             SqlParameter[] commandParameters = {SqlHelper.MakeInParam("@ItemNum",SqlDbType.Decimal,9,od.ItemNum),
                                                 SqlHelper.MakeInParam("@IsBuyByPoint",SqlDbType.Bit,2,od.IsBuyByPoint),
                                                 SqlHelper.MakeInParam("@FinalSum",SqlDbType.Money,8,od.FinalSum),
