@@ -121,7 +121,8 @@ namespace MisaZo.Data
             MySqlParameter[] parms = { MySqlHelper.MakeInParam("?AccountId", MySqlDbType.VarChar, 50, o.AccountId) };
             // The rights list is looked up by account id instead of AutoId. If more than one row
             // shares an account id, the first cell returned is used.
-            return MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parms).ToString();
+            object obj = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parms);
+            return obj == null ? string.Empty : obj.ToString();
         }
         #endregion
 

@@ -135,7 +135,7 @@ namespace MisaZo.Data
                 SqlHelper.MakeInParam("@Name",SqlDbType.NVarChar,50,op.Name),
                 SqlHelper.MakeInParam("@Email",SqlDbType.NVarChar,50,op.Email),
                 SqlHelper.MakeInParam("@CellPhone",SqlDbType.NVarChar,20,op.CellPhone),
-                SqlHelper.MakeInParam("@RightsList",SqlDbType.NVarChar,500,op.RightsList),
+                SqlHelper.MakeInParam("@RightsList",SqlDbType.NVarChar,1000,op.RightsList),
                 SqlHelper.MakeInParam("@Remarks",SqlDbType.NVarChar,200,op.Remarks),
                 SqlHelper.MakeInParam("@AlteringTime",SqlDbType.SmallDateTime,4,DateTime.Now),
                 SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,op.AutoId)
@@ -379,7 +379,8 @@ namespace MisaZo.Data
             {
                 SqlHelper.MakeInParam("@AccountId",SqlDbType.NVarChar,50,o.AccountId)
             };
-            return SqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), param).ToString();
+            object obj = SqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), param);
+            return obj == null ? string.Empty : obj.ToString();
         }
         #endregion
 
