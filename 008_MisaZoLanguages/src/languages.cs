@@ -34,9 +34,11 @@ namespace MisaZo.Languages
             XmlNodeList nodeList = node.ChildNodes;
             foreach (XmlNode xn in nodeList)
             {
+                if (!(xn is XmlElement))
+                    continue;
                 XmlElement xe = (XmlElement)xn;
                 // Only the element name is lowercased, so itemName must already be lowercase to
-                // match. The cast above throws if a child of MisaZo is a comment or text node.
+                // match. Children of MisaZo that are not elements are skipped.
                 if (string.Compare(xe.Name.Trim().ToLower(), itemName) == 0)
                 {
                     string value = xe.InnerText;
@@ -98,20 +100,24 @@ namespace MisaZo.Languages
 
         public static bool CreateXMLFile(string LanguageName,string FileText)
         {
-            FileStream aFile = new FileStream(MapFile("../Language/", LanguageName + ".xml"), FileMode.Create, FileAccess.Write);
+            string path = MapFile("../Language/", LanguageName + ".xml");
+            byte[] old = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            FileStream aFile = new FileStream(path, FileMode.Create, FileAccess.Write);
             StreamWriter sw = new StreamWriter(aFile);
             sw.Write(FileText);
             sw.Close();   
             aFile.Close();
             try
             {
-                // Loading the saved file back through GetBool is the parse check; the file is
-                // already overwritten, so invalid text stays on disk even when this returns false.
+                // Loading the saved file back through GetBool is the parse check; the previous
+                // content is written back when this returns false.
                 string aa = GetBool(LanguageName);
                 return true;
             }
             catch
             {
+                if (old != null)
+                    File.WriteAllBytes(path, old);
                 return false;
             }
                      
@@ -147,14 +153,14 @@ namespace MisaZo.Languages
                 if (xn is XmlComment)
                     continue;
                 XmlElement xe = (XmlElement)xn;
-                // Each label adds both a column and a new row holding only that value, so a table
-                // with n labels has n rows with one filled cell each. A repeated name throws
-                // DuplicateNameException.
+                // Each label adds a column and sets its value in the single row of the table.
+                // A repeated name throws DuplicateNameException.
                 dt.Columns.Add(xe.Attributes["name"].Value.Trim(), typeof(string));
-                DataRow dr = dt.NewRow();
+                if (dt.Rows.Count == 0)
+                    dt.Rows.Add(dt.NewRow());
+                DataRow dr = dt.Rows[0];
                
                 dr[xe.Attributes["name"].Value.Trim()] = xe.InnerText.Trim();
-                dt.Rows.Add(dr);
 
             }
             return dt;
