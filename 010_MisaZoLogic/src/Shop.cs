@@ -676,6 +676,7 @@ namespace MisaZo.Logic
                             {
                                 dv.Sort = "NeedPointsNum";
                             }
+                            dv = dv.ToTable().DefaultView;
 
                             Member m = new Member();
                             m.MemberId = memberId;
@@ -709,7 +710,7 @@ namespace MisaZo.Logic
                                     if (cc.MemberUpgradePattern)
                                     {
                                         // The loop stops one row early because each step reads row
-                                        // i+1. When several bands match, the last match wins.
+                                        // i+1. It stops at the first matching band.
                                         for (int i = 0; i < dv.Table.Rows.Count - 1; i++)
                                         {
                                             theConsumingNum = Util.ChangeStrToDecimal(dv.Table.Rows[i]["NeedConsumingMoney"].ToString());
@@ -724,6 +725,7 @@ namespace MisaZo.Logic
                                                 {
                                                     rankId = Util.ChangeStrToInt(dv.Table.Rows[i]["AutoId"].ToString());
                                                     result = true;
+                                                    break;
                                                 }
                                             }
                                         }
@@ -774,6 +776,7 @@ namespace MisaZo.Logic
                                                 {
                                                     rankId = Util.ChangeStrToInt(dv.Table.Rows[i]["AutoId"].ToString());
                                                     result = true;
+                                                    break;
                                                 }
                                             }
                                         }
@@ -802,6 +805,11 @@ namespace MisaZo.Logic
                                                 }
                                             }
                                         }
+                                    }
+                                    if (result)
+                                    {
+                                        m.RankId = rankId;
+                                        result = UpdateMemberRank(m) > 0;
                                     }
                                 }
                             }
@@ -1067,7 +1075,7 @@ namespace MisaZo.Logic
                 // the provider once per category plus once for itself.
                 Text = Text + "d.add(" + (i + 1).ToString() + "," + GetTexNum(int.Parse(dr["ParentID"].ToString())) + ",'<input type=\"checkbox\" value=\"" + dr["AutoId"].ToString() +
                      "\" name=\"ckbAll\" id=\"ckb" + dr["AutoId"].ToString() + "\" />" +
-                       dr["CatName"].ToString() +
+                       dr["CatName"].ToString().Replace("\\", "\\\\").Replace("'", "\\'") +
                 "','#');\r\n";
             }
         }
