@@ -113,7 +113,9 @@ namespace MisaZo.Update
 							if(File.Exists(localFile))
 							{
 								FileInfo fileSerInfo = new FileInfo(localFile);
-								MoveFile(localFile, HttpContext.Current.Server.MapPath("~/bakFile/") + fileSerInfo.Name);
+								string bakFilePath = HttpContext.Current.Server.MapPath("~/bakFile" + logicPath);
+								Directory.CreateDirectory(Path.GetDirectoryName(bakFilePath));
+								MoveFile(localFile, bakFilePath);
 								File.Delete(localFile);
 								DownLoadSingleFile(localFile,remoteFile);
 								fileSerInfo.LastAccessTime = remoteDateTime; 
