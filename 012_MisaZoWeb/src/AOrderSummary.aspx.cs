@@ -35,7 +35,7 @@ namespace MisaZo.Web
                 string strPayPassword = Request["payCode"].ToString();
                 string strCheckCode = Request["checkCode"].ToString();
                 HttpCookie disposableCheckCookieCheckCode = Request.Cookies["CheckCode"];
-                if (!disposableCheckCookieCheckCode.Value.ToLower().Equals(strCheckCode.ToLower()))
+                if (disposableCheckCookieCheckCode == null || !disposableCheckCookieCheckCode.Value.ToLower().Equals(strCheckCode.ToLower()))
                 {
                     strResult = "-3";
                 }
