@@ -47,7 +47,6 @@ namespace MisaZo.Web
                     #endregion
 
                     #region 密码验证订单提交支付
-                    if (needSms)
                     {
                         string memberId = MisaZo.Common.MisaZoCookie.ReadMemberId();
                         if (MisaZo.Logic.Shop.CheckMemberPayPassword(memberId, psw) == 1)
