@@ -62,7 +62,7 @@ namespace MisaZo.Web
                     break;
                 case "gift":
                     string benefitid = aRequest[4].ToString();
-                    benefitid = benefitid.Length == 0 ? "(" + benefitid + ")" : benefitid;
+                    benefitid = benefitid.Trim().Length == 0 ? benefitid : "(" + benefitid + ")";
                     int iItemQty = Util.ChangeStrToInt(aRequest[5].ToString());
                     sResult = HtmlCart.GiftToShoppingCart(Util.ChangeStrToInt(proAutoId), Util.ChangeStrToBool(discounted), benefitid, iItemQty);
                     break;
