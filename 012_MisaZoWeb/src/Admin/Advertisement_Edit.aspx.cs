@@ -144,6 +144,8 @@ namespace MisaZo.Web.Admin
                 cbxShowStatus.Checked = ChangeStrToBool(Driw["isopen"].ToString());    //判断是否启用
                 txtJsContent.Value = Driw["Content"].ToString();   //绑定代码
                 txtAltWords.Value = Driw["AlterWords"].ToString();//绑定注释文字
+                txtStartDate.Value = Driw["StartDate"].ToString();
+                txtEndDate.Value = Driw["EndDate"].ToString();
                 txtFalshLink.Value = Driw["FlashUrl"].ToString();
                 // The stored image paths are kept across the postback in ViewState.
                 ViewState["PicPath"] = Driw["PicPath"].ToString();
@@ -172,9 +174,10 @@ namespace MisaZo.Web.Admin
 			entity.LinkText = txtLinkText.Value.Trim();
 			entity.SortingValue = Util.ChangeStrToInt(txtSortingValue.Value.Trim());
             entity.Content = txtJsContent.Value.Trim();
-            // Start and end dates are always set to now, whatever is typed in the date boxes.
-            entity.EndDate = System.DateTime.Now;
-            entity.StartDate = System.DateTime.Now;
+            // Start and end dates are read from the date boxes; a box that cannot be read gives now.
+            System.DateTime endDate, startDate;
+            entity.EndDate = System.DateTime.TryParse(txtEndDate.Value.Trim(), out endDate) ? endDate : System.DateTime.Now;
+            entity.StartDate = System.DateTime.TryParse(txtStartDate.Value.Trim(), out startDate) ? startDate : System.DateTime.Now;
 
 			// The category's selected value is used twice: as CatName above and, turned into an
 			// int, as ShowMethodId.

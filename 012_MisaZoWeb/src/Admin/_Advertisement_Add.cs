@@ -72,14 +72,15 @@ namespace MisaZo.Web.Admin
             adv.CatName = ddlCategory.SelectedItem.Value.Trim();
             adv.Height = txtHeight.Value.Trim();
             adv.Width = txtWidth.Value.Trim();
-            // Start and end dates are set to the current time; the date text boxes are not read.
+            // Start and end dates are read from the date boxes; a box that cannot be read gives now.
             adv.IsOpen = cbxShowStatus.Checked ? true : false;
             adv.Link = txtLink.Value.Trim();
             adv.LinkText = txtLinkText.Value.Trim();
             adv.SortingValue = Util.ChangeStrToInt(txtSortingValue.Value.Trim());
             adv.Content = txtJsContent.Value.Trim();
-            adv.EndDate = DateTime.Now;
-            adv.StartDate = DateTime.Now;
+            DateTime endDate, startDate;
+            adv.EndDate = DateTime.TryParse(txtEndDate.Value.Trim(), out endDate) ? endDate : DateTime.Now;
+            adv.StartDate = DateTime.TryParse(txtStartDate.Value.Trim(), out startDate) ? startDate : DateTime.Now;
             adv.ShowMethodId = Util.ChangeStrToInt(ddlCategory.SelectedValue.Trim());
 
             adv.FlashUrl = txtFalshLink.Value.Trim();
