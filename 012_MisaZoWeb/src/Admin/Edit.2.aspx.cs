@@ -123,7 +123,7 @@ namespace MisaZo.Web.Admin
                     rank.AutoId = Util.ChangeStrToInt(dr["RankId"].ToString());
 
                     lblRankId.Text = MisaZo.Logic.Shop.GetRankNameByRankId(rank);
-                    ddlRankId.Text = MisaZo.Logic.Shop.GetRankNameByRankId(rank);
+                    ddlRankId.Text = rank.AutoId.ToString();
 
                     lblRegIP.Text = dr["RegIP"].ToString();//会员注册时使用的IP地址
                     lblRecommendManId.Text = dr["RecommendManId"].ToString();//会员的推荐人编号
@@ -180,7 +180,7 @@ namespace MisaZo.Web.Admin
             member_model.BanPeriod = Util.ChangeStrToInt(txtBanPeriod.Text.Trim());
             member_model.BackRemarks = txtBackRemarks.Text.Trim();
 
-            if (ddlIsBanned.SelectedIndex == 1 && txtBanTime.Value == "")
+            if (ddlIsBanned.SelectedIndex == 0 && txtBanTime.Value == "")
             {
                 if (txtBanPeriod.Text == "")
                 {
