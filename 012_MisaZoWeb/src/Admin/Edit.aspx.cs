@@ -137,9 +137,9 @@ namespace MisaZo.Web.Admin
                     product.CostomAttribute = this.hidVal.Value.Trim();
                     product.CostPrice = ChangeStrToDecimal(txtCostPrice.Text.Trim());
                     product.Description = txtDescription.Value.Trim();
-                    // Every save resets Discount to 100, SellNum to 0 and RelatingProducts to
-                    // empty, whatever the stored values were.
-                    product.Discount = 100;
+                    // Discount and SellNum keep the values loaded on the first request, while
+                    // RelatingProducts is reset to empty on every save.
+                    product.Discount = ChangeStrToDecimal(this.ViewState["discount"].ToString());
                     product.IsGift = chkIsGift.Checked;
                     product.InDefaultPage = chkInDefaultPage.Checked;
                     product.IsHot = chkIsHot.Checked;
@@ -169,7 +169,7 @@ namespace MisaZo.Web.Admin
                     product.ProviderId = Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim());
                     product.RelatingProducts = "";
                     product.Remarks = txtRemarks.Text.Trim();
-                    product.SellNum = 0;
+                    product.SellNum = ChangeStrToInt(this.ViewState["sellnum"].ToString());
                     product.SmallPicPath = smallPic;
                     product.SortingValue = Util.ChangeStrToInt(txtSortingValue.Text.Trim());
                     // 2000-01-01 is the begin and end time kept when the product is not on
@@ -184,6 +184,7 @@ namespace MisaZo.Web.Admin
                         if ((this.txtStartTime.Value.Trim().Length + this.txtEndTime.Value.Trim().Length) == 0)
                         {
                             Alert(-1, "请选择本商品特价活动时间！");
+                            return;
                         }
                         else
                         {
@@ -247,6 +248,8 @@ namespace MisaZo.Web.Admin
                         // reuse them on postback when no new picture is chosen.
                         ViewState["smallpicpath"] = dr["smallpicpath"].ToString();
                         ViewState["bigpicpath"] = dr["bigpicpath"].ToString();
+                        ViewState["sellnum"] = dr["SellNum"].ToString();
+                        ViewState["discount"] = dr["Discount"].ToString();
 
                         // BrowseRights holds the literal "everyone" or "everymember" when it is
                         // not a list of member ranks.
