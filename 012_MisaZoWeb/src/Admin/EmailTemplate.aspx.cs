@@ -97,15 +97,15 @@ namespace MisaZo.Web.Admin
         #region 规范编辑跳转
 
         /// <summary>
-        /// The row id comes from the button's CommandArgument; this path deletes without the base
-        /// batch handling or any alert, then re-binds.
+        /// The row id comes from the button's CommandArgument; this path deletes through the base
+        /// batch handling with the same rights value, then re-binds.
         /// </summary>
         protected void LBDel_Click(object sender, EventArgs e)
         {
             LinkButton lb = (LinkButton)sender;
             EmailTemplate entity = new EmailTemplate();
             entity.AutoId = Util.ChangeStrToInt(lb.CommandArgument.ToString());
-            Shop.DelEmailTemplate(entity);
+            base.DeleteInBatch(37, entity.AutoId.ToString());
             this.BindData();
 
 
