@@ -166,7 +166,7 @@ namespace MisaZo.Web.Admin
                     product.PointsDonation = Util.ChangeStrToInt(txtPointDonation.Text.Trim());
                     product.ProCode = txtProCode.Text.Trim();
                     product.ProName = txtProName.Text.Trim();
-                    product.ProviderId = Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim());
+                    product.ProviderId = ddlSupplier.Items.Count > 0 ? Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim()) : 0;
                     product.RelatingProducts = "";
                     product.Remarks = txtRemarks.Text.Trim();
                     product.SellNum = ChangeStrToInt(this.ViewState["sellnum"].ToString());

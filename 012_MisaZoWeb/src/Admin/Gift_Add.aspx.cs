@@ -83,6 +83,10 @@ namespace MisaZo.Web.Admin
                 product.BigPicPath = bigPic;
                 product.SmallPicPath = smallPic;
             }
+            else
+            {
+                return;
+            }
             if (ddlBrand.Items.Count > 0)
             {
                 product.BrandId = txtBrandName.Value.Trim().Length == 0 ? 0 : Util.ChangeStrToInt(ddlBrand.Items[ddlBrand.SelectedIndex].Value.Trim());
@@ -126,7 +130,7 @@ namespace MisaZo.Web.Admin
             product.PointsDonation = 0;
             product.ProCode = txtProCode.Text.Trim();
             product.ProName = txtProName.Text.Trim();
-            product.ProviderId = Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim());
+            product.ProviderId = ddlSupplier.Items.Count > 0 ? Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim()) : 0;
             product.RelatingProducts = "";
             product.Remarks = txtRemarks.Text.Trim();
             product.SellNum = 0;

@@ -109,7 +109,7 @@ namespace MisaZo.Web.Admin
             product.PointsDonation = Util.ChangeStrToInt(txtPointDonation.Text.Trim());
             product.ProCode = txtProCode.Text.Trim();
             product.ProName = txtProName.Text.Trim();
-            product.ProviderId = Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim());
+            product.ProviderId = ddlSupplier.Items.Count > 0 ? Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim()) : 0;
             product.RelatingProducts = "";
             product.Remarks = txtRemarks.Text.Trim();//无需进行字符长度的验证
             product.SellNum = 0;

@@ -142,7 +142,7 @@ namespace MisaZo.Web.Admin
                     P.PointsDonation = 0;
                     P.ProCode = txtProCode.Text.Trim();
                     P.ProName = txtProName.Text.Trim();
-                    P.ProviderId = Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim());
+                    P.ProviderId = ddlSupplier.Items.Count > 0 ? Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim()) : 0;
                     P.RelatingProducts = "";
                     P.Remarks = txtRemarks.Text.Trim();
                     P.SellNum = 0;
