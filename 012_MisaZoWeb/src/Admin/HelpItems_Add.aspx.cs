@@ -40,6 +40,7 @@ namespace MisaZo.Web.Admin
             else
             {
                 this.RegisterStartupScript("NULL", "<script>alert('您的类别类别为空!请添加类别!')</script>");
+                return;
             }
             this.AddAlert(MisaZo.Logic.Shop.AddHelpItems(helpitems), null);
         }

@@ -71,6 +71,11 @@ namespace MisaZo.Web.Admin
             helpItem.Autoid = Util.ChangeStrToInt(this.lblAutoid.Text.Trim());
             helpItem.Content = this.txtContent.Value.Trim();
             helpItem.Title = this.txtTitle.Text.Trim();
+            if (this.ddlTypeId.SelectedValue.Trim() == "")
+            {
+                this.RegisterStartupScript("NULL", "<script>alert('您的类别类别为空!请添加类别!')</script>");
+                return;
+            }
             helpItem.typeID = Util.ChangeStrToInt(this.ddlTypeId.SelectedValue.Trim());
             base.EditAlert(Shop.EditHelpItems(helpItem));
         }
