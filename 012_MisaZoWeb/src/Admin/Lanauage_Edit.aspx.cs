@@ -53,7 +53,7 @@ namespace MisaZo.Web.Admin
             Edit_Language.LanguageName = this.txtLanguageName.Text;
             Edit_Language.XMLFileName = this.txtXMLFileName.Value.Trim();
             Edit_Language.AutoId = Util.ChangeStrToInt(this.ViewState["ID"].ToString());
-            bool bIsSuccess = Shop.CreateXMLFile(Edit_Language.XMLFileName, this.txtXmlMode.Text.Trim());
+            bool bIsSuccess = _Lanauage_Add.IsPlainFileName(Edit_Language.XMLFileName) && Shop.CreateXMLFile(Edit_Language.XMLFileName, this.txtXmlMode.Text.Trim());
             if (bIsSuccess)
             {
                 this.Alert(Shop.EditLanguage(Edit_Language), "更新成功!系统提示信息 - telvetix");

@@ -61,7 +61,7 @@ namespace MisaZo.Web.Admin
             this.txtXmlMode.Text = Shop.ReadXMLMode("chinese.xml");
         }
 
-        private static bool IsPlainFileName(string fileName)
+        internal static bool IsPlainFileName(string fileName)
         {
             return fileName.Length > 0
                 && fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0
