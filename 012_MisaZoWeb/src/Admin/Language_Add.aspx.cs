@@ -42,11 +42,16 @@ namespace MisaZo.Web.Admin
             ln.IsOpen = this.ckbIsOpen.Checked;
             ln.LanguageName = this.txtLanguageName.Text;
             ln.XMLFileName = this.txtXMLFileName.Value.Trim();
+            int exists = Shop.GetAllLanguage(ln.LanguageName, ln.XMLFileName);
+            if (exists > 0)
+            {
+                MsgBox.Alert(exists, "该语言已经被添加!系统提示信息 - telvetix");
+                return;
+            }
             bool result = IsPlainFileName(ln.XMLFileName) && Shop.CreateXMLFile(ln.XMLFileName, this.txtXmlMode.Text.Trim());
             if (result)
             {
                 Shop.CopyTable(ln);
-                MsgBox.Alert(Shop.GetAllLanguage(ln.LanguageName, ln.XMLFileName), "该语言已经被添加!系统提示信息 - telvetix");
                 MsgBox.AddAlert(Shop.AddLanguage(ln), "添加成功!系统提示信息 - telvetix");
             }
             else
