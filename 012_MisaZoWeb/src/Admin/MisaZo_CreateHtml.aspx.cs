@@ -154,6 +154,10 @@ namespace MisaZo.Web.Admin
                     builder.Append(",");
                 }
             }
+            if (builder.Length == 0)
+            {
+                return;
+            }
             str = builder.ToString().Substring(0, builder.ToString().Length - 1);
             CreateStaticPageFile.GenProductListStaticFile(str.Split(new char[] { ',' }), this.chkRefresh.Checked);
         }
