@@ -45,7 +45,9 @@ namespace MisaZo.Web.Admin
             if (parentid > 0)
             {
                 DataSet dss = Logic.Shop.GetDepartment(parentid);
-                return dss.Tables[0].Rows[0]["DepName"].ToString();
+                if (dss != null && dss.Tables.Count > 0 && dss.Tables[0].Rows.Count > 0)
+                    return dss.Tables[0].Rows[0]["DepName"].ToString();
+                return "无";
 
             }
             else
