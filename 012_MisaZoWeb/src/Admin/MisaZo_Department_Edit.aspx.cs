@@ -97,7 +97,7 @@ namespace MisaZo.Web.Admin
                 ndep.RightsList = "";                
                 // A department cannot be chosen as its own parent; that choice is refused with
                 // code -6.
-                if (ndep.AutoId != Util.ChangeStrToInt(ddlDepName.SelectedValue.Trim()))
+                if (chkTopRank.Checked || ndep.AutoId != Util.ChangeStrToInt(ddlDepName.SelectedValue.Trim()))
                 {                  
                     MsgBox.EditAlert(MisaZo.Logic.Shop.EditDepartment(ndep), null);
                 }
