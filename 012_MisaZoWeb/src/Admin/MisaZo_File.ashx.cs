@@ -41,7 +41,7 @@ namespace MisaZo.Web.Admin
         {
             if (!string.IsNullOrEmpty(GetPageParam("mode")))
             {
-                HttpPostedFile fileUpload = Request.Files[0];
+                HttpPostedFile fileUpload = Request.Files.Count > 0 ? Request.Files[0] : null;
 
                 switch (this.GetPageParam("mode"))
                 {
