@@ -23,6 +23,10 @@ namespace MisaZo.Web.Admin
             Templates currentInUseTemplate = Shop.GetCurrentInUseTemplate();
             this.hidCurrTempPath.Value = currentInUseTemplate.Path;
             string pageParams = Util.GetPageParams("AutoId");
+            if (!this.IsUnderTemplatePath(pageParams, currentInUseTemplate.Path))
+            {
+                pageParams = string.Empty;
+            }
             this.txtTempFile.Text = this.ReadFileInfo(pageParams);
             this.ViewState["CurrentFilePath"] = pageParams;
             if (pageParams.Trim().Length == 0)
@@ -57,6 +61,25 @@ namespace MisaZo.Web.Admin
             base.IsNeedCheckRights = true;
             base.BrowerRightsIntValue = 0xce;
             base.Page_Load(sender, e);
+        }
+
+        private bool IsUnderTemplatePath(string filePath, string templatePath)
+        {
+            try
+            {
+                string root = templatePath ?? string.Empty;
+                if (!Path.IsPathRooted(root) || root.StartsWith("/"))
+                {
+                    root = HttpContext.Current.Server.MapPath((root.StartsWith("/") || root.StartsWith("~")) ? root : ("~/" + root));
+                }
+                root = Path.GetFullPath(root).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+                string full = Path.GetFullPath(filePath);
+                return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         private string ReadFileInfo(string filePath)
