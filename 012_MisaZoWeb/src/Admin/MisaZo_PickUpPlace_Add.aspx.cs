@@ -22,10 +22,7 @@ namespace MisaZo.Web.Admin
 		{
 			IsNeedCheckRights = true;
 			BrowerRightsIntValue = 10;
-			if (!IsPostBack)
-			{
-				base.Page_Load(sender, e);
-			}
+			base.Page_Load(sender, e);
 		}
 
 		protected void btnAdd_Click(object sender, EventArgs e)
