@@ -56,7 +56,7 @@ namespace MisaZo.Web.Admin
         {
             MisaZo.Entity.ProAttribute nspro = new MisaZo.Entity.ProAttribute();
             nspro.ColumnList = "count(*)";
-            if (ViewState["search"] != null)
+            if (ViewState["search"] == null)
             {
                 return MisaZo.Logic.Shop.GetProAttribute(nspro);
             }
