@@ -90,6 +90,7 @@ namespace MisaZo.Web.Admin
         {
             string bigUrl = string.Empty; string smallUrl = string.Empty;
             string languages = ReadOperatorCurrLanguage();
+            bool saved = false;
 
             MisaZo.Entity.SideView sideView = new MisaZo.Entity.SideView();
             sideView.Languages = languages;
@@ -109,6 +110,7 @@ namespace MisaZo.Web.Admin
                             sideView.SmallViewPath = smallUrl;
 
                             MisaZo.Logic.Shop.AddSideView(sideView);
+                            saved = true;
                         }
 
                     }
@@ -118,7 +120,10 @@ namespace MisaZo.Web.Admin
                     Alert(-1, "请选择您要上传的图片文件！");
                 }
             }
-            AddAlert(2, "侧面图添加操作顺利完成！");
+            if (saved)
+            {
+                AddAlert(2, "侧面图添加操作顺利完成！");
+            }
 
             BindData();
 
@@ -169,7 +174,7 @@ namespace MisaZo.Web.Admin
                     smallWidth = ChangeStrToInt(dr["ProSmallPicWidth"].ToString());
                     smallHeight = ChangeStrToInt(dr["ProSmallPicHeight"].ToString());
                     //保存大小图与对应路径
-                    GetBothPicSavedUrls(postedFile, this.SmallSideViewFolderName, smallWidth, smallHeight, "HW", this.BigSideViewFolderName, out smallUrl, out bigUrl);
+                    if (!GetBothPicSavedUrls(postedFile, this.SmallSideViewFolderName, smallWidth, smallHeight, "HW", this.BigSideViewFolderName, out smallUrl, out bigUrl)) return false;
                     if (b)
                     {
                         #region 处理图片的水印设置
