@@ -75,6 +75,11 @@ namespace MisaZo.Web.Admin
                 griProAttribute.DataSource = GetDataSet();
                 griProAttribute.DataBind();
             }
+            else
+            {
+                griProAttribute.DataSource = null;
+                griProAttribute.DataBind();
+            }
         }
 
         protected override int DeleteRecord(string paramStr)

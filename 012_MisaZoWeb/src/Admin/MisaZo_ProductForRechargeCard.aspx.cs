@@ -122,7 +122,7 @@ namespace MisaZo.Web.Admin
 
             using (DataSet ds = GetDataSet())
             {
-                // When the dataset has no rows the grid keeps its earlier contents and the paging
+                // When the dataset has no rows the grid is cleared and the paging
                 // boxes are not updated.
                 if (CheckDataSet(ds))
                 {
@@ -131,6 +131,11 @@ namespace MisaZo.Web.Admin
                     txtPageSize.Text = PageSize().ToString();
 
                     txtGoPage.Text = PageIndex().ToString();
+                }
+                else
+                {
+                    griProduct.DataSource = null;
+                    griProduct.DataBind();
                 }
             }
         }

@@ -38,6 +38,11 @@ namespace MisaZo.Web.Admin
                     this.txtPageSize.Text = this.PageSize().ToString();
                     this.txtGoPage.Text = base.PageIndex().ToString();
                 }
+                else
+                {
+                    this.griProduct.DataSource = null;
+                    this.griProduct.DataBind();
+                }
             }
         }
 

@@ -158,6 +158,11 @@ namespace MisaZo.Web.Admin
                     this.txtPageSize.Text = PageSize().ToString();
                     this.txtGoPage.Text = PageIndex().ToString();
                 }
+                else
+                {
+                    griProduct.DataSource = null;
+                    griProduct.DataBind();
+                }
             }
         }
 

@@ -163,8 +163,8 @@ namespace MisaZo.Web.Admin
         }
 
         /// <summary>
-        /// The category list is rebound on every bind. The grid and pager update only when the
-        /// query returns data.
+        /// The category list is rebound on every bind, keeping the chosen category. The pager
+        /// updates only when the query returns data; an empty result clears the grid.
         /// </summary>
         protected override void BindData()
         {
@@ -177,6 +177,11 @@ namespace MisaZo.Web.Admin
                     griProduct.DataBind();
                     txtPageSize.Text = PageSize().ToString();
                     txtGoPage.Text = PageIndex().ToString();
+                }
+                else
+                {
+                    griProduct.DataSource = null;
+                    griProduct.DataBind();
                 }
             }          
         }
