@@ -82,7 +82,7 @@ namespace MisaZo.Web.Admin
 				int flag = 0;//flag用来统计生成充值卡张数是不是和输入的条数一致
 
 
-				string[] strTxt = strBatch.Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+				string[] strTxt = strBatch.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
 				for (int i = 0; i < strTxt.Length; i++)
 				{
