@@ -54,6 +54,9 @@ namespace MisaZo.Web.Admin
                 // Status has no form field, so it is kept in ViewState and written back unchanged
                 // on save.
                 ViewState["status"] = rc.Status;
+                ListItem unitItem = ddlSelect.Items.FindByValue(rc.Unit);
+                if (unitItem != null)
+                    ddlSelect.SelectedIndex = ddlSelect.Items.IndexOf(unitItem);
                 query_keyword.Value = rc.RelatingProductId;     
                 #endregion
             }
