@@ -42,6 +42,8 @@ namespace MisaZo.Web.Admin
             endDec = (end.Length == 0) ? 0 : ChangeStrToDecimal(txtEndBalance.Text.Trim());
             Member model = new Member();
             model.MemberId = memberID;
+            griUserFund.DataSource = null;
+            griUserFund.DataBind();
             using (DataSet ds = Shop.GetMemberListByConditions(model, stateDec, endDec))
             {
                 if (ds != null)
