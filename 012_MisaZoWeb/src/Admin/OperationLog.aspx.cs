@@ -113,9 +113,8 @@ namespace MisaZo.Web.Admin
             LinkButton lbt = (LinkButton)sender;
             OperationLog Operationlog = new OperationLog();
             Operationlog.AutoId = Util.ChangeStrToInt(lbt.CommandArgument.ToString());
-            // The single delete does not check right 135, unlike the batch delete and
-            // CheckToShowOrHide.
-            Logic.Shop.DelOperationLog(Operationlog);
+            // The single delete checks right 135 through DeleteInBatch, like the batch delete.
+            base.DeleteInBatch(135, Operationlog.AutoId.ToString());
             BindData();
         }
 
