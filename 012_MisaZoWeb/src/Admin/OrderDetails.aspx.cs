@@ -114,9 +114,9 @@ namespace MisaZo.Web.Admin
                                 DataRow dr = ds.Tables[0].Rows[0];
                                 lblAddingTime.Text = ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy-MM-dd");
                                 lblAlteringTime.Text = dr["AlteringTime"].ToString().Trim().Length == 0 ? "<span style='color:#ccc;'>暂无</span>" : dr["AlteringTime"].ToString();
-                                lblCellPhone.Text = dr["CellPhone"].ToString();
-                                lblConsignee.Text = dr["ConsigneeName"].ToString();
-                                lblDeliveryAddress.Text = dr["Address"].ToString();
+                                lblCellPhone.Text = HttpUtility.HtmlEncode(dr["CellPhone"].ToString());
+                                lblConsignee.Text = HttpUtility.HtmlEncode(dr["ConsigneeName"].ToString());
+                                lblDeliveryAddress.Text = HttpUtility.HtmlEncode(dr["Address"].ToString());
                                 SetSelectedItem(this.ddlMemberList, dr["DeliveryManId"].ToString());
                                 this.txtDeliveryManId.Value = GetDDLCheckedText(ddlMemberList);
                                 this.txtDeliveryManId.Disabled = true;
@@ -126,19 +126,19 @@ namespace MisaZo.Web.Admin
                                 m.MemberId = dr["MemberId"].ToString();
                                 this.ViewState["memberlanguage"] = Shop.GetMemberLanguage(m);
                                 txtDeliveryTime.Value = dr["DeliveryTime"].ToString();
-                                lblEmail.Text = dr["Email"].ToString();
+                                lblEmail.Text = HttpUtility.HtmlEncode(dr["Email"].ToString());
                                 txtExpressId.Text = dr["ExpressBillCode"].ToString();
-                                lblFax.Text = dr["Fax"].ToString();
+                                lblFax.Text = HttpUtility.HtmlEncode(dr["Fax"].ToString());
                                 cbxIsCanceled.Checked = ChangeStrToBool(dr["IsCanceled"].ToString());
                                 chkIsDeliveried.Checked = ChangeStrToBool(dr["IsDeliveried"].ToString());
                                 lblMemberId.Text = dr["MemberID"].ToString();
-                                lblMemberRemarks.Text = dr["MemberRemarks"].ToString();
+                                lblMemberRemarks.Text = HttpUtility.HtmlEncode(dr["MemberRemarks"].ToString());
                                 lblOrderId.Text = dr["OrderId"].ToString();
                                 this.ViewState["OrderStatusId"] = dr["OrderStatusId"].ToString();
                                 txtReceiveSum.Text = dr["ReceiveSum"].ToString();
-                                lblTelphone.Text = dr["Telephone"].ToString();
+                                lblTelphone.Text = HttpUtility.HtmlEncode(dr["Telephone"].ToString());
                                 lblTotalSum.Text = dr["TotalCost"].ToString();
-                                lblZipCode.Text = dr["ZipCode"].ToString();
+                                lblZipCode.Text = HttpUtility.HtmlEncode(dr["ZipCode"].ToString());
                                 txtBackRemarks.Text = dr["BackRemarks"].ToString();
                                 rblIsPaided.SelectedIndex = ChangeStrToBool(dr["PaidFlag"].ToString()) ? 1 : 0;
                                 lblPointsDonation.Text = dr["PointsDonation"].ToString();
@@ -218,15 +218,15 @@ namespace MisaZo.Web.Admin
                 if (orderInfo.AutoId != -100)
                 {
                     orderInfo.BackRemarks = this.txtBackRemarks.Text;
-                    orderInfo.CellPhone = this.lblCellPhone.Text;
-                    orderInfo.ConsigneeName = this.lblConsignee.Text;
+                    orderInfo.CellPhone = HttpUtility.HtmlDecode(this.lblCellPhone.Text);
+                    orderInfo.ConsigneeName = HttpUtility.HtmlDecode(this.lblConsignee.Text);
                     orderInfo.DeliveryManId = MisaZo.Web.UI.BackPageParent.ChangeStrToInt(this.ddlMemberList.Items[this.ddlMemberList.SelectedIndex].Value);
                     orderInfo.DeliveryTime = (this.txtDeliveryTime.Value.Trim().Length==0)?Util.ConvertToDateTime("1900-01-01"):Util.ConvertToDateTime(this.txtDeliveryTime.Value.Trim());
                     orderInfo.ExpressBillCode = this.txtExpressId.Text;
-                    orderInfo.Fax = this.lblFax.Text;
+                    orderInfo.Fax = HttpUtility.HtmlDecode(this.lblFax.Text);
                     orderInfo.IsCanceled = this.cbxIsCanceled.Checked;
                     orderInfo.MemberId = this.lblMemberId.Text;
-                    orderInfo.MemberRemarks = this.lblMemberRemarks.Text;
+                    orderInfo.MemberRemarks = HttpUtility.HtmlDecode(this.lblMemberRemarks.Text);
                     orderInfo.OrderId = this.lblOrderId.Text;
                     orderInfo.PaidFlag = ChangeStrToBool(rblIsPaided.SelectedValue);
                     orderInfo.IsDeliveried = this.chkIsDeliveried.Checked;
@@ -241,9 +241,9 @@ namespace MisaZo.Web.Admin
                         return;
                     }
                     orderInfo.ReceiveSum = (this.txtReceiveSum.Text.Trim().Length == 0) ? decimal.Zero : ChangeStrToDecimal(this.txtReceiveSum.Text);
-                    orderInfo.Telephone = this.lblTelphone.Text;
+                    orderInfo.Telephone = HttpUtility.HtmlDecode(this.lblTelphone.Text);
                     orderInfo.TotalCost = ChangeStrToDecimal(this.lblTotalSum.Text);
-                    orderInfo.ZipCode = this.lblZipCode.Text;
+                    orderInfo.ZipCode = HttpUtility.HtmlDecode(this.lblZipCode.Text);
                     EditAlert(Shop.EditOrderInfo(orderInfo), null);
                 }
                 else
@@ -276,7 +276,7 @@ namespace MisaZo.Web.Admin
                             if (!this.cblStatus.Items[i - 1].Selected)
                             {
                                 Alert(-1, this.cblStatus.Items[i - 1].Text + "状态还没有处理！");
-                                tempFlag = false;
+                                return false;
                             }
                             else
                             {
@@ -358,7 +358,7 @@ namespace MisaZo.Web.Admin
                 }
                 if (mailTo.Trim().Length > 0)
                 {
-                    string mailBody = CreateRegBody(memberId, this.lblOrderId.Text, 5, 2, GetUserIP(), (DataSet)this.ViewState["orderdetails"]);
+                    string mailBody = CreateRegBody(memberId, this.lblOrderId.Text, GetOrderItemCount((DataSet)this.ViewState["orderdetails"]), ChangeStrToDecimal(this.lblTotalSum.Text), GetUserIP(), (DataSet)this.ViewState["orderdetails"]);
                     object objConfig = Config.Global.GetCachedData("EmailConfig", MisaZo.Common.MisaZoCookie.ReadOperatorCurrLanguage());
                     if (objConfig != null)
                     {
@@ -384,6 +384,18 @@ namespace MisaZo.Web.Admin
                     Alert(-1, "客户邮件格式不正确！");
                 }
             }
+        }
+        private decimal GetOrderItemCount(DataSet dsOrderDetails)
+        {
+            decimal count = decimal.Zero;
+            if (dsOrderDetails != null && dsOrderDetails.Tables.Count > 0)
+            {
+                foreach (DataRow row in dsOrderDetails.Tables[0].Rows)
+                {
+                    count += ChangeStrToDecimal(row["ItemNum"].ToString());
+                }
+            }
+            return count;
         }
         private string CreateRegBody(string memberId, string orderId, decimal itemNum, decimal totalCost, string regIp, DataSet dsOrderDetails)
         {
