@@ -47,9 +47,9 @@ namespace MisaZo.Web.Admin
                         DataRow dr = ds.Tables[0].Rows[0];
                         ViewState["AutoId"] = dr["AutoId"].ToString();
                         DataSet productDS = MisaZo.Logic.Shop.GetProduct(ChangeStrToInt(dr["ProId"].ToString()));
-                        lblProId.Text = productDS.Tables[0].Rows[0]["ProName"].ToString();
-                        lblTitle.Text = dr["Title"].ToString();
-                        lblContent.Text = dr["Content"].ToString();
+                        lblProId.Text = productDS.Tables[0].Rows.Count > 0 ? productDS.Tables[0].Rows[0]["ProName"].ToString() : "";
+                        lblTitle.Text = HttpUtility.HtmlEncode(dr["Title"].ToString());
+                        lblContent.Text = HttpUtility.HtmlEncode(dr["Content"].ToString());
                         ckbIsChecked.Checked = ChangeStrToBool(dr["IsChecked"].ToString());
                         lblAddingTime.Text = ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy年MM月dd日");
                         DateTime time = ConvertToDateTime(dr["AlteringTime"].ToString());
