@@ -79,6 +79,7 @@ namespace MisaZo.Web.Admin
             // a save writes the typed values.
             ProInitialData pInit = new ProInitialData();
             pInit.ColumnList = "*";
+            pInit.Languages = base.ReadOperatorCurrLanguage();
             using (DataSet ds = Shop.GetProInitialData(pInit))
             {
                 if (ds.Tables[0].Rows.Count > 0)
