@@ -37,9 +37,9 @@ namespace MisaZo.Web.Admin
                         //设置保存的标识
                         this.ViewState["AutoId"] = dr["AutoId"].ToString();
                         DataSet proNameDs = MisaZo.Logic.Shop.GetProduct(ChangeStrToInt(dr["ProId"].ToString()));
-                        this.lblProId.Text = proNameDs.Tables[0].Rows[0]["ProName"].ToString();
-                        this.lblTitle.Text = dr["Title"].ToString();
-                        this.lblContent.Text = dr["Content"].ToString();
+                        this.lblProId.Text = proNameDs.Tables[0].Rows.Count > 0 ? proNameDs.Tables[0].Rows[0]["ProName"].ToString() : "";
+                        this.lblTitle.Text = HttpUtility.HtmlEncode(dr["Title"].ToString());
+                        this.lblContent.Text = HttpUtility.HtmlEncode(dr["Content"].ToString());
                         this.ckbIsChecked.Checked = ChangeStrToBool(dr["IsChecked"].ToString());
                         this.lblAddingTime.Text = ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy年MM月dd日");
                         DateTime alter = ConvertToDateTime(dr["AlteringTime"].ToString());
