@@ -60,6 +60,10 @@ namespace MisaZo.Web.Admin
                 product.BigPicPath = bigPic;
                 product.SmallPicPath = smallPic;
             }
+            else
+            {
+                return;
+            }
             #endregion
             // BrandId comes from the dropdown only when the brand text box is non-empty and the
             // list has items; otherwise it is 0.
