@@ -23,10 +23,7 @@ namespace MisaZo.Web.Admin
         {
             IsNeedCheckRights = true;
             BrowerRightsIntValue = 184;
-            if (!IsPostBack)
-            {
-                base.Page_Load(sender, e);
-            }
+            base.Page_Load(sender, e);
         }
 
         protected void btnAdd_Click(object sender, EventArgs e)
