@@ -112,9 +112,8 @@ namespace MisaZo.Web.Admin
                     P.CostomAttribute = hidVal.Value.Trim();
                     P.CostPrice = ChangeStrToDecimal(txtCostPrice.Text.Trim());
                     P.Description = txtDescription.Value.Trim();
-                    // Discount, the display flags, points donation, related products and sell
-                    // count are reset to fixed values on every edit, so values set elsewhere are
-                    // overwritten here.
+                    // Discount, the display flags, points donation and related products are reset
+                    // to fixed values on every edit, so values set elsewhere are overwritten here.
                     P.Discount = 100;
                     // The form's checkbox marks a product, so a gift is stored as the inverse of
                     // it.
@@ -145,7 +144,7 @@ namespace MisaZo.Web.Admin
                     P.ProviderId = ddlSupplier.Items.Count > 0 ? Util.ChangeStrToInt(ddlSupplier.Items[ddlSupplier.SelectedIndex].Value.Trim()) : 0;
                     P.RelatingProducts = "";
                     P.Remarks = txtRemarks.Text.Trim();
-                    P.SellNum = 0;
+                    P.SellNum = Util.ChangeStrToInt(Convert.ToString(ViewState["sellnum"]));
                     P.SmallPicPath = smallPicUrl;
                     P.SortingValue = Util.ChangeStrToInt(txtSortingValue.Text.Trim());
                     // Special-offer start and end are both set to the same fixed past date, so the
@@ -208,6 +207,7 @@ namespace MisaZo.Web.Admin
                         // HandlePic reads these two ViewState keys when no new picture is
                         // uploaded; if they are not set here it fails on a null ViewState entry.
                         ViewState["bigpicpath"] = dr["bigpicpath"].ToString();
+                        ViewState["sellnum"] = dr["SellNum"].ToString();
 
                         chkIsPublished.Checked = ChangeStrToBool(dr["IsPublished"].ToString());
                         chkIsVirtual.Checked = ChangeStrToBool(dr["IsVirtual"].ToString());
