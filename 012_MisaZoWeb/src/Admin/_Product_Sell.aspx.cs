@@ -68,7 +68,7 @@ namespace MisaZo.Web.Admin
             if (JudgeRights(1) == false) product.OperatorAccount = MisaZoCookie.ReadOperatorId();
             //在前台选择了确定的值  
 
-            if (this.ddlCategory.SelectedValue != "null") product.ParentId = Util.ChangeStrToInt(this.ddlCategory.SelectedValue.ToString());
+            if (this.ddlCategory.SelectedValue != "0") product.ParentId = Util.ChangeStrToInt(this.ddlCategory.SelectedValue.ToString());
 
 
             product.AddingTime = base.ConvertToDateTime("");
@@ -85,10 +85,11 @@ namespace MisaZo.Web.Admin
                     product.ProName = tStr;
                 if (DropDownList1.SelectedValue == "2")
                     product.ProCode = tStr;
-                if (DropDownList1.SelectedValue == "3")
-                    product.AddingTime = Convert.ToDateTime(tStr);
-                if (DropDownList1.SelectedValue == "4")
-                    product.AlteringTime = Convert.ToDateTime(tStr);
+                DateTime tDate;
+                if (DropDownList1.SelectedValue == "3" && DateTime.TryParse(tStr, out tDate))
+                    product.AddingTime = tDate;
+                if (DropDownList1.SelectedValue == "4" && DateTime.TryParse(tStr, out tDate))
+                    product.AlteringTime = tDate;
             }
             product.ColumnList = "[Weight],[AutoId],[ProCode],[ProName],[ParentId],[BrandName],[ProviderName],[StockNumber],[CostPrice],[Unit],[smallPicPath],[ClickNum],[SellNum],[IsPublished],[IsNew],[isspecial],[ishot],[isvirtual],[isrecommended],[retailprice],[Exchangebypoint]";
             product.PageIndex = PageIndex();
@@ -125,10 +126,11 @@ namespace MisaZo.Web.Admin
                         product.ProName = tStr;
                     if (DropDownList1.SelectedValue == "2")
                         product.ProCode = tStr;
-                    if (DropDownList1.SelectedValue == "3")
-                        product.AddingTime = Convert.ToDateTime(tStr);
-                    if (DropDownList1.SelectedValue == "4")
-                        product.AlteringTime = Convert.ToDateTime(tStr);
+                    DateTime tDate;
+                    if (DropDownList1.SelectedValue == "3" && DateTime.TryParse(tStr, out tDate))
+                        product.AddingTime = tDate;
+                    if (DropDownList1.SelectedValue == "4" && DateTime.TryParse(tStr, out tDate))
+                        product.AlteringTime = tDate;
                 }
 
                 product.ColumnList = "count(*)";

@@ -90,12 +90,11 @@ namespace MisaZo.Web.Admin
                     n.ProName = str;
                 if (DropDownList1.SelectedValue == "2")
                     n.ProCode = str;
-                // The text is parsed with Convert.ToDateTime, which throws if the input is not a
-                // date.
-                if (DropDownList1.SelectedValue == "3")
-                    n.AddingTime = Convert.ToDateTime(str);
-                if (DropDownList1.SelectedValue == "4")
-                    n.AlteringTime = Convert.ToDateTime(str);
+                DateTime tDate;
+                if (DropDownList1.SelectedValue == "3" && DateTime.TryParse(str, out tDate))
+                    n.AddingTime = tDate;
+                if (DropDownList1.SelectedValue == "4" && DateTime.TryParse(str, out tDate))
+                    n.AlteringTime = tDate;
             }
             n.ColumnList = "[Weight],[AutoId],[ProCode],[ProName],[ParentId],[BrandName],[ProviderName],[StockNumber],[CostPrice],[Unit],[smallPicPath],[ClickNum],[SellNum],[IsPublished],[IsNew],[isspecial],[ishot],[isvirtual],[isrecommended],[retailprice],[Exchangebypoint]";
             n.PageIndex = PageIndex();
@@ -135,10 +134,11 @@ namespace MisaZo.Web.Admin
                         n.ProName = str;
                     if (DropDownList1.SelectedValue == "2")
                         n.ProCode = str;
-                    if (DropDownList1.SelectedValue == "3")
-                        n.AddingTime = Convert.ToDateTime(str);
-                    if (DropDownList1.SelectedValue == "4")
-                        n.AlteringTime = Convert.ToDateTime(str);
+                    DateTime tDate;
+                    if (DropDownList1.SelectedValue == "3" && DateTime.TryParse(str, out tDate))
+                        n.AddingTime = tDate;
+                    if (DropDownList1.SelectedValue == "4" && DateTime.TryParse(str, out tDate))
+                        n.AlteringTime = tDate;
                 }
 
                 n.ColumnList = "count(*)";
