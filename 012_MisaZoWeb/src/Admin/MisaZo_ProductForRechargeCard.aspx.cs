@@ -118,7 +118,10 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             // The category dropdown is refilled on every bind.
+            string selectedCategory = ddlCategory.SelectedValue;
             Logic.Shop.GetCategory(ddlCategory);
+            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
+                ddlCategory.SelectedValue = selectedCategory;
 
             using (DataSet ds = GetDataSet())
             {

@@ -28,7 +28,10 @@ namespace MisaZo.Web.Admin
 
         protected override void BindData()
         {
+            string selectedCategory = this.ddlCategory.SelectedValue;
             Shop.GetCategory(this.ddlCategory);
+            if (this.ddlCategory.Items.FindByValue(selectedCategory) != null)
+                this.ddlCategory.SelectedValue = selectedCategory;
             using (DataSet set = base.GetDataSet())
             {
                 if (base.CheckDataSet(set))

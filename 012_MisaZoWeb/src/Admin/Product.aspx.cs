@@ -114,7 +114,10 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override void BindData()
         {
+            string selectedCategory = ddlCategory.SelectedValue;
             Shop.GetCategory(ddlCategory);
+            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
+                ddlCategory.SelectedValue = selectedCategory;
             griProduct.DataSource = this.GetDataSet();
             griProduct.DataBind();
         }

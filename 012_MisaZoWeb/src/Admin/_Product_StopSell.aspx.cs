@@ -31,7 +31,7 @@ namespace MisaZo.Web.Admin
                  DataSet ds = MisaZo.Logic.Shop.GetProduct(p);
                  if (base.CheckDataSet(ds))
                  {
-                     if (ds.Tables[0].Rows[0][0] == (object)"0")                    
+                     if (Convert.ToString(ds.Tables[0].Rows[0][0]) == "0")                    
                          base.Page_Load(sender, e);                 
                  }
              }
@@ -168,7 +168,10 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override void BindData()
         {
+            string selectedCategory = ddlCategory.SelectedValue;
             MisaZo.Logic.Shop.GetCategory(ddlCategory);
+            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
+                ddlCategory.SelectedValue = selectedCategory;
             using (DataSet ds = this.GetDataSet())
             {
                 if (CheckDataSet(ds))

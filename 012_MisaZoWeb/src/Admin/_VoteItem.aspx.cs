@@ -110,7 +110,10 @@ namespace MisaZo.Web.Admin
             theme.ColumnList = "[ThemeContent],[AutoId]";
             theme.PageIndex = 0;
             // The theme dropdown is rebound after the grid on every BindData call.
+            string selectedTheme = ddlThemeId.SelectedValue;
             BindCtrlDDL(Shop.GetVoteTheme(theme), "ThemeContent", "AutoId", ddlThemeId);
+            if (ddlThemeId.Items.FindByValue(selectedTheme) != null)
+                ddlThemeId.SelectedValue = selectedTheme;
         }
 
         protected override void CheckToShowOrHide()
