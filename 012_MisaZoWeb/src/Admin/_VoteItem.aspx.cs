@@ -59,7 +59,7 @@ namespace MisaZo.Web.Admin
         protected override DataSet PageDataSet()
         {
             VoteItem item = new VoteItem();
-            if (this.ViewState["search"] != null)
+            if (this.ViewState["search"] == null)
             {
                 item.ColumnList = "count(*)";
                 item.ThemeId =Shop.GetVoteOpenThemeId();
