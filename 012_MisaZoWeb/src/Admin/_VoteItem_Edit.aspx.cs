@@ -17,10 +17,9 @@ namespace MisaZo.Web.Admin
             // request.
             this.IsNeedCheckRights = true;
             this.BrowerRightsIntValue = 48;
-            // The base load, and with it BindData, runs only on the first request. A postback
-            // keeps the values the operator typed and does not reload them from the database.
-            if (!IsPostBack)
-                base.Page_Load(sender, e);
+            // The base load runs on every request and checks the rights each time; BindData fills
+            // the form only on the first one, so a postback keeps the values the operator typed.
+            base.Page_Load(sender, e);
         }
 
         /// <summary>
