@@ -82,7 +82,7 @@ namespace MisaZo.Web.Admin
                         customAttributes = dr["SelfAttribute"].ToString();
 
                         BackPageParent.ExecuteServerScript("copyselfattribute",
-                                                           "CopyCustomAttributes('" + customAttributes + "','tbParent')");
+                                                           "CopyCustomAttributes('" + HttpUtility.JavaScriptStringEncode(customAttributes) + "','tbParent')");
 
 
                     }
