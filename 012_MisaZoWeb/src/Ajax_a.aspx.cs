@@ -73,7 +73,7 @@ namespace MisaZo.Web
                             return;
 
                         case "sendsmsverificationcodebybind":
-                            this.SendSmsVerificationCode(Util.GetPageParams("smsMsg"));
+                            this.SendSmsVerificationCode("您的手机绑定验证码为");
                             return;
 
                         case "BindMemberSmsCellPhone":
@@ -167,7 +167,7 @@ namespace MisaZo.Web
                 string str2 = row["smsRandNum"].ToString();
                 int num = Util.ChangeStrToInt(row["smsSendNum"].ToString());
                 DateTime time = Util.ConvertToDateTime(row["smsSendTime"].ToString());
-                if (!string.IsNullOrEmpty(pageParams) && str2.Contains(pageParams))
+                if (!string.IsNullOrEmpty(pageParams) && string.Equals(str2, pageParams, StringComparison.Ordinal))
                 {
                     flag = true;
                 }

@@ -411,7 +411,7 @@ namespace MisaZo.Ajax
             {
                 if (Util.CheckDataSet(ds))
                 {
-                    codeRight = smsCode.Length > 0 && ds.Tables[0].Rows[0]["smsRandNum"].ToString().Contains(smsCode);
+                    codeRight = smsCode.Length > 0 && ds.Tables[0].Rows[0]["smsRandNum"].ToString() == smsCode;
                 }
             }
             if (!codeRight)

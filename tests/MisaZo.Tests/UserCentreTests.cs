@@ -201,7 +201,7 @@ namespace MisaZo.Tests
             string phone = "139" + new Random().Next(10000000, 99999999);
             Assert.Contains(phone, MemberSite.Ajax(b, "mode=sendsmsverificationcodebybind&smsMsg=code&smsCellPhone=" + phone));
             Assert.Equal("-1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=x"));
-            string code = Regex.Match(File.ReadAllText(Path.Combine(Site.Stubs, "sms.log")), phone + "\tcode(\\d{6})").Groups[1].Value;
+            string code = Regex.Match(File.ReadAllText(Path.Combine(Site.Stubs, "sms.log")), phone + "\t您的手机绑定验证码为(\\d{6})").Groups[1].Value;
             Assert.Equal("1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=" + code));
             Assert.Contains(phone, b.Get("Center/UserBindMobile.aspx"));
         }
