@@ -43,11 +43,11 @@ namespace MisaZo.Web
             {
                 FileInfo file = new FileInfo(Server.MapPath(filePath));
 
-                Response.ContentType = "image/jpeg";
+                Response.ContentType = "application/octet-stream";
                 Response.AppendHeader("Content-Disposition", "attachment; filename=" + file.Name);
 
                 Response.TransmitFile(Server.MapPath(filePath));
-                Response.Write("<script>window.opener=null;window.close();</script>");
+                Response.End();
             }
             else
             {
