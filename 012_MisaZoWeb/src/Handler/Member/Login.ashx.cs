@@ -18,7 +18,7 @@ namespace MisaZo.Web.Handler.Member
             if ((HttpContext.Current.Request.Cookies["CheckCode"] != null))
             {
                 string checkCookieCode = HttpContext.Current.Request.Cookies["CheckCode"].Value.ToString().ToLower();
-                if (checkCookieCode == checkCode)
+                if (string.Equals(checkCookieCode, checkCode, StringComparison.OrdinalIgnoreCase))
                 {
                     if (!string.IsNullOrEmpty(memberId) && !string.IsNullOrEmpty(pass))
                     {
