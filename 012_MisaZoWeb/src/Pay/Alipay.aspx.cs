@@ -218,13 +218,13 @@ namespace MisaZo.Web.Pay
                         oi.DeliveryFee =Util.ChangeStrToDecimal(row["DeliveryFee"].ToString());
                         oi.PayModeId = Util.ChangeStrToInt(row["PayModeId"].ToString());
                         oi.IsPayByCard = Util.ChangeStrToBool(row["IsPayByCard"].ToString());
-                        oi.ConsigneeName = Util.GetPageParams(row["ConsigneeName"].ToString());
+                        oi.ConsigneeName = row["ConsigneeName"].ToString();
 
                         oi.ShipingModeId = Util.ChangeStrToInt(row["ShipingModeId"].ToString());
-                        oi.Address = Util.GetPageParams(row["Address"].ToString());
-                        oi.ZipCode = Util.GetPageParams(row["ZipCode"].ToString());
-                        oi.Telephone = Util.GetPageParams(row["TelePhone"].ToString());
-                        oi.CellPhone = Util.GetPageParams(row["CellPhone"].ToString());
+                        oi.Address = row["Address"].ToString();
+                        oi.ZipCode = row["ZipCode"].ToString();
+                        oi.Telephone = row["TelePhone"].ToString();
+                        oi.CellPhone = row["CellPhone"].ToString();
 
                     }
                     ds.Dispose();
