@@ -60,6 +60,11 @@ namespace MisaZo.Web
             addList.Remarks = tmpStr[8];
             // The owner comes from the member cookie, never from the callback argument.
             addList.MemberId = MisaZoCookie.ReadMemberId();
+            if (string.IsNullOrEmpty(addList.MemberId))
+            {
+                CallBackValue = "0";
+                return;
+            }
 
             if (Shop.AddList(addList) > 0)
             {

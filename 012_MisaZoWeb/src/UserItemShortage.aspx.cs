@@ -42,6 +42,11 @@ namespace MisaZo.Web
             decimal num = Util.ChangeStrToDecimal(eventArgument.Split('^')[1].ToString());
             string remark = eventArgument.Split('^')[2];
             string memberid = MisaZo.Common.MisaZoCookie.ReadMemberId();
+            if (string.IsNullOrEmpty(memberid))
+            {
+                CallBackValue = "添加失败！";
+                return;
+            }
             string pic = string.Empty;
             ItemShortage iteminfo = new ItemShortage();
             iteminfo.MemberId = memberid;
