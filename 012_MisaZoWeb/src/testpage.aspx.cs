@@ -44,8 +44,8 @@ namespace MisaZo.Web
                 #region  处理开始
 
                 RequestRouteData rrd = new RequestRouteData();
-                // The page number comes from route data and is 0 when the page value is absent.
-                int pageIndex = string.IsNullOrEmpty(rrd.GetRouteData("page")) ? 0 : Convert.ToInt32(rrd.GetRouteData("page"));
+                // The page number comes from route data and is 1 when the page value is absent.
+                int pageIndex = string.IsNullOrEmpty(rrd.GetRouteData("page")) ? 1 : Convert.ToInt32(rrd.GetRouteData("page"));
 
                 int temp = 0;
                 // This rounds the page count up. For example, 230/10 gives 23 pages, and 231/10
@@ -89,23 +89,23 @@ namespace MisaZo.Web
                 {
                     #region 当前页除以最大个数余0
 
-                    // On a multiple of 5 the window starts on the next page. For example, page 10
-                    // lists pages 11 to 14.
+                    // On a multiple of 5 the window ends on the current page. For example, page 10
+                    // lists pages 6 to 10.
                     if (pageIndex % showNum == 0)
                     {
-                        startNum = pageIndex + 1;
-                        endNum = pageIndex + showNum;
+                        startNum = pageIndex - showNum + 1;
+                        endNum = pageIndex + 1;
                     }
                     else
                     {
                         #region 当前页除以最大个数余1且当前页大于最大个数
 
-                        // For example, page 11 gives a start of (2-1)*5+1 = 6 and an end of 10, so
-                        // it lists pages 6 to 9.
+                        // For example, page 11 gives a start of (2-1)*5+1 = 6 and an end of 12, so
+                        // it lists pages 6 to 11.
                         if (pageIndex % showNum == 1 && pageIndex > showNum)
                         {
                             startNum = (pageIndex / showNum - 1) * showNum + 1;
-                            endNum = pageIndex - 1;
+                            endNum = pageIndex + 1;
                         }
                         else
                         {
