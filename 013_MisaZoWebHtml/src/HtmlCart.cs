@@ -641,7 +641,7 @@ namespace MisaZo.Web.Html
                             }
                             else//大于要加上超出的费用 
                             {
-                                deliveryFee = (defaultPlusFee / plusFeeWeight) * currentWeight;
+                                deliveryFee = defaultFee + (plusFeeWeight > 0 ? (defaultPlusFee / plusFeeWeight) * (currentWeight - startingWeight) : 0);
                             }
                         }
                     }
@@ -685,7 +685,7 @@ namespace MisaZo.Web.Html
             DataTable tb = (DataTable)System.Web.HttpContext.Current.Session["Cart"];
             foreach (DataRow dr in tb.Rows)
             {
-                decimal mul = Util.ChangeStrToDecimal(dr["MarketPrice"].ToString()) * Util.ChangeStrToDecimal(dr["ItemNum"].ToString());
+                decimal mul = Util.ChangeStrToDecimal(dr["FinalSum"].ToString());
                 sum += mul;
             }
             return sum;
@@ -722,7 +722,7 @@ namespace MisaZo.Web.Html
             {
                 if (!(Util.ChangeStrToBool(dr["IsGift"].ToString())))
                 {
-                    decimal total = (decimal)Util.ChangeStrToInt(dr["DonatePoints"].ToString()) * Util.ChangeStrToDecimal(dr["ItemNum"].ToString());
+                    decimal total = (decimal)Util.ChangeStrToInt(dr["DonatePoints"].ToString());
                     sum += total;
                 }
             }
@@ -902,6 +902,8 @@ namespace MisaZo.Web.Html
                 }
                 catch (Exception)
                 {
+                    System.Web.HttpContext.Current.Application.UnLock();
+                    throw;
                 }
             }
             System.Web.HttpContext.Current.Application.UnLock();
