@@ -20,15 +20,17 @@ namespace MisaZo.Web.Html
         /// </summary>
         static int PageSize = 10;
         /// <summary>
-        /// One builder shared by every static method. Each method replaces it with a new
-        /// StringBuilder before appending, except GetRelatingProduct, which returns whatever the
-        /// last caller left in it.
+        /// One builder per thread, shared by every static method running on that thread. Each
+        /// method replaces it with a new StringBuilder before appending, except
+        /// GetRelatingProduct, which returns whatever the last caller on the thread left in it.
         /// </summary>
+        [ThreadStatic]
         static StringBuilder builder;
         /// <summary>
-        /// Row variable shared by the static methods. GetProductDetail and GetMemberCollection
-        /// declare a local of the same name instead.
+        /// Row variable shared by the static methods on the same thread. GetProductDetail and
+        /// GetMemberCollection declare a local of the same name instead.
         /// </summary>
+        [ThreadStatic]
         static DataRow dr;
 
         /// <summary>
@@ -888,8 +890,8 @@ namespace MisaZo.Web.Html
         /// <param name="RecordCount">输出总的记录数</param>
         public static string GetSearchProductList(string sortingField, bool isAsc, out int RecordCount)
         {
-            // Keyword search, optionally narrowed by ClassId. No PageIndex is set, so the page
-            // shown is the Product default and the Page parameter is ignored here.
+            // Keyword search, optionally narrowed by ClassId. The page number comes from the
+            // "Page" request parameter.
             builder = new StringBuilder();
             Product p = new Product();
             p.PageSize = 16;
@@ -902,6 +904,7 @@ namespace MisaZo.Web.Html
             }
             p.SortingName = sortingField;
             p.IsAsc = isAsc;
+            p.PageIndex = Util.GetPageParamsAndToInt("Page") > 0 ? Util.GetPageParamsAndToInt("Page") : 1;
             // ParentId is passed both inside p and as the second argument, so a ClassId filter
             // reaches both.
             using (DataSet ds = MisaZo.Logic.Shop.SearchProduct(p, p.ParentId))
@@ -999,6 +1002,7 @@ namespace MisaZo.Web.Html
             {
                 p.ParentId = Util.GetPageParamsAndToInt("ClassId");
             }
+            p.PageIndex = Util.GetPageParamsAndToInt("Page") > 0 ? Util.GetPageParamsAndToInt("Page") : 1;
             using (DataSet ds = MisaZo.Logic.Shop.SearchProduct(p, p.ParentId))
             {
                 if (Util.CheckDataSet(ds))
@@ -1218,10 +1222,10 @@ namespace MisaZo.Web.Html
                         builder.Append("<li>序号</li>");
                         builder.Append("<li><a href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\" title='" + Encode(dr["proName"].ToString()) + "'>" + Encode(dr["proName"].ToString()) + "</a></li>");
                         builder.Append("<li>" + dr["SpecialPrice"].ToString() + "</li>");
-                        // Both links go to the shopping cart with the product id, even though the
-                        // second one is labelled 收藏.
+                        // The first link goes to the shopping cart and the second, labelled 收藏,
+                        // goes to the wishlist, both with the product id.
                         builder.Append("<li><a  href=\"shoppingcart.aspx?proId=" + dr["AutoId"].ToString() + "\">购买</a>");
-                        builder.Append("<a href=\"shoppingcart.aspx?proId=" + dr["AutoId"].ToString() + "\">收藏</a></li>");
+                        builder.Append("<a href=\"AddWishList.aspx?proid=" + dr["AutoId"].ToString() + "\">收藏</a></li>");
                         builder.Append("</ul>");
                     }
                 }
@@ -1238,7 +1242,7 @@ namespace MisaZo.Web.Html
             Product p = new Product();
             p.AutoId = Util.GetPageParamsAndToInt("ProId");
             // Only ProId values other than -100 query related products. The loop body is empty, so
-            // the result depends on what the shared builder already holds.
+            // the result is what this thread's builder already holds (empty on a fresh thread).
             if (p.AutoId != -100)
             {
                 p.Languages = "";
@@ -1252,7 +1256,7 @@ namespace MisaZo.Web.Html
                     }
                 }
             }
-            return builder.ToString();
+            return builder == null ? string.Empty : builder.ToString();
         }
 
         /// <summary>
