@@ -11,7 +11,7 @@ namespace MisaZo.Web
     /// </summary>   
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    public class FindPassword : System.Web.IHttpHandler
+    public class FindPassword : System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {

@@ -1165,6 +1165,7 @@ namespace MisaZo.Web.Html
                     string pha = ds.Tables[0].Rows[0]["PwdHintAnswer"].ToString();
                     if (pha == PwdHintAnswer)
                     {
+                        HttpContext.Current.Session["FindPwdMemberId"] = MemberId;
                         str += "<li style=\"display:none;\"><input value=\"" + MemberId + "\" type=\"result\" id=\"txtUserName\" /></li>"
                             + "<li><p>登录密码：<input id=\"txtPassWord\" onkeydown=\"pwStrength(this.value)\" onblur=\"shopmouseout('pPassWord','imgPassWord')\" onfocus=\"shopmouseclick('pPassWord','imgPassWord')\" name=\"txtPassWord\" type=\"password\" /></p><p id=\"pPassWord\" class=\"caption\"><img alt=\"提示\" style=\"display:none;\" id=\"imgPassWord\" src=\"../Images/warning.gif\" />密码由6-16个英文字母、数字或符号组成。</p></li>";
                         str += " <li>密码强度：<div style=\"width:123px; margin-left:0px;\"><ul><li id=\"strength_L\" style=\"width:40px;\">低</li><li id=\"strength_M\" style=\"width:40px;\">中</li><li id=\"strength_H\" style=\"width:40px;\">强</li></ul></div></li>"
@@ -1187,8 +1188,13 @@ namespace MisaZo.Web.Html
         public static string EditPwd(string MemberId, string Pwd)
         {
             string str = "";
+            if (HttpContext.Current.Session["FindPwdMemberId"] == null || HttpContext.Current.Session["FindPwdMemberId"].ToString() != MemberId)
+            {
+                return "对不起!您的密码修改失败!<a href=\"FindPassword.aspx\">点击返回</a>";
+            }
             if (MisaZo.Logic.Shop.EditMemberPwd(Util.EncryptPassword(Pwd, "MD5"), MemberId) > 0)
             {
+                HttpContext.Current.Session.Remove("FindPwdMemberId");
                 str = @"密码修改成功!<a href=""Index.aspx"">点击返回</a>";
             }
             else
