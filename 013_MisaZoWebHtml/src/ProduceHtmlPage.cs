@@ -2031,20 +2031,22 @@ namespace MisaZo.Web.Html
                        
             //Order Info
             orderInfo = HtmlCart.GetOrderInfo(HtmlCart.GetOrderNo());
+            if (orderInfo != null)
+            {
+                temp = temp.Replace("$misazo_orderno$", orderInfo.OrderId);
 
-            temp = temp.Replace("$misazo_orderno$", orderInfo.OrderId);
+                temp = temp.Replace("$misazo_orderprice$", orderInfo.TotalCost.ToString("0.00"));
 
-            temp = temp.Replace("$misazo_orderprice$", orderInfo.TotalCost.ToString("0.00"));
+                DeliveryMode _deliveryMode = new DeliveryMode();
 
-            DeliveryMode _deliveryMode = new DeliveryMode();
+                _deliveryMode.AutoId = orderInfo.ShipingModeId;
 
-            _deliveryMode.AutoId = orderInfo.ShipingModeId;
+                temp = temp.Replace("$misazo_deliverymodename$", MisaZo.Logic.Shop.GetDeliveryModeNameByAutoId(_deliveryMode));
 
-            temp = temp.Replace("$misazo_deliverymodename$", MisaZo.Logic.Shop.GetDeliveryModeNameByAutoId(_deliveryMode));
-
-            temp = temp.Replace("$misazo_paymodename$", HtmlContent.GetOrderPayModeName(orderInfo.OrderId)); 
+                temp = temp.Replace("$misazo_paymodename$", HtmlContent.GetOrderPayModeName(orderInfo.OrderId)); 
             
-            temp = temp.Replace("$misazo_paysubmit$", HtmlCart.WritePaySubmitButton(orderInfo));
+                temp = temp.Replace("$misazo_paysubmit$", HtmlCart.WritePaySubmitButton(orderInfo));
+            }
            
             //Member Info
             Member member = HtmlUser.GetMemberInfo();
