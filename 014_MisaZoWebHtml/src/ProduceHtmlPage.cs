@@ -1494,13 +1494,16 @@ namespace MisaZo.Web.Html
             temp = temp.Replace("$misazo_navbottom$", HtmlContent.GetNavItems());
             temp = temp.Replace("$misazo_HeadInfo$", HtmlContent.MemberInfo());
             info = HtmlCart.GetOrderInfo(HtmlCart.GetOrderNo());
-            temp = temp.Replace("$misazo_orderno$", info.OrderId);
-            temp = temp.Replace("$misazo_orderprice$", info.TotalCost.ToString("0.00"));
-            DeliveryMode s = new DeliveryMode();
-            s.AutoId = info.ShipingModeId;
-            temp = temp.Replace("$misazo_deliverymodename$", Shop.GetDeliveryModeNameByAutoId(s));
-            temp = temp.Replace("$misazo_paymodename$", HtmlContent.GetOrderPayModeName(info.OrderId));
-            temp = temp.Replace("$misazo_paysubmit$", HtmlCart.WritePaySubmitButton(info));
+            if (info != null)
+            {
+                temp = temp.Replace("$misazo_orderno$", info.OrderId);
+                temp = temp.Replace("$misazo_orderprice$", info.TotalCost.ToString("0.00"));
+                DeliveryMode s = new DeliveryMode();
+                s.AutoId = info.ShipingModeId;
+                temp = temp.Replace("$misazo_deliverymodename$", Shop.GetDeliveryModeNameByAutoId(s));
+                temp = temp.Replace("$misazo_paymodename$", HtmlContent.GetOrderPayModeName(info.OrderId));
+                temp = temp.Replace("$misazo_paysubmit$", HtmlCart.WritePaySubmitButton(info));
+            }
             Member mm = HtmlUser.GetMemberInfo();
             temp = temp.Replace("</body>", "").Replace("</html>", "");
             temp = temp.Replace("$misazo_headermenu$", HtmlProduct.GetHeaderMenuList());
