@@ -644,7 +644,7 @@ namespace MisaZo.Web.UI
                     }
                 }
             }
-            return strbAvailablePerson.ToString().Substring(0, (strbAvailablePerson.ToString().Length) - 1);
+            return strbAvailablePerson.Length == 0 ? string.Empty : strbAvailablePerson.ToString().Substring(0, (strbAvailablePerson.ToString().Length) - 1);
         }
         #endregion
 
@@ -962,7 +962,7 @@ namespace MisaZo.Web.UI
 
         protected bool CheckNameOrUserId(string stringToCheck)
         {
-            return CheckNameOrUserId(stringToCheck);
+            return Util.CheckNameOrUserId(stringToCheck);
         }
 
         protected bool CheckNumRangeHundred(Object obj)
@@ -1613,7 +1613,13 @@ namespace MisaZo.Web.UI
         public bool GetBothPicSavedUrls(HttpPostedFile postedfile, string smallfolderforstoring, int width, int height, string mode, string bigfolderforstoring, out string out_smallpicurl, out string out_bigpicurl,
            bool makeWaterMark, bool toDelOldPicFlag, string waterMarkType, string waterMarkText, string waterMarkImgPath, string waterMarkPosition, string familyName, int fontSize, bool isBold, string txtColorName, string bgColorName, int alpha)
         {
-            return Photo.GetBothPicSavedUrls(postedfile, smallfolderforstoring, width, height, mode, bigfolderforstoring, out out_smallpicurl, out out_bigpicurl);
+            bool saved = Photo.GetBothPicSavedUrls(postedfile, smallfolderforstoring, width, height, mode, bigfolderforstoring, out out_smallpicurl, out out_bigpicurl);
+            if (saved && makeWaterMark)
+            {
+                return Photo.GetWaterMarkedPicPath(HttpContext.Current.Server.MapPath(out_bigpicurl), bigfolderforstoring, out out_bigpicurl,
+          makeWaterMark, toDelOldPicFlag, waterMarkType, waterMarkText, waterMarkImgPath, waterMarkPosition, familyName, fontSize, isBold, txtColorName, bgColorName, alpha);
+            }
+            return saved;
         }
         public bool GetWaterMarkedPicPath(string bigPicPhysicalPath, string bigfolderforstoring, out string out_bigpicurl,
           bool makeWaterMark, bool toDelOldPicFlag, string waterMarkType, string waterMarkText, string waterMarkImgPath, string waterMarkPosition, string familyName, int fontSize, bool isBold, string txtColorName, string bgColorName, int alpha)
@@ -1688,7 +1694,7 @@ namespace MisaZo.Web.UI
                     if (fileBigPicPath.PostedFile != null && fileBigPicPath.PostedFile.ContentLength > 0)
                     {
                         // The thumbnail is fixed at 120 by 120 in "HW" mode.
-                        GetBothPicSavedUrls(fileBigPicPath.PostedFile, smallPicFoldername, 120, 120, "HW", bigPicFolderName, out  smallPicPath,out  bigPicPath);
+                        if (!GetBothPicSavedUrls(fileBigPicPath.PostedFile, smallPicFoldername, 120, 120, "HW", bigPicFolderName, out  smallPicPath,out  bigPicPath)) return false;
                         if (imgToDisplay != null) imgToDisplay.Src = bigPicPath;
                         if (!defaultPicPath.Equals(noDeletePicPath))
                         {

@@ -136,6 +136,11 @@ namespace MisaZo.Common
             return !string.IsNullOrEmpty(emailToCheck) && Regex.IsMatch(emailToCheck.Trim(), @"^[\w\-\.]+@[\w\-]+(\.[\w\-]+)+$");
         }
 
+        public static bool CheckNameOrUserId(string stringToCheck)
+        {
+            return !string.IsNullOrEmpty(stringToCheck) && Regex.IsMatch(stringToCheck.Trim(), @"^\w+$");
+        }
+
         /// <summary>
         /// 是否为0到100之间的数值(百分比)
         /// </summary>
