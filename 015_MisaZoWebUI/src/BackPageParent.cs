@@ -76,8 +76,9 @@ namespace MisaZo.Web.UI
         #region 页面加载
         /// <summary>
         /// Runs on every request. BindExtraData comes first, before any login or rights check, so
-        /// it must not show data that needs rights. The login, operator and rights checks run only
-        /// on the first request; postbacks go straight on to the event handlers.
+        /// it must not show data that needs rights. The login, operator and rights checks run on
+        /// the first request, and a postback is refused before its event handlers run when the
+        /// operator lacks the page's rights; BindData runs only on the first request.
         /// </summary>
         protected void Page_Load(object sender, System.EventArgs e)
         {
@@ -125,6 +126,12 @@ namespace MisaZo.Web.UI
                 // Clears the search flag on first load so GetDataSet returns DefaultDataSet until
                 // btnSearch_Click sets it again.
                 this.ViewState["search"] = null;
+            }
+            else if (IsNeedCheckRights && !JudgeRights(BrowerRightsIntValue))
+            {
+                MsgBox.NonRightsTip();
+                MsgBox.Alert(0, "对不起您没有权限访问该模块!");
+                Response.End();
             }
             // Runs on postbacks too, so controls hidden or disabled by rights are set again after
             // each rebind.

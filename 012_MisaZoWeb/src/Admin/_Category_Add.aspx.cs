@@ -23,6 +23,12 @@ namespace MisaZo.Web.Admin
                 //父类中已经绑定了父商品
                 base.Page_Load(sender, e);
             }
+            else if (!JudgeRights(BrowerRightsIntValue))
+            {
+                NonRightsTip();
+                Alert(0, "对不起您没有权限访问该模块!");
+                Response.End();
+            }
 
         }
         protected override void BindExtraData()
