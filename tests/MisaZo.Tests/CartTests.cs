@@ -65,6 +65,27 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Checkout_ChargesTheFirstWeightFee_PlusTheWeightAboveIt()
+        {
+            string u = Db.U(), member = "m" + u;
+            int a = Db.Product("A" + u, Db.Category("C" + u), 20);
+            int delivery = Db.Insert("insert into MisaZo_DeliveryMode(DeliveryModeName,StartingWeight,PlusFeeWeight,DefaultFee,DefaultPlusFee,SortingValue,IsOpen,Languages,NoChargeConsumingNum) values(@p0,1,1,10,2,1,1,'',500)", "D" + u);
+            int address = Db.Insert("insert into MisaZo_AddressList(MemberId,Consignee,Address,ZipCode,Tel,CellPhone,Fax,Email,Remarks,DeliveryAreaId) values(@p0,@p1,'北京路1号','100000','010-1','139','','z@x.com','',1)", member, "张" + u);
+            var b = Member(member, "pay" + u, 0);
+            b.Get("ShoppingCart.aspx?ProId=" + a);
+            CallBack(b, "ShoppingCart.aspx?ProId=" + a, "load:null");
+            CallBack(b, "ShoppingCart.aspx", a + ":3");
+            string page = b.Get("ShippingAddress.aspx?addresid=" + address);
+            int start = page.IndexOf("action=\"ShippingAddress.aspx?action=order\"");
+            var form = Browser.Inputs(page.Substring(start, page.IndexOf("</form>", start) - start));
+            form["rbDeliveryMode"] = delivery.ToString();
+            form["rbPayMode"] = "0";
+            b.Post("ShippingAddress.aspx?action=order", form);
+            // three items of 1 kg: the first kilogram's 10.00, then 2.00 for each of the two above it
+            Assert.Equal("60.00|14.00|74.00", Db.Scalar("select concat(GoodsFee,'|',DeliveryFee,'|',TotalCost) from MisaZo_OrderInfo where OrderId=@p0", b.Url.Query.Substring("?orderId=".Length)));
+        }
+
+        [Fact]
         public void Checkout_InSteps_SavesConsigneeThenModesThenDetails_AndEndsTheCart()
         {
             string u = Db.U(), member = "m" + u;

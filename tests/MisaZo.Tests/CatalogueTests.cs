@@ -62,6 +62,20 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Category_HoldingAProduct_IsKeptWithItsSub_AndItsAttributesReachTheEditScript()
+        {
+            var b = Site.Admin(); string u = Db.U();
+            int top = Db.Category("T" + u);
+            int sub = Db.Insert("insert into MisaZo_Category(CatName,ParentId,SortingValue,IsPublished,Languages,SelfAttribute) values(@p0,@p1,1,1,'','产地:it''s')", "S" + u, top);
+            Db.Product("P" + u, top, 10);
+            Delete(b, "Admin/MisaZo_Category.aspx", top.ToString());
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_Category where AutoId in (@p0,@p1)", top, sub)));
+            b.Get("Admin/category_edit.aspx?autoid=" + sub);
+            Assert.Contains("CopyCustomAttributes('产地:it", b.Html);
+            Assert.DoesNotContain("CopyCustomAttributes('产地:it's'", b.Html);
+        }
+
+        [Fact]
         public void TopCategory_SavedAsTheEditFormOpens_StaysTop()
         {
             var b = Site.Admin(); string u = Db.U();
@@ -148,7 +162,7 @@ namespace MisaZo.Tests
         {
             var b = Site.Admin(); string u = Db.U();
             string id = AddProduct(b, u);
-            Db.Scalar("update MisaZo_Product set CostomAttribute='颜色:红|尺寸:大' where AutoId=@p0", id);
+            Db.Scalar("update MisaZo_Product set CostomAttribute='颜色:红|尺寸:大',SellNum=7 where AutoId=@p0", id);
             Assert.Contains("尺寸：</span>大", Site.Visitor().Get("ProductDetail.aspx?ProId=" + id));
             b.Get("Admin/Edit.aspx?AutoId=" + id);
             // each startup script in a block of its own; the attributes go into the page's attribute table
@@ -161,6 +175,7 @@ namespace MisaZo.Tests
             b.Post("Admin/Edit.aspx?AutoId=" + id, form);
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("颜色:红|尺寸:大", Db.Scalar("select CostomAttribute from MisaZo_Product where AutoId=@p0", id));
+            Assert.Equal(7, Convert.ToInt32(Db.Scalar("select SellNum from MisaZo_Product where AutoId=@p0", id)));
         }
 
         [Fact]
@@ -242,6 +257,10 @@ namespace MisaZo.Tests
             Assert.Equal("添加成功！", Alert(b));
             b.PostBack("Admin/Product.aspx", F("txtProName", "F" + u, "btnSearch", "查询"));
             Assert.Contains("<td>F" + u + "</td>", b.Html);
+            Db.Scalar("delete from MisaZo_Supplier");
+            b.PostBack("Admin/Product_Add.aspx", F("ddlCategory", cat, "txtProName", "G" + u, "txtProCode", "G" + u, "txtStockNum", "1", "txtCostPrice", "1",
+                "txtMarketPrice", "2", "txtSpecialPrice", "2", "txtPointDonation", "0", "txtPointCost", "0", "txtClickNum", "0", "btnAdd", "添加"));
+            Assert.Equal("添加成功！", Alert(b));
             // saved without a picture: the storefront shows the placeholder
             Assert.Contains("<img src=\"/Images/nopic.gif\"", b.Get("ProDetail.aspx?proId=" + Db.Scalar("select AutoId from MisaZo_Product where ProName=@p0", "F" + u)));
         }

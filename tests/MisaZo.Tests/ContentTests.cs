@@ -156,6 +156,10 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_VoteItem_Edit.aspx?autoid=" + id, F("txtItemContent", "IE" + u, "btnEdit", "提交"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/_VoteTheme.aspx", theme));
+            Db.Scalar("delete from MisaZo_VoteItem");
+            Db.Scalar("delete from MisaZo_VoteTheme");
+            b.PostBack("Admin/VoteTheme_Add.aspx", F("txtThemeContent", "O" + u, "chkThemeOpen", "on", "btnAdd", "提交"));
+            Assert.Equal("添加成功！", Alert(b));
         }
 
         [Fact]

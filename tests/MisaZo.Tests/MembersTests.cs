@@ -31,6 +31,22 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Operator_SavesAMemberNeverBanned_AndKeepsItsRank()
+        {
+            string u = Db.U(); int id = Member(u), rank = 0;
+            foreach (int sorting in new[] { -2000000000, 0, 2000000000 })
+            {
+                int r = Db.Insert("insert into MisaZo_MemberRank(RankName,NeedPointsNum,NeedConsumingMoney,Discount,SortingValue,Languages) values(@p0,0,0,100,@p1,'')", "R" + sorting + u, sorting);
+                if (sorting == 0) rank = r;   // neither first nor last in the page's rank list
+            }
+            Db.Scalar("update MisaZo_Member set RankId=@p0 where AutoId=@p1", rank, id);
+            var b = Site.Admin();
+            b.PostBack("Admin/Edit.2.aspx?autoid=" + id, F("txtPointNum", "5", "btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal(rank, Convert.ToInt32(Db.Scalar("select RankId from MisaZo_Member where AutoId=@p0", id)));
+        }
+
+        [Fact]
         public void Operator_AddsEditsAndDeletesARank()
         {
             string u = Db.U();
@@ -112,6 +128,20 @@ namespace MisaZo.Tests
             Assert.Equal(decimal.Parse(face), Convert.ToDecimal(Db.Scalar("select AccountBalance from MisaZo_Member where MemberId=@p0", "m" + u)));
             b.PostBack("Admin/MisaZo_RechargeCard.aspx", F("txtFaceValue", face, "ddlStatus", "2", "Button1", "查询"));
             Assert.Contains("m" + u, b.Html);
+        }
+
+        [Fact]
+        public void RechargeCards_AddedInABatch_KeepTheirPasswords_AndTheirUnitWhenEdited()
+        {
+            string u = Db.U(); string face = new Random().Next(1000, 99999) + ".55";
+            var b = Site.Admin();
+            b.PostBack("Admin/MisaZo_RechargeCard_Add.aspx", F("addtype", "rbBatchAdd", "txtBatch", "N1" + u + ",P1\r\nN2" + u + ",P2", "txtSeperator", ",",
+                "txtFaceValue", face, "txtPrice", "9", "txtExpiringDate", "2030-12-31", "txtDonateNum", "0", "ddlSelect", "美元", "btnAdd", "添加"));
+            Assert.Equal("P1", Db.Scalar("select CardPwd from MisaZo_RechargeCard where CardNum=@p0", "N1" + u));
+            string id = Db.Scalar("select AutoId from MisaZo_RechargeCard where CardNum=@p0", "N2" + u).ToString();
+            b.PostBack("Admin/MisaZo_RechargeCard_Edit.aspx?autoid=" + id, F("btnEdit", "修改"));
+            Assert.Equal("修改成功！", Alert(b));
+            Assert.Equal("美元", Db.Scalar("select Unit from MisaZo_RechargeCard where AutoId=@p0", id));
         }
 
         [Fact]

@@ -68,6 +68,8 @@ namespace MisaZo.Tests
             Assert.Equal("15.00", q["price"]);
             Assert.Equal(alipay[2], q["partner"]);
             Assert.Equal(alipay[0], q["seller_email"]);
+            Assert.Equal("收货人", q["receive_name"]);
+            Assert.Equal("路1号", q["receive_address"]);
             string link = string.Join("&", q.Keys.Where(k => k != "sign" && k != "sign_type" && q[k] != "").OrderBy(k => k, StringComparer.Ordinal).Select(k => k + "=" + q[k]));
             Assert.Equal(Md5(link + alipay[1], Encoding.UTF8), q["sign"]);
 

@@ -35,6 +35,19 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void Detail_RelatesOnlyProductsBoughtInTheSameOrders()
+        {
+            string u = Db.U();
+            int cat = Db.Category("C" + u), alone = Db.Product("A" + u, cat, 1), other = Db.Product("B" + u, cat, 1);
+            foreach (int pro in new[] { alone, other })
+            {
+                int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,Languages) values(@p0,'m',1,'')", "R" + pro + u);
+                Db.Insert("insert into MisaZo_OrderDetails(OrderAutoId,ProId,ItemNum,Languages) values(@p0,@p1,1,'')", order, pro);
+            }
+            Assert.Contains("<div class=\"relating\"></div>", Site.Visitor().Get("ProDetail.aspx?proid=" + alone));
+        }
+
+        [Fact]
         public void Comment_ByBuyer_IsSavedOnce_AndShownWhenApproved()
         {
             SwitchesOpen();

@@ -128,7 +128,9 @@ namespace MisaZo.Tests
             Assert.Contains("A" + u, b.Get("DrugBibleInfo.aspx?NewsId=" + article));
             var fid = Regex.Match(b.Get("DownLoad.aspx"), "Handler\\('(\\d+)'\\)\" href='#'>F" + u).Groups[1].Value;
             Assert.Contains("window.close", b.Get("FetchFile.aspx?sid=" + fid));
-            Assert.Contains("body {", Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid));
+            string file = Db.Member("m" + u).Get("FetchFile.aspx?sid=" + fid);
+            Assert.Contains("body {", file);
+            Assert.DoesNotContain("window.close", file);
         }
 
         [Fact]

@@ -128,6 +128,8 @@ namespace MisaZo.Tests
             Assert.Contains("R" + id, b.Get("Center/UserMessage.aspx"));
             Assert.Equal("添加成功！", Callback(b, "UserItemShortage.aspx", "S" + id + "^2^急"));
             Assert.Contains("S" + id, b.Get("Center/UserItemShortage.aspx"));
+            Assert.Equal("添加失败！", Callback(Site.Visitor(), "UserItemShortage.aspx", "V" + id + "^2^急"));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_ItemShortage where ProInNeedName=@p0", "V" + id)));
         }
 
         [Fact]
