@@ -8,7 +8,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>MisaZo.Ajax and the .ashx handlers (issue 9): member, address, cart, order, comment and upload handlers.</summary>
+    /// <summary>MisaZo.Ajax and the .ashx handlers: member, address, cart, order, comment and upload handlers.</summary>
     [Collection("Storefront")]
     public class AjaxTests
     {

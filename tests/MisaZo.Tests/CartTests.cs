@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Cart and checkout (issue 12): the cart page's callbacks, the address/delivery/payment step, the order and its summary, paying from the balance.</summary>
+    /// <summary>Cart and checkout: the cart page's callbacks, the address/delivery/payment step, the order and its summary, paying from the balance.</summary>
     [Collection("Storefront")]
     public class CartTests
     {

@@ -7,7 +7,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin catalogue (issue 17): categories, brands, units, suppliers, products, side views, attributes, rank prices.</summary>
+    /// <summary>Admin catalogue: categories, brands, units, suppliers, products, side views, attributes, rank prices.</summary>
     public class CatalogueTests
     {
         /// <summary>Id of the category named name, read from the parent list of the add page.</summary>

@@ -7,7 +7,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin content (issue 21): news, articles, help, navigation, friend links, adverts, votes, files.</summary>
+    /// <summary>Admin content: news, articles, help, navigation, friend links, adverts, votes, files.</summary>
     public class ContentTests
     {
         /// <summary>The key (checkbox value) of the list row holding marker, or null.</summary>

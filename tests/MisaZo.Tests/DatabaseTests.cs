@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Database backup, restore and change pages on MariaDB (issue 28).</summary>
+    /// <summary>Database backup, restore and change pages on MariaDB.</summary>
     public class DatabaseTests
     {
         /// <summary>The backup files the restore page's browser lists in App_Data.</summary>

@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin customer feedback (issue 18): guestbook, message types, product comments, inquiries, shortage requests, site notes.</summary>
+    /// <summary>Admin customer feedback: guestbook, message types, product comments, inquiries, shortage requests, site notes.</summary>
     public class FeedbackTests
     {
         static string Id(string sql, params object[] args)

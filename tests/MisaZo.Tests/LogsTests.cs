@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Error, login and operation logs (issue 27): rows written by real actions, searched and deleted.</summary>
+    /// <summary>Error, login and operation logs: rows written by real actions, searched and deleted.</summary>
     public class LogsTests
     {
         /// <summary>Deletes the row with the given id through the page's batch delete and checks it is gone.</summary>

@@ -9,7 +9,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Mail and SMS (issue 25): mail accounts, templates, sending to a member and to subscribers, SMS; read back from the stand-ins of stubs/.</summary>
+    /// <summary>Mail and SMS: mail accounts, templates, sending to a member and to subscribers, SMS; read back from the stand-ins of stubs/.</summary>
     public class MailTests
     {
         /// <summary>The mail stand-in's address.</summary>

@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin marketing (issue 22): coupons, gifts, activities, promotion messages, search words.</summary>
+    /// <summary>Admin marketing: coupons, gifts, activities, promotion messages, search words.</summary>
     public class MarketingTests
     {
         static string U() { return Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(); }

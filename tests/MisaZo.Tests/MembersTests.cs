@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin members and finance (issue 20): members, ranks, funds, consumption, points, recharge cards.</summary>
+    /// <summary>Admin members and finance: members, ranks, funds, consumption, points, recharge cards.</summary>
     public class MembersTests
     {
         static int Member(string u)

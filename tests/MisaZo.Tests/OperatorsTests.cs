@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin operators, their rights and the two department modules (issue 26).</summary>
+    /// <summary>Admin operators, their rights and the two department modules.</summary>
     public class OperatorsTests
     {
         const string Refused = "对不起，您没有该操作的权限！";

@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin orders (issue 19): order list and search, order details and handling, order statuses.</summary>
+    /// <summary>Admin orders: order list and search, order details and handling, order statuses.</summary>
     public class OrdersTests
     {
         /// <summary>A member with one order of one product; returns the order's AutoId.</summary>

@@ -13,7 +13,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin payment and delivery settings (issue 24): pay modes, third-party pay modes, delivery modes and areas, shipping methods, pick-up places, currencies.</summary>
+    /// <summary>Admin payment and delivery settings: pay modes, third-party pay modes, delivery modes and areas, shipping methods, pick-up places, currencies.</summary>
     public class PayDeliveryTests
     {
         /// <summary>PostBack as a multipart form whose file inputs are sent empty, as a browser sends them.</summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Payment (issue 13): Alipay request, return and notify against the gateway stand-in (stubs/PayGateway), Tenpay's answer, paying from the balance.</summary>
+    /// <summary>Payment: Alipay request, return and notify against the gateway stand-in (stubs/PayGateway), Tenpay's answer, paying from the balance.</summary>
     [Collection("Storefront")]
     public class PaymentTests
     {

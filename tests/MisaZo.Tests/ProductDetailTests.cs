@@ -3,7 +3,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Product detail (issue 11): detail page and click count, comments, inquiries, wishlist.</summary>
+    /// <summary>Product detail: detail page and click count, comments, inquiries, wishlist.</summary>
     [Collection("Storefront")]
     public class ProductDetailTests
     {

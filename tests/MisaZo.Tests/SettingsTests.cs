@@ -9,7 +9,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Admin site settings (issue 23): shop config, switches, pictures, IP access, languages, templates, CSS, agreement.</summary>
+    /// <summary>Admin site settings: shop config, switches, pictures, IP access, languages, templates, CSS, agreement.</summary>
     public class SettingsTests
     {
         [Fact]

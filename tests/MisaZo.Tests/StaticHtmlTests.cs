@@ -6,7 +6,7 @@ using static MisaZo.Tests.Site;
 
 namespace MisaZo.Tests
 {
-    /// <summary>Static HTML generation (issue 29): Admin/MisaZo_CreateHtml writes the storefront pages as files in the site root.</summary>
+    /// <summary>Static HTML generation: Admin/MisaZo_CreateHtml writes the storefront pages as files in the site root.</summary>
     public class StaticHtmlTests
     {
         const string Page = "Admin/MisaZo_CreateHtml.aspx";

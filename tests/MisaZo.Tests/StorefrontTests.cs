@@ -53,7 +53,7 @@ namespace MisaZo.Tests
         }
     }
 
-    /// <summary>Storefront (issue 10): home, catalogue lists, search and query words, content pages, downloads, votes.</summary>
+    /// <summary>Storefront: home, catalogue lists, search and query words, content pages, downloads, votes.</summary>
     [Collection("Storefront")]
     public class StorefrontTests
     {

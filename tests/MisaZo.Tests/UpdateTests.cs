@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MisaZo.Tests
 {
-    /// <summary>System update (issue 30) against the update server stand-in that scripts/start runs, offering $RUN/stubs/update.</summary>
+    /// <summary>System update against the update server stand-in that scripts/start runs, offering $RUN/stubs/update.</summary>
     public class UpdateTests
     {
 
