@@ -39,14 +39,14 @@ namespace MisaZo.Data
         /// <summary>
         /// 获取帮助类型名
         /// </summary>
-        /// <param name="itemId">帮助分类编号</param>
+        /// <param name="typeId">帮助分类编号</param>
         /// <returns>帮助类型名</returns>
-        public string GetTypeName(int itemId)
+        public string GetTypeName(int typeId)
         {
             builder = new StringBuilder();
             builder.Append("select [typename] from MisaZo_HelpType where [autoid]= @autoid");
             OleDbParameter[] parameters = new OleDbParameter[] {
-				AccessHelper.MakeInParam("@autoid",OleDbType.Integer,4,itemId)};
+				AccessHelper.MakeInParam("@autoid",OleDbType.Integer,4,typeId)};
             object typeName = AccessHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parameters);
             // A missing category row gives an empty string instead of null, so callers can show
             // the result directly.

@@ -181,13 +181,13 @@ namespace MisaZo.Data {
 			return MySqlHelper.RunParamedSqlGetDataSet(MySqlHelper.SqlBuilder("MisaZo_HelpItems", hi.ColumnList, builder.ToString(), hi.PageSize, hi.PageIndex, "[AutoId]"), paras);
 		}
 
-		public string GetTypeName(int itemId) {
+		public string GetTypeName(int typeId) {
 			builder = new StringBuilder();
 			// The id is the item's stored type id (the help item list passes its TypeId), as in the other providers.
 			builder.Append("select typename from MisaZo_HelpType where autoid=?autoid ");
 
 			MySqlParameter[] paras = {
-									   MySqlHelper.MakeInParam("?autoid" , MySqlDbType.Int32 , 4 , itemId ) 
+									   MySqlHelper.MakeInParam("?autoid" , MySqlDbType.Int32 , 4 , typeId ) 
 				                     };
 		
 			object o = MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), paras);

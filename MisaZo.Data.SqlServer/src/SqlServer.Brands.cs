@@ -490,14 +490,13 @@ namespace MisaZo.Data
         /// <summary>
         /// 根据编号获取帮助类型名称
         /// </summary>
-        /// <param name="itemId">帮助类型编号</param>
-        public string GetTypeName(int itemId)
+        /// <param name="typeId">帮助类型编号</param>
+        public string GetTypeName(int typeId)
         {
             builder = new StringBuilder();
-            // The id passed in is a help category id, not an item id, despite the parameter name.
             builder.Append("select [typename] from MisaZo_HelpType where [autoid]= @autoid ");
             SqlParameter[] para ={
-                                 SqlHelper.MakeInParam("@autoid",SqlDbType.Int,4,itemId)
+                                 SqlHelper.MakeInParam("@autoid",SqlDbType.Int,4,typeId)
                                  };
             object o = SqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), para);
             // An unknown category id yields an empty string instead of null.

@@ -199,7 +199,7 @@ namespace MisaZo.Data
         int EditHelpItems(HelpItems hi);
         int DelHelpItems(HelpItems hi);
         DataSet GetAllHelpItems();
-        string GetTypeName(int itemId);
+        string GetTypeName(int typeId);
         DataSet GetHelpItems(HelpItems hi);
         DataSet GetHelpItems(int AutoId);
         DataSet SearchHelpItems(HelpItems hi);

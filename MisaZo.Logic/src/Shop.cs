@@ -2454,9 +2454,9 @@ namespace MisaZo.Logic
             return provider.GetAllHelpItems();
         }
 
-        public static string GetHelpTypeName(int itemId)
+        public static string GetHelpTypeName(int typeId)
         {
-            return provider.GetTypeName(itemId);
+            return provider.GetTypeName(typeId);
         }
 
         public static DataSet GetHelpItems(HelpItems hi)

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Convert = MisaZo.Common.Util;
+using MisaZo.Common;
 
 
 
@@ -52,7 +52,7 @@ namespace MisaZo.Web.Admin
                         AddAlert(-1, "请选择类别后继续");
                         return;
                     }
-                    cat.ParentId = Convert.ChangeStrToInt(ddlParentId.Items[ddlParentId.SelectedIndex].Value.Trim());
+                    cat.ParentId = Util.ChangeStrToInt(ddlParentId.Items[ddlParentId.SelectedIndex].Value.Trim());
                 }
                 else
                 {
@@ -69,7 +69,7 @@ namespace MisaZo.Web.Admin
             cat.Remarks = txtCatRemarks.Text.Trim();
             cat.SelfAttribute = hidVal.Value.Trim();
 
-            cat.SortingValue = Convert.ChangeStrToInt(txtCatSortValue.Text.Trim());
+            cat.SortingValue = Util.ChangeStrToInt(txtCatSortValue.Text.Trim());
             cat.Languages = this.ReadOperatorCurrLanguage();
             AddAlert(Logic.Shop.AddCategory(cat),null);
         }

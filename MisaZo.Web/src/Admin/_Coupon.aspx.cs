@@ -60,10 +60,8 @@ namespace MisaZo.Web.Admin
 
         protected override int DeleteRecord(string paramStr)
         {
-            // The parameter is treated as the record id, not the serial number, despite the
-            // variable name.
-            int serialNum = Util.ChangeStrToInt(paramStr);
-            return Shop.DelCoupon(new MisaZo.Entity.Coupon { AutoId = serialNum });
+            int autoId = Util.ChangeStrToInt(paramStr);
+            return Shop.DelCoupon(new MisaZo.Entity.Coupon { AutoId = autoId });
         }
 
         protected override DataSet DefaultDataSet()

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using MisaZo.Common;
-using Convert = MisaZo.Common.Util;
 
 namespace MisaZo.Web.Admin
 {
@@ -29,9 +28,9 @@ namespace MisaZo.Web.Admin
             news.Languages=this.ReadOperatorCurrLanguage();
             news.Origin = txtOrigin.Text.Trim();
             news.Publisher = txtPublisher.Text.Trim();
-            news.SortingValue = Convert.ChangeStrToInt(txtSortingValue.Text.Trim());
+            news.SortingValue = Util.ChangeStrToInt(txtSortingValue.Text.Trim());
             news.Title = txtTitle.Text.Trim();
-            news.ViewNumber = Convert.ChangeStrToInt(txtViewNumber.Text.Trim());
+            news.ViewNumber = Util.ChangeStrToInt(txtViewNumber.Text.Trim());
             AddAlert(Logic.Shop.AddNews(news),null);
         }
         protected override void BindData()

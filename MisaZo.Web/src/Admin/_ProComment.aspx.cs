@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Convert = MisaZo.Common.Util;
+using MisaZo.Common;
 
 
 namespace MisaZo.Web.Admin
@@ -34,13 +34,13 @@ namespace MisaZo.Web.Admin
             entity.Title = txtTitle.Value;
             entity.Content = txtContent.Value;
             if (DDlIsChecked.SelectedValue.Trim() != "null")
-            { entity.IsChecked = Convert.ChangeStrToBool(DDlIsChecked.SelectedValue.Trim()); }
+            { entity.IsChecked = Util.ChangeStrToBool(DDlIsChecked.SelectedValue.Trim()); }
             if (DDlIsShield.SelectedValue.Trim() != "null")
-            { entity.IsShielded = Convert.ChangeStrToBool(DDlIsShield.SelectedValue.Trim()); }
+            { entity.IsShielded = Util.ChangeStrToBool(DDlIsShield.SelectedValue.Trim()); }
 
             entity.AddingTime = ConvertToDateTime(txtStartTime.Value);
             if (DDlIsReplied.SelectedValue.Trim() != "null")
-            { entity.IsReplied = Convert.ChangeStrToBool(DDlIsReplied.SelectedValue.Trim()); }           
+            { entity.IsReplied = Util.ChangeStrToBool(DDlIsReplied.SelectedValue.Trim()); }           
             entity.PageIndex = PageIndex();
             entity.PageSize = PageSize();
             entity.ColumnList = "[AutoId],[ProId],[Title],[IsChecked],[AddingTime],[AlteringTime],[IsShielded],[IsReplied],[ReplyingTime],[ReplierName],[Ip]";
@@ -50,9 +50,9 @@ namespace MisaZo.Web.Admin
         public string GetProName(object o,int leg)
         {
             string s = "";
-            using (DataSet ds = Logic.Shop.GetProduct(Convert.ChangeStrToInt(o.ToString())))
+            using (DataSet ds = Logic.Shop.GetProduct(Util.ChangeStrToInt(o.ToString())))
             {
-                if (Convert.CheckDataSet(ds))
+                if (Util.CheckDataSet(ds))
                 {
                     s = ds.Tables[0].Rows[0]["ProName"].ToString();
                 }
@@ -81,13 +81,13 @@ namespace MisaZo.Web.Admin
                 entity.Title = txtTitle.Value;
                 entity.Content = txtContent.Value;
                 if (DDlIsChecked.SelectedValue.Trim() != "null")
-                { entity.IsChecked = Convert.ChangeStrToBool(DDlIsChecked.SelectedValue.Trim()); }
+                { entity.IsChecked = Util.ChangeStrToBool(DDlIsChecked.SelectedValue.Trim()); }
                 if (DDlIsShield.SelectedValue.Trim() != "null")
-                { entity.IsShielded = Convert.ChangeStrToBool(DDlIsShield.SelectedValue.Trim()); }
+                { entity.IsShielded = Util.ChangeStrToBool(DDlIsShield.SelectedValue.Trim()); }
 
                 entity.AddingTime = ConvertToDateTime(txtStartTime.Value);
                 if (DDlIsReplied.SelectedValue.Trim() != "null")
-                { entity.IsReplied = Convert.ChangeStrToBool(DDlIsReplied.SelectedValue.Trim()); }
+                { entity.IsReplied = Util.ChangeStrToBool(DDlIsReplied.SelectedValue.Trim()); }
                 entity.ColumnList = "count(*)";
 
                 return Logic.Shop.SearchProComment(entity);
@@ -117,7 +117,7 @@ namespace MisaZo.Web.Admin
         protected override int DeleteRecord(string paramInt)
         {
             MisaZo.Entity.ProComment entity = new MisaZo.Entity.ProComment();
-            entity.AutoId = Convert.ChangeStrToInt(paramInt);
+            entity.AutoId = Util.ChangeStrToInt(paramInt);
             return Logic.Shop.DelProComment(entity);
         }
     }
