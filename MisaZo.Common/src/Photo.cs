@@ -129,7 +129,7 @@ namespace MisaZo.Common
                     towidth = originalImage.Width * height / originalImage.Height;
                     break;
                 case "CUT":
-                    if ((double)originalImage.Width / (double)originalImage.Height > (double)towidth / (double)toheight)
+                    if ((double)originalImage.Width / originalImage.Height > (double)towidth / toheight)
                     {
                         oh = originalImage.Height;
                         ow = originalImage.Height * towidth / toheight;

@@ -42,8 +42,8 @@ namespace MisaZo.Data
 					AccessHelper.MakeInParam("@StartTime",OleDbType.Date,4,c.StartTime),
 					AccessHelper.MakeInParam("@EndTime",OleDbType.Date,4,c.EndTime),
 					AccessHelper.MakeInParam("@userId",OleDbType.VarChar,50,c.UserId),
-					AccessHelper.MakeInParam("@FaceValue",OleDbType.Currency,8,(object)c.FaceValue),
-					AccessHelper.MakeInParam("@Balance",OleDbType.Currency,8,(object)c.Balance),
+					AccessHelper.MakeInParam("@FaceValue",OleDbType.Currency,8,c.FaceValue),
+					AccessHelper.MakeInParam("@Balance",OleDbType.Currency,8,c.Balance),
 					AccessHelper.MakeInParam("@Remarks",OleDbType.VarChar,200,c.Remarks),
 					AccessHelper.MakeInParam("@Languages",OleDbType.VarChar,20,c.Languages)};
             return AccessHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), prams);
@@ -260,7 +260,7 @@ namespace MisaZo.Data
 					AccessHelper.MakeInParam("@CouponId",OleDbType.Integer,4,cl.CouponId),
 					AccessHelper.MakeInParam("@OrderId",OleDbType.VarChar,50,cl.OrderId),
 					AccessHelper.MakeInParam("@MemberId",OleDbType.VarChar,50,cl.MemberId),
-					AccessHelper.MakeInParam("@ConsumeSum",OleDbType.Currency,8,(object)cl.ConsumeSum),
+					AccessHelper.MakeInParam("@ConsumeSum",OleDbType.Currency,8,cl.ConsumeSum),
 					AccessHelper.MakeInParam("@AddingTime",OleDbType.Date,8,DateTime.Now)};
             return AccessHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), prams);
         }
@@ -655,10 +655,10 @@ namespace MisaZo.Data
 					AccessHelper.MakeInParam("@IsOpen",OleDbType.Boolean,2,dm.IsOpen),
 					AccessHelper.MakeInParam("@DeliveryPic",OleDbType.VarChar,100,dm.DeliveryPic),                          
 					AccessHelper.MakeInParam("@Languages",OleDbType.VarChar,20,dm.Languages),
-                    AccessHelper.MakeInParam("@StartingWeight",OleDbType.Decimal,8,(object)dm.StartingWeight),
-                    AccessHelper.MakeInParam("@PlusFeeWeight",OleDbType.Decimal,8,(object)dm.PlusFeeWeight),
+                    AccessHelper.MakeInParam("@StartingWeight",OleDbType.Decimal,8,dm.StartingWeight),
+                    AccessHelper.MakeInParam("@PlusFeeWeight",OleDbType.Decimal,8,dm.PlusFeeWeight),
                     AccessHelper.MakeInParam("@DefaultFee",OleDbType.Currency,8,dm.DefaultFee),
-                    AccessHelper.MakeInParam("@DefaultPlusFee",OleDbType.Currency,8,(object)dm.DefaultPlusFee),
+                    AccessHelper.MakeInParam("@DefaultPlusFee",OleDbType.Currency,8,dm.DefaultPlusFee),
                     AccessHelper.MakeInParam("@AreaChargeConfig",OleDbType.LongVarChar,80000,dm.AreaChargeConfig),
                     AccessHelper.MakeInParam("@NoChargeConsumingNum",OleDbType.Currency,8,dm.NoChargeConsumingNum)};
 

@@ -16,19 +16,19 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("update MisaZo_Supplier set [SupplierName]=?SupplierName,[Site]=?Site,[Address]=?Address,[Email]=?Email,[Tel]=?Tel,[CellPhone]=?CellPhone,[Contact]=?Contact,[Fax]=?Fax,[PostCode]=?PostCode,[Remarks]=?Remarks,[AlteringTime]=?AlteringTime,[Languages]=?Languages where [AutoId]=?AutoId");   
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?SupplierName",(MySqlDbType)MySqlDbType.VarChar,50,s.SupplierName),
-                MySqlHelper.MakeInParam("?Site",(MySqlDbType)MySqlDbType.VarChar,50,s.Site),
-                MySqlHelper.MakeInParam("?Address",(MySqlDbType)MySqlDbType.VarChar,100,s.Address),
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,50,s.Email),
-                MySqlHelper.MakeInParam("?Tel",(MySqlDbType)MySqlDbType.VarChar,20,s.Tel),
-                MySqlHelper.MakeInParam("?CellPhone",(MySqlDbType)MySqlDbType.VarChar,20,s.CellPhone),
-                MySqlHelper.MakeInParam("?Contact",(MySqlDbType)MySqlDbType.VarChar,50,s.Contact),
-                MySqlHelper.MakeInParam("?Fax",(MySqlDbType)MySqlDbType.VarChar,20,s.Fax),
-                MySqlHelper.MakeInParam("?PostCode",(MySqlDbType)MySqlDbType.VarChar,10,s.PostCode),
-                MySqlHelper.MakeInParam("?Remarks",(MySqlDbType)MySqlDbType.VarChar,200,s.Remarks),
-                MySqlHelper.MakeInParam("?AlteringTime",(MySqlDbType)MySqlDbType.Date,4,DateTime.Now),
-				MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,s.Languages),
-			    MySqlHelper.MakeInParam("AutoId",(MySqlDbType)MySqlDbType.Int32,4,s.AutoId),
+			    MySqlHelper.MakeInParam("?SupplierName",MySqlDbType.VarChar,50,s.SupplierName),
+                MySqlHelper.MakeInParam("?Site",MySqlDbType.VarChar,50,s.Site),
+                MySqlHelper.MakeInParam("?Address",MySqlDbType.VarChar,100,s.Address),
+                MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,s.Email),
+                MySqlHelper.MakeInParam("?Tel",MySqlDbType.VarChar,20,s.Tel),
+                MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,20,s.CellPhone),
+                MySqlHelper.MakeInParam("?Contact",MySqlDbType.VarChar,50,s.Contact),
+                MySqlHelper.MakeInParam("?Fax",MySqlDbType.VarChar,20,s.Fax),
+                MySqlHelper.MakeInParam("?PostCode",MySqlDbType.VarChar,10,s.PostCode),
+                MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,s.Remarks),
+                MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,4,DateTime.Now),
+				MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,s.Languages),
+			    MySqlHelper.MakeInParam("AutoId",MySqlDbType.Int32,4,s.AutoId),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -38,7 +38,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("delete from MisaZo_Supplier where [AutoId]=?AutoId");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("AutoId",(MySqlDbType)MySqlDbType.Int32,4,s.AutoId),
+			    MySqlHelper.MakeInParam("AutoId",MySqlDbType.Int32,4,s.AutoId),
 			   }; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -56,7 +56,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("select * from MisaZo_Supplier where [Languages]=?Languages");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("Languages",(MySqlDbType)MySqlDbType.VarChar,20,Languages),
+			    MySqlHelper.MakeInParam("Languages",MySqlDbType.VarChar,20,Languages),
 			   }; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
   }
@@ -71,18 +71,18 @@ namespace MisaZo.Data {
    
    //建立参数列表
    System.Collections.ArrayList parameterList = new System.Collections.ArrayList();
-   parameterList.Add(MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,s.Languages));
+   parameterList.Add(MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,s.Languages));
 
    //按供应商名查找
    if(s.SupplierName!="") {
     builder.Append(" and [SupplierName] like concat('%',?SupplierName,'%')");
-    parameterList.Add(MySqlHelper.MakeInParam("?SupplierName",(MySqlDbType)MySqlDbType.VarChar,50,s.SupplierName));
+    parameterList.Add(MySqlHelper.MakeInParam("?SupplierName",MySqlDbType.VarChar,50,s.SupplierName));
    }
    
    //按联系人
    if(s.Contact!="") {
     builder.Append(" and [Contact] like concat('%',?Contact,'%')");
-    parameterList.Add(MySqlHelper.MakeInParam("?Contact",(MySqlDbType)MySqlDbType.VarChar,50,s.Contact));
+    parameterList.Add(MySqlHelper.MakeInParam("?Contact",MySqlDbType.VarChar,50,s.Contact));
    }
    
    MySqlParameter[] parameters=(MySqlParameter[])parameterList.ToArray(typeof(MySqlParameter));	
@@ -96,7 +96,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("select SupplierName from MisaZo_Supplier where autoid=?autoid");	
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?autoid",(MySqlDbType)MySqlDbType.Int32,4, autoId),
+			    MySqlHelper.MakeInParam("?autoid",MySqlDbType.Int32,4, autoId),
 			   }; 
    object obj=MySqlHelper.RunParamedSqlGetFirstCellValue(builder.ToString(), parameters);
    return obj==null?string.Empty:obj.ToString();
@@ -113,14 +113,14 @@ namespace MisaZo.Data {
    builder.Append("[AddingTime],[IsOpen],[Languages]) VALUES (?Email,?Pwd,?EmailCarbonCopy,?SmtpServer,?PopServer,?AddingTime,?IsOpen,?Languages)");	
   
    MySqlParameter[] parameters = {  
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,100,ec.Email),
-                MySqlHelper.MakeInParam("?Pwd",(MySqlDbType)MySqlDbType.VarChar,100,ec.Pwd),
-                MySqlHelper.MakeInParam("?EmailCarbonCopy",(MySqlDbType)MySqlDbType.Text,16,ec.EmailCarbonCopy),
-                MySqlHelper.MakeInParam("?SmtpServer",(MySqlDbType)MySqlDbType.VarChar,50,ec.SmtpServer),
-                MySqlHelper.MakeInParam("?PopServer",(MySqlDbType)MySqlDbType.VarChar,50,ec.PopServer),
-   				MySqlHelper.MakeInParam("?AddingTime",(MySqlDbType)MySqlDbType.Date,8,DateTime.Now),
-			   	MySqlHelper.MakeInParam("?IsOpen",(MySqlDbType)MySqlDbType.Bit,2,ec.IsOpen),
-				MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,ec.Languages),
+                MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,100,ec.Email),
+                MySqlHelper.MakeInParam("?Pwd",MySqlDbType.VarChar,100,ec.Pwd),
+                MySqlHelper.MakeInParam("?EmailCarbonCopy",MySqlDbType.Text,16,ec.EmailCarbonCopy),
+                MySqlHelper.MakeInParam("?SmtpServer",MySqlDbType.VarChar,50,ec.SmtpServer),
+                MySqlHelper.MakeInParam("?PopServer",MySqlDbType.VarChar,50,ec.PopServer),
+   				MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,DateTime.Now),
+			   	MySqlHelper.MakeInParam("?IsOpen",MySqlDbType.Bit,2,ec.IsOpen),
+				MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,ec.Languages),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -134,15 +134,15 @@ namespace MisaZo.Data {
    builder.Append("[AlteringTime] = ?AlteringTime,[IsOpen]=?IsOpen,[Languages]=?Languages WHERE [AutoId]=?AutoId");
   
    MySqlParameter[] parameters = {  
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,100,ec.Email),
-                MySqlHelper.MakeInParam("?Pwd",(MySqlDbType)MySqlDbType.VarChar,100,ec.Pwd),
-                MySqlHelper.MakeInParam("?EmailCarbonCopy",(MySqlDbType)MySqlDbType.Text,16,ec.EmailCarbonCopy),
-                MySqlHelper.MakeInParam("?SmtpServer",(MySqlDbType)MySqlDbType.VarChar,50,ec.SmtpServer),
-                MySqlHelper.MakeInParam("?PopServer",(MySqlDbType)MySqlDbType.VarChar,50,ec.PopServer),
-   				MySqlHelper.MakeInParam("?AlteringTime",(MySqlDbType)MySqlDbType.Date,8,DateTime.Now),
-				MySqlHelper.MakeInParam("?IsOpen",(MySqlDbType)MySqlDbType.Bit,2,ec.IsOpen),
-				MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,ec.Languages),
-				MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,ec.AutoId),
+                MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,100,ec.Email),
+                MySqlHelper.MakeInParam("?Pwd",MySqlDbType.VarChar,100,ec.Pwd),
+                MySqlHelper.MakeInParam("?EmailCarbonCopy",MySqlDbType.Text,16,ec.EmailCarbonCopy),
+                MySqlHelper.MakeInParam("?SmtpServer",MySqlDbType.VarChar,50,ec.SmtpServer),
+                MySqlHelper.MakeInParam("?PopServer",MySqlDbType.VarChar,50,ec.PopServer),
+   				MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,8,DateTime.Now),
+				MySqlHelper.MakeInParam("?IsOpen",MySqlDbType.Bit,2,ec.IsOpen),
+				MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,ec.Languages),
+				MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,ec.AutoId),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -153,7 +153,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Delete from  MisaZo_EmailConfig where [AutoId]=?AutoId");
    MySqlParameter[] parameters = {  
-   			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,ec.AutoId),
+   			    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,ec.AutoId),
 			   }; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -179,7 +179,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Update MisaZo_EmailConfig set [IsOpen]=0 where [AutoId]<>?AutoId");
    MySqlParameter[] parameters = {  
-   			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,ec.AutoId),
+   			    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,ec.AutoId),
 			   }; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -226,7 +226,7 @@ namespace MisaZo.Data {
      builder.Append(orderTerms);
       
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?valToQueryBy",(MySqlDbType)MySqlDbType.VarChar,valToQueryBy.ToString().Length,valToQueryBy.ToString()),
+			    MySqlHelper.MakeInParam("?valToQueryBy",MySqlDbType.VarChar,valToQueryBy.ToString().Length,valToQueryBy.ToString()),
 			   }; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
   }
@@ -239,17 +239,17 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("insert into MisaZo_AddressList([MemberId],[DeliveryAreaId],[Consignee],[ZipCode],[CellPhone],[Fax],[Tel],[Address],[Email],[AddingTime],[Remarks]) values(?MemberId,?DeliveryAreaId,?Consignee,?ZipCode,?CellPhone,?Fax,?Tel,?Address,?Email,?AddingTime,?Remarks)");
    MySqlParameter[] parameters = {  
-   			    MySqlHelper.MakeInParam("?MemberId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),
-                MySqlHelper.MakeInParam("?DeliveryAreaId",(MySqlDbType)MySqlDbType.VarChar,50,al.DeliveryAreaId),
-                MySqlHelper.MakeInParam("?Consignee",(MySqlDbType)MySqlDbType.VarChar,50,al.Consignee),
-                MySqlHelper.MakeInParam("?ZipCode",(MySqlDbType)MySqlDbType.VarChar,50,al.ZipCode),
-                MySqlHelper.MakeInParam("?CellPhone",(MySqlDbType)MySqlDbType.VarChar,50,al.CellPhone),
-                MySqlHelper.MakeInParam("?Fax",(MySqlDbType)MySqlDbType.VarChar,50,al.Fax),
-                MySqlHelper.MakeInParam("?Tel",(MySqlDbType)MySqlDbType.VarChar,50,al.Tel),
-                MySqlHelper.MakeInParam("?Address",(MySqlDbType)MySqlDbType.VarChar,50,al.Address),
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,50,al.Email),
-			    MySqlHelper.MakeInParam("?AddingTime",(MySqlDbType)MySqlDbType.Date,8,DateTime.Now),
-                MySqlHelper.MakeInParam("?Remarks",(MySqlDbType)MySqlDbType.VarChar,200,al.Remarks),
+   			    MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,al.MemberId),
+                MySqlHelper.MakeInParam("?DeliveryAreaId",MySqlDbType.VarChar,50,al.DeliveryAreaId),
+                MySqlHelper.MakeInParam("?Consignee",MySqlDbType.VarChar,50,al.Consignee),
+                MySqlHelper.MakeInParam("?ZipCode",MySqlDbType.VarChar,50,al.ZipCode),
+                MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,50,al.CellPhone),
+                MySqlHelper.MakeInParam("?Fax",MySqlDbType.VarChar,50,al.Fax),
+                MySqlHelper.MakeInParam("?Tel",MySqlDbType.VarChar,50,al.Tel),
+                MySqlHelper.MakeInParam("?Address",MySqlDbType.VarChar,50,al.Address),
+                MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,al.Email),
+			    MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,8,DateTime.Now),
+                MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,al.Remarks),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -260,17 +260,17 @@ namespace MisaZo.Data {
    builder.Append("update MisaZo_AddressList set [DeliveryAreaId]=?DeliveryAreaId,[Consignee]=?Consignee,[ZipCode]=?ZipCode,[CellPhone]=?CellPhone");
    builder.Append(",[Fax]=?Fax,[Tel]=?Tel,[Address]=?Address,[Email]=?Email,[AlteringTime]=?AlteringTime,[Remarks]=?Remarks where [AutoId]=?AutoId");
    MySqlParameter[] parameters = {  
-                MySqlHelper.MakeInParam("?DeliveryAreaId",(MySqlDbType)MySqlDbType.VarChar,50,al.DeliveryAreaId),
-                MySqlHelper.MakeInParam("?Consignee",(MySqlDbType)MySqlDbType.VarChar,50,al.Consignee),
-                MySqlHelper.MakeInParam("?ZipCode",(MySqlDbType)MySqlDbType.VarChar,50,al.ZipCode),
-                MySqlHelper.MakeInParam("?CellPhone",(MySqlDbType)MySqlDbType.VarChar,50,al.CellPhone),
-                MySqlHelper.MakeInParam("?Fax",(MySqlDbType)MySqlDbType.VarChar,50,al.Fax),
-                MySqlHelper.MakeInParam("?Tel",(MySqlDbType)MySqlDbType.VarChar,50,al.Tel),
-                MySqlHelper.MakeInParam("?Address",(MySqlDbType)MySqlDbType.VarChar,50,al.Address),
-                MySqlHelper.MakeInParam("?Email",(MySqlDbType)MySqlDbType.VarChar,50,al.Email),
-			    MySqlHelper.MakeInParam("?AlteringTime",(MySqlDbType)MySqlDbType.Date,8,DateTime.Now),
-                MySqlHelper.MakeInParam("?Remarks",(MySqlDbType)MySqlDbType.VarChar,200,al.Remarks),
-                MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,al.AutoId),
+                MySqlHelper.MakeInParam("?DeliveryAreaId",MySqlDbType.VarChar,50,al.DeliveryAreaId),
+                MySqlHelper.MakeInParam("?Consignee",MySqlDbType.VarChar,50,al.Consignee),
+                MySqlHelper.MakeInParam("?ZipCode",MySqlDbType.VarChar,50,al.ZipCode),
+                MySqlHelper.MakeInParam("?CellPhone",MySqlDbType.VarChar,50,al.CellPhone),
+                MySqlHelper.MakeInParam("?Fax",MySqlDbType.VarChar,50,al.Fax),
+                MySqlHelper.MakeInParam("?Tel",MySqlDbType.VarChar,50,al.Tel),
+                MySqlHelper.MakeInParam("?Address",MySqlDbType.VarChar,50,al.Address),
+                MySqlHelper.MakeInParam("?Email",MySqlDbType.VarChar,50,al.Email),
+			    MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,8,DateTime.Now),
+                MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,al.Remarks),
+                MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,al.AutoId),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -280,7 +280,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("select * from MisaZo_AddressList where [MemberId]=?MemberId");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?MemberId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),
+			    MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,al.MemberId),
 			   }; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
   }
@@ -290,7 +290,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Select * from MisaZo_AddressList where [AutoId]=?AutoId");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,al.AutoId),
+			    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,al.AutoId),
 			   }; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters); 
   }
@@ -300,7 +300,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("delete from MisaZo_AddressList where [AutoId]=?AutoId");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,4,AutoId),
+			    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,AutoId),
 			   }; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -310,8 +310,8 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Select distinct concat(MisaZo_AddressList.[Consignee],'(',MisaZo_DeliveryArea.[AreaName],')') as NameAddress,MisaZo_AddressList.[AutoId] from MisaZo_AddressList,MisaZo_DeliveryArea where MisaZo_AddressList.[DeliveryAreaId]=MisaZo_DeliveryArea.[AutoId] and MisaZo_AddressList.[MemberId]=?MemberId and exists(select [memberid] from MisaZo_AddressList where [memberid]=?Memberid)");
    MySqlParameter[] parameters = {  
-                MySqlHelper.MakeInParam("?MemberId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),
-                MySqlHelper.MakeInParam("?MembeiId",(MySqlDbType)MySqlDbType.VarChar,50,al.MemberId),
+                MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,al.MemberId),
+                MySqlHelper.MakeInParam("?MembeiId",MySqlDbType.VarChar,50,al.MemberId),
 				}; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
   }
@@ -326,11 +326,11 @@ namespace MisaZo.Data {
    builder.Append("values");
    builder.Append("(?AddingTime,?Content,?IsPublished,?Languages,?navID)");
    MySqlParameter[] parameters = { 
-    			    MySqlHelper.MakeInParam("?AddingTime",(MySqlDbType)MySqlDbType.Date,0,DateTime.Now),
-                    MySqlHelper.MakeInParam("?Content",(MySqlDbType)MySqlDbType.Text,16,ni.Content),
-                    MySqlHelper.MakeInParam("?IsPublished",(MySqlDbType)MySqlDbType.Bit,0,ni.IsPublished),
-                    MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,ni.Languages),
-                    MySqlHelper.MakeInParam("?navId",(MySqlDbType)MySqlDbType.Int32,0,ni.navID),
+    			    MySqlHelper.MakeInParam("?AddingTime",MySqlDbType.Date,0,DateTime.Now),
+                    MySqlHelper.MakeInParam("?Content",MySqlDbType.Text,16,ni.Content),
+                    MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,0,ni.IsPublished),
+                    MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,ni.Languages),
+                    MySqlHelper.MakeInParam("?navId",MySqlDbType.Int32,0,ni.navID),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -340,12 +340,12 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Update MisaZo_NavItems Set [AlteringTime]=?AlteringTime,[Content]=?Content,[IsPublished]=?IsPublished,[Languages]=?Languages,[navID]=?navId where [AutoId]=?AutoId");
    MySqlParameter[] parameters = { 
-    			    MySqlHelper.MakeInParam("?AlteringTime",(MySqlDbType)MySqlDbType.Date,0,DateTime.Now),
-                    MySqlHelper.MakeInParam("?Content",(MySqlDbType)MySqlDbType.Text,16,ni.Content),
-                    MySqlHelper.MakeInParam("?IsPublished",(MySqlDbType)MySqlDbType.Bit,0,ni.IsPublished),
-                    MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,ni.Languages),
-                    MySqlHelper.MakeInParam("?navId",(MySqlDbType)MySqlDbType.Int32,0,ni.navID),
-                    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,0,ni.Autoid),
+    			    MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,0,DateTime.Now),
+                    MySqlHelper.MakeInParam("?Content",MySqlDbType.Text,16,ni.Content),
+                    MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,0,ni.IsPublished),
+                    MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,ni.Languages),
+                    MySqlHelper.MakeInParam("?navId",MySqlDbType.Int32,0,ni.navID),
+                    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,0,ni.Autoid),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -355,7 +355,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Delete From MisaZo_NavItems where [AutoId]=?AutoId");
    MySqlParameter[] parameters = { 
-                    MySqlHelper.MakeInParam("?AutoId",(MySqlDbType)MySqlDbType.Int32,0,ni.Autoid),
+                    MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,0,ni.Autoid),
                     }; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }
@@ -382,7 +382,7 @@ namespace MisaZo.Data {
    builder = new StringBuilder();
    builder.Append("Select * From MisaZo_NavItems where [Languages]=?Languages");
    MySqlParameter[] parameters = {  
-			    MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,Languages),
+			    MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,Languages),
 			   }; 
    return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), parameters);
   }
@@ -396,13 +396,13 @@ namespace MisaZo.Data {
    builder.Append("values");
    builder.Append("(?IsPublished,?Languages,?NavName,?SortingValue,?UrlToNav,?IsInner,?Content)");
    MySqlParameter[] parameters = { 
-                    MySqlHelper.MakeInParam("?IsPublished",(MySqlDbType)MySqlDbType.Bit,0,nt.IsPublished),
-                    MySqlHelper.MakeInParam("?Languages",(MySqlDbType)MySqlDbType.VarChar,20,nt.Languages),
-                    MySqlHelper.MakeInParam("?NavName",(MySqlDbType)MySqlDbType.VarChar,100,nt.NavName),
-                    MySqlHelper.MakeInParam("?SortingValue",(MySqlDbType)MySqlDbType.Int32,0,nt.SortingValue),
-                    MySqlHelper.MakeInParam("?UrlToNav",(MySqlDbType)MySqlDbType.VarChar,100,nt.UrlToNav),
-                    MySqlHelper.MakeInParam("?IsInner",(MySqlDbType)MySqlDbType.Bit,0,nt.IsInner),
-                    MySqlHelper.MakeInParam("?Content",(MySqlDbType)MySqlDbType.Text,0,nt.Content),
+                    MySqlHelper.MakeInParam("?IsPublished",MySqlDbType.Bit,0,nt.IsPublished),
+                    MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,nt.Languages),
+                    MySqlHelper.MakeInParam("?NavName",MySqlDbType.VarChar,100,nt.NavName),
+                    MySqlHelper.MakeInParam("?SortingValue",MySqlDbType.Int32,0,nt.SortingValue),
+                    MySqlHelper.MakeInParam("?UrlToNav",MySqlDbType.VarChar,100,nt.UrlToNav),
+                    MySqlHelper.MakeInParam("?IsInner",MySqlDbType.Bit,0,nt.IsInner),
+                    MySqlHelper.MakeInParam("?Content",MySqlDbType.Text,0,nt.Content),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }

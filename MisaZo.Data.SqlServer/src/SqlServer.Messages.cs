@@ -195,7 +195,7 @@ namespace MisaZo.Data
             sqlBuilder = new StringBuilder();
             // Passes a null sort column, unlike the other listing calls that sort by [AutoId], so
             // the ordering of paged search results is left to SqlBuilder.
-            sqlBuilder.Append(SqlHelper.SqlBuilder("MisaZo_Message", m.ColumnList, builder.ToString(), m.PageSize, m.PageIndex, (string)null));
+            sqlBuilder.Append(SqlHelper.SqlBuilder("MisaZo_Message", m.ColumnList, builder.ToString(), m.PageSize, m.PageIndex, null));
             return SqlHelper.RunParamedSqlGetDataSet(sqlBuilder.ToString(), parms);
         }
         #endregion

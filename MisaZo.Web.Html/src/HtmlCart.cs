@@ -485,7 +485,7 @@ namespace MisaZo.Web.Html
                             HtmlCart cart = new HtmlCart();//To caculate the current cart item price;
                             dr["FinalSum"] = cart.GetUnitPriceOfCurrentUser(p.MarketPrice) * Util.ChangeStrToDecimal(dr["ItemNum"].ToString());
                         }
-                        dr["DonatePoints"] = (decimal)p.PointsDonation * Util.ChangeStrToDecimal(dr["ItemNum"].ToString());
+                        dr["DonatePoints"] = p.PointsDonation * Util.ChangeStrToDecimal(dr["ItemNum"].ToString());
                     }
                 }
                 //If the cart session has the item which one with this ProductId ,then it can execute this logic
@@ -527,7 +527,7 @@ namespace MisaZo.Web.Html
             dr["ProId"] = p.AutoId;
             dr["ItemNum"] = 1;
             dr["IsBuyByPoint"] = false;
-            dr["FinalSum"] = (bool)p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
+            dr["FinalSum"] = p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
             dr["IsWithGift"] = false;
             dr["GiftId"] = "-1";
             dr["Languages"] = "";
@@ -542,7 +542,7 @@ namespace MisaZo.Web.Html
             dr["Weight"] = p.Weight;
             dr["DonatePoints"] = p.PointsDonation;
             dr["PointsDonation"] = p.PointsDonation;
-            dr["Price"] = (bool)p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
+            dr["Price"] = p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
             tb.Rows.Add(dr);
             System.Web.HttpContext.Current.Session["Cart"] = tb;//保存到session对象中 
         }
@@ -558,7 +558,7 @@ namespace MisaZo.Web.Html
             dr["ProId"] = p.AutoId;
             dr["ItemNum"] = 1;
             dr["IsBuyByPoint"] = false;
-            dr["FinalSum"] = (bool)p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
+            dr["FinalSum"] = p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
             dr["IsWithGift"] = false;
             dr["GiftId"] = "-1";
             dr["Languages"] = "";
@@ -572,7 +572,7 @@ namespace MisaZo.Web.Html
             dr["Weight"] = p.Weight;
             dr["DonatePoints"] = p.PointsDonation;
             dr["PointsDonation"] = p.PointsDonation;
-            dr["Price"] = (bool)p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
+            dr["Price"] = p.IsGift.Value ? p.SpecialPrice : cart.GetUnitPriceOfCurrentUser(p.MarketPrice);
             tb.Rows.Add(dr);
             System.Web.HttpContext.Current.Session["Cart"] = tb;
         }
@@ -722,7 +722,7 @@ namespace MisaZo.Web.Html
             {
                 if (!(Util.ChangeStrToBool(dr["IsGift"].ToString())))
                 {
-                    decimal total = (decimal)Util.ChangeStrToInt(dr["DonatePoints"].ToString());
+                    decimal total = Util.ChangeStrToInt(dr["DonatePoints"].ToString());
                     sum += total;
                 }
             }

@@ -567,7 +567,7 @@ namespace MisaZo.Web.Html
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     dr = ds.Tables[0].Rows[i];
-                    builder.Append("<li onmouseover=\"this.className='liOver'\" onmouseout=\"this.className='line_solid'\"><div class=\"article_title1\"><a target='_blank' title='"+dr["Title"].ToString()+"' href=\"NewsInfo.aspx?NewsId=" + Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), (int)GetSiteInfo.NewsTitleNum) + "</a></div>\r\n");
+                    builder.Append("<li onmouseover=\"this.className='liOver'\" onmouseout=\"this.className='line_solid'\"><div class=\"article_title1\"><a target='_blank' title='"+dr["Title"].ToString()+"' href=\"NewsInfo.aspx?NewsId=" + Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), GetSiteInfo.NewsTitleNum) + "</a></div>\r\n");
                     builder.Append("<div class=\"article_ViewNumber\" style=\"text-align:center\">" + dr["ViewNumber"].ToString() + "</div> \r\n");
                     builder.Append("<div class=\"article_author\" style=\"text-align:center\">" + dr["Publisher"].ToString() + "</div> \r\n");
                     builder.Append("<div class=\"article_add_time\" style=\"text-align:center\">" + Util.ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy年MM月dd日") + "</div> \r\n");
@@ -642,7 +642,7 @@ namespace MisaZo.Web.Html
                 {
                     dr = ds.Tables[0].Rows[i];
                     builder.Append("<li><a title='" + dr["Title"].ToString() + "' target='_blank' href=\"NewsInfo.aspx?NewsId=" + dr["AutoId"].ToString() + "\">" +
-                                   Util.CutString(dr["Title"].ToString(), (int)GetSiteInfo.NewsTitleNum) +"</a></li> \r\n");
+                                   Util.CutString(dr["Title"].ToString(), GetSiteInfo.NewsTitleNum) +"</a></li> \r\n");
                 }
             }
             return builder.ToString();
@@ -671,13 +671,13 @@ namespace MisaZo.Web.Html
                         if (article.TypeName.Trim().Equals("医药宝典"))
                         {
                             builder.Append("<li class=\"col1\"><a target='_blank' title='" + dr["Title"].ToString() + "' href=\"DrugBibleInfo.aspx?NewsId=" +
-                               Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), (int)GetSiteInfo.NewsTitleNum)
+                               Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), GetSiteInfo.NewsTitleNum)
                                + "</a></li> \r\n");
                         }
                         else
                         {
                             builder.Append("<li class=\"col1\"><a target='_blank' title='" + dr["Title"].ToString() + "' href=\"BiddingAreaInfo.aspx?NewsId=" +
-                                Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), (int)GetSiteInfo.NewsTitleNum)
+                                Util.ChangeStrToInt(dr["autoid"].ToString()) + "\">" + Util.CutString(dr["Title"].ToString(), GetSiteInfo.NewsTitleNum)
                                 + "</a></li> \r\n");
                         }
                         builder.Append("<li class=\"col2\">" + Util.ConvertToDateTime(dr["AddingTime"].ToString()).ToString("yyyy年MM月dd日") + "</li> \r\n");
@@ -1071,7 +1071,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<a title='" + dr["fname"].ToString() + "' onclick=\"Handler('");
                         builder.Append(dr["autoid"].ToString());
                         builder.Append("')\" href='#'>");
-                        builder.Append(Util.CutString(dr["fname"].ToString(), (int)GetSiteInfo.NewsTitleNum));
+                        builder.Append(Util.CutString(dr["fname"].ToString(), GetSiteInfo.NewsTitleNum));
                         builder.Append("</a>");
                         builder.Append("</li>");
                         builder.Append("<li class=\"col2\">");

@@ -82,7 +82,7 @@ namespace MisaZo.Web.Html
 
                             sb.Append("<li>");
                             // Product names are shortened to the site-wide ProNameLength setting.
-                            sb.Append(Util.CutString(dr["ProName"].ToString(), (int)GetSiteInfo.ProNameLength));
+                            sb.Append(Util.CutString(dr["ProName"].ToString(), GetSiteInfo.ProNameLength));
                             sb.Append("</li>\r\n");
 
                             sb.Append("<li>");

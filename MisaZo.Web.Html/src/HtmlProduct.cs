@@ -88,7 +88,7 @@ namespace MisaZo.Web.Html
                         }
                         // The title attribute holds the full name, and the visible text is cut to
                         // the site's CategoryNameLength.
-                        builder.Append("<li><a href=\"Product.aspx?cateid=" + row["autoid"].ToString() + "\" title='" + Encode(row["CatName"].ToString()) + "'>" + Encode(Util.CutString(row["CatName"].ToString(), (int)HtmlContent.GetSiteInfo.CategoryNameLength)) + "</a></li>\r\n");
+                        builder.Append("<li><a href=\"Product.aspx?cateid=" + row["autoid"].ToString() + "\" title='" + Encode(row["CatName"].ToString()) + "'>" + Encode(Util.CutString(row["CatName"].ToString(), HtmlContent.GetSiteInfo.CategoryNameLength)) + "</a></li>\r\n");
                     }
                     builder.Append("</ul>\r\n");
                     builder.Append("<div class=\"clr\"></div>\r\n</div>\r\n");
@@ -131,7 +131,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<p class=\"pPic3\">\r\n");
                         builder.Append("<i class=\"iPic\"><a href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\">\r\n");
                         builder.Append("<img src=\"" + Encode(dr["smallpicpath"].ToString()) + "\">\r\n");
-                        builder.Append("</a></i><i class=\"iTitle\"><a href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\" class=\"fgray\">" + Encode(Util.CutString(dr["proname"].ToString(), (int)GetSiteInfo.ProNameLength)) + "</a></i> <i class=\"iTitle1\">市场价：");
+                        builder.Append("</a></i><i class=\"iTitle\"><a href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\" class=\"fgray\">" + Encode(Util.CutString(dr["proname"].ToString(), GetSiteInfo.ProNameLength)) + "</a></i> <i class=\"iTitle1\">市场价：");
                         // Only an exact ".0000" tail is shortened. For example "128.0000" becomes
                         // "128.00", but "128.5000" is shown as it stands.
                         builder.Append(dr["MarketPrice"].ToString().Replace(".0000", ".00"));
@@ -177,7 +177,7 @@ namespace MisaZo.Web.Html
                     {
                         dr = ds.Tables[0].Rows[i];
                         builder.Append("<li>");
-                        builder.Append("<a title=\"" + Encode(dr["name"].ToString()) + "\" href=\"product.aspx?brandId=" + dr["AutoId"].ToString() + "\">" + Encode(Util.CutString(dr["name"].ToString(), (int)HtmlContent.GetSiteInfo.BrandNameLength)) + "</a> ");
+                        builder.Append("<a title=\"" + Encode(dr["name"].ToString()) + "\" href=\"product.aspx?brandId=" + dr["AutoId"].ToString() + "\">" + Encode(Util.CutString(dr["name"].ToString(), HtmlContent.GetSiteInfo.BrandNameLength)) + "</a> ");
                         builder.Append("</li>\r\n");
                     }
                 }
@@ -293,7 +293,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<a  href='prodetail.aspx?proId=" + dr["AutoId"].ToString() + "'>");
                         builder.Append("<img height=\"100\" width=\"100\" title='" + Encode(dr["proName"].ToString()) + "' src=\"" + Encode(dr["smallPicPath"].ToString()) + "\" alt=\"\" /></a><br/>\r\n");
                         builder.Append("<span class=\"goodsName\"><a href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\" title='" + Encode(dr["proName"].ToString()) + "'>");
-                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), (int)HtmlContent.GetSiteInfo.ProNameLength)) + "</a></span><br/>\r\n");
+                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), HtmlContent.GetSiteInfo.ProNameLength)) + "</a></span><br/>\r\n");
                         // Logged-in members see their discounted price, and guests see the market
                         // price with ".0000" trimmed. The same split is used in every block below
                         // that shows a price.
@@ -344,7 +344,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<li>");
                         builder.Append("<a title='" + Encode(dr["ProName"].ToString()) + "' href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\">\r\n");
                         builder.Append("<img height=\"100\" src=\"" + Encode(dr["smallpicpath"].ToString()) + "\" width=\"100\" /></a><br />\r\n");
-                        builder.Append("<span class=\"goodsName\"><a title='" + Encode(dr["ProName"].ToString()) + "' href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\">" + Encode(Util.CutString(dr["ProName"].ToString(), (int)HtmlContent.GetSiteInfo.ProNameLength)) + "</a></span><br />\r\n");
+                        builder.Append("<span class=\"goodsName\"><a title='" + Encode(dr["ProName"].ToString()) + "' href=\"ProDetail.aspx?ProId=" + dr["AutoId"].ToString() + "\">" + Encode(Util.CutString(dr["ProName"].ToString(), HtmlContent.GetSiteInfo.ProNameLength)) + "</a></span><br />\r\n");
                         if (Util.IsMemberLogged())
                         {
                             builder.Append("对您售价： <span class=\"n\">￥" + (Util.ChangeStrToDecimal(dr["marketprice"].ToString()) * MisaZoCookie.GetMemberRankDiscount() / 100).ToString("0.00") + "元 </span>\r\n");
@@ -415,7 +415,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<a title='" + Encode(dr["proName"].ToString()) + "' href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\" >\r\n");
                         builder.Append("<img height=\"100\" src='" + Encode(dr["smallpicpath"].ToString()) + "' width=\"100\"></a><br />\r\n");
                         builder.Append("<span class=\"goodsName\"><a title='" + Encode(dr["ProName"].ToString()) + "' href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
-                        builder.Append(Encode(Util.CutString(dr["ProName"].ToString(), (int)GetSiteInfo.ProNameLength)) + "</a></span><br />\r\n");
+                        builder.Append(Encode(Util.CutString(dr["ProName"].ToString(), GetSiteInfo.ProNameLength)) + "</a></span><br />\r\n");
                         if (Util.IsMemberLogged())
                         {
                             builder.Append("对您售价： <span class=\"n\">￥");
@@ -490,7 +490,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<li class=\"img\"><a href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
                         builder.Append("<img title='" + Encode(dr["proName"].ToString()) + "' src=\"" + Encode(dr["smallPicPath"].ToString()) + "\" alt=\"\" /></a></li> \r\n");
                         builder.Append("<li><a  title='" + Encode(dr["proName"].ToString()) + "' href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
-                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), (int)GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
+                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
                         builder.Append("</ul> \r\n");
                     }
                 }
@@ -1112,7 +1112,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<li style=\"height:115px\"><a href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
                         builder.Append("<img title='" + Encode(dr["proName"].ToString()) + "' src=\"" + Encode(dr["smallPicPath"].ToString()) + "\" alt=\"\" /></a></li> \r\n");
                         builder.Append("<li><a title='" + Encode(dr["proName"].ToString()) + "'  href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
-                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), (int)GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
+                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
                         if (Util.IsMemberLogged())
                         {
                             // The discount is applied to the lower-case "marketprice" column.
@@ -1167,7 +1167,7 @@ namespace MisaZo.Web.Html
                         builder.Append("<li style=\"height:115px\"><a href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
                         builder.Append("<img title='" + Encode(dr["proName"].ToString()) + "' src=\"" + Encode(dr["smallPicPath"].ToString()) + "\" alt=\"\" /></a></li> \r\n");
                         builder.Append("<li><a title='" + Encode(dr["proName"].ToString()) + "'  href=\"prodetail.aspx?proId=" + dr["AutoId"].ToString() + "\">");
-                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), (int)GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
+                        builder.Append(Encode(Util.CutString(dr["proName"].ToString(), GetSiteInfo.ProNameLength)) + "</a></li> \r\n");
                         builder.Append("<li>市场价：" + dr["specialPrice"].ToString() + "</li>");
                         builder.Append("</ul> \r\n");
                     }

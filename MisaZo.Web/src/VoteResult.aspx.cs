@@ -49,8 +49,8 @@ namespace MisaZo.Web
             {
                 return "0.00";
             }
-            decimal progressNum = (decimal)voteCount;
-            return ((decimal)votingNum / progressNum * 100).ToString("0.00");
+            decimal progressNum = voteCount;
+            return (votingNum / progressNum * 100).ToString("0.00");
         }
 
         public string GetPercent(object objVotingNum)
@@ -61,7 +61,7 @@ namespace MisaZo.Web
                 return "0.00%";
             }
             decimal votingNumDecimal = Util.ChangeStrToDecimal(votingNum.ToString());
-            decimal progressNum = (decimal)voteCount;
+            decimal progressNum = voteCount;
             return (votingNumDecimal / progressNum * 100).ToString("0.00") + "%";
         }
     }

@@ -56,7 +56,7 @@ public class checkCode : System.Web.UI.Page
             {
                 random.GetBytes(buffer);
                 number = BitConverter.ToInt32(buffer, 0) & int.MaxValue;
-                code = (char)('0' + (char)(number % 10));
+                code = (char)('0' + number % 10);
                 checkCode += code.ToString();
             }
         }

@@ -101,7 +101,7 @@ namespace MisaZo.Web.Admin
 
             product.CostPrice = ChangeStrToDecimal(txtCostPrice.Text.Trim());
             product.Description = txtDescription.Value.Trim();
-            product.Discount = (decimal)100;
+            product.Discount = 100;
             product.InDefaultPage = true;
             product.IsHot = true;
             product.IsNew = false;

@@ -19,7 +19,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = (int)OperatorLimitList.郑品牌添加;
+            this.BrowerRightsIntValue = OperatorLimitList.郑品牌添加;
             base.Page_Load(sender, e);
         }
         #endregion

@@ -12,7 +12,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = (int)OperatorLimitList.郑货币管理;
+            this.BrowerRightsIntValue = OperatorLimitList.郑货币管理;
             base.Page_Load(sender, e);
         }
         #endregion

@@ -83,7 +83,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = (int)OperatorLimitList.院IP访问设置;
+            this.BrowerRightsIntValue = OperatorLimitList.院IP访问设置;
             base.Page_Load(sender, e);
         }
 

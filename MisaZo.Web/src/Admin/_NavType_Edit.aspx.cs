@@ -13,7 +13,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = (int)OperatorLimitList.郑导航栏设置;
+            this.BrowerRightsIntValue = OperatorLimitList.郑导航栏设置;
             base.Page_Load(sender, e);
         }
         #endregion

@@ -94,7 +94,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = (int)OperatorLimitList.郑综合基本设置_最新资讯设置;
+            this.BrowerRightsIntValue = OperatorLimitList.郑综合基本设置_最新资讯设置;
             base.Page_Load(sender, e);
         }
 

@@ -141,7 +141,7 @@ namespace MisaZo.Web.Admin
 
             decimal tmpNum = Util.ChangeStrToDecimal(votingNum.ToString());
 
-            decimal tmpSum = (decimal)voteCount;
+            decimal tmpSum = voteCount;
 
             if (tmpSum == 0)
                 return "0.00%";
@@ -157,12 +157,12 @@ namespace MisaZo.Web.Admin
         {
             int votingNum = (int)objVotingNum;
 
-            decimal tmpSum = (decimal)voteCount;
+            decimal tmpSum = voteCount;
 
             if (tmpSum == 0)
                 return "0.00";
 
-            return ((decimal)votingNum / tmpSum * 100).ToString("0.00");
+            return (votingNum / tmpSum * 100).ToString("0.00");
         }
     }
 }
