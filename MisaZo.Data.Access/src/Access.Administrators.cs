@@ -306,9 +306,7 @@ namespace MisaZo.Data
         public DataSet SearchDepartment(Department d)
         {
             // This always returns null, so callers must be ready for a null DataSet.
-            DataSet _myDataSet = null;
-
-            return _myDataSet;
+            return null;
         }
         #endregion 
         #region Operator

@@ -223,8 +223,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchFriendLink(FriendLink fl)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 

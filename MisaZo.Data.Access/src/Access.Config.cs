@@ -65,8 +65,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchHelpItems(HelpItems hi)
         {
-            DataSet dt = null;
-            return dt;
+            return null;
         }
         #endregion
 

@@ -646,8 +646,7 @@ namespace MisaZo.Data
         /// <returns>返回会员等级</returns>
         public DataSet SearchMemberRank(MemberRank mr)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>

@@ -372,8 +372,7 @@ namespace MisaZo.Data
 
         public DataSet SearchOrderStatus(OrderStatus os)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>

@@ -73,8 +73,7 @@ namespace MisaZo.Data
 
         public DataSet SearchDeliveryMode(DeliveryMode dm)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>

@@ -98,8 +98,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchPaymentMode(PaymentMode pm)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 根据支付方式Id查询支付方式名称

@@ -407,8 +407,7 @@ namespace MisaZo.Data
         public DataSet SearchSideView(SideView sv)
         {
             // Always returns null, so callers must handle a null DataSet.
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         //新增订单
         public int AddOrderInfo(OrderInfo oi)

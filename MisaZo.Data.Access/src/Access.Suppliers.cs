@@ -14,8 +14,7 @@ namespace MisaZo.Data
         #region 留言回复
         public DataSet SearchReply(Reply r)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 
@@ -296,8 +295,7 @@ namespace MisaZo.Data
         }
         public DataSet SearchEmailConfig(EmailConfig ec)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         public int ResetOpenStatus(EmailConfig ec)
         {

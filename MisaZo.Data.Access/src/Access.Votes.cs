@@ -311,8 +311,7 @@ namespace MisaZo.Data
         public DataSet SearchEmailTemplate(EmailTemplate et)
         {
             // Search is not performed for templates; callers always get null back.
-            DataSet dataSet = null;
-            return dataSet;
+            return null;
         }
 
         #endregion
@@ -474,8 +473,7 @@ namespace MisaZo.Data
         /// <returns>DataSet</returns>
         public DataSet SearchVoteItem(VoteItem vi)
         {
-            DataSet dataSet = null;
-            return dataSet;
+            return null;
         }
 
         #endregion
@@ -624,8 +622,7 @@ namespace MisaZo.Data
         public DataSet SearchVoteTheme(VoteTheme vt)
         {
             // Search is not performed for themes; callers always get null back.
-            DataSet dataSet = null;
-            return dataSet;
+            return null;
         }
 
 

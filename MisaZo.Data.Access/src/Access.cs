@@ -59,10 +59,8 @@ namespace MisaZo.Data
             parameters[1].Value = model.AUTHOR;
             parameters[2].Value = model.FILEPATH;
 
-            int result;
             // Returns the number of rows inserted, normally 1.
-            result = AccessHelper.RunParamedSqlReturnAffectedRowNum(strSql.ToString(), parameters);
-            return result;
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum(strSql.ToString(), parameters);
         }
 
         /// <summary>
@@ -79,11 +77,9 @@ namespace MisaZo.Data
 					new OleDbParameter("@AUTOID", OleDbType.Integer,4)			};
             parameters[0].Value = AUTOID;
 
-            int result;
             // Returns 0 when no row has this AUTOID, so callers can tell a missing record from a
             // deleted one.
-            result = AccessHelper.RunParamedSqlReturnAffectedRowNum(strSql.ToString(), parameters);
-            return result;
+            return AccessHelper.RunParamedSqlReturnAffectedRowNum(strSql.ToString(), parameters);
         }
 
         /// <summary>

@@ -103,8 +103,7 @@ namespace MisaZo.Data
 
         public DataSet SearchNavItems(NavItems ni)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         #endregion
@@ -177,8 +176,7 @@ namespace MisaZo.Data
         }
         public DataSet SearchNavType(NavType nt)
         {
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
 
         #endregion

@@ -244,8 +244,7 @@ namespace MisaZo.Data
 
         public DataSet SearchFriendLink(FriendLink fl)
         { 
-            DataSet ds=null;
-            return ds;
+            return null;
         
         }
         #endregion

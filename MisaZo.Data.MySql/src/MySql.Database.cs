@@ -79,8 +79,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchNavType(NavType nt)
         {
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
         #endregion
 

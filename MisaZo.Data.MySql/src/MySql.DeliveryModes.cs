@@ -395,8 +395,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchDeliveryMode(Entity.DeliveryMode dm)
         {
-            DataSet ds=null;
-            return ds;
+            return null;
         }
 
         /// <summary>

@@ -60,8 +60,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchDepartment(Department d)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
     }
 }

@@ -230,8 +230,7 @@ namespace MisaZo.Data {
 
 		#region 搜索帮助项目
         public DataSet SearchHelpItems(HelpItems hi) {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 		#endregion
 

@@ -197,8 +197,7 @@ namespace MisaZo.Data
 		/// </summary>
 		public DataSet SearchMemberRank(MemberRank mr)
 		{
-			DataSet ds = null;
-			return ds;
+			return null;
 		}
 		/// <summary>
 		/// 根据等级编号获取等级名称

@@ -453,8 +453,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchReply(Reply r)
         {
-            DataSet ds=null;
-            return ds;
+            return null;
         }
         #endregion
         #endregion 回复

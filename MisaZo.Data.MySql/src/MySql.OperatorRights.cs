@@ -521,8 +521,7 @@ namespace MisaZo.Data
         /// <returns>结果列表</returns>
         public DataSet SearchEmailTemplate(Entity.EmailTemplate et)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 

@@ -71,8 +71,7 @@ namespace MisaZo.Data
 
 		public DataSet SearchSideView(SideView sv)
 		{
-			DataSet ds=null;
-			return ds;
+			return null;
 		}
 		//*******订单数据层
 
@@ -405,8 +404,7 @@ namespace MisaZo.Data
 
 		public DataSet SearchOrderStatus(OrderStatus os)
 		{
-			DataSet ds=null;
-			return ds;
+			return null;
 
 		}
 

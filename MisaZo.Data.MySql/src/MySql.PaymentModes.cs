@@ -132,8 +132,7 @@ namespace MisaZo.Data
         public DataSet SearchPaymentMode(PaymentMode pm)
         {
             // Always returns null.
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 获得支付方式名称

@@ -170,8 +170,7 @@ namespace MisaZo.Data {
 
   //搜索邮箱
   public DataSet SearchEmailConfig(EmailConfig ec) {
-   DataSet ds=null;
-   return ds;
+   return null;
   }
   
   //重置开启状态
@@ -374,8 +373,7 @@ namespace MisaZo.Data {
 
   //搜索
   public DataSet SearchNavItems(NavItems ni) {
-   DataSet ds=null;
-   return ds;
+   return null;
   }
 
   public DataSet GetNavItems(string Languages) {

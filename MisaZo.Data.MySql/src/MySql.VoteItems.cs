@@ -83,8 +83,7 @@ namespace MisaZo.Data
         public DataSet SearchVoteItem(VoteItem vi)
         {
             // Always returns null, so callers must handle a null DataSet.
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
     }

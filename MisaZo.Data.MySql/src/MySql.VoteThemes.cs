@@ -164,8 +164,7 @@ namespace MisaZo.Data
         public DataSet SearchVoteTheme(VoteTheme vt)
         {
             // Always returns null.
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 获得开启的投票主题列表

@@ -88,8 +88,7 @@ namespace MisaZo.Data
         /// <returns>始终返回null</returns>
         public DataSet SearchDepartment(Department d)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 

@@ -509,8 +509,7 @@ namespace MisaZo.Data
         public DataSet SearchHelpItems(HelpItems hi)
         {
             // This always returns null. Callers must handle a null DataSet.
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 

@@ -371,8 +371,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchDeliveryMode(DeliveryMode dm)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>

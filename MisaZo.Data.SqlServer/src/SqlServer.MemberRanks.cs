@@ -598,8 +598,7 @@ namespace MisaZo.Data
         /// <returns>符合搜索的数据集</returns>
         public DataSet SearchMemberRank(MemberRank mr)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>

@@ -318,9 +318,8 @@ namespace MisaZo.Data
         /// <param name="r"></param>
         public DataSet SearchReply(Reply r)
         {
-            DataSet ds = null;
             // Always returns null, so callers must handle a null DataSet rather than an empty one.
-            return ds;
+            return null;
         }
         #endregion
         #region 订阅邮箱=============================================================

@@ -95,8 +95,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchEmailConfig(EmailConfig ec)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 重置所有站点开启状态
@@ -415,8 +414,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchNavItems(NavItems ni)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
 
@@ -514,8 +512,7 @@ namespace MisaZo.Data
         /// <returns></returns>
         public DataSet SearchNavType(NavType nt)
         {
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
         #endregion
 

@@ -281,8 +281,7 @@ namespace MisaZo.Data
         /// <returns>DataSet</returns>
         public DataSet SearchOrderStatus(OrderStatus os)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         public bool CheckSortingValueDuplicateStatus(OrderStatus os)
@@ -621,8 +620,7 @@ namespace MisaZo.Data
         /// <returns>DataSet</returns>
         public DataSet SearchFriendLink(FriendLink fl)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         #endregion
     }

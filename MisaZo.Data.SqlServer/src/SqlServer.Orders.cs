@@ -295,9 +295,8 @@ namespace MisaZo.Data
 		/// <returns>返回一个包含所有查询出的侧视图记录的结果集</returns>
 		public DataSet SearchSideView( SideView sv )
 		{
-			DataSet ds = null;
 			// Always returns null.
-			return ds;
+			return null;
 		}
 
 		private static string QuoteSideViewTable( string languages )

@@ -55,8 +55,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchEmailTemplate(EmailTemplate et)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>
@@ -173,8 +172,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchVoteItem(VoteItem vi)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
 
         /// <summary>
@@ -286,8 +284,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchVoteTheme(VoteTheme vt)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 得到开放主题
@@ -429,8 +426,7 @@ namespace MisaZo.Data
         /// </summary>
         public DataSet SearchPaymentMode(PaymentMode pm)
         {
-            DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// 通过支付方式AutoId得到支付方式名称

@@ -1232,8 +1232,7 @@ namespace MisaZo.Logic
             GetIdNum(AutoId, dt);
             GetFatherIdNum(AutoId, dt);
 
-            string id = "tree_" + IDNum;
-            return id;
+            return "tree_" + IDNum;
         }
         /// <summary>
         /// 得到classId

@@ -40,9 +40,7 @@ namespace MisaZo.Setup
         /// <param name="Pwd">密码</param>
         public static MySqlConnection CreateMySqlConn(string DbIp, string DbName, string Uid, string Pwd)
         {
-            MySqlConnection conn;
-            conn = new MySqlConnection(BuildConnectionString("server", DbIp, "user id", Uid, "password", Pwd, "database", DbName, "pooling", "false"));
-            return conn;
+            return new MySqlConnection(BuildConnectionString("server", DbIp, "user id", Uid, "password", Pwd, "database", DbName, "pooling", "false"));
         }
 
         /// <summary>
@@ -54,9 +52,7 @@ namespace MisaZo.Setup
         /// <param name="Pwd">密码</param>
         public static SqlConnection CreateMsSqlConn(string DbIp, string DbName, string Uid, string Pwd)
         {
-            SqlConnection conn;
-            conn = new SqlConnection(BuildConnectionString("Server", DbIp, "DataBase", DbName, "uid", Uid, "pwd", Pwd));
-            return conn;
+            return new SqlConnection(BuildConnectionString("Server", DbIp, "DataBase", DbName, "uid", Uid, "pwd", Pwd));
         }
         #endregion
 

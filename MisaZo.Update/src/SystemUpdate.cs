@@ -361,8 +361,7 @@ namespace MisaZo.Update
         /// </summary>
         public Stream BytesToStream(byte[] bytes)
         {
-            Stream stream = new MemoryStream(bytes);
-            return stream;
+            return new MemoryStream(bytes);
         }
         /// <summary>
         /// 流转换成文件

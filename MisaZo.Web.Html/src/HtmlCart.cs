@@ -25,8 +25,7 @@ namespace MisaZo.Web.Html
         public static string CallBackValue(string eventArgument)
         { 
             string rserver = string.Empty;
-            string rvalue = eventArgument;
-            string[] arrValue = rvalue.Split(new Char[] { ':' });
+            string[] arrValue = eventArgument.Split(new Char[] { ':' });
             string rFlag = arrValue[0].ToString();
             string rParam = arrValue[1].ToString();
 

@@ -61,8 +61,7 @@ namespace MisaZo.Web.Html
         public static string PayCallBackValue(string eventArgument)
         {
             string strResult = string.Empty;
-            string strPrarmater = eventArgument;
-            string[] strPrarmaters = strPrarmater.Split(':');
+            string[] strPrarmaters = eventArgument.Split(':');
             string do_event = strPrarmaters[0].ToString();
             string vt_value = strPrarmaters[1].ToString();
             string[] vt_values = vt_value.Split('!');

@@ -483,13 +483,11 @@ namespace MisaZo.Web.UI
         /// </summary>
         protected virtual System.Data.DataSet DefaultDataSet()
         {
-            System.Data.DataSet ds = null;
-            return ds;
+            return null;
         }
         protected virtual System.Data.DataSet SearchDataSet()
         {
-            System.Data.DataSet ds = null;
-            return ds;
+            return null;
         }
         /// <summary>
         /// Chooses between the search and default data sets by the ViewState "search" flag.
@@ -504,8 +502,7 @@ namespace MisaZo.Web.UI
         /// </summary>
         protected virtual System.Data.DataSet PageDataSet()
         {
-            System.Data.DataSet ds = null;
-            return ds;
+            return null;
         }
 
         #endregion            
@@ -749,8 +746,7 @@ namespace MisaZo.Web.UI
         }
         protected virtual int DeleteRecord(int paramInt)
         {
-            int returnvalue = 0;
-            return returnvalue;
+            return 0;
         }
         /// <summary>
         /// Base version returns 0, so every deletion counts as failed unless a derived page
@@ -758,8 +754,7 @@ namespace MisaZo.Web.UI
         /// </summary>
         protected virtual int DeleteRecord(string paramStr)
         {
-            int returnvalue = 0;
-            return returnvalue;
+            return 0;
 
         }
         /// <summary>
@@ -1761,8 +1756,7 @@ namespace MisaZo.Web.UI
             format.Serialize(sw, state);
             string VIEWSTATE = sw.ToString();
             byte[] convVIEWSTATE = Convert.FromBase64String(VIEWSTATE);
-            byte[] inputbytes = convVIEWSTATE;
-            byte[] outputbytes = ViewStateHelper.Compress(inputbytes);
+            byte[] outputbytes = ViewStateHelper.Compress(convVIEWSTATE);
             string viewState = Convert.ToBase64String(outputbytes);
             // The field name must match the one LoadPageStateFromPersistenceMedium reads from
             // Request.Form.

@@ -46,9 +46,7 @@ namespace MisaZo.Web
         /// <param name="eventArgument">传递的参数</param>
         public void RaiseCallbackEvent(string eventArgument)
         {
-            string argu = eventArgument;
-
-            string MemberId = argu.Split('|')[0];
+            string MemberId = eventArgument.Split('|')[0];
             string Pwd = eventArgument.Split('|')[1];
 
             Member member = new Member();

@@ -95,9 +95,7 @@ namespace MisaZo.Web.Admin
             act.ColumnList = "[AutoId],[Title],[StartTime],[EndTime],[BottomConsumeCost]";
             act.PageIndex = base.PageIndex();
             act.PageSize = this.PageSize();
-            DataSet ds = Shop.SearchActivity(act);
-
-            return ds;
+            return Shop.SearchActivity(act);
         }
 
         /// <summary>

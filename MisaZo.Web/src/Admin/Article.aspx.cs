@@ -108,8 +108,7 @@ namespace MisaZo.Web.Admin
             else
             {
                  article.ColumnList = "count(*)";
-                 DataSet ds = Shop.GetArticle(article);
-                 return ds;
+                 return Shop.GetArticle(article);
 
             }
         }

@@ -71,8 +71,7 @@ namespace MisaZo.Web.Admin
             fileinfo.PageIndex = base.PageIndex();
             fileinfo.PageSize = this.PageSize();
             fileinfo.ColumnList = "[AutoId],[FName],[AddingTime],[Author]";
-            DataSet ds = Shop.GetFileInfo(fileinfo);
-            return ds;
+            return Shop.GetFileInfo(fileinfo);
         }
 
         protected void lbDelAll_Click(object sender, System.EventArgs e)
@@ -92,15 +91,13 @@ namespace MisaZo.Web.Admin
             if (this.ViewState["search"] != null)//按条件查询
             {
                 fileinfo.ColumnList = "count(*)";
-                DataSet ds = Shop.GetFileInfo(fileinfo);
-                return ds;
+                return Shop.GetFileInfo(fileinfo);
 
             }
             else
             {
                 fileinfo.ColumnList = "count(*)";
-                DataSet ds = Shop.GetFileInfo(fileinfo);
-                return ds;
+                return Shop.GetFileInfo(fileinfo);
 
             }
         }

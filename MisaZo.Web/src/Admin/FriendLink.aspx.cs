@@ -53,9 +53,7 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override DataSet SearchDataSet()
         {
-            DataSet ds = null;
-         
-            return ds;
+            return null;
         }
         #endregion
 

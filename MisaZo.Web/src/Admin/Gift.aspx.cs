@@ -69,8 +69,7 @@ namespace MisaZo.Web.Admin
             p.ColumnList = "[AutoId],[ProCode],[ProName],[AddingTime],[smallPicPath],[AlteringTime],[ParentId],[BrandId],[StockNumber],[Unit],[IsVirtual],[IsPublished],[SellNum],[Weight],[costprice],[specialprice]";
             p.PageIndex = base.PageIndex();
             p.PageSize = this.PageSize();
-            DataSet ds = Shop.GetGift(p);
-            return ds;
+            return Shop.GetGift(p);
         }
         /// <summary>
         /// 查询条件
@@ -99,8 +98,7 @@ namespace MisaZo.Web.Admin
             p.PageIndex = this.PageIndex();
             p.PageSize = this.PageSize();
 
-            DataSet ds = Shop.SearchGift(p);
-            return ds;
+            return Shop.SearchGift(p);
         }
 
         /// <summary>
@@ -127,16 +125,13 @@ namespace MisaZo.Web.Admin
                 p.ProCode = this.txtProId.Value.Trim();
                 // Returns the number of matching rows, not the rows themselves.
                 p.ColumnList = "count(*)";
-                DataSet ds = Shop.SearchGift(p);
-
-                return ds;
+                return Shop.SearchGift(p);
             }
             else
             {
                 p.ColumnList = "count(*)";
                 // Without a search this counts all gifts, to match DefaultDataSet.
-                DataSet ds = Shop.GetGift(p);
-                return ds;
+                return Shop.GetGift(p);
             }
         }
         /// <summary>

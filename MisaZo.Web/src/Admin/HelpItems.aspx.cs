@@ -64,8 +64,7 @@ namespace MisaZo.Web.Admin
             hp.ColumnList = "[AutoId],[typeID],[title],[AddingTime],[AlteringTime]";
             hp.PageIndex = base.PageIndex();
             hp.PageSize = this.PageSize();
-            DataSet ds = Shop.GetHelpItems(hp);
-            return ds;
+            return Shop.GetHelpItems(hp);
         }
         protected  override DataSet SearchDataSet()
         {
@@ -86,14 +85,12 @@ namespace MisaZo.Web.Admin
                 // With the column list set to "count(*)", the same query returns a single count,
                 // which the base page uses for paging.
                 hp.ColumnList = "count(*)";
-                DataSet ds = Shop.GetHelpItems(hp);
-                return ds;
+                return Shop.GetHelpItems(hp);
             }
             else
             {
                 hp.ColumnList = "count(*)";
-                DataSet ds = Shop.GetHelpItems(hp);
-                return ds;
+                return Shop.GetHelpItems(hp);
             }
         }
         /// <summary>
@@ -138,8 +135,7 @@ namespace MisaZo.Web.Admin
             {
                 
             }
-            string s = Shop.GetHelpTypeName(tmp);
-            return s;
+            return Shop.GetHelpTypeName(tmp);
         }
         #endregion
     }

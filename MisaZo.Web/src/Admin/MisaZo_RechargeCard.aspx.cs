@@ -61,8 +61,7 @@ namespace MisaZo.Web.Admin
         protected override DataSet DefaultDataSet()
         {
 
-            DataSet ds = MisaZo.Logic.Shop.SearchRechargeCard(model(false));
-            return ds;
+            return MisaZo.Logic.Shop.SearchRechargeCard(model(false));
         }
         /// <summary>
         /// 搜索结果的数据
@@ -70,8 +69,7 @@ namespace MisaZo.Web.Admin
         /// <returns></returns>
         protected override DataSet SearchDataSet()
         {
-            DataSet ds = MisaZo.Logic.Shop.SearchRechargeCard(model(true));
-            return ds;
+            return MisaZo.Logic.Shop.SearchRechargeCard(model(true));
         }
         /// <summary>
         /// 分页数据源

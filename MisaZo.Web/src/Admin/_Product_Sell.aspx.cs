@@ -96,8 +96,7 @@ namespace MisaZo.Web.Admin
             product.PageSize = PageSize();
             product.SortingName = "[autoid]";
             product.IsPublished = true;
-            DataSet ds = Shop.SearchProduct(product);
-            return ds;
+            return Shop.SearchProduct(product);
         }
 
         //得到总记录数
