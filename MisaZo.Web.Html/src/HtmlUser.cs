@@ -266,7 +266,7 @@ namespace MisaZo.Web.Html
 
                     if (resultId > 0)
                     {
-                        TimeSpan timeSpan = TimeSpan.FromDays(1);
+                        TimeSpan timeSpan = TimeSpan.FromDays(Global.MemberCookieCycleNum);
 
                         Util.MemberLogin(txtAccount, "", timeSpan, MisaZo.Logic.Shop.GetRankDiscountByMemberId(new Member(txtAccount)));
                         HttpContext.Current.Response.Redirect(Url);

@@ -78,7 +78,7 @@ namespace MisaZo.Web
                     {
                         TimeSpan _loginValidityDate;
 
-                        _loginValidityDate = TimeSpan.FromDays(1);
+                        _loginValidityDate = TimeSpan.FromDays(Global.MemberCookieCycleNum);
 
                         Util.MemberLogin(vmemberId, "", _loginValidityDate, Shop.GetRankDiscountByMemberId(new Member(vmemberId)));
 

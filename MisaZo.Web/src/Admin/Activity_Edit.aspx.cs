@@ -38,7 +38,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int ID = base.GetPageParamsAndToInt("autoid");
-            if (ID != -100)
+            if (ID != PageParamReadErrorParams)
             {
                 DataSet AvatarDataSet = MisaZo.Logic.Shop.GetActivity(ID);
                 try

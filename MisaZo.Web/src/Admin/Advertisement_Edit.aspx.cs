@@ -81,7 +81,7 @@ namespace MisaZo.Web.Admin
             int autoId = GetPageParamsAndToInt("AutoId");
 
             #region 参数是否传递
-            if (autoId == -100)
+            if (autoId == PageParamReadErrorParams)
             {
                 PageParamReadErrorTip();
                 return;

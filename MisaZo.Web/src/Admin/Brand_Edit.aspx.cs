@@ -63,7 +63,7 @@ namespace MisaZo.Web.Admin
 			// -100 means the autoid parameter was missing or could not be read.
 			int id =  base.GetPageParamsAndToInt("autoid");
 
-			if (id != -100)
+			if (id != PageParamReadErrorParams)
 			{
                 DataSet ds = Shop.GetBrand(id);
                 // Assumes at least one table; an empty DataSet would throw here.

@@ -28,7 +28,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             MisaZo.Entity.Member m = new MisaZo.Entity.Member();
-            int AutoId = -100;
+            int AutoId = PageParamReadErrorParams;
             string MemberId = string.Empty;
 
             if (Request.QueryString["autoid"] != null && Request.QueryString["memid"] == null)
@@ -59,7 +59,7 @@ namespace MisaZo.Web.Admin
             }
 
             //如果AutoId获取失败，不进行操作
-            if (AutoId != -100)
+            if (AutoId != PageParamReadErrorParams)
             {
                 //绑定会员等级资料，构成会员等级列表
                 MisaZo.Entity.MemberRank memberRank = new MisaZo.Entity.MemberRank();

@@ -22,7 +22,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int AutoId = GetPageParamsAndToInt("AutoId");
-            if (AutoId != -100)
+            if (AutoId != PageParamReadErrorParams)
             {
                 using (System.Data.DataSet ds = Logic.Shop.GetSubScriptionInfo(AutoId))
                 {

@@ -125,7 +125,7 @@ namespace MisaZo.Web.Admin
 
             // -100 is the value this page treats as a missing or unreadable AutoId.
             int productautoid = GetPageParamsAndToInt("AutoId");
-            if (productautoid != -100)
+            if (productautoid != PageParamReadErrorParams)
             {
                 Product product = new Product();
                 string bigPic = string.Empty, smallPic = string.Empty;
@@ -221,7 +221,7 @@ namespace MisaZo.Web.Admin
 
             // This reads the lower-case "autoid" parameter, while btnEdit_Click reads "AutoId".
             int productautoid = MisaZo.Common.Util.ChangeStrToInt(GetPageParam("autoid"));
-            if (productautoid != -100)
+            if (productautoid != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetProduct(productautoid))
                 {

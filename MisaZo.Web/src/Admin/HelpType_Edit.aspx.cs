@@ -33,7 +33,7 @@ namespace MisaZo.Web.Admin
             DataSet ds;
             // -100 is the value GetPageParamsAndToInt returns for a missing or unreadable autoid,
             // and it shows the parameter error tip.
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 ds = Shop.GetHelpType(autoid);
                 // The DataSet is disposed in finally even when the row lookup throws.

@@ -29,7 +29,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoid = this.GetPageParamsAndToInt("Autoid");
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetMemberHistoryMessage(autoid))
                 {

@@ -48,7 +48,7 @@ namespace MisaZo.Web.Admin
             isOK = Shop.CheckOperatorWhenLogon(op, out MD5Key);
             if (isOK)
             {
-                TimeSpan ts = TimeSpan.FromDays(5);
+                TimeSpan ts = TimeSpan.FromDays(OperatorCookieCycleNum);
                 WriteOperatorCookie(userName, MD5Key, ts, string.Empty);
                 log.LogResult = "登陆成功！";
                 Shop.AddLoginLog(log);

@@ -28,7 +28,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoid = this.GetPageParamsAndToInt("Autoid");
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 DataSet ds = Shop.GetMessagesType(autoid);
                 if (ds.Tables[0].Rows.Count > 0)

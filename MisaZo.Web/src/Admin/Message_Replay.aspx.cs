@@ -36,7 +36,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoid = this.GetPageParamsAndToInt("AutoId");
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetMessage(autoid))
                 {

@@ -31,7 +31,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             Shop.GetDepName(ddlDepName);
-            if (GetPageParamsAndToInt("autoid") != -100)
+            if (GetPageParamsAndToInt("autoid") != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetDepartment(GetPageParamsAndToInt("autoid")))
                 {

@@ -35,7 +35,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int _categoryId = GetPageParamsAndToInt("AutoId");
-            if (_categoryId != -100)
+            if (_categoryId != PageParamReadErrorParams)
             {
                 using (DataSet ds = MisaZo.Logic.Shop.GetArticle(_categoryId))
                 {

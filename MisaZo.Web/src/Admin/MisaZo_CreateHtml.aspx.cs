@@ -53,7 +53,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0x4b;
+            base.BrowerRightsIntValue = 75;
             base.Page_Load(sender, e);
         }
 

@@ -17,7 +17,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 171;
+            base.BrowerRightsIntValue = (int)MisaZo.Common.Enums.BackMenu.ad_dep;
             base.Page_Load(sender, e);
         }
         #region 列表事件
@@ -115,7 +115,7 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            base.DeleteInBatch(174, hidSelectAll.Value.ToString());
+            base.DeleteInBatch((int)MisaZo.Common.Enums.BackMenu.ad_dep_del, hidSelectAll.Value.ToString());
         }
         #endregion
     }

@@ -12,7 +12,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             IsNeedCheckRights = true;
-            BrowerRightsIntValue = 171;
+            BrowerRightsIntValue = (int)MisaZo.Common.Enums.BackMenu.ad_dep;
             base.Page_Load(sender, e);
         }
         /// <summary>
@@ -22,7 +22,7 @@ namespace MisaZo.Web.Admin
         {
             /*绑定上级部门*/
             MisaZo.Logic.Shop.GetDepName(ddlDepName); //绑定下拉列表
-            if (GetPageParamsAndToInt("autoid") != -100)
+            if (GetPageParamsAndToInt("autoid") != PageParamReadErrorParams)
             {
                 using (System.Data.DataSet ds = MisaZo.Logic.Shop.GetDepartment(GetPageParamsAndToInt("autoid")))
                 {

@@ -55,7 +55,7 @@ namespace MisaZo.Web.Admin
             // -100 is the value GetPageParamsAndToInt returns when the parameter cannot be read;
             // the form is then left empty.
             int pageParamsAndToInt = base.GetPageParamsAndToInt("autoid");
-            if (pageParamsAndToInt != -100)
+            if (pageParamsAndToInt != PageParamReadErrorParams)
             {
                 DataSet set = Shop.GetEmailConfig(pageParamsAndToInt);
                 if (set.Tables[0].Rows.Count > 0)
@@ -79,7 +79,7 @@ namespace MisaZo.Web.Admin
         {
             base.IsNeedCheckRights = true;
             // Rights value the base page checks before any data is bound.
-            base.BrowerRightsIntValue = 0x8a;
+            base.BrowerRightsIntValue = 138;
             base.Page_Load(sender, e);
         }
     }

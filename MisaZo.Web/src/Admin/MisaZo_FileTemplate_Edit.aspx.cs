@@ -59,7 +59,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0xce;
+            base.BrowerRightsIntValue = (int)MisaZo.Common.Enums.BackMenu.ad_edit_template;
             base.Page_Load(sender, e);
         }
 

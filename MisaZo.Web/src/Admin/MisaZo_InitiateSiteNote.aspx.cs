@@ -82,7 +82,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0xc9;
+            base.BrowerRightsIntValue = 201;
             base.Page_Load(sender, e);
         }
 

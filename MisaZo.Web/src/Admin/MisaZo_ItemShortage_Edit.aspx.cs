@@ -41,7 +41,7 @@ namespace MisaZo.Web.Admin
         {
             int AutoId = GetPageParamsAndToInt("autoid");
             // GetPageParamsAndToInt returns -100 when the autoid parameter cannot be read.
-            if (AutoId == -100)
+            if (AutoId == PageParamReadErrorParams)
             {
                 PageParamReadErrorTip();
             }

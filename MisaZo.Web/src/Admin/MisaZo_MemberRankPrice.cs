@@ -31,7 +31,7 @@ namespace MisaZo.Web.Admin
             //查询会员价格
             int autoid = GetPageParamsAndToInt("autoId");
             // -100 is the value the code treats as a missing or unreadable page parameter.
-            if (autoid == -100)
+            if (autoid == PageParamReadErrorParams)
             {
                 Alert(-1, "页面参数有误！");
             }

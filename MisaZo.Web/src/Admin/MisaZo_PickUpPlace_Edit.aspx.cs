@@ -37,7 +37,7 @@ namespace MisaZo.Web.Admin
             // -100 is treated as the missing or unreadable autoid value; the save handler tests
             // for the same number.
             int autoId = base.GetPageParamsAndToInt("autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 PickUpPlace pp = MisaZo.Logic.Shop.GetPickUpPlace(autoId);
                 if (pp != null)
@@ -71,7 +71,7 @@ namespace MisaZo.Web.Admin
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             int autoId = base.GetPageParamsAndToInt("autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 PickUpPlace model = new PickUpPlace();
                 model.Address = txtAddress.Text;

@@ -29,7 +29,7 @@ namespace MisaZo.Web.Admin
             MisaZo.Entity.SideView entity = new MisaZo.Entity.SideView();
             entity.ProId = GetPageParamsAndToInt("autoId");
             entity.Languages = ReadOperatorCurrLanguage();
-            if (entity.ProId != -100)
+            if (entity.ProId != PageParamReadErrorParams)
             {
                 return MisaZo.Logic.Shop.GetSideViewByProId(entity);
             }
@@ -96,7 +96,7 @@ namespace MisaZo.Web.Admin
             sideView.Languages = languages;
 
             sideView.ProId = GetPageParamsAndToInt("AutoId");
-            if (sideView.ProId != -100)
+            if (sideView.ProId != PageParamReadErrorParams)
             {
                 HttpFileCollection uploadFiles = HttpContext.Current.Request.Files;
                 if (uploadFiles.Count > 0)

@@ -27,7 +27,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoid = this.GetPageParamsAndToInt("autoid");
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 DataSet ds = Logic.Shop.GetVoteTheme(autoid);
                 if (ds.Tables[0].Rows.Count > 0)

@@ -55,7 +55,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int sAutoId = this.GetPageParamsAndToInt("Autoid");
-            if (sAutoId != -100)
+            if (sAutoId != PageParamReadErrorParams)
             {
                 DataSet m_DataSet = Shop.GetOperator(sAutoId);
                 try

@@ -22,7 +22,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             this.IsNeedCheckRights = true;
-            this.BrowerRightsIntValue = 16;
+            this.BrowerRightsIntValue = (int)RightsTagList.Allocate_Rights;
             base.Page_Load(sender, e);
         }
         protected override void BindData()
@@ -40,7 +40,7 @@ namespace MisaZo.Web.Admin
             op.AutoId = autoId;
             findId = Shop.GetOperatorAccountId(op);//当前请求的AccountId
             foundInfo = Shop.GetOperatorRights(op);
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 if (!(string.Compare(loggedUser.Trim().ToLower(), "admin") == 0))
                 {
@@ -68,7 +68,7 @@ namespace MisaZo.Web.Admin
         {
            string rightsList= MisaZo.Web.UI.BackPageParent.ChoiceRights("Rights1");
            int autoId=GetPageParamsAndToInt("AutoId");
-           if (autoId != -100)
+           if (autoId != PageParamReadErrorParams)
            {
                Operator op = new Operator();
                op.AutoId = autoId;

@@ -64,7 +64,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
            int autoId= GetPageParamsAndToInt("AutoId");
-           if (autoId != -100)
+           if (autoId != PageParamReadErrorParams)
            {
                OrderDetails od = new OrderDetails();
                od.OrderAutoId = autoId;
@@ -95,7 +95,7 @@ namespace MisaZo.Web.Admin
         {
             int autoId = GetPageParamsAndToInt("AutoId");
             string memid = UrlParamDecrypt("memid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 OrderInfo od = new OrderInfo();
                 od.AutoId = autoId;
@@ -215,7 +215,7 @@ namespace MisaZo.Web.Admin
                 string orderStatusValue = string.Empty;
                 OrderInfo orderInfo = new OrderInfo();
                 orderInfo.AutoId = GetPageParamsAndToInt("autoid");
-                if (orderInfo.AutoId != -100)
+                if (orderInfo.AutoId != PageParamReadErrorParams)
                 {
                     orderInfo.BackRemarks = this.txtBackRemarks.Text;
                     orderInfo.CellPhone = HttpUtility.HtmlDecode(this.lblCellPhone.Text);
@@ -311,7 +311,7 @@ namespace MisaZo.Web.Admin
             {
                 oi.PointsDonation = 0;
             }
-            if(oi.AutoId!=-100)
+            if(oi.AutoId!=PageParamReadErrorParams)
             {
                 if(Shop.HandleMemberInfoOfRelatingOrderInfo(oi)>0)
                 {

@@ -73,7 +73,7 @@ namespace MisaZo.Web.Admin
             int autoId = GetPageParamsAndToInt("autoid");
 
             #region 参数是否传递
-            if (autoId == -100)
+            if (autoId == PageParamReadErrorParams)
             {
                 PageParamReadErrorTip();
                 return;

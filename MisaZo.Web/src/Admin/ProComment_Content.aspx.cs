@@ -38,7 +38,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoId = GetPageParamsAndToInt("AutoId");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet ds = MisaZo.Logic.Shop.GetProComment(autoId))
                 {

@@ -27,7 +27,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoId = GetPageParamsAndToInt("AutoId");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetProInquiry(autoId))
                 {

@@ -43,7 +43,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int ID = base.GetPageParamsAndToInt("autoid");
-            if (ID != -100)
+            if (ID != PageParamReadErrorParams)
             {
                 DataSet AvatarDataSet = MisaZo.Logic.Shop.GetProUnit(ID);              
                 if (AvatarDataSet.Tables[0].Rows.Count > 0)

@@ -36,7 +36,7 @@ namespace MisaZo.Web.Admin
         {
             int AutoId = GetPageParamsAndToInt("autoid");
             HidAutoId.Value = AutoId.ToString();
-            if (AutoId != -100)
+            if (AutoId != PageParamReadErrorParams)
             {
                 DataSet ds = Logic.Shop.GetQueryWords(AutoId);
                 if (ds.Tables[0].Rows.Count > 0)

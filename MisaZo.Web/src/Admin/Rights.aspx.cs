@@ -67,7 +67,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             // -100 is the value returned when the autoid parameter is missing or unreadable.
-            if (this.GetPageParamsAndToInt("autoid") != -100)
+            if (this.GetPageParamsAndToInt("autoid") != PageParamReadErrorParams)
             {
                 this.lblAutoId.Text = this.GetPageParamsAndToInt("autoid").ToString();
             }

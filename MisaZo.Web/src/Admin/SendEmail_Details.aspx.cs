@@ -54,7 +54,7 @@ namespace MisaZo.Web.Admin
             sendmail.AutoId = base.GetPageParamsAndToInt("autoid");
 
             // With no usable ID the labels stay empty and no message is shown.
-            if (sendmail.AutoId != -100)
+            if (sendmail.AutoId != PageParamReadErrorParams)
             {
                 // The DataSet is disposed when the block ends, even if filling the labels throws.
                 using (DataSet ds = Shop.GetSendMail(sendmail.AutoId))

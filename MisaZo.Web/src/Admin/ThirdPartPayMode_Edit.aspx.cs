@@ -44,7 +44,7 @@ namespace MisaZo.Web.Admin
         {
             int autoid = GetPageParamsAndToInt("autoid");
             #region 参数是否传递
-            if (autoid == -100)
+            if (autoid == PageParamReadErrorParams)
             {
                 PageParamReadErrorTip();
                 return;

@@ -139,7 +139,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0xa3;
+            base.BrowerRightsIntValue = 163;
             base.Page_Load(sender, e);
             this.lblDBType.Text = ConfigurationManager.AppSettings["DBType"].ToString();
         }

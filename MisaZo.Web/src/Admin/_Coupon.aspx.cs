@@ -76,9 +76,9 @@ namespace MisaZo.Web.Admin
 
         protected void lbDelAll_Click(object sender, EventArgs e)
         {
-            // Ids of the selected rows come from the hidden field; 0x4d is the rights value passed
+            // Ids of the selected rows come from the hidden field; 77 is the rights value passed
             // for the delete.
-            base.DeleteInBatch(0x4d, this.hidSelectAll.Value.ToString());
+            base.DeleteInBatch(77, this.hidSelectAll.Value.ToString());
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0x4a;
+            base.BrowerRightsIntValue = 74;
             base.Page_Load(sender, e);
         }
 

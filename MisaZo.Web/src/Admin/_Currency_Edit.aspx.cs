@@ -54,7 +54,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int pageParamsAndToInt = base.GetPageParamsAndToInt("autoid");
-            if (pageParamsAndToInt != -100)
+            if (pageParamsAndToInt != PageParamReadErrorParams)
             {
                 using (DataSet set = Shop.GetCurrency(pageParamsAndToInt))
                 {
@@ -86,7 +86,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0x44;
+            base.BrowerRightsIntValue = 68;
             base.Page_Load(sender, e);
         }
     }

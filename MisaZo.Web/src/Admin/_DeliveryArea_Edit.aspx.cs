@@ -43,7 +43,7 @@ namespace MisaZo.Web.Admin
             int pageParamsAndToInt = base.GetPageParamsAndToInt("autoid");
             // Same parameter read twice; the field copy is not used elsewhere on this page.
             this.autoid = base.GetPageParamsAndToInt("autoid");
-            if (pageParamsAndToInt != -100)
+            if (pageParamsAndToInt != PageParamReadErrorParams)
             {
                 // The second argument is passed as true to restrict the lookup.
                 DataSet set = Shop.GetDeliveryArea(pageParamsAndToInt, new bool?(true));
@@ -62,7 +62,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0x20;
+            base.BrowerRightsIntValue = 32;
             base.Page_Load(sender, e);
         }
     }

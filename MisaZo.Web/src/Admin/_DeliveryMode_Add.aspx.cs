@@ -155,7 +155,7 @@ namespace MisaZo.Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
             base.IsNeedCheckRights = true;
-            base.BrowerRightsIntValue = 0x1b;
+            base.BrowerRightsIntValue = 27;
             base.Page_Load(sender, e);
             // Runs after the base load so the area list is rebuilt on every request, postbacks
             // included.

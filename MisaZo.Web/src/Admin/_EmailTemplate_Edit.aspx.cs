@@ -36,7 +36,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int id = GetPageParamsAndToInt("autoid");
-            if (id != -100)
+            if (id != PageParamReadErrorParams)
             {
                 DataSet ds = Shop.GetEmailTemplate(id);
                 if (ds.Tables[0].Rows.Count > 0)

@@ -48,7 +48,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoId = base.GetPageParamsAndToInt("autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet modelFriendLink = Logic.Shop.GetFriendLink(autoId))
                 {

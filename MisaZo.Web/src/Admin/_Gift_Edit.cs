@@ -92,7 +92,7 @@ namespace MisaZo.Web.Admin
 
             // GetPageParamsAndToInt yields -100 when the AutoId parameter is missing or
             // unreadable, so -100 is the "no record" sentinel here.
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 #region 处理数据
                 Product P = new Product();
@@ -172,7 +172,7 @@ namespace MisaZo.Web.Admin
             // resolve to the same page parameter.
             int autoId =  Util.ChangeStrToInt(GetPageParam("autoid").ToString());
 
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetProduct(autoId))
                 {

@@ -37,7 +37,7 @@ namespace MisaZo.Web.Admin
             base.BindCtrlDDL(Shop.GetHelpType(helpTypeSearchWhere), "TypeName", "AutoId", this.ddlTypeId);
 
             int autoId = base.GetPageParamsAndToInt("autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetHelpItems(autoId))
                 {

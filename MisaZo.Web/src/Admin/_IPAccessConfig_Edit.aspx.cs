@@ -19,7 +19,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int _categoryId = GetPageParamsAndToInt("autoid");
-            if (_categoryId != -100)
+            if (_categoryId != PageParamReadErrorParams)
             {
                 DataSet ds = MisaZo.Logic.Shop.GetIPAccessConfig(_categoryId);
                 try

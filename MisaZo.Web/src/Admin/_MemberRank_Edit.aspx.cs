@@ -55,7 +55,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int id = GetPageParamsAndToInt("autoid");
-            if (id != -100)
+            if (id != PageParamReadErrorParams)
             {
                 DataSet ds = Shop.GetMemberRank(id);
                 try

@@ -60,7 +60,7 @@ namespace MisaZo.Web.Admin
             nav.PageIndex = 0;
             BindCtrlDDL(MisaZo.Logic.Shop.GetNavType(nav), "NavName", "AutoId", ddlNavTypeId);
             int PSID = GetPageParamsAndToInt("autoid");
-            if (PSID != -100)
+            if (PSID != PageParamReadErrorParams)
             {
                 DataSet DS = MisaZo.Logic.Shop.GetNavItems(PSID);
 

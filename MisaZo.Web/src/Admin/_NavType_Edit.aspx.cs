@@ -37,7 +37,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int paramId = GetPageParamsAndToInt("autoid");
-            if (paramId != -100)
+            if (paramId != PageParamReadErrorParams)
             {
                 DataSet ds2 = Logic.Shop.GetNavType(paramId);
                 try

@@ -90,7 +90,7 @@ namespace MisaZo.Web.Admin
         protected override void CheckToShowOrHide()
         {
             // Rights value 16 is checked to decide which controls are shown.
-            base.JudgeRights(16);
+            base.JudgeRights((int)RightsTagList.Allocate_Rights);
         }
         /// <summary>
         /// 删除记录

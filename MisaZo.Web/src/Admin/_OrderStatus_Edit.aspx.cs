@@ -63,7 +63,7 @@ namespace MisaZo.Web.Admin
             // -100 marks a missing or unreadable "autoid" value, which is reported through
             // PageParamReadErrorTip.
             int PSID = GetPageParamsAndToInt("autoid");
-            if (PSID != -100)
+            if (PSID != PageParamReadErrorParams)
             {
                 DataSet DS = MisaZo.Logic.Shop.GetOrderStatus(PSID);
 

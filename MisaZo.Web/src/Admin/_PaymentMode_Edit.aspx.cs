@@ -59,7 +59,7 @@ namespace MisaZo.Web.Admin
         {
             // The key is the lowercase "autoid". -100 marks a missing or unreadable id.
             int autoId = base.GetPageParamsAndToInt("autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet modelPayment = Logic.Shop.GetPaymentMode(autoId))
                 {

@@ -36,7 +36,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoId = base.GetPageParamsAndToInt("Autoid");
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 DataSet ds = Shop.GetSmsConfig(autoId);
                 if (ds.Tables[0].Rows.Count > 0)

@@ -59,7 +59,7 @@ namespace MisaZo.Web.Admin
             // -100 is the value GetPageParamsAndToInt gives back when "autoid" is missing or
             // unreadable, and it is handled here as a read error.
             int PSID = GetPageParamsAndToInt("autoid");
-            if (PSID != -100)
+            if (PSID != PageParamReadErrorParams)
             {
                 DataSet DS = MisaZo.Logic.Shop.GetSupplier(PSID);
                 // The data set is disposed in the finally block whether or not a row was found.

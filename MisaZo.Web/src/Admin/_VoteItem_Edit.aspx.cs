@@ -51,7 +51,7 @@ namespace MisaZo.Web.Admin
             base.BindCtrlDDL(Logic.Shop.GetVoteTheme(theme), "ThemeContent", "AutoId", this.ddlNewTheme);
             int autoId = base.GetPageParamsAndToInt("AutoId");
             // -100 is the value this code treats as a missing or unreadable AutoId parameter.
-            if (autoId != -100)
+            if (autoId != PageParamReadErrorParams)
             {
                 using (DataSet GetVoteItemInfo = Logic.Shop.GetVoteItem(autoId))
                 {

@@ -53,7 +53,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int autoid = this.GetPageParamsAndToInt("autoid");
-            if (autoid != -100)
+            if (autoid != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetCategoryByAutoId(autoid))
                 {

@@ -39,7 +39,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             int _autoId = this.GetPageParamsAndToInt("autoid");
-            if (_autoId != -100)
+            if (_autoId != PageParamReadErrorParams)
             {
                 using (DataSet ds = Shop.GetPromotionMessage(_autoId))
                 {

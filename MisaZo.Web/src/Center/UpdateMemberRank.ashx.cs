@@ -126,7 +126,7 @@ namespace MisaZo.Web.Center
                 };
                 if (Shop.AddPointLog(poLog) > 0)
                 {
-                    TimeSpan ieday = TimeSpan.FromDays(1);
+                    TimeSpan ieday = TimeSpan.FromDays(MisaZo.Config.Global.MemberCookieCycleNum);
                     decimal rankDiscount = Shop.GetRankDiscountByMemberId(member);
                     MisaZoCookie.WriteMemberCookie(memberId, string.Empty, ieday, rankDiscount, member.RankId);
                     this.Response.Write("1");

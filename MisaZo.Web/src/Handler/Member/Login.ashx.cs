@@ -46,7 +46,7 @@ namespace MisaZo.Web.Handler.Member
                         int result = Logic.Shop.SearchUIMember(member);
                         if (result > 0)
                         {
-                            TimeSpan ts = TimeSpan.FromDays(1);
+                            TimeSpan ts = TimeSpan.FromDays(MisaZo.Config.Global.MemberCookieCycleNum);
                             Util.MemberLogin(memberId, string.Empty, ts, Logic.Shop.GetRankDiscountByMemberId(new Entity.Member(memberId)), userStatusId);
                             isSuccess = "0";
                         }
