@@ -160,6 +160,7 @@ namespace MisaZo.Tests
             Db.Scalar("delete from MisaZo_VoteTheme");
             b.PostBack("Admin/VoteTheme_Add.aspx", F("txtThemeContent", "O" + u, "chkThemeOpen", "on", "btnAdd", "提交"));
             Assert.Equal("添加成功！", Alert(b));
+            Db.Scalar("delete from MisaZo_VoteTheme where ThemeContent=@p0", "O" + u);   // no open theme left for the storefront's vote
         }
 
         [Fact]
