@@ -127,17 +127,29 @@ namespace MisaZo.Web.UI
                 // btnSearch_Click sets it again.
                 this.ViewState["search"] = null;
             }
-            else if (IsNeedCheckRights && !JudgeRights(BrowerRightsIntValue))
+            else
             {
-                MsgBox.NonRightsTip();
-                MsgBox.Alert(0, "对不起您没有权限访问该模块!");
-                Response.End();
+                CheckRightsOnPostBack();
             }
             // Runs on postbacks too, so controls hidden or disabled by rights are set again after
             // each rebind.
             if (IsNeedCheckRights)
             {
                 CheckToShowOrHide();
+            }
+        }
+
+        /// <summary>
+        /// Refuses a postback from an operator without the page's browse right, before its event
+        /// handlers run. Pages that call base.Page_Load only on the first request call it themselves.
+        /// </summary>
+        protected void CheckRightsOnPostBack()
+        {
+            if (IsNeedCheckRights && !JudgeRights(BrowerRightsIntValue))
+            {
+                MsgBox.NonRightsTip();
+                MsgBox.Alert(0, "对不起您没有权限访问该模块!");
+                Response.End();
             }
         }
         #endregion

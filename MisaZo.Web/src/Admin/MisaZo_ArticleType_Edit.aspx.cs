@@ -18,11 +18,9 @@ namespace MisaZo.Web.Admin
             {
                 base.Page_Load(sender, e);
             }
-            else if (!JudgeRights(BrowerRightsIntValue))
+            else
             {
-                NonRightsTip();
-                Alert(0, "对不起您没有权限访问该模块!");
-                Response.End();
+                CheckRightsOnPostBack();
             }
         }
         protected override void BindData()

@@ -23,11 +23,9 @@ namespace MisaZo.Web.Admin
                 //父类中已经绑定了父商品
                 base.Page_Load(sender, e);
             }
-            else if (!JudgeRights(BrowerRightsIntValue))
+            else
             {
-                NonRightsTip();
-                Alert(0, "对不起您没有权限访问该模块!");
-                Response.End();
+                CheckRightsOnPostBack();
             }
 
         }
