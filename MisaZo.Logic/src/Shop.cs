@@ -1450,6 +1450,18 @@ namespace MisaZo.Logic
             ddlCategory.DataBind();
         }
 
+        /// <summary>
+        /// Refills the category list as GetCategory does and keeps the category that was chosen, so a
+        /// search or page change that rebinds the list still reads it.
+        /// </summary>
+        public static void GetCategoryKeepingChoice(ListControl ddlCategory)
+        {
+            string selectedCategory = ddlCategory.SelectedValue;
+            GetCategory(ddlCategory);
+            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
+                ddlCategory.SelectedValue = selectedCategory;
+        }
+
         private static void CategoryNode(int parentid, DataTable dt, string blank, ListControl ddlCategory)
         {
             DataRow[] dr = dt.Select("ParentID= " + parentid);

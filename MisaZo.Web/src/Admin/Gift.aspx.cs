@@ -140,10 +140,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             // The category list is refilled on every bind, before the grid is bound.
-            string selectedCategory = this.ddlCategory.SelectedValue;
-            Shop.GetCategory(this.ddlCategory);
-            if (this.ddlCategory.Items.FindByValue(selectedCategory) != null)
-                this.ddlCategory.SelectedValue = selectedCategory;
+            Shop.GetCategoryKeepingChoice(this.ddlCategory);
 
             griGift.DataSource = this.GetDataSet();
             griGift.DataBind();

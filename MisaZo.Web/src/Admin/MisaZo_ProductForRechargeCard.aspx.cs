@@ -118,10 +118,7 @@ namespace MisaZo.Web.Admin
         protected override void BindData()
         {
             // The category dropdown is refilled on every bind.
-            string selectedCategory = ddlCategory.SelectedValue;
-            Logic.Shop.GetCategory(ddlCategory);
-            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
-                ddlCategory.SelectedValue = selectedCategory;
+            Logic.Shop.GetCategoryKeepingChoice(ddlCategory);
 
             using (DataSet ds = GetDataSet())
             {

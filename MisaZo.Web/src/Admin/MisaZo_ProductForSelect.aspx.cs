@@ -28,10 +28,7 @@ namespace MisaZo.Web.Admin
 
         protected override void BindData()
         {
-            string selectedCategory = this.ddlCategory.SelectedValue;
-            Shop.GetCategory(this.ddlCategory);
-            if (this.ddlCategory.Items.FindByValue(selectedCategory) != null)
-                this.ddlCategory.SelectedValue = selectedCategory;
+            Shop.GetCategoryKeepingChoice(this.ddlCategory);
             using (DataSet set = base.GetDataSet())
             {
                 if (base.CheckDataSet(set))

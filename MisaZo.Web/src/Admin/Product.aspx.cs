@@ -114,10 +114,7 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override void BindData()
         {
-            string selectedCategory = ddlCategory.SelectedValue;
-            Shop.GetCategory(ddlCategory);
-            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
-                ddlCategory.SelectedValue = selectedCategory;
+            Shop.GetCategoryKeepingChoice(ddlCategory);
             griProduct.DataSource = this.GetDataSet();
             griProduct.DataBind();
         }

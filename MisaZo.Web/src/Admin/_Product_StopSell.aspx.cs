@@ -168,10 +168,7 @@ namespace MisaZo.Web.Admin
         /// </summary>
         protected override void BindData()
         {
-            string selectedCategory = ddlCategory.SelectedValue;
-            MisaZo.Logic.Shop.GetCategory(ddlCategory);
-            if (ddlCategory.Items.FindByValue(selectedCategory) != null)
-                ddlCategory.SelectedValue = selectedCategory;
+            MisaZo.Logic.Shop.GetCategoryKeepingChoice(ddlCategory);
             using (DataSet ds = this.GetDataSet())
             {
                 if (CheckDataSet(ds))
