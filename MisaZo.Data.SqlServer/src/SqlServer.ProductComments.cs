@@ -234,28 +234,6 @@ namespace MisaZo.Data
             builder.Append(SqlHelper.SqlBuilder("MisaZo_ProComment", pc.ColumnList, null, pc.PageSize, pc.PageIndex, pc.SortingName));
             return SqlHelper.RunSqlGetDataSet(builder.ToString());
         }
-
-        /// <summary>
-        /// Builds a table name by appending the cookie language, for example "en" gives
-        /// "MisaZo_ProCommenten". A null language yields the bare base name.
-        /// </summary>
-        private static string GetProCommentLanguageTableName()
-        {
-            string language = MisaZoCookie.ReadOperatorCurrLanguage();
-            if (language != null)
-            {
-                // The language text is spliced into SQL as an identifier, which parameters cannot
-                // carry, so only letters, digits and underscores are let through.
-                foreach (char c in language)
-                {
-                    if (!char.IsLetterOrDigit(c) && c != '_')
-                    {
-                        throw new ArgumentException("Invalid language value.");
-                    }
-                }
-            }
-            return "MisaZo_ProComment" + language;
-        }
         #endregion
 
         #region 搜索评论

@@ -106,7 +106,6 @@ namespace MisaZo.Web.Admin
             EmailTemplate entity = new EmailTemplate();
             entity.AutoId = Util.ChangeStrToInt(lb.CommandArgument.ToString());
             base.DeleteInBatch(37, entity.AutoId.ToString());
-            this.BindData();
 
 
         }

@@ -115,7 +115,6 @@ namespace MisaZo.Web.Admin
             Operationlog.AutoId = Util.ChangeStrToInt(lbt.CommandArgument.ToString());
             // The single delete checks right 135 through DeleteInBatch, like the batch delete.
             base.DeleteInBatch(135, Operationlog.AutoId.ToString());
-            BindData();
         }
 
         //控制栏目
