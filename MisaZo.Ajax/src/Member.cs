@@ -104,13 +104,13 @@ namespace MisaZo.Ajax
         }
 
         /// <summary>
-        /// 验证码(与Cookie CheckCode比较)：ok正确，error错误
+        /// 验证码(与Session CheckCode比较)：ok正确，error错误
         /// </summary>
         public void CheckVerificationCode(HttpContext context)
         {
-            HttpCookie cookie = context.Request.Cookies["CheckCode"];
+            object code = context.Session["CheckCode"];
             string checkCode = Util.GetPageParams("CheckCode").ToLower();
-            context.Response.Write(cookie != null && checkCode.Length > 0 && cookie.Value.ToLower() == checkCode ? "ok" : "error");
+            context.Response.Write(code != null && checkCode.Length > 0 && code.ToString().ToLower() == checkCode ? "ok" : "error");
         }
 
         /// <summary>

@@ -241,9 +241,9 @@ namespace MisaZo.Web.Html
             string txtPassword = HttpContext.Current.Request["txtPassword"].ToString();
             string txtVerificationCode = HttpContext.Current.Request["txtVerificationCode"].ToString().ToLower();
             bool flag = false;
-            if (HttpContext.Current.Request.Cookies["CheckCode"] != null)
+            if (HttpContext.Current.Session["CheckCode"] != null)
             {
-                string verCode = HttpContext.Current.Request.Cookies["CheckCode"].Value.ToString().ToLower();
+                string verCode = HttpContext.Current.Session["CheckCode"].ToString().ToLower();
                 if (txtVerificationCode == verCode)
                 {
                     flag = true;

@@ -34,8 +34,8 @@ namespace MisaZo.Web
                 string strMemberId = MisaZo.Common.MisaZoCookie.ReadMemberId();
                 string strPayPassword = Request["payCode"].ToString();
                 string strCheckCode = Request["checkCode"].ToString();
-                HttpCookie disposableCheckCookieCheckCode = Request.Cookies["CheckCode"];
-                if (disposableCheckCookieCheckCode == null || !disposableCheckCookieCheckCode.Value.ToLower().Equals(strCheckCode.ToLower()))
+                object disposableCheckCookieCheckCode = Session["CheckCode"];
+                if (disposableCheckCookieCheckCode == null || !disposableCheckCookieCheckCode.ToString().ToLower().Equals(strCheckCode.ToLower()))
                 {
                     strResult = "-3";
                 }

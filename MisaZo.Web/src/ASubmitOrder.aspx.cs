@@ -20,11 +20,11 @@ namespace MisaZo.Web
             string result = string.Empty;
             int orderId;
 
-            System.Web.HttpCookie appCookie = Request.Cookies["CheckCode"];
+            object appCookie = Session["CheckCode"];
             //第一步判断验证码
             if (appCookie != null)
             {
-                string sessionCode = appCookie.Value;
+                string sessionCode = appCookie.ToString();
 
                 if (!scode.Equals(sessionCode))
                 {

@@ -47,9 +47,9 @@ namespace MisaZo.Web
             string vmemberCheckCode = checkCode;
             //验证验证码
             bool isCheckPass = false;
-            if (System.Web.HttpContext.Current.Request.Cookies["CheckCode"] != null)
+            if (System.Web.HttpContext.Current.Session["CheckCode"] != null)
             {
-                string checkCodeInCookie = System.Web.HttpContext.Current.Request.Cookies["CheckCode"].Value.ToString().ToLower();
+                string checkCodeInCookie = System.Web.HttpContext.Current.Session["CheckCode"].ToString().ToLower();
                 if (vmemberCheckCode == checkCodeInCookie)
                 {
                     isCheckPass = true;

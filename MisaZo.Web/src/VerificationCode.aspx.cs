@@ -46,8 +46,7 @@ namespace MisaZo.Web
                     randomCode += allCharArray[t];
                 }
             }
-            HttpCookie Checkcookies = new HttpCookie("CheckCode", randomCode);
-            Response.Cookies.Add(Checkcookies);
+            Session["CheckCode"] = randomCode;
             return randomCode;
         }
 

@@ -60,7 +60,7 @@ public class checkCode : System.Web.UI.Page
                 checkCode += code.ToString();
             }
         }
-        Response.Cookies.Add(new HttpCookie("operatorcode", checkCode));
+        Session["operatorcode"] = checkCode;
         return checkCode;
     }
 

@@ -42,9 +42,8 @@ namespace MisaZo.Tests
             Assert.Equal("-1", b.Post("Handler/Member/Add.ashx", F("txtUserName", id, "txtPassword", "pw2", "txtEmail", "")));
 
             var login = Site.Visitor();
-            login.Cookies.Add(new Cookie("CheckCode", "abcd", "/", new Uri(Browser.Root).Host));
             Assert.Equal("0", login.Get("Handler/Member/CheckMemberIsLogin.ashx"));
-            Assert.Equal("0", login.Post("Handler/Member/Login.ashx", F("MemberId", id, "Password", "pw1", "CheckCode", "abcd")));
+            Assert.Equal("0", login.Post("Handler/Member/Login.ashx", F("MemberId", id, "Password", "pw1", "CheckCode", MemberSite.Captcha(login))));
             Assert.Equal(id, login.Get("Handler/Member/CheckMemberIsLogin.ashx"));
         }
 
@@ -149,7 +148,8 @@ namespace MisaZo.Tests
             var b = Site.Visitor();
             Assert.Equal("-3", b.Post("Handler/Member/Login.ashx", F("MemberId", "nobody", "Password", "x", "CheckCode", "abcd")));
             b.Cookies.Add(new Cookie("CheckCode", "abcd", "/", new Uri(Browser.Root).Host));
-            Assert.Equal("-2", b.Post("Handler/Member/Login.ashx", F("MemberId", "nobody" + Db.U(), "Password", "x", "CheckCode", "abcd")));
+            Assert.Equal("-3", b.Post("Handler/Member/Login.ashx", F("MemberId", "nobody", "Password", "x", "CheckCode", "abcd")));
+            Assert.Equal("-2", b.Post("Handler/Member/Login.ashx", F("MemberId", "nobody" + Db.U(), "Password", "x", "CheckCode", MemberSite.Captcha(b))));
             Assert.Equal("0", b.Get("Handler/Member/CheckMemberIsLogin.ashx"));
         }
     }

@@ -115,6 +115,9 @@ namespace MisaZo.Tests
             b.Cookies.Add(new Cookie("CheckCode", "abcd", "/", new Uri(Browser.Root).Host));
             int order = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled) values(@p0,@p1,70,0,0,0)", "O" + u, member);
             string pay = "AOrderSummary.aspx?operationType=1&orderAutoId=" + order + "&checkCode=abcd&payCode=";
+            Assert.Equal("-3", b.Get(pay + "pay" + u)); // a code of the client's own
+            Assert.Equal("-1", b.Get("ASubmitOrder.aspx?verifyCode=abcd&payCode=pay" + u + "&needSMS=false&smsContent="));
+            pay = pay.Replace("abcd", MemberSite.Captcha(b));
 
             Assert.Equal("-4", b.Get(pay + "wrong"));
             Assert.Equal(100m, Convert.ToDecimal(Db.Scalar("select AccountBalance from MisaZo_Member where MemberId=@p0", member)));
@@ -130,11 +133,11 @@ namespace MisaZo.Tests
         {
             string u = Db.U(), member = "m" + u;
             var b = Member(member, "pay" + u, 10);
-            b.Cookies.Add(new Cookie("CheckCode", "abcd", "/", new Uri(Browser.Root).Host));
+            string code = MemberSite.Captcha(b);
             int own = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled) values(@p0,@p1,70,0,0,0)", "O" + u, member);
             int other = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled) values(@p0,'someone',5,0,0,0)", "X" + u);
-            Assert.Equal("-1", b.Get("AOrderSummary.aspx?operationType=1&orderAutoId=" + own + "&checkCode=abcd&payCode=pay" + u).Trim());
-            Assert.Equal("-2", b.Get("AOrderSummary.aspx?operationType=1&orderAutoId=" + other + "&checkCode=abcd&payCode=pay" + u));
+            Assert.Equal("-1", b.Get("AOrderSummary.aspx?operationType=1&orderAutoId=" + own + "&checkCode=" + code + "&payCode=pay" + u).Trim());
+            Assert.Equal("-2", b.Get("AOrderSummary.aspx?operationType=1&orderAutoId=" + other + "&checkCode=" + code + "&payCode=pay" + u));
             Assert.Equal(10m, Convert.ToDecimal(Db.Scalar("select AccountBalance from MisaZo_Member where MemberId=@p0", member)));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_OrderInfo where AutoId in (@p0,@p1) and PaidFlag=1", own, other)));
         }

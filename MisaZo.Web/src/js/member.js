@@ -31,7 +31,7 @@ function CheckReg(f) {
     if (f.txtPassword.value != f.txtConfirmPwd.value) { alert("两次输入的密码不一致!"); return false; }
     if (!document.getElementById("chkAgree").checked) { alert("请阅读并同意注册协议!"); return false; }
     if (!CheckMemberId()) { alert("该用户名已被注册!"); return false; }
-    if (Ajax("GET", "/Ajax_a.aspx?mode=checkcookie&CookieName=CheckCode&CookieValue=" + Q(Val("txtVerificationCode").toUpperCase())) != "ok") { alert("验证码不正确!"); return false; }
+    if (Ajax("GET", "/Handler/UserCenter/CheckVerificationCode.ashx?CheckCode=" + Q(Val("txtVerificationCode"))) != "ok") { alert("验证码不正确!"); return false; }
     return true;
 }
 function shopmouseclick(p, img) { document.getElementById(img).style.display = "none"; }

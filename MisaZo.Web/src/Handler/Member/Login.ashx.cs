@@ -7,7 +7,7 @@ using MisaZo.Common;
 
 namespace MisaZo.Web.Handler.Member
 {
-    public class Login : IHttpHandler
+    public class Login : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {
@@ -15,9 +15,9 @@ namespace MisaZo.Web.Handler.Member
             string memberId = Util.GetPageParams("MemberId");
             string pass = Util.GetPageParams("Password");
             string checkCode = Util.GetPageParams("CheckCode");
-            if ((HttpContext.Current.Request.Cookies["CheckCode"] != null))
+            if ((HttpContext.Current.Session["CheckCode"] != null))
             {
-                string checkCookieCode = HttpContext.Current.Request.Cookies["CheckCode"].Value.ToString().ToLower();
+                string checkCookieCode = HttpContext.Current.Session["CheckCode"].ToString().ToLower();
                 if (string.Equals(checkCookieCode, checkCode, StringComparison.OrdinalIgnoreCase))
                 {
                     if (!string.IsNullOrEmpty(memberId) && !string.IsNullOrEmpty(pass))

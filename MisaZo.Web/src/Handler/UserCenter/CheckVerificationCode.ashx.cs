@@ -7,7 +7,7 @@ namespace MisaZo.Web.Handler.UserCenter
     /// <summary>
     /// 验证验证码
     /// </summary>
-    public class CheckVerificationCode : System.Web.IHttpHandler
+    public class CheckVerificationCode : System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         /// <summary>
