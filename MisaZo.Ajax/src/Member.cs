@@ -250,7 +250,10 @@ namespace MisaZo.Ajax
         public void DeleteAddress(HttpContext context)
         {
             int autoId = Util.GetPageParamsAndToInt("AutoId");
-            context.Response.Write(Shop.DelAddressList(autoId) > 0 ? "1" : "0");
+            using (DataSet ds = Shop.GetAddressListByAutoId(autoId))
+            {
+                context.Response.Write(Util.CheckDataSet(ds) && ds.Tables[0].Rows[0]["MemberId"].ToString() == MisaZoCookie.ReadMemberId() && Shop.DelAddressList(autoId) > 0 ? "1" : "0");
+            }
         }
 
         private static AddressList ReadAddress()
@@ -291,7 +294,11 @@ namespace MisaZo.Ajax
         /// </summary>
         public void DelSiteNote(HttpContext context)
         {
-            context.Response.Write(Shop.DelSiteNote(Util.GetPageParamsAndToInt("Id")) > 0 ? "2" : "-2");
+            int id = Util.GetPageParamsAndToInt("Id");
+            using (DataSet ds = Shop.GetSiteNote(id))
+            {
+                context.Response.Write(Util.CheckDataSet(ds) && ds.Tables[0].Rows[0]["MemberId"].ToString() == MisaZoCookie.ReadMemberId() && Shop.DelSiteNote(id) > 0 ? "2" : "-2");
+            }
         }
 
         /// <summary>
@@ -299,7 +306,8 @@ namespace MisaZo.Ajax
         /// </summary>
         public void DelReSiteNote(HttpContext context)
         {
-            context.Response.Write(Shop.DelReSiteNote(Util.GetPageParamsAndToInt("Id")) > 0 ? "3" : "-3");
+            int id = Util.GetPageParamsAndToInt("Id");
+            context.Response.Write(Shop.GetReSiteNote(id).MemberId == MisaZoCookie.ReadMemberId() && Shop.DelReSiteNote(id) > 0 ? "3" : "-3");
         }
 
         /// <summary>

@@ -143,13 +143,13 @@ namespace MisaZo.Ajax
         }
 
         /// <summary>
-        /// 订单，不存在时为null
+        /// 当前会员的订单，不存在或不属于该会员时为null
         /// </summary>
         private static DataRow GetMemberOrder(int autoId)
         {
             using (DataSet ds = Shop.GetOrderInfo(autoId))
             {
-                if (Util.CheckDataSet(ds))
+                if (Util.CheckDataSet(ds) && ds.Tables[0].Rows[0]["MemberId"].ToString() == MisaZoCookie.ReadMemberId())
                 {
                     return ds.Tables[0].Rows[0];
                 }

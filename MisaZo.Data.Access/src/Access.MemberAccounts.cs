@@ -207,10 +207,11 @@ namespace MisaZo.Data
         public int DelMemberCollection(MemberCollection mc)
         {
             builder = new StringBuilder();
-            // Deletes a single favourite by its own AutoId, not by product or member.
-            builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=@AutoId");
+            // Deletes a single favourite by its own AutoId, only when it belongs to the member.
+            builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=@AutoId and [MemberId]=@MemberId");
             OleDbParameter[] parms = new OleDbParameter[]{
-                AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,mc.AutoId)
+                AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,mc.AutoId),
+                AccessHelper.MakeInParam("@MemberId",OleDbType.VarChar,50,mc.MemberId)
             };
             return AccessHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(),parms);             
         }

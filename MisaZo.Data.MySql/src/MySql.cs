@@ -369,9 +369,9 @@ namespace MisaZo.Data
 		public int DelMemberCollection(MemberCollection mc)
 		{
 			this.builder = new StringBuilder();
-			this.builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=?AutoId");
-			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, mc.AutoId) };
-			// Returns 0 when no favourite has that AutoId.
+			this.builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=?AutoId and [MemberId]=?MemberId");
+			MySqlParameter[] para ={ MySqlHelper.MakeInParam("?AutoId", MySqlDbType.Int32, 4, mc.AutoId), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 50, mc.MemberId) };
+			// Returns 0 when no favourite of the member has that AutoId.
 			return MySqlHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), para);
 		}
 		public int AddMemberCollection(MemberCollection mc)

@@ -122,9 +122,10 @@ namespace MisaZo.Data
         public int DelMemberCollection(MemberCollection mc)
         {
             builder = new StringBuilder();
-            builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=@AutoId");
+            builder.Append("Delete from MisaZo_MemberCollection where [AutoId]=@AutoId and [MemberId]=@MemberId");
             SqlParameter[] parms = new SqlParameter[]{
-                SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,mc.AutoId)
+                SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,mc.AutoId),
+                SqlHelper.MakeInParam("@MemberId",SqlDbType.NVarChar,50,mc.MemberId)
             };
             return SqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parms);
         }

@@ -58,8 +58,9 @@ namespace MisaZo.Web
 				else if(type.Equals("DelSiteNote"))
 				{
 					int id = Common.Util.ChangeStrToInt(Request["Id"].ToString());
+					System.Data.DataSet ds = Logic.Shop.GetSiteNote(id);
 
-					if(Logic.Shop.DelSiteNote(id) > 0)
+					if(Common.Util.CheckDataSet(ds) && ds.Tables[0].Rows[0]["MemberId"].ToString() == Common.MisaZoCookie.ReadMemberId() && Logic.Shop.DelSiteNote(id) > 0)
 					{
 						
 						Response.Write("2");
@@ -75,7 +76,7 @@ namespace MisaZo.Web
 
 					int id = Common.Util.ChangeStrToInt(Request["Id"].ToString());
 
-					if(Logic.Shop.DelReSiteNote(id) > 0)
+					if(Logic.Shop.GetReSiteNote(id).MemberId == Common.MisaZoCookie.ReadMemberId() && Logic.Shop.DelReSiteNote(id) > 0)
 					{
 						Response.Write("3");
 					}

@@ -13,7 +13,13 @@ namespace MisaZo.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            int result = MisaZo.Logic.Shop.DelAddressList(int.Parse(Request["AutoId"].ToString()));
+            using (System.Data.DataSet ds = MisaZo.Logic.Shop.GetAddressListByAutoId(int.Parse(Request["AutoId"].ToString())))
+            {
+                if (MisaZo.Common.Util.IsMemberLogged() && MisaZo.Common.Util.CheckDataSet(ds) && ds.Tables[0].Rows[0]["MemberId"].ToString() == MisaZo.Common.MisaZoCookie.ReadMemberId())
+                {
+                    int result = MisaZo.Logic.Shop.DelAddressList(int.Parse(Request["AutoId"].ToString()));
+                }
+            }
             Response.Redirect("UserAddress.aspx");
         }
     }

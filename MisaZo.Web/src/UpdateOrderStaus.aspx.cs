@@ -16,6 +16,13 @@ namespace MisaZo.Web
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            using (System.Data.DataSet ds = Shop.GetOrderInfo(int.Parse(Request["AutoId"].ToString())))
+            {
+                if (!Util.IsMemberLogged() || !Util.CheckDataSet(ds) || ds.Tables[0].Rows[0]["MemberId"].ToString() != MisaZoCookie.ReadMemberId())
+                {
+                    Response.Redirect("UserOrderList.aspx");
+                }
+            }
             if (Request["Roler"].ToString()=="1")
             {
                 Shop.UpdateOrderStaus(int.Parse(Request["AutoId"].ToString()), true);

@@ -25,6 +25,7 @@ namespace MisaZo.Web
                 {
                     MemberCollection mc = new MemberCollection();
                     mc.AutoId = int.Parse(Request["AutoId"].ToString());
+                    mc.MemberId = MisaZoCookie.ReadMemberId();
                     int i = MisaZo.Logic.Shop.DelMemberCollection(mc);
                     if (i > 0)
                     {

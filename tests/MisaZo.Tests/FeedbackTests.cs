@@ -109,10 +109,16 @@ namespace MisaZo.Tests
             Assert.Equal("发送成功！", Alert(b));
             Assert.Contains("R" + u, m.Get("Center/UserReSiteNote.aspx"));
             string re = Id("select AutoId from MisaZo_ReSiteNote where Title=@p0", "R" + u);
+            var other = Db.Member("o" + u); // deletes none of m's notes
+            other.Get("AddSiteNote.aspx?Type=DelReSiteNote&Id=" + re);
+            Assert.Equal("-3", other.Post("Handler/UserCenter/DelReSiteNote.ashx", F("Id", re)));
             Assert.Contains("通知" + u, b.Get("Admin/MisaZo_ReSiteNote_Details.aspx?autoid=" + re));
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/MisaZo_ReSiteNote.aspx", re));
 
             m.Get("AddSiteNote.aspx?Type=Add&Title=N" + u + "&Content=c");
+            string note = Id("select AutoId from MisaZo_SiteNote where Title=@p0", "N" + u);
+            other.Get("AddSiteNote.aspx?Type=DelSiteNote&Id=" + note);
+            Assert.Equal("-2", other.Post("Handler/UserCenter/DelSiteNote.ashx", F("Id", note)));
             Assert.Contains("N" + u, b.Get("Admin/MisaZo_SiteNote.aspx"));
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/MisaZo_SiteNote.aspx", Id("select AutoId from MisaZo_SiteNote where Title=@p0", "N" + u)));
         }

@@ -56,6 +56,9 @@ namespace MisaZo.Tests
             address["txtAutoId"] = autoId;
             b.Post("Center/UserAddressUpdate.aspx?action=login", address);
             Assert.Contains("王" + id, b.Get("Center/UserAddress.aspx"));
+            Db.Member("o" + id).Get("Del_AddressList.aspx?AutoId=" + autoId);
+            Site.Visitor().Get("Del_AddressList.aspx?AutoId=" + autoId);
+            Assert.Contains("王" + id, b.Get("Center/UserAddress.aspx"));
             b.Get("Del_AddressList.aspx?AutoId=" + autoId);
             Assert.DoesNotContain("王" + id, b.Get("UserAddress.aspx"));
         }
@@ -76,6 +79,12 @@ namespace MisaZo.Tests
             int paid = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,38,@p2,0,1,now(),'收货人','')", "P" + id, id, status);
             Assert.StartsWith("-3", b.Get("Center/UpdateOrderStaus.aspx?AutoId=" + paid));
             Assert.Contains("P" + id, b.Get("Center/UserOrderList.aspx"));
+            int open = Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,OrderStatusId,IsCanceled,PaidFlag,AddingTime,ConsigneeName,Languages) values(@p0,@p1,9,@p2,0,0,now(),'收货人','')", "Q" + id, id, status);
+            var other = Db.Member("o" + id);
+            Assert.StartsWith("-1", other.Get("Center/UpdateOrderStaus.aspx?AutoId=" + open));
+            other.Get("UpdateOrderStaus.aspx?Roler=1&AutoId=" + open);
+            Site.Visitor().Get("UpdateOrderStaus.aspx?Roler=1&AutoId=" + open);
+            Assert.False(Convert.ToBoolean(Db.Scalar("select IsCanceled from MisaZo_OrderInfo where AutoId=@p0", open)));
         }
 
         [Fact]
@@ -106,6 +115,10 @@ namespace MisaZo.Tests
             Assert.Equal("收藏成功!", b.Get("AddWishList.aspx?ProId=" + pro).Trim());
             string autoId = Regex.Match(b.Get("Center/UserCollection.aspx"), "DelPro\\('(\\d+)'\\)").Groups[1].Value;
             Assert.Contains("P" + id, b.Html);
+            var other = Db.Member("o" + id);
+            other.Get("UserCollection.aspx?AutoId=" + autoId);
+            other.Get("Center/UserCollection.aspx?AutoId=" + autoId);
+            Assert.Contains("P" + id, b.Get("Center/UserCollection.aspx"));
             b.Get("UserCollection.aspx?AutoId=" + autoId);
             Assert.DoesNotContain("P" + id, b.Get("UserCollection.aspx"));
             Db.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,StartTime,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,now(),'2030-01-01',20,20,@p1,'')", "CP" + id, id);

@@ -32,7 +32,7 @@ namespace MisaZo.Web.Center
                     {
                         if (Util.IsMemberLogged())
                         {
-                            success = Shop.UpdateOrderStaus(autoId, true);
+                            success = ds.Tables[0].Rows[0]["MemberId"].ToString() == MisaZoCookie.ReadMemberId() ? Shop.UpdateOrderStaus(autoId, true) : 0;
                             if (success > 0)
                             {
                                 orderId = "1";

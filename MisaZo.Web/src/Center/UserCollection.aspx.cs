@@ -17,7 +17,8 @@ namespace MisaZo.Web.Center
                 if (base.Request["AutoId"] != null)
                 {
                     MemberCollection entity = new MemberCollection {
-                        AutoId = int.Parse(base.Request["AutoId"].ToString())
+                        AutoId = int.Parse(base.Request["AutoId"].ToString()),
+                        MemberId = MisaZoCookie.ReadMemberId()
                     };
                     if (MisaZo.Logic.Shop.DelMemberCollection(entity) > 0)
                     {
