@@ -202,10 +202,10 @@ namespace MisaZo.Web.Html
             }
             else 
             {
-                pMember.Password = HttpContext.Current.Request["pwd"].ToString();
+                pMember.Password = GetMemberInfo().Password;
             }
             pMember.PwdHint = HttpContext.Current.Request["txtPwdHint"].ToString();
-            pMember.PwdHintAnswer = HttpContext.Current.Request["txtPwdHintAnswer"].ToString();
+            pMember.PwdHintAnswer = HttpContext.Current.Request["txtPwdHintAnswer"].ToString() != "" ? HttpContext.Current.Request["txtPwdHintAnswer"].ToString() : GetMemberInfo().PwdHintAnswer;
             pMember.QQ = HttpContext.Current.Request["txtQQ"].ToString();
             pMember.Telephone = HttpContext.Current.Request["txtTelePhone"].ToString();
 

@@ -1976,9 +1976,9 @@ namespace MisaZo.Web.Html
             temp = temp.Replace("$misazo_marqueepro$", HtmlProduct.GetMarqueePro());
             temp = temp.Replace("$misazo_HeadInfo$", HtmlContent.MemberInfo());
             temp = temp.Replace("$misazo_memberId$", ms.MemberId.ToString());
-            temp = temp.Replace("$misazo_Password$", System.Web.HttpUtility.HtmlEncode(ms.Password.ToString()));
+            temp = temp.Replace("$misazo_Password$", string.Empty);
             temp = temp.Replace("$misazo_PwdHint$", System.Web.HttpUtility.HtmlEncode(ms.PwdHint.ToString()));
-            temp = temp.Replace("$misazo_PwdHintAnswer$", System.Web.HttpUtility.HtmlEncode(ms.PwdHintAnswer.ToString()));
+            temp = temp.Replace("$misazo_PwdHintAnswer$", string.Empty);
             temp = temp.Replace("$misazo_Email$", System.Web.HttpUtility.HtmlEncode(ms.Email.ToString()));
             temp = temp.Replace("$misazo_FullName$", System.Web.HttpUtility.HtmlEncode(ms.FullName.ToString()));
             temp = temp.Replace("$misazo_BirthDay$", ms.BirthDay.ToString());

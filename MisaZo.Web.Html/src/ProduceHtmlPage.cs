@@ -2673,11 +2673,11 @@ namespace MisaZo.Web.Html
 
            temp = temp.Replace("$misazo_memberId$", HttpUtility.HtmlEncode(data.MemberId.ToString()));
             
-           temp = temp.Replace("$misazo_Password$", HttpUtility.HtmlEncode(data.Password.ToString()));
+           temp = temp.Replace("$misazo_Password$", string.Empty);
 
            temp = temp.Replace("$misazo_PwdHint$", HttpUtility.HtmlEncode(data.PwdHint.ToString()));
 
-           temp = temp.Replace("$misazo_PwdHintAnswer$", HttpUtility.HtmlEncode(data.PwdHintAnswer.ToString()));
+           temp = temp.Replace("$misazo_PwdHintAnswer$", string.Empty);
 
            temp = temp.Replace("$misazo_Email$", HttpUtility.HtmlEncode(data.Email.ToString()));
 

@@ -32,13 +32,16 @@ namespace MisaZo.Tests
         {
             string id;
             var b = MemberSite.New(out id);
+            string stored = Convert.ToString(Db.Scalar("select concat(Password,'|',PwdHintAnswer) from MisaZo_Member where MemberId=@p0", id));
             var form = Browser.Inputs(b.Get("UserInfo.aspx"));
+            Assert.DoesNotContain(stored.Split('|')[0], b.Html); // the password's hash
             form.Remove("__VIEWSTATE");
             form["txtFullName"] = "张三" + id;
             form["txtQQ"] = "12345";
             b.Post("UserInfo.aspx?action=reg", form);
             Assert.Contains("修改成功", b.Html);
             Assert.Contains("张三" + id, b.Get("Center/UserInfo.aspx"));
+            Assert.Equal(stored, Db.Scalar("select concat(Password,'|',PwdHintAnswer) from MisaZo_Member where MemberId=@p0", id));
         }
 
         [Fact]
