@@ -94,6 +94,10 @@ namespace MisaZo.Web.Html
         private static string CouponBackValue(string couponId, string OrderId, decimal PayTotalCost)
         {
             string backStr = string.Empty;
+            if (HtmlCart.GetOrderInfo(OrderId).MemberId != MisaZoCookie.ReadMemberId())
+            {
+                return "未能找到该订单";
+            }
             Coupon coupon = new Coupon();
             coupon.ColumnList = "[AutoId],[Balance],[EndTime]";
             coupon.IsUsed = false;

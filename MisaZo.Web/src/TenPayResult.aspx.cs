@@ -68,10 +68,10 @@ namespace MisaZo.Web
                     memberRechargeM.DepositNum = total_fee;
                     memberRechargeM.MemberId = memberId;
 
-                    OrderInfo OrderInfo = new OrderInfo();
+                    OrderInfo OrderInfo = HtmlCart.GetOrderInfo(orderId) ?? new OrderInfo();
                     OrderInfo.OrderId = orderId;
 
-                    int result = Shop.MemberRecharge(memberM, total_fee, memberRechargeM);
+                    int result = OrderInfo.PaidFlag == true ? 0 : Shop.MemberRecharge(memberM, total_fee, memberRechargeM);
                     if (result > 0 )
                     {
                         if (Shop.HandleMemberONlinePayRecord(memberM, OrderInfo) > 0)

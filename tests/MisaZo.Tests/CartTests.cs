@@ -150,6 +150,8 @@ namespace MisaZo.Tests
             Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled,RelatingCoupons) values(@p0,@p1,70,0,0,0,'')", "O" + u, member);
             Db.Insert("insert into MisaZo_Coupon(SerialNum,IsUsed,EndTime,FaceValue,Balance,UserId,Languages) values(@p0,0,'2030-01-01',30,30,@p1,'')", "C" + u, member);
             Assert.Equal("当前优惠券不属于您,不可转让?70.00", CallBack(b, "Pay.aspx?orderId=O" + u, "coupon:X" + u + "!0?O" + u));
+            Db.Insert("insert into MisaZo_OrderInfo(OrderId,MemberId,TotalCost,ReceiveSum,PaidFlag,IsCanceled,RelatingCoupons) values(@p0,'someone',70,0,0,0,'')", "X" + u);
+            Assert.Equal("未能找到该订单?70.00", CallBack(b, "Pay.aspx?orderId=X" + u, "coupon:C" + u + "!0?X" + u));
             Assert.Equal("使用优惠券抵去30.00；余额:0?40.00", CallBack(b, "Pay.aspx?orderId=O" + u, "coupon:C" + u + "!0?O" + u));
             Assert.Equal("40.00|30.00", Db.Scalar("select concat(TotalCost,'|',CouponSum) from MisaZo_OrderInfo where OrderId=@p0", "O" + u));
             Assert.Contains("O" + u, Site.Admin().Get("Admin/MisaZo_CouponLog.aspx"));

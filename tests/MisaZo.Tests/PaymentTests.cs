@@ -125,10 +125,13 @@ namespace MisaZo.Tests
 
             Assert.Contains("认证签名失败", b.Get("TenPayResult.aspx?" + query + "&sign=" + Md5(text + "wrong", Encoding.UTF8).ToUpper()));
             Assert.Equal("0|0.00", Paid(orderNo));
-            b.Get("TenPayResult.aspx?" + query + "&sign=" + Md5(text + tenpay[1], Encoding.UTF8).ToUpper());
-            Assert.Equal("1|30.00", Paid(orderNo));
-            Assert.Equal(0m, Balance(member));
-            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0 and DepositNum=30", member)));
+            for (int i = 0; i < 2; i++) // the gateway's answer, then the same answer again
+            {
+                b.Get("TenPayResult.aspx?" + query + "&sign=" + Md5(text + tenpay[1], Encoding.UTF8).ToUpper());
+                Assert.Equal("1|30.00", Paid(orderNo));
+                Assert.Equal(0m, Balance(member));
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0 and DepositNum=30", member)));
+            }
         }
     }
 }
