@@ -408,7 +408,7 @@ namespace MisaZo.Ajax
         }
 
         /// <summary>
-        /// 绑定短信手机(smsCellPhone、smscode短信验证码)：1成功，0失败，-1验证码错误
+        /// 绑定短信手机(smsCellPhone须为验证码发往的号码、smscode短信验证码)：1成功，0失败，-1验证码错误
         /// </summary>
         public void BindMemberSmsCellPhone(HttpContext context)
         {
@@ -419,7 +419,7 @@ namespace MisaZo.Ajax
             {
                 if (Util.CheckDataSet(ds))
                 {
-                    codeRight = smsCode.Length > 0 && ds.Tables[0].Rows[0]["smsRandNum"].ToString() == smsCode;
+                    codeRight = smsCode.Length > 0 && ds.Tables[0].Rows[0]["smsRandNum"].ToString() == smsCode && Util.GetPageParams("smsCellPhone") == (context.Session["SmsCellPhone"] as string);
                 }
             }
             if (!codeRight)

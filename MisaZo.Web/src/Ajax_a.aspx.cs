@@ -135,7 +135,7 @@ namespace MisaZo.Web
 
         private void BindMemberSmsCellPhone()
         {
-            if (this.CheckClientSmsVerificationCode())
+            if (this.CheckClientSmsVerificationCode() && Util.GetPageParams("smsCellPhone") == (base.Session["SmsCellPhone"] as string))
             {
                 string writeMemberId = MisaZoCookie.ReadMemberId();
                 string smsCellPhone = Util.GetPageParams("smsCellPhone");
@@ -510,6 +510,7 @@ namespace MisaZo.Web
                         cellPhone = pageParams;
                     }
                 }
+                base.Session["SmsCellPhone"] = cellPhone;
                 string str4 = row["smsRandNum"].ToString();
                 int num = Util.ChangeStrToInt(row["smsSendNum"].ToString());
                 DateTime time = Util.ConvertToDateTime(row["smsSendTime"].ToString());

@@ -220,6 +220,8 @@ namespace MisaZo.Tests
             Assert.Contains(phone, MemberSite.Ajax(b, "mode=sendsmsverificationcodebybind&smsMsg=code&smsCellPhone=" + phone));
             Assert.Equal("-1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=x"));
             string code = Regex.Match(File.ReadAllText(Path.Combine(Site.Stubs, "sms.log")), phone + "\t您的手机绑定验证码为(\\d{6})").Groups[1].Value;
+            Assert.Equal("-1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=138" + phone.Substring(3) + "&smscode=" + code));
+            Assert.Equal("-1", b.Get("Handler/UserCenter/BindMemberSmsCellPhone.ashx?smsCellPhone=138" + phone.Substring(3) + "&smscode=" + code));
             Assert.Equal("1", MemberSite.Ajax(b, "mode=BindMemberSmsCellPhone&smsCellPhone=" + phone + "&smscode=" + code));
             Assert.Contains(phone, b.Get("Center/UserBindMobile.aspx"));
         }

@@ -11,7 +11,7 @@ namespace MisaZo.Web.Handler.UserCenter
     /// <summary>
     /// 绑定会员手机短信
     /// </summary>
-    public class BindMemberSmsCellPhone : IHttpHandler
+    public class BindMemberSmsCellPhone : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         /// <summary>
         /// Binding the SMS phone number requires a logged-in member.
