@@ -30,6 +30,8 @@ namespace MisaZo.Tests
 
             try
             {
+                Site.Visitor().PostBack("Admin/MisaZo_SystemUpdate.aspx", new Dictionary<string, string> { { "btnUpdate", "检查并升级" } });
+                Assert.False(Has(Download("ProgressBar.htm"), newer), "a visitor updates nothing");
                 admin.PostBack("Admin/MisaZo_SystemUpdate.aspx", new Dictionary<string, string> { { "btnUpdate", "检查并升级" } });
                 Assert.Contains("SetCompleted('更新完成.')", admin.Html);
                 Assert.True(Has(Download("ProgressBar.htm"), newer), "the newer file replaced the site's");

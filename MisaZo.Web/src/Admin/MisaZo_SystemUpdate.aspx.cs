@@ -5,13 +5,14 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MisaZo.Update;
+using MisaZo.Common;
 namespace MisaZo.Web.Admin
 {
     public partial class MisaZo_SystemUpdate : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            Util.ForwardToLogPageIfNonLog();
         }
 
         protected void btnUpdate_Click(object sender, EventArgs e)
