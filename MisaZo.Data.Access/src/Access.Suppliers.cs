@@ -389,7 +389,7 @@ namespace MisaZo.Data
             builder.Append("update MisaZo_AddressList set [DeliveryAreaId]=@DeliveryAreaId,");
             builder.Append("[Consignee]=@Consignee,[ZipCode]=@ZipCode,[CellPhone]=@CellPhone");
             builder.Append(",[Fax]=@Fax,[Tel]=@Tel,[Address]=@Address,[Email]=@Email,");
-            builder.Append("[AlteringTime]=@AlteringTime,[Remarks]=@Remarks where [AutoId]=@AutoId");
+            builder.Append("[AlteringTime]=@AlteringTime,[Remarks]=@Remarks where [AutoId]=@AutoId and [MemberId]=@MemberId");
             OleDbParameter[] parameters ={
 				AccessHelper.MakeInParam("@DeliveryAreaId",OleDbType.VarChar,50,al.DeliveryAreaId),
                 AccessHelper.MakeInParam("@Consignee",OleDbType.VarChar,50,al.Consignee),
@@ -401,7 +401,8 @@ namespace MisaZo.Data
                 AccessHelper.MakeInParam("@Email",OleDbType.VarChar,50,al.Email),
                 AccessHelper.MakeInParam("@AlteringTime",OleDbType.Date,8,DateTime.Now),
                 AccessHelper.MakeInParam("@Remarks",OleDbType.VarChar,200,al.Remarks),
-                AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,al.AutoId)
+                AccessHelper.MakeInParam("@AutoId",OleDbType.Integer,4,al.AutoId),
+                AccessHelper.MakeInParam("@MemberId",OleDbType.VarChar,50,al.MemberId)
 			};
             return AccessHelper.RunParamedSqlReturnAffectedRowNum(this.builder.ToString(), parameters);
         }

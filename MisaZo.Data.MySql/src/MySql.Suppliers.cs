@@ -257,7 +257,7 @@ namespace MisaZo.Data {
   public int EditList(AddressList al) {
    builder = new StringBuilder();
    builder.Append("update MisaZo_AddressList set [DeliveryAreaId]=?DeliveryAreaId,[Consignee]=?Consignee,[ZipCode]=?ZipCode,[CellPhone]=?CellPhone");
-   builder.Append(",[Fax]=?Fax,[Tel]=?Tel,[Address]=?Address,[Email]=?Email,[AlteringTime]=?AlteringTime,[Remarks]=?Remarks where [AutoId]=?AutoId");
+   builder.Append(",[Fax]=?Fax,[Tel]=?Tel,[Address]=?Address,[Email]=?Email,[AlteringTime]=?AlteringTime,[Remarks]=?Remarks where [AutoId]=?AutoId and [MemberId]=?MemberId");
    MySqlParameter[] parameters = {  
                 MySqlHelper.MakeInParam("?DeliveryAreaId",MySqlDbType.VarChar,50,al.DeliveryAreaId),
                 MySqlHelper.MakeInParam("?Consignee",MySqlDbType.VarChar,50,al.Consignee),
@@ -270,6 +270,7 @@ namespace MisaZo.Data {
 			    MySqlHelper.MakeInParam("?AlteringTime",MySqlDbType.Date,8,DateTime.Now),
                 MySqlHelper.MakeInParam("?Remarks",MySqlDbType.VarChar,200,al.Remarks),
                 MySqlHelper.MakeInParam("?AutoId",MySqlDbType.Int32,4,al.AutoId),
+                MySqlHelper.MakeInParam("?MemberId",MySqlDbType.VarChar,50,al.MemberId),
 				}; 
    return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
   }

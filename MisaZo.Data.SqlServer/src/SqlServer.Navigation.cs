@@ -201,7 +201,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             builder.Append("update MisaZo_AddressList set [DeliveryAreaId]=@DeliveryAreaId,[Consignee]=@Consignee,[ZipCode]=@ZipCode,[CellPhone]=@CellPhone");
-            builder.Append(",[Fax]=@Fax,[Tel]=@Tel,[Address]=@Address,[Email]=@Email,[AlteringTime]=@AlteringTime,[Remarks]=@Remarks where [AutoId]=@AutoId");
+            builder.Append(",[Fax]=@Fax,[Tel]=@Tel,[Address]=@Address,[Email]=@Email,[AlteringTime]=@AlteringTime,[Remarks]=@Remarks where [AutoId]=@AutoId and [MemberId]=@MemberId");
 
             SqlParameter[] prams ={
                                    SqlHelper.MakeInParam("@DeliveryAreaId", SqlDbType.Int, 4,al.DeliveryAreaId),
@@ -214,7 +214,8 @@ namespace MisaZo.Data
                                    SqlHelper.MakeInParam("@Email", SqlDbType.NVarChar, 50, al.Email),
                                    SqlHelper.MakeInParam("@AlteringTime", SqlDbType.SmallDateTime, 8, DateTime.Now),
                                    SqlHelper.MakeInParam("@Remarks", SqlDbType.NVarChar, 200, al.Remarks),
-                                   SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,al.AutoId)
+                                   SqlHelper.MakeInParam("@AutoId",SqlDbType.Int,4,al.AutoId),
+                                   SqlHelper.MakeInParam("@MemberId", SqlDbType.NVarChar, 50, al.MemberId)
                                   };
             return SqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), prams);
 

@@ -56,6 +56,7 @@ namespace MisaZo.Tests
             Assert.Contains("张" + u, b.Get("Handler/Shopping/GetShippingAddress.ashx"));
             Assert.Equal("1", b.Post("Handler/UserCenter/EditUserAddress.ashx", F("txtAutoId", id.ToString(), "txtConsignee", "李" + u, "txtAddress", "路2号", "txtAddressList", "1")));
             Assert.Equal("李" + u, Db.Scalar("select Consignee from MisaZo_AddressList where AutoId=@p0", id));
+            Assert.Equal("0", Db.Member("o" + u).Post("Handler/UserCenter/EditUserAddress.ashx", F("txtAutoId", id.ToString(), "txtConsignee", "赵" + u, "txtAddress", "路3号", "txtAddressList", "1")));
             Assert.Equal("0", Db.Member("o" + u).Post("Handler/UserCenter/DelUserAddress.ashx", F("AutoId", id.ToString())));
             Assert.Equal("1", b.Post("Handler/UserCenter/DelUserAddress.ashx", F("AutoId", id.ToString())));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_AddressList where AutoId=@p0", id)));

@@ -59,7 +59,9 @@ namespace MisaZo.Tests
             address["txtAutoId"] = autoId;
             b.Post("Center/UserAddressUpdate.aspx?action=login", address);
             Assert.Contains("王" + id, b.Get("Center/UserAddress.aspx"));
-            Db.Member("o" + id).Get("Del_AddressList.aspx?AutoId=" + autoId);
+            var other = Db.Member("o" + id);
+            other.Post("Center/UserAddressUpdate.aspx?action=login", new Dictionary<string, string>(address) { ["txtConsignee"] = "赵" + id });
+            other.Get("Del_AddressList.aspx?AutoId=" + autoId);
             Site.Visitor().Get("Del_AddressList.aspx?AutoId=" + autoId);
             Assert.Contains("王" + id, b.Get("Center/UserAddress.aspx"));
             b.Get("Del_AddressList.aspx?AutoId=" + autoId);
