@@ -196,16 +196,18 @@ namespace MisaZo.Web.Html
             pMember.Introduction = HttpContext.Current.Request["txtIntroduction"].ToString();
             pMember.Msn = HttpContext.Current.Request["txtMSN"].ToString();
             pMember.OtherContactMethod = HttpContext.Current.Request["txtOtherContactMethod"].ToString();
+            Member stored = GetMemberInfo();
             if (HttpContext.Current.Request["txtPassword"].ToString() != "")
             {
                 pMember.Password = Util.EncryptPassword(HttpContext.Current.Request["txtPassword"].ToString(), "MD5");
             }
             else 
             {
-                pMember.Password = GetMemberInfo().Password;
+                pMember.Password = stored.Password;
             }
             pMember.PwdHint = HttpContext.Current.Request["txtPwdHint"].ToString();
-            pMember.PwdHintAnswer = HttpContext.Current.Request["txtPwdHintAnswer"].ToString() != "" ? HttpContext.Current.Request["txtPwdHintAnswer"].ToString() : GetMemberInfo().PwdHintAnswer;
+            string PwdHintAnswer = HttpContext.Current.Request["txtPwdHintAnswer"].ToString();
+            pMember.PwdHintAnswer = string.IsNullOrEmpty(PwdHintAnswer) ? stored.PwdHintAnswer : PwdHintAnswer;
             pMember.QQ = HttpContext.Current.Request["txtQQ"].ToString();
             pMember.Telephone = HttpContext.Current.Request["txtTelePhone"].ToString();
 
