@@ -34,8 +34,8 @@ namespace MisaZo.Web
                 string strMemberId = MisaZo.Common.MisaZoCookie.ReadMemberId();
                 string strPayPassword = Request["payCode"].ToString();
                 string strCheckCode = Request["checkCode"].ToString();
-                object disposableCheckCookieCheckCode = Session["CheckCode"];
-                if (disposableCheckCookieCheckCode == null || !disposableCheckCookieCheckCode.ToString().ToLower().Equals(strCheckCode.ToLower()))
+                object disposableSessionCheckCode = Session["CheckCode"];
+                if (disposableSessionCheckCode == null || !disposableSessionCheckCode.ToString().ToLower().Equals(strCheckCode.ToLower()))
                 {
                     strResult = "-3";
                 }

@@ -20,11 +20,11 @@ namespace MisaZo.Web
             string result = string.Empty;
             int orderId;
 
-            object appCookie = Session["CheckCode"];
+            object sessionCheckCode = Session["CheckCode"];
             //第一步判断验证码
-            if (appCookie != null)
+            if (sessionCheckCode != null)
             {
-                string sessionCode = appCookie.ToString();
+                string sessionCode = sessionCheckCode.ToString();
 
                 if (!scode.Equals(sessionCode))
                 {

@@ -49,8 +49,8 @@ namespace MisaZo.Web
             bool isCheckPass = false;
             if (System.Web.HttpContext.Current.Session["CheckCode"] != null)
             {
-                string checkCodeInCookie = System.Web.HttpContext.Current.Session["CheckCode"].ToString().ToLower();
-                if (vmemberCheckCode == checkCodeInCookie)
+                string checkCodeInSession = System.Web.HttpContext.Current.Session["CheckCode"].ToString().ToLower();
+                if (vmemberCheckCode == checkCodeInSession)
                 {
                     isCheckPass = true;
                 }

@@ -17,8 +17,8 @@ namespace MisaZo.Web.Handler.Member
             string checkCode = Util.GetPageParams("CheckCode");
             if ((HttpContext.Current.Session["CheckCode"] != null))
             {
-                string checkCookieCode = HttpContext.Current.Session["CheckCode"].ToString().ToLower();
-                if (string.Equals(checkCookieCode, checkCode, StringComparison.OrdinalIgnoreCase))
+                string checkSessionCode = HttpContext.Current.Session["CheckCode"].ToString().ToLower();
+                if (string.Equals(checkSessionCode, checkCode, StringComparison.OrdinalIgnoreCase))
                 {
                     if (!string.IsNullOrEmpty(memberId) && !string.IsNullOrEmpty(pass))
                     {
