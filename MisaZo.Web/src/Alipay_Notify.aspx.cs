@@ -132,7 +132,8 @@ public partial class Alipay_Notify : System.Web.UI.Page
         string urlEncode = GetMD5(AllSortStr);
         string Sign = Request.Form["sign"];
         string OrderId = Request["out_trade_no"].ToString();
-        string MemberId = MisaZoCookie.ReadMemberId();
+        OrderInfo orderinfo = MisaZo.Web.Html.HtmlCart.GetOrderInfo(OrderId) ?? new OrderInfo();
+        string MemberId = orderinfo.MemberId;
         decimal TotalFee = Util.ChangeStrToDecimal(Request["total_fee"].ToString());
 
         Member memberinfo = new Member();
@@ -144,10 +145,13 @@ public partial class Alipay_Notify : System.Web.UI.Page
         payinfo.MemberId = MemberId;
 
 
-        OrderInfo orderinfo = new OrderInfo();
         orderinfo.OrderId = OrderId;
         if (urlEncode == Sign && str == "true")
         {
+            if (orderinfo.PaidFlag != true && MisaZo.Logic.Shop.MemberRecharge(memberinfo, TotalFee, payinfo) > 0)
+            {
+                MisaZo.Logic.Shop.HandleMemberONlinePayRecord(memberinfo, orderinfo);
+            }
             Response.Write("success");
         }
         else

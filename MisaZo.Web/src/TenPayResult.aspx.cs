@@ -57,7 +57,8 @@ namespace MisaZo.Web
                 {
                     //支付成功，商家处理过程
                     string orderId = resHandler.getParameter("sp_billno");
-                    string memberId = MisaZoCookie.ReadMemberId();
+                    OrderInfo OrderInfo = HtmlCart.GetOrderInfo(orderId) ?? new OrderInfo();
+                    string memberId = OrderInfo.MemberId;
                     decimal total_fee = Util.ChangeStrToDecimal(out_trade_no) / 100;
                     //实例化会员对象
                     Member memberM = new Member();
@@ -68,7 +69,6 @@ namespace MisaZo.Web
                     memberRechargeM.DepositNum = total_fee;
                     memberRechargeM.MemberId = memberId;
 
-                    OrderInfo OrderInfo = HtmlCart.GetOrderInfo(orderId) ?? new OrderInfo();
                     OrderInfo.OrderId = orderId;
 
                     int result = OrderInfo.PaidFlag == true ? 0 : Shop.MemberRecharge(memberM, total_fee, memberRechargeM);

@@ -106,10 +106,28 @@ namespace MisaZo.Tests
             Assert.Contains("验证失败", b.Html);
             Assert.Equal("0|0.00", Paid(orderNo));
 
-            Assert.StartsWith("success", b.Post("Pay/Alipay_Notify.aspx", Query(Signed(p, alipay[1]))));
+            Assert.StartsWith("success", Site.Visitor().Post("Pay/Alipay_Notify.aspx", Query(Signed(p, alipay[1])))); // the gateway's own notice, with no member's cookie
+            Assert.Equal("1|25.00", Paid(orderNo));
             b.Get("Pay/Alipay_Return.aspx?" + Signed(p, alipay[1]));
             Assert.Contains("验证成功", b.Html);
             Assert.Equal("1|25.00", Paid(orderNo));
+        }
+
+        [Fact]
+        public void AlipayNotify_AtTheSiteRoot_PaysTheOrderOfItsMember_Once()
+        {
+            string[] alipay = Alipay();
+            string u = Db.U(), member = "m" + u, orderNo = "R" + u, notifyId = "r" + u;
+            CartTests.Member(member, "pay" + u, 0);
+            Order(orderNo, member, 25);
+            var p = new Dictionary<string, string> { { "out_trade_no", orderNo }, { "total_fee", "25.00" }, { "trade_status", "TRADE_FINISHED" }, { "notify_id", notifyId } };
+            File.AppendAllText(Path.Combine(Site.Stubs, "verified.txt"), notifyId + Environment.NewLine);
+            for (int i = 0; i < 2; i++) // the gateway's notice, then the same notice again
+            {
+                Assert.StartsWith("success", Site.Visitor().Post("Alipay_Notify.aspx", Query(Signed(p, alipay[1]))));
+                Assert.Equal("1|25.00", Paid(orderNo));
+                Assert.Equal(0m, Balance(member));
+            }
         }
 
         [Fact]
@@ -127,7 +145,7 @@ namespace MisaZo.Tests
             Assert.Equal("0|0.00", Paid(orderNo));
             for (int i = 0; i < 2; i++) // the gateway's answer, then the same answer again
             {
-                b.Get("TenPayResult.aspx?" + query + "&sign=" + Md5(text + tenpay[1], Encoding.UTF8).ToUpper());
+                Site.Visitor().Get("TenPayResult.aspx?" + query + "&sign=" + Md5(text + tenpay[1], Encoding.UTF8).ToUpper()); // the gateway's answer carries no member's cookie
                 Assert.Equal("1|30.00", Paid(orderNo));
                 Assert.Equal(0m, Balance(member));
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0 and DepositNum=30", member)));

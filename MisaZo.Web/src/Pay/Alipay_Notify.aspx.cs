@@ -53,6 +53,9 @@ namespace MisaZo.Web.Pay
                         }
                         else if (tradeStatus == "WAIT_SELLER_SEND_GOODS")
                         {
+                            //买家已付款：按订单所属会员修改订单为完成付款状态
+                            string orderId = Request.Form["out_trade_no"];
+                            MisaZo.Logic.Shop.AlipaySuccessPay((MisaZo.Web.Html.HtmlCart.GetOrderInfo(orderId) ?? new MisaZo.Entity.OrderInfo()).MemberId, orderId);
                             Response.Write("success");
                         }
                         else if (tradeStatus == "WAIT_BUYER_CONFIRM_GOODS")
