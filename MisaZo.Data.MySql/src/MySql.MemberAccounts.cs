@@ -69,7 +69,7 @@ namespace MisaZo.Data
                     MySqlHelper.MakeInParam("?RegIp",MySqlDbType.VarChar,50,m.RegIp),
                     MySqlHelper.MakeInParam("?RecommendManId",MySqlDbType.VarChar,50,m.RecommendManId),
                     MySqlHelper.MakeInParam("?IsVerified",MySqlDbType.Bit,2,true),
-                    MySqlHelper.MakeInParam("?IsBanned",MySqlDbType.Bit,2,true),
+                    MySqlHelper.MakeInParam("?IsBanned",MySqlDbType.Bit,2,false),
                     MySqlHelper.MakeInParam("?BanPeriod",MySqlDbType.Int32,4,100),
                     MySqlHelper.MakeInParam("?BanTime",MySqlDbType.Date,8,DateTime.Now),
                     MySqlHelper.MakeInParam("?BackRemarks",MySqlDbType.VarChar,200,m.BackRemarks),
