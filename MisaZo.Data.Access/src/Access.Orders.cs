@@ -517,7 +517,7 @@ namespace MisaZo.Data
             builder = new System.Text.StringBuilder();
             // The bracketed product columns are given aliases so that proname and procode can be
             // read by those names, alongside every detail column.
-            builder.Append("Select [misazo_product.proname] as proname,[misazo_product.procode] as procode,misazo_orderdetails.* from MisaZo_OrderDetails,MisaZo_Product where MisaZo_OrderDetails.[ProId]=MisaZo_Product.[AutoId] and  MisaZo_OrderDetails.[OrderAutoId]=@OrderAutoId");
+            builder.Append("Select misazo_product.[proname] as proname,misazo_product.[procode] as procode,misazo_orderdetails.* from MisaZo_OrderDetails,MisaZo_Product where MisaZo_OrderDetails.[ProId]=MisaZo_Product.[AutoId] and  MisaZo_OrderDetails.[OrderAutoId]=@OrderAutoId");
             OleDbParameter[] paras ={AccessHelper.MakeInParam("@OrderAutoId",OleDbType.Integer,4,od.OrderAutoId)};
             return AccessHelper.RunParamedSqlGetDataSet(builder.ToString(), paras);
         }

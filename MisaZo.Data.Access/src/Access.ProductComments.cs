@@ -27,17 +27,17 @@ namespace MisaZo.Data
 
             // The column list and the Values list must stay in the same order and have the same
             // count, 18 each.
-            builder.Append(" Insert Into MisaZo_PicSize([AutoAdaptation],[BrandPicHeight],[BrandPicWidth],[DeliveryPicHeight],[DeliveryPicWidth],[FLPicHeight],");
+            builder.Append(" Insert Into MisaZo_PicSize([ThumbnailWidth],[ThumbnailHeight],[ProSideViewWidth],[ProSideViewHeight],[ProBigPicWidth],[ProBigPicHeight],");
 
-            builder.Append("[FLPicWidth],[LogoHeight],[LogoWidth],[ProBigPicHeight],[ProBigPicWidth],[ProSideViewHeight],");
+            builder.Append("[ProSmallPicWidth],[ProSmallPicHeight],[AutoAdaptation],[BrandPicWidth],[BrandPicHeight],[FLPicWidth],");
 
-            builder.Append("[ProSideViewWidth],[ProSmallPicHeight],[ProSmallPicWidth],[ThumbnailHeight],[ThumbnailWidth],[Languages]) Values (");
+            builder.Append("[FLPicHeight],[LogoWidth],[LogoHeight],[DeliveryPicWidth],[DeliveryPicHeight],[Languages]) Values (");
 
-            builder.Append("@AutoAdaptation,@BrandPicHeight,@BrandPicWidth,@DeliveryPicHeight,@DeliveryPicWidth,@FLPicHeight,");
+            builder.Append("@ThumbnailWidth,@ThumbnailHeight,@ProSideViewWidth,@ProSideViewHeight,@ProBigPicWidth,@ProBigPicHeight,");
 
-            builder.Append("@FLPicWidth,@LogoHeight,@LogoWidth,@ProBigPicHeight,@ProBigPicWidth,@ProSideViewHeight,");
+            builder.Append("@ProSmallPicWidth,@ProSmallPicHeight,@AutoAdaptation,@BrandPicWidth,@BrandPicHeight,@FLPicWidth,");
 
-            builder.Append("@ProSideViewWidth,@ProSmallPicHeight,@ProSmallPicWidth,@ThumbnailHeight,@ThumbnailWidth,@Languages)");
+            builder.Append("@FLPicHeight,@LogoWidth,@LogoHeight,@DeliveryPicWidth,@DeliveryPicHeight,@Languages)");
 
             // Each value reaches the placeholder at the same index in the Values list. Reordering
             // either the SQL or this array moves values between columns.
@@ -215,7 +215,7 @@ namespace MisaZo.Data
 
             builder.Append("update MisaZo_PicWaterMark Set [PicPath]=@PicPath,[TextInfo]=@TextInfo,");
             builder.Append("[Isblod]=@IsBlod,[WaterMarkColor]=@WaterMarkColor,[FontFamily]=@FontFamily,[FontSize]=@FontSize,[ShadowColor]=@ShadowColor,");
-            builder.Append("[ShowLocation]=@ShowLocation,[Transparency]=@Transparency,[MarkType]=@MarkType,Languages=@Languages");
+            builder.Append("[ShowLocation]=@ShowLocation,[Transparency]=@Transparency,[MarkType]=@MarkType where Languages=@Languages");
 
            
             OleDbParameter[] Params = new OleDbParameter[]

@@ -19,12 +19,11 @@ namespace MisaZo.Data
         /// <returns></returns>
         public int EditPicWaterMark(Entity.PicWaterMark pwm)
         {
-            // The statement has no WHERE clause, so it writes the same settings into every row of
-            // MisaZo_PicWaterMark, whatever the language.
+            // Only the row of the given language is written; each language keeps its own settings.
             builder = new StringBuilder();
             builder.Append("update MisaZo_PicWaterMark Set [PicPath]=?PicPath,[TextInfo]=?TextInfo,");
             builder.Append("[Isblod]=?IsBlod,[WaterMarkColor]=?WaterMarkColor,[FontFamily]=?FontFamily,[FontSize]=?FontSize,[ShadowColor]=?ShadowColor,");
-            builder.Append("[ShowLocation]=?ShowLocation,[Transparency]=?Transparency,[MarkType]=?MarkType,Languages=?Languages");
+            builder.Append("[ShowLocation]=?ShowLocation,[Transparency]=?Transparency,[MarkType]=?MarkType where Languages=?Languages");
             MySqlParameter[] para ={MySqlHelper.MakeInParam("?PicPath", MySqlDbType.VarChar, 100, pwm.PicPath),
                                     MySqlHelper.MakeInParam("?TextInfo", MySqlDbType.VarChar, 50, pwm.TextInfo), 
                                     MySqlHelper.MakeInParam("?IsBlod",MySqlDbType.Bit,2,pwm.IsBlod),
@@ -37,7 +36,7 @@ namespace MisaZo.Data
                                     MySqlHelper.MakeInParam("?MarkType", MySqlDbType.Bit, 2, pwm.MarkType),
                                     MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, pwm.Languages)};
 
-            // Returns the number of rows changed. 0 means the table had no rows.
+            // Returns the number of rows changed. 0 means the language had no row.
             return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), para);
 
         }

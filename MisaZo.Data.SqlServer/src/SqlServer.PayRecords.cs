@@ -411,7 +411,7 @@ namespace MisaZo.Data
             builder = new StringBuilder();
             builder.Append("update MisaZo_PicWaterMark Set [PicPath]=@PicPath,[TextInfo]=@TextInfo,");
             builder.Append("[Isblod]=@IsBlod,[WaterMarkColor]=@WaterMarkColor,[FontFamily]=@FontFamily,[FontSize]=@FontSize,[ShadowColor]=@ShadowColor,");
-            builder.Append("[ShowLocation]=@ShowLocation,[Transparency]=@Transparency,[MarkType]=@MarkType,Languages=@Languages");
+            builder.Append("[ShowLocation]=@ShowLocation,[Transparency]=@Transparency,[MarkType]=@MarkType where Languages=@Languages");
             SqlParameter[] Paras = {		
                                        SqlHelper.MakeInParam("@PicPath",            SqlDbType.NVarChar,  100,   pwm.PicPath),
                                        SqlHelper.MakeInParam("@TextInfo",           SqlDbType.NVarChar,  50,    pwm.TextInfo),

@@ -36,11 +36,17 @@ namespace MisaZo.Tests
             b.PostBack("Admin/_PicSize.aspx", F("txtProBigPicWidth", n, "txtProBigPicHeight", "300", "btnEdit", "保存"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal(n, Browser.Inputs(b.Get("Admin/_PicSize.aspx"))["txtProBigPicWidth"]);
-            b.PostBack("Admin/_PicWaterMark.aspx", F("txtTextInfo", "MARK" + n, "rblMarkType", "False", "rblShowLocation", "center", "ddlFontSize", "24px", "txtTransparency", "60", "btnEdit", "保存"));
-            Assert.Equal("修改成功！", Alert(b));
+            int other = Db.Insert("insert into MisaZo_PicWaterMark(TextInfo,Languages) values(@p0,'english')", "OTHER" + n);
+            for (int i = 0; i < 2; i++) // a language's first save adds its row, the next one edits it
+            {
+                b.PostBack("Admin/_PicWaterMark.aspx", F("txtTextInfo", "MARK" + n, "rblMarkType", "False", "rblShowLocation", "center", "ddlFontSize", "24px", "txtTransparency", "60", "btnEdit", "保存"));
+                Assert.Equal("修改成功！", Alert(b));
+            }
             var wm = Browser.Inputs(b.Get("Admin/_PicWaterMark.aspx"));
             Assert.Equal("MARK" + n, wm["txtTextInfo"]);
             Assert.Equal("center", wm["rblShowLocation"]);
+            Assert.Equal("OTHER" + n + "|english", Db.Scalar("select concat(TextInfo,'|',Languages) from MisaZo_PicWaterMark where AutoId=@p0", other)); // another language's row is left as it was
+            Db.Scalar("delete from MisaZo_PicWaterMark where AutoId=@p0", other);
         }
 
         [Fact]
