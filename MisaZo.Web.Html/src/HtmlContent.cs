@@ -16,7 +16,9 @@ namespace MisaZo.Web.Html
 {
     public partial class HtmlContent : System.Web.UI.Page
     {
-        static StringBuilder builder = new StringBuilder();
+        [ThreadStatic]
+        static StringBuilder builder;
+        [ThreadStatic]
         static DataRow dr;
         static int PageSize = 16;     
         #region 首页新闻
