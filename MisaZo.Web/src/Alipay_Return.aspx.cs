@@ -157,7 +157,8 @@ public partial class Alipay_Return : System.Web.UI.Page
         string sign = Request.QueryString["sign"];
 
         string orderid = Request["out_trade_no"].ToString();
-        string memberId = MisaZoCookie.ReadMemberId();
+        OrderInfo orderInfo = MisaZo.Web.Html.HtmlCart.GetOrderInfo(orderid) ?? new OrderInfo();
+        string memberId = orderid.Trim().Length == 6 ? MisaZoCookie.ReadMemberId() : orderInfo.MemberId;
         decimal totalFee = Util.ChangeStrToDecimal(Request["total_fee"].ToString());
 
         Member member = new Member(); member.MemberId = memberId;
@@ -165,7 +166,6 @@ public partial class Alipay_Return : System.Web.UI.Page
         record.CurrencyName = "cny";
         record.DepositNum = totalFee;
         record.MemberId = memberId;
-        OrderInfo orderInfo = new OrderInfo();
         orderInfo.OrderId = orderid;
         
         if (sign == mysign && verify_result == "true")

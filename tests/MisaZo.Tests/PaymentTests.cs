@@ -131,6 +131,22 @@ namespace MisaZo.Tests
         }
 
         [Fact]
+        public void AlipayReturn_AtTheSiteRoot_PaysTheOrderForItsOwnMember()
+        {
+            string[] alipay = Alipay();
+            string u = Db.U(), member = "m" + u, orderNo = "S" + u, notifyId = "s" + u;
+            CartTests.Member(member, "pay" + u, 0);
+            var other = CartTests.Member("o" + u, "pay" + u, 0); // the browser that comes back holds another member's cookie
+            Order(orderNo, member, 25);
+            var p = new Dictionary<string, string> { { "out_trade_no", orderNo }, { "total_fee", "25.00" }, { "notify_id", notifyId } };
+            File.AppendAllText(Path.Combine(Site.Stubs, "verified.txt"), notifyId + Environment.NewLine);
+            Assert.StartsWith("success", other.Get("Alipay_Return.aspx?" + Signed(p, alipay[1])));
+            Assert.Equal("1|25.00", Paid(orderNo));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0 and DepositNum=25", member)));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_PayRecord where MemberId=@p0", "o" + u)));
+        }
+
+        [Fact]
         public void TenpayAnswer_WithItsSignature_CreditsTheMemberAndPaysTheOrder()
         {
             string[] tenpay = PayMode("财富通", "1900000109|t" + Db.U());
