@@ -368,7 +368,7 @@ namespace MisaZo.Ajax
                 payRecord.CurrencyName = "RMB";
                 payRecord.PayModeName = "充值卡";
                 payRecord.DepositingTime = DateTime.Now;
-                if (Shop.AddPayRecord(payRecord) > 0 && Shop.EditRechargeCardStatus(cardNum, cardPwd, 2, memberId) > 0)
+                if (Shop.EditRechargeCardStatus(cardNum, cardPwd, 2, memberId) > 0 && Shop.AddPayRecord(payRecord) > 0)
                 {
                     context.Response.Write("ok");
                     return;

@@ -111,9 +111,9 @@ namespace MisaZo.Web
                     PayModeName = "充值卡",
                     DepositingTime = DateTime.Now
                 };
-                if (Shop.AddPayRecord(payRecord) > 0)
+                if (Shop.EditRechargeCardStatus(cardNum, cardPwd, 2, memberId) > 0)
                 {
-                    if (Shop.EditRechargeCardStatus(cardNum, cardPwd, 2, memberId) > 0)
+                    if (Shop.AddPayRecord(payRecord) > 0)
                     {
                         base.Response.Write("ok");
                     }
