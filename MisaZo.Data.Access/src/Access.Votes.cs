@@ -487,7 +487,7 @@ namespace MisaZo.Data
         /// <returns>受影响条数</returns>
         public int AddVoteTheme(VoteTheme vt)
         {
-            // Opening a theme first closes every theme, so at most one theme is open at a time. A
+            // Opening a theme first closes every theme of its language, so at most one is open. A
             // theme that is not being opened skips that step.
             if (UpdateType(vt.ThemeOpen) >= 0)
             {
@@ -521,11 +521,11 @@ namespace MisaZo.Data
             if (Type == true)
             {
                 builder = new StringBuilder();
-                // There is no where clause, so every row in MisaZo_VoteTheme, of every language,
-                // gets ThemeOpen set to false.
-                builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=@Type");
+                // Every row in MisaZo_VoteTheme of the operator's current language gets ThemeOpen
+                // set to false.
+                builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=@Type where [Languages]=@Languages");
 
-                OleDbParameter[] parameters = { AccessHelper.MakeInParam("@Type", OleDbType.Boolean, 2, false) };
+                OleDbParameter[] parameters = { AccessHelper.MakeInParam("@Type", OleDbType.Boolean, 2, false), AccessHelper.MakeInParam("@Languages", OleDbType.VarChar, 20, MisaZoCookie.ReadOperatorCurrLanguage()) };
 
                 return AccessHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
             }
@@ -541,7 +541,7 @@ namespace MisaZo.Data
         {
             // UpdateType also closes the theme being edited, and the update below then restores
             // its ThemeOpen from the entity.
-            if (UpdateType(vt.ThemeOpen) > 0)
+            if (UpdateType(vt.ThemeOpen) >= 0)
             {
                 builder = new StringBuilder();
                 builder.Append("update MisaZo_VoteTheme set ");

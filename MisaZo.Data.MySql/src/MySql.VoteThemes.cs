@@ -20,7 +20,7 @@ namespace MisaZo.Data
         /// <returns>int成功标识</returns>
         public int AddVoteTheme(VoteTheme vt)
         {
-            // Opening a theme first closes all the others, so at most one theme stays open. Zero
+            // Opening a theme first closes the others of its language, so one theme stays open. Zero
             // closed rows, as in an empty table, still lets the insert go ahead.
             if (UpdateType(vt.ThemeOpen)>=0)
             {
@@ -49,8 +49,8 @@ namespace MisaZo.Data
             // the caller then goes on with its write.
             if (Type == true)
             {
-                // GetVoteTheme() returns themes of every language, so the update below also closes
-                // open themes in other languages.
+                // GetVoteTheme() returns themes of every language; the update below closes only
+                // the open themes of the operator's current language.
                 DataSet ds = GetVoteTheme();
                 if (ds != null) 
                 {
@@ -59,11 +59,12 @@ namespace MisaZo.Data
                     if (ds.Tables.Count > 0) 
                     {
                         builder = new StringBuilder();
-                        // There is no where clause, so every theme is set to closed before the
-                        // caller opens its own.
-                        builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=?Type");
+                        // Every theme of the operator's current language is set to closed before the
+                        // caller opens its own; other languages keep their open theme.
+                        builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=?Type where [Languages]=?Languages");
                         MySqlParameter[] parameters = new MySqlParameter[] { 
-                            MySqlHelper.MakeInParam("?Type",MySqlDbType.Bit,2,false)
+                            MySqlHelper.MakeInParam("?Type",MySqlDbType.Bit,2,false),
+                            MySqlHelper.MakeInParam("?Languages",MySqlDbType.VarChar,20,MisaZoCookie.ReadOperatorCurrLanguage())
                         };
                         return MySqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), parameters);
                     }
@@ -87,8 +88,8 @@ namespace MisaZo.Data
         public int EditVoteTheme(VoteTheme vt)
         {
             // Closing the other themes happens before this theme's own update, so when the theme
-            // is opened it remains the only open one.
-            if (UpdateType(vt.ThemeOpen)>0)
+            // is opened it remains the only open one of its language.
+            if (UpdateType(vt.ThemeOpen)>=0)
             {
                 builder = new StringBuilder();
                 // Languages is left out of the update, so a theme keeps the language it was

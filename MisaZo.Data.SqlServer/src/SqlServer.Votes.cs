@@ -180,8 +180,8 @@ namespace MisaZo.Data
         /// </summary>
         public int AddVoteTheme(VoteTheme vt)
         {
-            // Adding an open theme first closes every existing theme through UpdateType, so at
-            // most one theme stays open. An update that touches no rows, for example because the
+            // Adding an open theme first closes every existing theme of its language through
+            // UpdateType, so at most one theme per language stays open. An update that touches no rows, for example because the
             // table is still empty, still lets the insert go ahead; only a negative result returns -1.
             if (UpdateType(vt.ThemeOpen) >= 0)
             {
@@ -212,14 +212,15 @@ namespace MisaZo.Data
             if (Type == true && Type != null)
             {
                 builder = new StringBuilder();
-                // This statement has no where clause, so it resets ThemeOpen on every row in the
-                // table, the row about to be edited included. The caller then writes its own
-                // ThemeOpen value back.
-                builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=@Type");
-                para = new SqlParameter[1];
+                // This statement resets ThemeOpen on every row of the operator's current language,
+                // the row about to be edited included. The caller then writes its own ThemeOpen
+                // value back.
+                builder.Append("Update MisaZo_VoteTheme set [ThemeOpen]=@Type where [Languages]=@Languages");
+                para = new SqlParameter[2];
                 // The value bound here is always false, whatever the caller passed in. The
                 // argument only decides whether the reset runs at all.
                 para[0] = SqlHelper.MakeInParam("@Type", SqlDbType.Bit, 2, false);
+                para[1] = SqlHelper.MakeInParam("@Languages", SqlDbType.NVarChar, 20, MisaZoCookie.ReadOperatorCurrLanguage());
                 return SqlHelper.RunParamedSqlReturnAffectedRowNum(builder.ToString(), para);
             }
             return 1;
@@ -230,8 +231,9 @@ namespace MisaZo.Data
         public int EditVoteTheme(VoteTheme vt)
         {
             // Editing follows the same rule as adding: making a theme open first closes all
-            // themes. If that reset affects zero rows, the edit is skipped and -1 is returned.
-            if (UpdateType(vt.ThemeOpen) > 0)
+            // themes of the operator's current language. Only a negative result skips the edit
+            // and returns -1.
+            if (UpdateType(vt.ThemeOpen) >= 0)
             {
                 builder = new StringBuilder();
                 // Languages is not in this update, so a theme keeps the language it was created

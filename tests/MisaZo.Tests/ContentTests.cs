@@ -158,8 +158,11 @@ namespace MisaZo.Tests
             Assert.Equal("进行1条记录删除操作,成功1条", Delete(b, "Admin/_VoteTheme.aspx", theme));
             Db.Scalar("delete from MisaZo_VoteItem");
             Db.Scalar("delete from MisaZo_VoteTheme");
+            Db.Insert("insert into MisaZo_VoteTheme(ThemeContent,ThemeOpen,Languages) values(@p0,1,'en')", "EN" + u); // another language's open vote
             b.PostBack("Admin/VoteTheme_Add.aspx", F("txtThemeContent", "O" + u, "chkThemeOpen", "on", "btnAdd", "提交"));
             Assert.Equal("添加成功！", Alert(b));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_VoteTheme where ThemeOpen=1")));
+            Db.Scalar("delete from MisaZo_VoteTheme where Languages='en'");
             Db.Scalar("delete from MisaZo_VoteTheme where ThemeContent=@p0", "O" + u);   // no open theme left for the storefront's vote
         }
 
