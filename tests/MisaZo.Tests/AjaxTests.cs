@@ -20,7 +20,7 @@ namespace MisaZo.Tests
             return Convert.ToInt32(Db.Scalar("select AutoId from MisaZo_AddressList where Consignee=@p0", consignee));
         }
 
-        static string Upload(Browser b, string path)
+        internal static string Upload(Browser b, string path)
         {
             var gif = Convert.FromBase64String("R0lGODlhAgACAIAAAP8AAP///ywAAAAAAgACAAACAoRRADs=");
             using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }) { BaseAddress = new Uri(Browser.Root) })

@@ -162,7 +162,8 @@ namespace MisaZo.Tests
         {
             var b = Site.Admin(); string u = Db.U();
             string id = AddProduct(b, u);
-            Db.Scalar("update MisaZo_Product set CostomAttribute='颜色:红|尺寸:大',SellNum=7 where AutoId=@p0", id);
+            Db.Insert("insert into MisaZo_MemberRank(RankName,NeedPointsNum,NeedConsumingMoney,Discount,SortingValue,Languages) values(@p0,100000,0,100,0,'')", "K" + u);
+            Db.Scalar("update MisaZo_Product set CostomAttribute='颜色:红|尺寸:大',SellNum=7,BrowseRights=@p1 where AutoId=@p0", id, "K" + u);
             Assert.Contains("尺寸：</span>大", Site.Visitor().Get("ProductDetail.aspx?ProId=" + id));
             b.Get("Admin/Edit.aspx?AutoId=" + id);
             // each startup script in a block of its own; the attributes go into the page's attribute table
@@ -176,6 +177,7 @@ namespace MisaZo.Tests
             Assert.Equal("修改成功！", Alert(b));
             Assert.Equal("颜色:红|尺寸:大", Db.Scalar("select CostomAttribute from MisaZo_Product where AutoId=@p0", id));
             Assert.Equal(7, Convert.ToInt32(Db.Scalar("select SellNum from MisaZo_Product where AutoId=@p0", id)));
+            Assert.Equal("K" + u, Db.Scalar("select BrowseRights from MisaZo_Product where AutoId=@p0", id)); // the rank list the form opened with
         }
 
         [Fact]
@@ -188,6 +190,8 @@ namespace MisaZo.Tests
             string del = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*lnkbtnDel)&#39;").Groups[1].Value;
             b.PostBack("Admin/MisaZo_ProSideView.aspx?autoId=" + id, F("__EVENTTARGET", del));
             Assert.DoesNotContain("UploadFile/SideView/", b.Get("Admin/MisaZo_ProSideView.aspx?autoId=" + id));
+            AjaxTests.Upload(b, "Admin/MisaZo_File.ashx?mode=sideview&width=100&height=100&autoId=" + id); // the upload handler's side view
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from MisaZo_SideView where ProId=@p0", id)));
         }
 
         [Fact]

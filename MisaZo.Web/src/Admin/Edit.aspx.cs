@@ -259,6 +259,10 @@ namespace MisaZo.Web.Admin
                         // not a list of member ranks.
                         chkAll.Checked = string.Compare(dr["BrowseRights"].ToString().Trim(), "everyone") == 0;
                         chkAllMember.Checked = string.Compare(dr["BrowseRights"].ToString().Trim(), "everymember") == 0;
+                        foreach (ListItem rank in cblMemberRank.Items)
+                        {
+                            rank.Selected = Array.IndexOf(dr["BrowseRights"].ToString().Split('|'), rank.Value.Trim()) >= 0;
+                        }
 
                         chkIsGift.Checked = ChangeStrToBool(dr["IsGift"].ToString());
                         chkInDefaultPage.Checked = ChangeStrToBool(dr["InDefaultPage"].ToString());

@@ -145,7 +145,7 @@ namespace MisaZo.Web.Admin
                 if (AutoSmallPic(fileUpload, false, needWaterMark, BigActivityFolderName, SmallActivityFolderName, out smallPic, out OriPic))
                 {
                     MisaZo.Entity.SideView entity = new MisaZo.Entity.SideView();
-                    entity.ProId = 7;
+                    entity.ProId = GetPageParamsAndToInt("autoId");
                     entity.LargeViewPath = OriPic;
                     entity.SmallViewPath = smallPic;
                     int result = MisaZo.Logic.Shop.AddSideView(entity);
