@@ -445,10 +445,10 @@ namespace MisaZo.Web.Html
 
         public static string GetOnline()
         {
-            MisaZo.Entity.Config cfg = new MisaZo.Entity.Config();
+            MisaZo.Entity.Config cfg = GetSiteInfo;
                
             string onlineService = ProduceHtmlPage.ReadTemplate("/Template/OnlineService.htm");
-            return onlineService.Replace("$misazo_onlineservice$", onlineService); 
+            return onlineService.Replace("$misazo_onlineservice$", cfg.OnlineChat); 
                 
         }
         #endregion
@@ -1040,8 +1040,8 @@ namespace MisaZo.Web.Html
                     {
                         dr = ds.Tables[0].Rows[i];
                         builder.Append("<ul> \r\n");
-                        builder.Append("<li><input type=\"radio\" name=\"PromotionMessage\" id=\"PromotionMessage" + dr["AutoId"].ToString() + "\" value=\"" + dr["AutoId"].ToString() + "\" /><li> \r\n");
-                        builder.Append("<li>" + Util.CutString(dr["Title"].ToString(),  40) + "\" /><li> \r\n");
+                        builder.Append("<li><input type=\"radio\" name=\"PromotionMessage\" id=\"PromotionMessage" + dr["AutoId"].ToString() + "\" value=\"" + dr["AutoId"].ToString() + "\" /></li> \r\n");
+                        builder.Append("<li>" + Util.CutString(dr["Title"].ToString(),  40) + "</li> \r\n");
                         builder.Append("</ul> \r\n");
                     }
 

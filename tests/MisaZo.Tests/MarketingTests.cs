@@ -80,6 +80,7 @@ namespace MisaZo.Tests
             b.PostBack("Admin/promotionmessage_edit.aspx?AutoId=" + id, F("txtTitle", "Q" + u, "btnEdit", "修改"));
             Assert.Equal("修改成功！", Alert(b));
             Assert.Contains("<td>Q" + u + "</td>", b.Get("Admin/_PromotionMessage.aspx"));
+            Assert.Contains("<li>Q" + u + "</li>", Site.Visitor().Get("Index.aspx"));
             Delete(b, "Admin/_PromotionMessage.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.DoesNotContain("<td>Q" + u + "</td>", b.Get("Admin/_PromotionMessage.aspx"));
