@@ -75,7 +75,7 @@ namespace MisaZo.Data
         {
             builder = new StringBuilder();
             builder.Append("update MisaZo_OrderInfo set ");
-            builder.Append("totalcost=totalcost-?couponvalue ,RelatingCoupons=RelatingCoupons+?couponno where OrderId=?OrderId");
+            builder.Append("totalcost=totalcost-?couponvalue ,RelatingCoupons=concat(RelatingCoupons,?couponno) where OrderId=?OrderId");
 
             MySqlParameter[] parm = { MySqlHelper.MakeInParam("?couponvalue", MySqlDbType.Decimal,8, couponOdd),
                                       MySqlHelper.MakeInParam("?couponno",MySqlDbType.VarChar, 50,couponNo),

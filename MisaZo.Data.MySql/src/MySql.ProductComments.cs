@@ -163,8 +163,8 @@ namespace MisaZo.Data
         public DataSet GetProComment(string Language, String MemberId)
         {
             builder = new StringBuilder();
-            builder.Append("select * from MisaZo_ProComment where [ShieldReason]=?MemberId");
-            MySqlParameter[] para = { MySqlHelper.MakeInParam("?MemberId", MySqlDbType.Int32, 4, MemberId) };
+            builder.Append("select * from MisaZo_ProComment where [Languages]=?Languages and [MemberId]=?MemberId");
+            MySqlParameter[] para = { MySqlHelper.MakeInParam("?Languages", MySqlDbType.VarChar, 20, Language), MySqlHelper.MakeInParam("?MemberId", MySqlDbType.VarChar, 100, MemberId) };
             return MySqlHelper.RunParamedSqlGetDataSet(builder.ToString(), para);
         }
 
