@@ -51,7 +51,7 @@ namespace MisaZo.Data
 			sqlstr+="StartTime datetime default(getdate()),";
 			sqlstr+="EndTime datetime,";
 			sqlstr+="Remarks nvarchar(200),";
-			sqlstr+="BottomConsumeCost decimal,";
+			sqlstr+="BottomConsumeCost decimal(18,2),";
 			// Most tables carry a Languages column, so one database can hold rows for several site
 			// languages side by side.
 			sqlstr+="Languages nvarchar(20)";
@@ -163,7 +163,7 @@ namespace MisaZo.Data
 			sqlstr+="AutoId int identity(1,1) primary key,";
 			sqlstr+="MemberId nvarchar(50),";
 			sqlstr+="OrderId nvarchar(50),";
-			sqlstr+="ConsumeSum decimal,";
+			sqlstr+="ConsumeSum decimal(18,2),";
 			sqlstr+="OccuringTime datetime,";
 			sqlstr+="CloseReason nvarchar(500),";
 			sqlstr+="Languages nvarchar(50)";
@@ -174,8 +174,8 @@ namespace MisaZo.Data
 			sqlstr+="IsUsed Bit,";
 			sqlstr+="StartTime datetime default(getdate()),";
 			sqlstr+="EndTime datetime,";
-			sqlstr+="FaceValue decimal,";
-			sqlstr+="Balance decimal,";
+			sqlstr+="FaceValue decimal(18,2),";
+			sqlstr+="Balance decimal(18,2),";
 			sqlstr+="Remarks nvarchar(200),";
 			sqlstr+="UserId nvarchar(50),";
 			sqlstr+="Languages nvarchar(20)";
@@ -184,9 +184,7 @@ namespace MisaZo.Data
 			sqlstr+="AutoId int identity(1,1) primary key,";
 			sqlstr+="CurrencyName nvarchar(50),";
 			sqlstr+="CurrencyMark nvarchar(50),";
-			// Declared as int, so an exchange rate can hold only whole numbers. A rate such as 6.5
-			// cannot be stored without rounding.
-			sqlstr+="ExchangeRate int,";
+			sqlstr+="ExchangeRate decimal(18,4),";
 			sqlstr+="SortingValue int,";
 			sqlstr+="[Description] nvarchar(100),";
 			sqlstr+="[BackRemarks] nvarchar(200),";
@@ -206,8 +204,8 @@ namespace MisaZo.Data
 			sqlstr+="DeliveryModeName nvarchar(50),";
 			sqlstr+="StartingWeight int,";
 			sqlstr+="PlusFeeWeight int,";
-			sqlstr+="DefaultFee decimal,";
-			sqlstr+="DefaultPlusFee decimal,";
+			sqlstr+="DefaultFee decimal(18,2),";
+			sqlstr+="DefaultPlusFee decimal(18,2),";
 			sqlstr+="AreaChargeConfig Text,";
 			sqlstr+="SortingValue int,";
 			sqlstr+="[Description] nvarchar(100),";
@@ -218,9 +216,7 @@ namespace MisaZo.Data
 			sqlstr+="IsOpen Bit,";
 			sqlstr+="DeliveryPic nvarchar(100),";
 			sqlstr+="Languages nvarchar(20),";
-			// The money type keeps four decimal places, while the plain decimal columns elsewhere
-			// use SQL Server's default of decimal(18,0) and keep no fraction. For example, 12.5
-			// stored in a plain decimal column is rounded to 13.
+			// The money type keeps four decimal places; the other amounts are decimal(18,2).
 			sqlstr+="NoChargeConsumingNum money";
 			sqlstr+=")";
 			sqlstr+="create table MisaZo_Department(";
@@ -361,8 +357,8 @@ namespace MisaZo.Data
 			sqlstr+="Introduction nvarchar(200),";
 			sqlstr+="RankId int,";
 			sqlstr+="PointNum int,";
-			sqlstr+="AccountBalance decimal,";
-			sqlstr+="TotalConsumingSum decimal,";
+			sqlstr+="AccountBalance decimal(18,2),";
+			sqlstr+="TotalConsumingSum decimal(18,2),";
 			sqlstr+="RegIp nvarchar(20),";
 			sqlstr+="RecommendManId nvarchar(20),";
 			sqlstr+="IsVerified Bit,";
@@ -376,7 +372,7 @@ namespace MisaZo.Data
 			sqlstr+="AutoId int identity(1,1) primary key,";
 			sqlstr+="RankName nvarchar(50),";
 			sqlstr+="NeedPointsNum int,";
-			sqlstr+="NeedConsumingMoney decimal,";
+			sqlstr+="NeedConsumingMoney decimal(18,2),";
 			sqlstr+="Discount int,";
 			sqlstr+="RightsList Text,";
 			sqlstr+="AddingTime datetime default(getdate()),";
@@ -484,7 +480,7 @@ namespace MisaZo.Data
 			sqlstr+="ProId int,";
 			sqlstr+="ItemNum int,";
 			sqlstr+="IsBuyByPoint Bit,";
-			sqlstr+="FinalSum decimal,";
+			sqlstr+="FinalSum decimal(18,2),";
 			sqlstr+="IsWithGift Bit,";
 			sqlstr+="GiftId int,";
 			sqlstr+="BackRemarks nvarchar(200),";
@@ -497,8 +493,8 @@ namespace MisaZo.Data
 			sqlstr+="OrderId nvarchar(50),";
 			sqlstr+="PICode nvarchar(50),";
 			sqlstr+="MemberId nvarchar(50),";
-			sqlstr+="TotalCost decimal,";
-			sqlstr+="ReceiveSum decimal,";
+			sqlstr+="TotalCost decimal(18,2),";
+			sqlstr+="ReceiveSum decimal(18,2),";
 			sqlstr+="MemberRemarks nvarchar(200),";
 			sqlstr+="PayModeId int,";
 			sqlstr+="ShipingModeId int,";
@@ -551,9 +547,9 @@ namespace MisaZo.Data
 			sqlstr+="create table MisaZo_PayRecord(";
 			sqlstr+="AutoId int identity(1,1) primary key,";
 			sqlstr+="PayModeName nvarchar(50),";
-			sqlstr+="DepositNum decimal,";
+			sqlstr+="DepositNum decimal(18,2),";
 			sqlstr+="CurrencyName nvarchar(50),";
-			sqlstr+="ValueInRMB decimal,";
+			sqlstr+="ValueInRMB decimal(18,2),";
 			sqlstr+="MemberId nvarchar(50),";
 			sqlstr+="DepositingTime datetime,";
 			sqlstr+="BackRemarks nvarchar(200),";
@@ -667,7 +663,7 @@ namespace MisaZo.Data
 			sqlstr+="IsDeductPoint Bit,";
 			sqlstr+="StockAlertNum int,";
 			sqlstr+="PricesCalculationType Bit,";
-			sqlstr+="MarketPrice decimal,";
+			sqlstr+="MarketPrice decimal(18,2),";
 			sqlstr+="ShowSelfPrice Bit,";
 			sqlstr+="ShowMarketPrice Bit,";
 			sqlstr+="ShowProAmount Bit,";
@@ -762,7 +758,7 @@ namespace MisaZo.Data
 			sqlstr+="MemberId nvarchar(50),";
 			sqlstr+="ProInNeedName nvarchar(50),";
 			sqlstr+="ProPic nvarchar(100),";
-			sqlstr+="NeedNum decimal,";
+			sqlstr+="NeedNum decimal(18,2),";
 			// No default is set, so AddingTime stays null unless the insert supplies it.
 			sqlstr+="AddingTime datetime,";
 			sqlstr+="Remarks nvarchar(200),";

@@ -178,9 +178,9 @@ namespace MisaZo.Tests
             Assert.Equal("添加成功！", Alert(b));
             b.PostBack("Admin/_Currency.aspx", F("txtACurrencyName", "币" + u, "Button1", "搜索"));
             string id = Regex.Match(b.Html, "_Currency_Edit.aspx\\?autoid=(\\d+)").Groups[1].Value;
-            b.PostBack("Admin/_Currency_Edit.aspx?autoid=" + id, F("txtExchangeRate", "8", "btnEdit", "保存"));
+            b.PostBack("Admin/_Currency_Edit.aspx?autoid=" + id, F("txtExchangeRate", "6.5", "btnEdit", "保存"));
             Assert.Equal("修改成功！", Alert(b));
-            Assert.Equal("8", Browser.Inputs(b.Get("Admin/_Currency_Edit.aspx?autoid=" + id))["txtExchangeRate"]);
+            Assert.Equal(6.5m, decimal.Parse(Browser.Inputs(b.Get("Admin/_Currency_Edit.aspx?autoid=" + id))["txtExchangeRate"]));
             Delete(b, "Admin/_Currency.aspx", id);
             Assert.Equal("进行1条记录删除操作,成功1条", Alert(b));
             Assert.Equal(0, Shop.GetCurrency(Convert.ToInt32(id)).Tables[0].Rows.Count);
