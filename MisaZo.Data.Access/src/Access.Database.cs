@@ -192,9 +192,9 @@ namespace MisaZo.Data
                 OleDbParameter[] parms = new OleDbParameter[wherecollumslength];
                 for (int i = 0; i < wherecollumslength; i++)
                 {
-                    // Parameters are VarChar of size 20. OLE DB binds them by position, so their
-                    // order matches the order of the placeholders in the text.
-                    parms[i] = AccessHelper.MakeInParam("@" + ColumnwhereName[i].ToString(), OleDbType.VarChar, 20, ColumnWhereValue[i].ToString());
+                    // Parameters are VarChar sized by their values. OLE DB binds them by position, so
+                    // their order matches the order of the placeholders in the text.
+                    parms[i] = AccessHelper.MakeInParam("@" + ColumnwhereName[i].ToString(), OleDbType.VarChar, 0, ColumnWhereValue[i].ToString());
                 }
                 return AccessHelper.RunParamedSqlGetDataSet(builder1.ToString(), parms);
             }
@@ -233,9 +233,9 @@ namespace MisaZo.Data
             builder1.Append(" where ");
             builder1.Append(ColumnwhereName);
             builder1.Append(" = @ColumnWhere");
-            // ColumnwhereName goes into the text unchanged. Only the value is bound, as VarChar of
-            // size 20.
-            OleDbParameter[] parms = new OleDbParameter[] { AccessHelper.MakeInParam("@ColumnWhere", OleDbType.VarChar, 20, ColumnWhereValue) };
+            // ColumnwhereName goes into the text unchanged. Only the value is bound, as VarChar
+            // sized by the value.
+            OleDbParameter[] parms = new OleDbParameter[] { AccessHelper.MakeInParam("@ColumnWhere", OleDbType.VarChar, 0, ColumnWhereValue) };
             return AccessHelper.RunParamedSqlGetDataSet(builder1.ToString(), parms);
         }
         public string GetMaxSortingValue(string tableName, string language)

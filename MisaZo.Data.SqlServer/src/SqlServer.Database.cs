@@ -77,7 +77,7 @@ namespace MisaZo.Data
                 for (int i = 0; i < columnlistname; i++)//参数赋值
                 {
                     p[i] = SqlHelper.MakeInParam("@" + ColumnwhereName[i].ToString(),
-                       System.Data.SqlDbType.NVarChar, 20,
+                       System.Data.SqlDbType.NVarChar, 0,
                        ColumnWhereValue[i].ToString());
 
                 }
@@ -139,7 +139,7 @@ namespace MisaZo.Data
                 for (int i = 0; i < columnlistname; i++)//参数赋值
                 {
                     p[i] = SqlHelper.MakeInParam("@" + ColumnwhereName[i].ToString().Replace("[", "").Replace("]", ""),
-                       System.Data.SqlDbType.NVarChar, 20,
+                       System.Data.SqlDbType.NVarChar, 0,
                        ColumnWhereValue[i].ToString());
 
                 }
@@ -471,7 +471,7 @@ namespace MisaZo.Data
                 for (int i = 0; i < wherelistname; i++)//参数赋值
                 {
                     p[i] = SqlHelper.MakeInParam("@" + ColumnwhereName[i].ToString(),
-                       System.Data.SqlDbType.NVarChar, 20,
+                       System.Data.SqlDbType.NVarChar, 0,
                        ColumnWhereValue[i].ToString());
 
                 }
@@ -515,7 +515,7 @@ namespace MisaZo.Data
             sql.Append(ColumnwhereName);
             sql.Append(" = @ColumnWhere");
             SqlParameter[] p = {
-							   SqlHelper.MakeInParam("@ColumnWhere",System.Data.SqlDbType.NVarChar,20,ColumnWhereValue)
+							   SqlHelper.MakeInParam("@ColumnWhere",System.Data.SqlDbType.NVarChar,0,ColumnWhereValue)
 							   };
             return SqlHelper.RunParamedSqlGetDataSet(sql.ToString(), p);
         }
